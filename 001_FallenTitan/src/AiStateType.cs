@@ -1,0 +1,52 @@
+/// <summary>
+/// Skill states take the values from 100 to 129, and SkillBegin and SkillEnd bound that range
+/// exclusively.
+/// </summary>
+public enum AiStateType
+{
+	AST_NoAction = 0,
+	AST_Idle = 1,
+	AST_Attack = 2,
+    AST_ComboAttack = 3,
+	AST_Track = 4,
+	AST_Escape = 5,
+	AST_Alert = 6,
+	AST_WalkTrack = 7,
+	AST_WalkBack = 8,
+	AST_RunRandom = 9,
+	AST_WalkRandom = 10,
+	
+	//技能行为
+	AST_SkillBegin = 99,
+	AST_Skill_1 = 100,
+	AST_Skill_2 = 101,
+	AST_Skill_3 = 102,
+	AST_Skill_4 = 103,
+	AST_Skill_5 = 104,
+	AST_Skill_6 = 105,
+	AST_Skill_7 = 106,
+	AST_Skill_8 = 107,
+	AST_Skill_9 = 108,
+	AST_Skill_10 = 109,
+	AST_Skill_11 = 110,
+	AST_Skill_12 = 111,
+	AST_Skill_13 = 112,
+	AST_Skill_14 = 113,
+	AST_Skill_15 = 114,
+	AST_Skill_16 = 115,
+	AST_Skill_17 = 116,
+	AST_Skill_18 = 117,
+	AST_Skill_19 = 118,
+	AST_Skill_20 = 119,
+	AST_Skill_21 = 120,
+	AST_Skill_22 = 121,
+	AST_Skill_23 = 122,
+	AST_Skill_24 = 123,
+	AST_Skill_25 = 124,
+	AST_Skill_26 = 125,
+	AST_Skill_27 = 126,
+	AST_Skill_28 = 127,
+	AST_Skill_29 = 128,
+	AST_Skill_30 = 129,
+	AST_SkillEnd = 130,
+}

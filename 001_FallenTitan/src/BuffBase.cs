@@ -1,0 +1,201 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// A buff built from the type_buff, type_buff_client and type_buff_structure tables; drives its
+/// effects and display and removes itself when time runs out.
+/// </summary>
+public class BuffBase
+{
+	private	BuffShow		m_Show;
+
+	public	int				m_Id;
+	private	Character		m_Owner;
+	public	float			m_KeepTime;					//持续时间
+	public	float			m_CurrentTime = -1f;		//当前持续的时间
+	public	int				m_BuffType;					//Buff类型
+	public	int				m_BuffRank;					//Buff等级
+	public	int				m_AvailableType;			//Buff类型，外置buff还是内置Buff，内置的buff右上角无图片
+
+	private	List<BuffEffect>	m_Effects = new	List<BuffEffect> ();
+
+    public BuffBase(Character owner, int id, float keepTime)
+    {
+        m_Owner = owner;
+        m_Id = id;
+
+        string sql1 = "select * from type_buff where id=" + id;
+        localItem item;
+        LocalConifg.getInstance().getLocalItem(sql1, out item);
+        if (item.read())
+        {
+            int showId = item.getByColumnName("show_id", 0);
+            if (showId != 0)
+            {
+                m_Show = new BuffShow(showId, m_Owner);
+            }
+
+            m_BuffType = item.getByColumnName("type", 0);
+            m_BuffRank = item.getByColumnName("rank", 0);
+            m_AvailableType = item.getByColumnName("available_type", 0);
+            // A keepTime of 0 asks for the table value, but it is overwritten after the loop.
+            if (keepTime == 0)
+            {
+                m_KeepTime = item.getByColumnName("keep_time", 0);
+            }
+        }
+
+        string sql2 = "select * from type_buff_client where buffid=" + id;
+        localItem item2 = null;
+        LocalConifg.getInstance().getLocalItem(sql2, out item2);
+        if (item2 != null)
+        {
+            while (item2.read())
+            {
+                int structureId = item2.getByColumnName("structureid", 0);
+                if (structureId != 0)
+                {
+                    string sql3 = "select * from type_buff_structure where id=" + structureId;
+                    localItem item3;
+                    LocalConifg.getInstance().getLocalItem(sql3, out item3);
+                    if (item3.read())
+                    {
+
+                        string className = item3.getByColumnName("class_name", string.Empty);
+                        bool	controlOnly = false;
+                        int isControlOnly = item3.getByColumnName("control_only", 0);
+                        if (isControlOnly == 0)
+                        {
+                            controlOnly = false;
+                        }
+                        else
+                        {
+                            controlOnly = true;
+                        }
+
+                        if (!string.IsNullOrEmpty(className))
+                        {
+                            //判定这个构造在这个buff中是否被定义过
+                            bool define = true;
+                            // A structure already listed for this buff is skipped, so each effect
+                            // class appears once per structure id.
+                            for (int i = 0; i < m_Effects.Count; ++i )
+                            {
+                                if (m_Effects[i].id == structureId)
+                                {
+                                    define = false;
+                                }
+                            }
+
+                            if (define)
+                            {
+                                BuffEffect newEffect = (BuffEffect)Helper.createObjectByString(className);
+                                if (newEffect != null)
+                                {
+                                    // Each effect receives the type_buff_client row, which its
+                                    // parseParam reads.
+                                    newEffect.init(structureId, m_Id, m_Owner, item2, controlOnly);
+                                    if (newEffect != null)
+                                    {
+                                        m_Effects.Add(newEffect);
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+		// Always the caller's value, so the table keep_time read above does not survive.
+		m_KeepTime = keepTime;
+		m_CurrentTime = 0;
+	}
+
+	public	bool	hasEffect(int id)
+	{
+		foreach(BuffEffect eff in m_Effects)
+		{
+			if (eff.id == id && eff.enable)
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	public	void	begin()
+	{
+		if (m_Show != null)
+		{
+			m_Show.onBuffTrigger();
+		}
+		foreach(BuffEffect eff in m_Effects)
+		{
+			if (eff.enable)
+			{
+				eff.onBuffBegin();
+			}
+		}
+	}
+
+	public	void	update()
+	{
+		if (m_Show != null)
+		{
+			m_Show.update();
+		}
+
+		foreach(BuffEffect eff in m_Effects)
+		{
+			if (eff.enable)
+			{
+				eff.update();
+			}
+		}
+
+		// A keep time of -1 lasts forever; otherwise the buff removes itself once elapsed time
+		// reaches the keep time.
+		if ((m_KeepTime != -1) && (m_CurrentTime != -1))
+		{
+			m_CurrentTime += UnityEngine.Time.deltaTime;
+			if (m_CurrentTime >= m_KeepTime)
+			{
+				m_Owner.removeBuff(m_Id);
+			}
+		}
+	}
+
+	public	void	end()
+	{
+		// Effects end before the display, the reverse of begin.
+		foreach(BuffEffect eff in m_Effects)
+		{
+			if (eff.enable)
+			{
+				eff.onBuffEnd();
+			}
+		}
+
+		if (m_Show != null)
+		{
+            m_Show.onBuffEnd();
+		}
+	}
+
+	/// <summary>
+	/// Unlike the timed removal in update, this goes through the owner's immediate removal.
+	/// </summary>
+	public	void	removeBuff()
+	{
+		m_Owner.immediateRemoveBuff (m_Id);
+	}
+
+	public	void	destory()
+	{
+		if (m_Show	!=	null)
+		{
+			m_Show.destory();
+			m_Show = null;
+		}
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Window type for the strengthening shortcut window.
+/// </summary>
+public class ChangeStrongWinodws : GTWindow {
+}

@@ -1,0 +1,12 @@
+public enum ChannelType
+{
+	/// <summary>
+	/// This chat tab type counts up from 0.
+	/// </summary>
+	Comprehensive,
+	Team,
+	Privates,
+	Society,
+	System,
+	Word,
+}

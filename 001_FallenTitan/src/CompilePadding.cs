@@ -1,0 +1,6 @@
+#pragma warning disable 0104
+#pragma warning disable 0108
+
+internal class CompilePadding
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Display main effect.
+/// </summary>
+public delegate void DisplayMainEffect(string name,bool is_show);

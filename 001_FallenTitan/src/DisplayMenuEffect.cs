@@ -1,0 +1,4 @@
+/// <summary>
+/// Display menu effect.
+/// </summary>
+public delegate void DisplayMenuEffect(SYSTEM_UNLOCK_LIST type,bool is_show);

@@ -1,0 +1,5 @@
+/// <summary>
+/// Drag end.
+/// 拖动停止委托
+/// </summary>
+public delegate void DragEnd();

@@ -1,0 +1,16 @@
+public enum EquipGemOprResult
+{
+	/// <summary>
+	/// Success is the first member, so it is 0.
+	/// </summary>
+	EGemOpr_Success,
+	EGemOpr_NoEquip,
+	EGemOpr_WrongType,
+	EGemOpr_NeedHoler,
+	EGemOpr_Unable,
+	EGemOpr_UnHole,
+	EGemOpr_NoHole,
+	EGemOpr_NoGem,
+	EGemOpr_Holed,
+	EGemOpr_Exception,
+}

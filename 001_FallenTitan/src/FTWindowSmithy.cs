@@ -1,0 +1,11 @@
+using UnityEngine;
+using CKSZT;
+using ZalveFen;
+using PBMessage;
+
+/// <summary>
+/// A window type with no members beyond GTWindow.
+/// </summary>
+public class FTWindowSmithy : GTWindow {
+    
+}

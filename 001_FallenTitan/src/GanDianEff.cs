@@ -1,0 +1,9 @@
+using UnityEngine;
+/// <summary>
+/// 感电
+/// </summary>
+class GanDianEff : BuffEffect {
+	public GanDianEff()
+	{
+	}
+}

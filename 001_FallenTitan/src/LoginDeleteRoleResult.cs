@@ -1,0 +1,6 @@
+public class LoginDeleteRoleResult
+{
+	public int role_id;
+
+	public int result;
+}

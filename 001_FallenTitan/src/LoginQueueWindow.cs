@@ -1,0 +1,12 @@
+public class LoginQueueWindow : GTWindow
+{
+    #region Monobehavior  function
+
+    private void Start()
+    {
+
+    }
+
+    #endregion
+
+}

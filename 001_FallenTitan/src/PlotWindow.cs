@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Window type with no members of its own.
+/// </summary>
+public class PlotWindow : GTWindow
+{
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty MonoBehaviour.
+/// </summary>
+public class queen : MonoBehaviour {
+}
