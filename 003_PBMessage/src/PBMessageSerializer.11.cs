@@ -1,4 +1,3 @@
-using pbc;
 using PBMessage;
 using ProtoBuf;
 using ProtoBuf.Meta;

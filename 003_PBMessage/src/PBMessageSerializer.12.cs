@@ -12,25 +12,25 @@ public sealed partial class PBMessageSerializer : TypeModel {
         // Every scalar is written even when zero, so a zero value still costs a header byte plus a
         // one-byte varint.
         long f1 = ((PBMessage.GM_BlessData)obj).gmid;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         // Int64 varints take up to ten bytes; negative ids always take all ten.
         ProtoWriter.WriteInt64(f1, writer);
         int f2 = ((PBMessage.GM_BlessData)obj).blesstype;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         // A negative Int32 is sign-extended to 64 bits, so it also costs ten bytes rather than
         // five.
         ProtoWriter.WriteInt32(f2, writer);
         int f3 = ((PBMessage.GM_BlessData)obj).level;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(f3, writer);
         int f4 = ((PBMessage.GM_BlessData)obj).exp;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(f4, writer);
         int f5 = ((PBMessage.GM_BlessData)obj).islock;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
         ProtoWriter.WriteInt32(f5, writer);
         int f6 = ((PBMessage.GM_BlessData)obj).totalexp;
-        ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
         ProtoWriter.WriteInt32(f6, writer);
         // Unknown fields captured on read are re-emitted after the known ones, so a message passed
         // through this code keeps data from newer peers.
@@ -62,10 +62,10 @@ public sealed partial class PBMessageSerializer : TypeModel {
     }
     private static void WriteGM_BlessEat(object obj, ProtoWriter writer) { if (obj.GetType() != typeof(PBMessage.GM_BlessEat)) TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_BlessEat), obj.GetType());
         long f1 = ((PBMessage.GM_BlessEat)obj).eatgmid;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt64(f1, writer);
         long f2 = ((PBMessage.GM_BlessEat)obj).foodgmid;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt64(f2, writer);
         ProtoWriter.AppendExtensionData((PBMessage.GM_BlessEat)obj, writer);
     }
@@ -83,14 +83,14 @@ public sealed partial class PBMessageSerializer : TypeModel {
     }
     private static void WriteGM_BlessEatAllReturn(object obj, ProtoWriter writer) { if (obj.GetType() != typeof(PBMessage.GM_BlessEatAllReturn)) TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_BlessEatAllReturn), obj.GetType());
         int f1 = ((PBMessage.GM_BlessEatAllReturn)obj).result;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(f1, writer);
         List<int> f2 = ((PBMessage.GM_BlessEatAllReturn)obj).foodgrid;
         // Each entry is written as its own field-2 varint (unpacked); a null or empty list writes
         // nothing, so the reader cannot tell the two apart and leaves foodgrid null.
         if (f2 != null) { List<int>.Enumerator en = f2.GetEnumerator(); while (en.MoveNext()) {
             int item = en.Current;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(item, writer); } }
         PBMessage.GM_BlessData f3 = ((PBMessage.GM_BlessEatAllReturn)obj).dstblessdata;
         // A null nested message is skipped entirely rather than written as an empty one, so the
@@ -108,7 +108,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
             // while the next header has the same field number, or one length-delimited packed
             // block read until its bytes run out.
             if (reader.WireType != WireType.String) { int fieldNumber = reader.FieldNumber; do { list.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(fieldNumber)); }
-            else { SubItemToken token = ProtoReader.StartSubItem(reader); while (ProtoReader.HasSubValue(WireType.Varint, reader)) { list.Add(reader.ReadInt32()); } ProtoReader.EndSubItem(token, reader); } continue; } if (field == 3) {if (obj == null) { PBMessage.GM_BlessEatAllReturn msg = new PBMessage.GM_BlessEatAllReturn(); ProtoReader.NoteObject(msg, reader); obj = msg;}
+            else { SubItemToken token = ProtoReader.StartSubItem(reader); while (ProtoReader.HasSubValue(WireType.Variant, reader)) { list.Add(reader.ReadInt32()); } ProtoReader.EndSubItem(token, reader); } continue; } if (field == 3) {if (obj == null) { PBMessage.GM_BlessEatAllReturn msg = new PBMessage.GM_BlessEatAllReturn(); ProtoReader.NoteObject(msg, reader); obj = msg;}
             PBMessage.GM_BlessEatAllReturn owner = (PBMessage.GM_BlessEatAllReturn)obj;
             PBMessage.GM_BlessData existing = (PBMessage.GM_BlessData)((PBMessage.GM_BlessEatAllReturn)owner).dstblessdata;
             SubItemToken token = ProtoReader.StartSubItem(reader);
@@ -128,7 +128,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
     }
     private static void WriteGM_BlessEatReturn(object obj, ProtoWriter writer) { if (obj.GetType() != typeof(PBMessage.GM_BlessEatReturn)) TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_BlessEatReturn), obj.GetType());
         int f1 = ((PBMessage.GM_BlessEatReturn)obj).result;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(f1, writer);
         PBMessage.GM_BlessData f2 = ((PBMessage.GM_BlessEatReturn)obj).dstblessdata;
         // Field 2 of this message is never written; the nested bless data goes out as field 3,
@@ -156,7 +156,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
         // gridnum is the only known field; an unlock request with no fields reads back as gridnum
         // 0.
         int f1 = ((PBMessage.GM_BlessPackageUnlock)obj).gridnum;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(f1, writer);
         ProtoWriter.AppendExtensionData((PBMessage.GM_BlessPackageUnlock)obj, writer);
     }
@@ -171,7 +171,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
     }
     private static void WriteGM_BlessPackageUnlockReturn(object obj, ProtoWriter writer) { if (obj.GetType() != typeof(PBMessage.GM_BlessPackageUnlockReturn)) TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_BlessPackageUnlockReturn), obj.GetType());
         int f1 = ((PBMessage.GM_BlessPackageUnlockReturn)obj).result;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(f1, writer);
         ProtoWriter.AppendExtensionData((PBMessage.GM_BlessPackageUnlockReturn)obj, writer);
     }
@@ -189,10 +189,10 @@ public sealed partial class PBMessageSerializer : TypeModel {
     /// </summary>
     private static void WriteGM_BlessUse(object obj, ProtoWriter writer) { if (obj.GetType() != typeof(PBMessage.GM_BlessUse)) TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_BlessUse), obj.GetType());
         long f1 = ((PBMessage.GM_BlessUse)obj).gmid;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt64(f1, writer);
         int f2 = ((PBMessage.GM_BlessUse)obj).pos;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(f2, writer);
         ProtoWriter.AppendExtensionData((PBMessage.GM_BlessUse)obj, writer);
     }
@@ -208,7 +208,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
     }
     private static void WriteGM_BlessUseReturn(object obj, ProtoWriter writer) { if (obj.GetType() != typeof(PBMessage.GM_BlessUseReturn)) TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_BlessUseReturn), obj.GetType());
         int f1 = ((PBMessage.GM_BlessUseReturn)obj).result;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(f1, writer);
         ProtoWriter.AppendExtensionData((PBMessage.GM_BlessUseReturn)obj, writer);
     }
@@ -225,7 +225,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
         // result is unsigned: values above Int32.MaxValue fit, and a UInt32 varint never exceeds
         // five bytes.
         uint f1 = ((PBMessage.GM_Bookmark_AddResult)obj).result;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteUInt32(f1, writer);
         ProtoWriter.AppendExtensionData((PBMessage.GM_Bookmark_AddResult)obj, writer);
     }
@@ -242,7 +242,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
     }
     private static void WriteGM_Bookmark_RemoveResult(object obj, ProtoWriter writer) { if (obj.GetType() != typeof(PBMessage.GM_Bookmark_RemoveResult)) TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_Bookmark_RemoveResult), obj.GetType());
         uint f1 = ((PBMessage.GM_Bookmark_RemoveResult)obj).result;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteUInt32(f1, writer);
         ProtoWriter.AppendExtensionData((PBMessage.GM_Bookmark_RemoveResult)obj, writer);
     }
@@ -259,7 +259,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
         int f1 = ((PBMessage.GM_BookmarkAdd)obj).pagenum;
         // Field 1 is never written here; pagenum travels as field 2 and the reader only recognises
         // 2, so any field 1 that arrives is kept as extension data.
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(f1, writer);
         ProtoWriter.AppendExtensionData((PBMessage.GM_BookmarkAdd)obj, writer);
     }
@@ -278,14 +278,14 @@ public sealed partial class PBMessageSerializer : TypeModel {
     /// </summary>
     private static void WriteGM_BookmarkAllRecord(object obj, ProtoWriter writer) { if (obj.GetType() != typeof(PBMessage.GM_BookmarkAllRecord)) TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_BookmarkAllRecord), obj.GetType());
         int f1 = ((PBMessage.GM_BookmarkAllRecord)obj).record_count;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(f1, writer);
         List<int> f2 = ((PBMessage.GM_BookmarkAllRecord)obj).pagenum;
         // Each page number goes out as a separate field-2 varint; a null or empty list writes
         // nothing.
         if (f2 != null) { List<int>.Enumerator en = f2.GetEnumerator(); while (en.MoveNext()) {
             int item = en.Current;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(item, writer); } }
         ProtoWriter.AppendExtensionData((PBMessage.GM_BookmarkAllRecord)obj, writer);
     }

@@ -68,7 +68,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
 						// Packed form: the sub-item bounds the block, and HasSubValue stops at its
 						// end, so an empty block adds nothing.
 						SubItemToken token = ProtoReader.StartSubItem(b);
-						while (ProtoReader.HasSubValue(WireType.Varint, b))
+						while (ProtoReader.HasSubValue(WireType.Variant, b))
 						{
 							list2.Add(b.ReadInt32());
 						}
@@ -111,7 +111,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_BookmarkRemove), a.GetType());
 		}
 		int pagenum = (a as PBMessage.GM_BookmarkRemove).pagenum;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 		ProtoWriter.WriteInt32(pagenum, b);
 		ProtoWriter.AppendExtensionData(a as PBMessage.GM_BookmarkRemove, b);
 	}
@@ -164,7 +164,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_BookmarkRequest), a.GetType());
 		}
 		int roleId = (a as PBMessage.GM_BookmarkRequest).roleId;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		ProtoWriter.WriteInt32(roleId, b);
 		ProtoWriter.AppendExtensionData(a as PBMessage.GM_BookmarkRequest, b);
 	}
@@ -218,7 +218,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_BossFightInfoReturn), a.GetType());
 		}
 		int ranklevel = (a as PBMessage.GM_BossFightInfoReturn).ranklevel;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		ProtoWriter.WriteInt32(ranklevel, b);
 		List<PBMessage.GM_RankInfoSingle> rankinfo = (a as PBMessage.GM_BossFightInfoReturn).rankinfo;
 		if (rankinfo != null)
@@ -239,25 +239,25 @@ public sealed partial class PBMessageSerializer : TypeModel {
 		int myselfrank = (a as PBMessage.GM_BossFightInfoReturn).myselfrank;
 		if (myselfrank != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
 			ProtoWriter.WriteInt32(myselfrank, b);
 		}
 		int myselfscore = (a as PBMessage.GM_BossFightInfoReturn).myselfscore;
 		if (myselfscore != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
 			ProtoWriter.WriteInt32(myselfscore, b);
 		}
 		int count = (a as PBMessage.GM_BossFightInfoReturn).count;
-		ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
 		ProtoWriter.WriteInt32(count, b);
 		int rankcount = (a as PBMessage.GM_BossFightInfoReturn).rankcount;
-		ProtoWriter.WriteFieldHeader(6, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
 		ProtoWriter.WriteInt32(rankcount, b);
 		int lasttime = (a as PBMessage.GM_BossFightInfoReturn).lasttime;
 		if (lasttime != 0)
 		{
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
 			ProtoWriter.WriteInt32(lasttime, b);
 		}
 		ProtoWriter.AppendExtensionData(a as PBMessage.GM_BossFightInfoReturn, b);
@@ -409,7 +409,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_BossFightRelive), a.GetType());
 		}
 		int result = (a as PBMessage.GM_BossFightRelive).result;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		ProtoWriter.WriteInt32(result, b);
 		ProtoWriter.AppendExtensionData(a as PBMessage.GM_BossFightRelive, b);
 	}
@@ -462,7 +462,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_BossFightRequest), a.GetType());
 		}
 		int level = (a as PBMessage.GM_BossFightRequest).level;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		ProtoWriter.WriteInt32(level, b);
 		ProtoWriter.AppendExtensionData(a as PBMessage.GM_BossFightRequest, b);
 	}
@@ -515,7 +515,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_BossFightReturn), a.GetType());
 		}
 		int result = (a as PBMessage.GM_BossFightReturn).result;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		ProtoWriter.WriteInt32(result, b);
 		ProtoWriter.AppendExtensionData(a as PBMessage.GM_BossFightReturn, b);
 	}
@@ -569,24 +569,24 @@ public sealed partial class PBMessageSerializer : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_BroadCast), a.GetType());
 		}
 		uint roleID = (a as PBMessage.GM_BroadCast).roleID;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		ProtoWriter.WriteUInt32(roleID, b);
 		uint action = (a as PBMessage.GM_BroadCast).action;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 		ProtoWriter.WriteUInt32(action, b);
 		uint teamid = (a as PBMessage.GM_BroadCast).teamid;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
 		ProtoWriter.WriteUInt32(teamid, b);
 		uint fbid = (a as PBMessage.GM_BroadCast).fbid;
 		if (fbid != 0u)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(fbid, b);
 		}
 		uint hardlevel = (a as PBMessage.GM_BroadCast).hardlevel;
 		if (hardlevel != 0u)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(hardlevel, b);
 		}
 		List<PBMessage.GM_TeamPlayerInfo> newplayerinfo = (a as PBMessage.GM_BroadCast).newplayerinfo;
@@ -739,7 +739,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_Buff), a.GetType());
 		}
 		int buffId = (a as PBMessage.GM_Buff).buffId;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		ProtoWriter.WriteInt32(buffId, b);
 		float existTime = (a as PBMessage.GM_Buff).existTime;
 		// Floats use Fixed32, so a value that is present always costs 4 bytes. Both 0 and -0
@@ -752,25 +752,25 @@ public sealed partial class PBMessageSerializer : TypeModel {
 		int repeat_times = (a as PBMessage.GM_Buff).repeat_times;
 		if (repeat_times != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
 			ProtoWriter.WriteInt32(repeat_times, b);
 		}
 		uint roleID = (a as PBMessage.GM_Buff).roleID;
 		if (roleID != 0u)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(roleID, b);
 		}
 		uint roleType = (a as PBMessage.GM_Buff).roleType;
 		if (roleType != 0u)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(roleType, b);
 		}
 		uint skillid = (a as PBMessage.GM_Buff).skillid;
 		if (skillid != 0u)
 		{
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(skillid, b);
 		}
 		float posX = (a as PBMessage.GM_Buff).posX;
@@ -801,7 +801,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
 		long time = (a as PBMessage.GM_Buff).time;
 		if (time != 0)
 		{
-			ProtoWriter.WriteFieldHeader(12, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(12, WireType.Variant, b);
 			ProtoWriter.WriteInt64(time, b);
 		}
 		ProtoWriter.AppendExtensionData(a as PBMessage.GM_Buff, b);

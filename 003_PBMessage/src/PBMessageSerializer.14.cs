@@ -15,7 +15,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         // The integer fields are always written, even when zero, so a reader always sees fields 1,
         // 8, 9 and 10 and a zero is carried on the wire rather than left to the reader's default.
         int fieldValue = obj.firstchargedata;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(fieldValue, writer);
         List<int> oncechargedata = obj.oncechargedata;
         // A null list writes nothing, and an empty list also writes nothing, so a reader cannot
@@ -26,7 +26,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
             {
                 // Each element gets its own header (unpacked form); the reader accepts this and
                 // the packed form alike.
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(item, writer);
             }
         }
@@ -35,7 +35,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         {
             foreach(int item in totalchargedata)
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(item, writer);
             }
         }
@@ -86,13 +86,13 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
             }
         }
         int dailychargedata = obj.dailychargedata;
-        ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
         ProtoWriter.WriteInt32(dailychargedata, writer);
         int dailychargecount = obj.dailychargecount;
-        ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
         ProtoWriter.WriteInt32(dailychargecount, writer);
         int totalchargecount = obj.totalchargecount;
-        ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
         ProtoWriter.WriteInt32(totalchargecount, writer);
         string firsttxt1 = obj.firsttxt1;
         // A null string is skipped entirely, while an empty string is still written as a header
@@ -206,7 +206,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                             SubItemToken oToken = ProtoReader.StartSubItem(reader);
                             // HasSubValue stops at the end of the packed block, so an empty block
                             // adds nothing and the list is left unchanged.
-                            while((ProtoReader.HasSubValue(WireType.Varint, reader)))
+                            while((ProtoReader.HasSubValue(WireType.Variant, reader)))
                             {
                                 list.Add(reader.ReadInt32());
                             }
@@ -241,7 +241,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                         else
                         {
                             SubItemToken oToken = ProtoReader.StartSubItem(reader);
-                            while((ProtoReader.HasSubValue(WireType.Varint, reader)))
+                            while((ProtoReader.HasSubValue(WireType.Variant, reader)))
                             {
                                 list.Add(reader.ReadInt32());
                             }

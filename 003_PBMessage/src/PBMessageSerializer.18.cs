@@ -11,7 +11,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_CreateTeamResult), obj.GetType());
 		}
 		uint result = ((global::PBMessage.GM_CreateTeamResult)obj).result;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 		// Every field is written unconditionally, including default values such as 0 or false. The
 		// wire size is therefore stable for a given message shape, and a reader always sees each
 		// header.
@@ -71,18 +71,18 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_Damage), obj.GetType());
 		}
 		int damagerId = ((global::PBMessage.GM_Damage)obj).damagerId;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 		// WriteInt32 encodes negative values as 10-byte varints (sign extension to 64 bits), not
 		// zigzag. An id of -1 therefore costs 11 bytes with its header, while 300 costs 3.
 		global::ProtoBuf.ProtoWriter.WriteInt32(damagerId, writer);
 		int damagerType = ((global::PBMessage.GM_Damage)obj).damagerType;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(damagerType, writer);
 		int attackerId = ((global::PBMessage.GM_Damage)obj).attackerId;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(attackerId, writer);
 		int attackerType = ((global::PBMessage.GM_Damage)obj).attackerType;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(attackerType, writer);
 		List<global::PBMessage.GM_DamageInfo> damageInfo = ((global::PBMessage.GM_Damage)obj).damageInfo;
 		if (damageInfo != null)
@@ -103,7 +103,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 			}
 		}
 		uint fbid = ((global::PBMessage.GM_Damage)obj).fbid;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteUInt32(fbid, writer);
 		global::ProtoBuf.ProtoWriter.AppendExtensionData((global::PBMessage.GM_Damage)obj, writer);
 	}
@@ -229,10 +229,10 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_DamageInfo), obj.GetType());
 		}
 		int damage = ((global::PBMessage.GM_DamageInfo)obj).damage;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(damage, writer);
 		int damageMotion = ((global::PBMessage.GM_DamageInfo)obj).damageMotion;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(damageMotion, writer);
 		float vecX = ((global::PBMessage.GM_DamageInfo)obj).vecX;
 		// Floats use the Fixed32 wire type, so each takes exactly 4 bytes after the header
@@ -246,31 +246,31 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 		// Field 5 is not written or read in GM_DamageInfo. If a peer sends field 5, the reader's
 		// default case keeps it as extension data, so its number must not be reused for a
 		// different type.
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(skillID, writer);
 		bool isBackAttack = ((global::PBMessage.GM_DamageInfo)obj).isBackAttack;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteBoolean(isBackAttack, writer);
 		bool isMultiAttack = ((global::PBMessage.GM_DamageInfo)obj).isMultiAttack;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteBoolean(isMultiAttack, writer);
 		bool isDounter = ((global::PBMessage.GM_DamageInfo)obj).isDounter;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteBoolean(isDounter, writer);
 		bool isphyattack = ((global::PBMessage.GM_DamageInfo)obj).isphyattack;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteBoolean(isphyattack, writer);
 		bool isSuperBody = ((global::PBMessage.GM_DamageInfo)obj).isSuperBody;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteBoolean(isSuperBody, writer);
 		bool isDodge = ((global::PBMessage.GM_DamageInfo)obj).isDodge;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteBoolean(isDodge, writer);
 		bool isBlock = ((global::PBMessage.GM_DamageInfo)obj).isBlock;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteBoolean(isBlock, writer);
 		bool isCritical = ((global::PBMessage.GM_DamageInfo)obj).isCritical;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteBoolean(isCritical, writer);
 		global::ProtoBuf.ProtoWriter.AppendExtensionData((global::PBMessage.GM_DamageInfo)obj, writer);
 	}
@@ -430,7 +430,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_DanceExp), obj.GetType());
 		}
 		int exp = ((global::PBMessage.GM_DanceExp)obj).exp;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(exp, writer);
 		global::ProtoBuf.ProtoWriter.AppendExtensionData((global::PBMessage.GM_DanceExp)obj, writer);
 	}
@@ -479,13 +479,13 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_dataSurface), obj.GetType());
 		}
 		int roleId = ((global::PBMessage.GM_dataSurface)obj).roleId;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(roleId, writer);
 		int articleId = ((global::PBMessage.GM_dataSurface)obj).articleId;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(articleId, writer);
 		uint needMoney = ((global::PBMessage.GM_dataSurface)obj).needMoney;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
 		// needMoney is unsigned. Values above int.MaxValue still fit, but a peer reading it as
 		// int32 would see a negative number.
 		global::ProtoBuf.ProtoWriter.WriteUInt32(needMoney, writer);
@@ -594,7 +594,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 		// count is written separately from the addition list and is not derived from its length,
 		// so the two can disagree on the wire.
 		int count = ((global::PBMessage.GM_DBAdditionInfo)obj).count;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(count, writer);
 		List<global::PBMessage.GM_DBAdditionItem> addition = ((global::PBMessage.GM_DBAdditionInfo)obj).addition;
 		if (addition != null)
@@ -683,44 +683,44 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_DBAdditionItem), obj.GetType());
 		}
 		long gmid = ((global::PBMessage.GM_DBAdditionItem)obj).gmid;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 		// gmid is a 64-bit value written as a plain varint. The reader must use ReadInt64, because
 		// ReadInt32 would overflow on values beyond the int range.
 		global::ProtoBuf.ProtoWriter.WriteInt64(gmid, writer);
 		int type = ((global::PBMessage.GM_DBAdditionItem)obj).type;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(type, writer);
 		int roleid = ((global::PBMessage.GM_DBAdditionItem)obj).roleid;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(roleid, writer);
 		// The three property/level/value triples occupy fields 4 to 6, 7 to 9 and 10 to 12.
 		// Reordering the triples changes their wire numbers and breaks peers.
 		int property = ((global::PBMessage.GM_DBAdditionItem)obj).property1;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(property, writer);
 		int level = ((global::PBMessage.GM_DBAdditionItem)obj).level1;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(level, writer);
 		int value = ((global::PBMessage.GM_DBAdditionItem)obj).value1;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(value, writer);
 		int property2 = ((global::PBMessage.GM_DBAdditionItem)obj).property2;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(property2, writer);
 		int level2 = ((global::PBMessage.GM_DBAdditionItem)obj).level2;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(level2, writer);
 		int value2 = ((global::PBMessage.GM_DBAdditionItem)obj).value2;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(value2, writer);
 		int property3 = ((global::PBMessage.GM_DBAdditionItem)obj).property3;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(property3, writer);
 		int level3 = ((global::PBMessage.GM_DBAdditionItem)obj).level3;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(level3, writer);
 		int value3 = ((global::PBMessage.GM_DBAdditionItem)obj).value3;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(value3, writer);
 		global::ProtoBuf.ProtoWriter.AppendExtensionData((global::PBMessage.GM_DBAdditionItem)obj, writer);
 	}

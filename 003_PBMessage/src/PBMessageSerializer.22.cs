@@ -201,7 +201,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_DynamicObjectTypeId), __pb__instance.GetType()); 
     }
     int __pb__type_id = (((PBMessage.GM_DynamicObjectTypeId)__pb__instance).type_id);
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     // A negative value is still written, as a full 10-byte varint under protobuf int32 encoding. A
     // zero value is written too, since there is no default check here.
     ProtoWriter.WriteInt32(__pb__type_id, dest);
@@ -247,7 +247,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_DynObjects), __pb__instance.GetType()); 
     }
     int __pb__count = (((PBMessage.GM_DynObjects)__pb__instance).count);
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     ProtoWriter.WriteInt32(__pb__count, dest);
     List<PBMessage.GM_DynamicObject> __pb__object = ((PBMessage.GM_DynObjects)__pb__instance).@object;
     // A null list writes no field 2 entries at all. On reading back, this looks the same as an
@@ -267,7 +267,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
       }
     }
     uint __pb__version = (((PBMessage.GM_DynObjects)__pb__instance).version);
-    ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
     // Version is unsigned, so it goes through WriteUInt32. A value above int.MaxValue still takes
     // at most 5 varint bytes.
     ProtoWriter.WriteUInt32(__pb__version, dest);
@@ -341,35 +341,35 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_EliteFB), __pb__instance.GetType()); 
     }
     int __pb__roleid = (((PBMessage.GM_EliteFB)__pb__instance).roleid);
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     ProtoWriter.WriteInt32(__pb__roleid, dest);
     int __pb__fbtypeid = (((PBMessage.GM_EliteFB)__pb__instance).fbtypeid);
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
     ProtoWriter.WriteInt32(__pb__fbtypeid, dest);
     int __pb__times = (((PBMessage.GM_EliteFB)__pb__instance).times);
-    ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
     ProtoWriter.WriteInt32(__pb__times, dest);
     int __pb__lastpasstime = (((PBMessage.GM_EliteFB)__pb__instance).lastpasstime);
-    ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
     ProtoWriter.WriteInt32(__pb__lastpasstime, dest);
     int __pb__recordtime = (((PBMessage.GM_EliteFB)__pb__instance).recordtime);
     // Zero is treated as the default and not written. This gives a zero recordtime and a missing
     // one the same encoding.
     if (__pb__recordtime != (int)0)
     {
-      ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
       ProtoWriter.WriteInt32(__pb__recordtime, dest);
     }
     int __pb__todaytimes = (((PBMessage.GM_EliteFB)__pb__instance).todaytimes);
     if (__pb__todaytimes != (int)0)
     {
-      ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
       ProtoWriter.WriteInt32(__pb__todaytimes, dest);
     }
     int __pb__kind = (((PBMessage.GM_EliteFB)__pb__instance).kind);
     if (__pb__kind != (int)0)
     {
-      ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
       ProtoWriter.WriteInt32(__pb__kind, dest);
     }
     ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)(PBMessage.GM_EliteFB)__pb__instance, dest);
@@ -465,22 +465,22 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
     int __pb__todaylefttimes = (((PBMessage.GM_EliteFBData)__pb__instance).todaylefttimes);
     if (__pb__todaylefttimes != (int)0)
     {
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       ProtoWriter.WriteInt32(__pb__todaylefttimes, dest);
     }
     int __pb__fbtypeid = (((PBMessage.GM_EliteFBData)__pb__instance).fbtypeid);
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
     ProtoWriter.WriteInt32(__pb__fbtypeid, dest);
     int __pb__recordtime = (((PBMessage.GM_EliteFBData)__pb__instance).recordtime);
     if (__pb__recordtime != (int)0)
     {
-      ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
       ProtoWriter.WriteInt32(__pb__recordtime, dest);
     }
     int __pb__highest_recordtime = (((PBMessage.GM_EliteFBData)__pb__instance).highest_recordtime);
     if (__pb__highest_recordtime != (int)0)
     {
-      ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
       ProtoWriter.WriteInt32(__pb__highest_recordtime, dest);
     }
     string __pb__highest_record_rolename = (((PBMessage.GM_EliteFBData)__pb__instance).highest_record_rolename);
@@ -494,17 +494,17 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
     int __pb__isunlock = (((PBMessage.GM_EliteFBData)__pb__instance).isunlock);
     // isunlock and kind are always written, even when zero. The other int fields are written only
     // when non-zero.
-    ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
     ProtoWriter.WriteInt32(__pb__isunlock, dest);
     int __pb__currentlevel = (((PBMessage.GM_EliteFBData)__pb__instance).currentlevel);
     if (__pb__currentlevel != (int)0)
     {
-      ProtoWriter.WriteFieldHeader(9, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
       ProtoWriter.WriteInt32(__pb__currentlevel, dest);
     }
     int __pb__kind = (((PBMessage.GM_EliteFBData)__pb__instance).kind);
     // Field 10 has tag byte (10 << 3) | 0 = 80.
-    ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
     ProtoWriter.WriteInt32(__pb__kind, dest);
     ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)(PBMessage.GM_EliteFBData)__pb__instance, dest);
   }
@@ -610,10 +610,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_EliteFBRewardObject), __pb__instance.GetType()); 
     }
     int __pb__type_id = (((PBMessage.GM_EliteFBRewardObject)__pb__instance).type_id);
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     ProtoWriter.WriteInt32(__pb__type_id, dest);
     int __pb__position = (((PBMessage.GM_EliteFBRewardObject)__pb__instance).position);
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
     ProtoWriter.WriteInt32(__pb__position, dest);
     ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)(PBMessage.GM_EliteFBRewardObject)__pb__instance, dest);
   }
@@ -663,7 +663,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_EliteFBs), __pb__instance.GetType()); 
     }
     uint __pb__count = (((PBMessage.GM_EliteFBs)__pb__instance).count);
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     ProtoWriter.WriteUInt32(__pb__count, dest);
     // A null fbdatas writes nothing for field 2. Each element is framed as its own
     // length-delimited sub-item, using the same token pairing as the other list writer.

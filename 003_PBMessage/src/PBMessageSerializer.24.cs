@@ -14,7 +14,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 			TypeModel.ThrowUnexpectedSubtype(typeof (PBMessage.GM_EquipInfo), pbControl.GetType());
 		// Field 1 is always written, even when it is zero. A reader therefore always sees the id.
 		long equipGmid = ((PBMessage.GM_EquipInfo) pbControl).equipGmid;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, head);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, head);
 		ProtoWriter.WriteInt64(equipGmid, head);
 		int repairMoney2 = ((PBMessage.GM_EquipInfo) pbControl).repairMoney;
 		// A zero repairMoney is left off the wire. The reader then keeps whatever value a new
@@ -22,7 +22,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 		if (repairMoney2 != 0)
 		{
 		
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, head);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, head);
 			ProtoWriter.WriteInt32(repairMoney2, head);
 		}
 		else
@@ -35,7 +35,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 		if (Durability != 0)
 		{
 		
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, head);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, head);
 			ProtoWriter.WriteInt32(Durability, head);
 		}
 		else
@@ -43,7 +43,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 		
 		}
 		int equipId = ((PBMessage.GM_EquipInfo) pbControl).equipId;
-		ProtoWriter.WriteFieldHeader(5, WireType.Varint, head);
+		ProtoWriter.WriteFieldHeader(5, WireType.Variant, head);
 		ProtoWriter.WriteInt32(equipId, head);
 		// Unknown fields kept from an earlier read are written after the known ones, so they
 		// survive a read and write round trip.
@@ -137,7 +137,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 		if (((object) pbControl.GetType()) != typeof (PBMessage.GM_EquipList))
 			TypeModel.ThrowUnexpectedSubtype(typeof (PBMessage.GM_EquipList), pbControl.GetType());
 		int repairSpend = ((PBMessage.GM_EquipList) pbControl).repairSpend;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, head);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, head);
 		ProtoWriter.WriteInt32(repairSpend, head);
 		List<int> equipId = ((PBMessage.GM_EquipList) pbControl).equipId;
 		// A null list writes nothing, which is the same as an empty list on the wire.
@@ -154,7 +154,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 				{
 				
 					int current = enumerator.Current;
-					ProtoWriter.WriteFieldHeader(2, WireType.Varint, head);
+					ProtoWriter.WriteFieldHeader(2, WireType.Variant, head);
 					ProtoWriter.WriteInt32(current, head);
 				}
 			}
@@ -207,7 +207,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 					{
 						// In packed form, values are read until the block's length runs out.
 						// EndSubItem then checks that the block was used up exactly.
-						for (SubItemToken subItemToken = ProtoReader.StartSubItem(head); ProtoReader.HasSubValue(WireType.Varint, head); equipId.Add(head.ReadInt32()))
+						SubItemToken subItemToken; for (subItemToken = ProtoReader.StartSubItem(head); ProtoReader.HasSubValue(WireType.Variant, head); equipId.Add(head.ReadInt32()))
 						{
 						
 						}
@@ -244,13 +244,13 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 		if (((object) pbControl.GetType()) != typeof (PBMessage.GM_EquipLvupMaterial))
 			TypeModel.ThrowUnexpectedSubtype(typeof (PBMessage.GM_EquipLvupMaterial), pbControl.GetType());
 		int roleId = ((PBMessage.GM_EquipLvupMaterial) pbControl).roleId;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, head);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, head);
 		ProtoWriter.WriteInt32(roleId, head);
 		int targetId = ((PBMessage.GM_EquipLvupMaterial) pbControl).targetId;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, head);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, head);
 		ProtoWriter.WriteInt32(targetId, head);
 		long drawingGmid = ((PBMessage.GM_EquipLvupMaterial) pbControl).drawingGmid;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, head);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, head);
 		ProtoWriter.WriteInt64(drawingGmid, head);
 		List<PBMessage.GM_EquipMaterial> material = ((PBMessage.GM_EquipLvupMaterial) pbControl).material;
 		if (material == null)
@@ -367,10 +367,10 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 		if (((object) pbControl.GetType()) != typeof (PBMessage.GM_EquipMaterial))
 			TypeModel.ThrowUnexpectedSubtype(typeof (PBMessage.GM_EquipMaterial), pbControl.GetType());
 		int typeId = ((PBMessage.GM_EquipMaterial) pbControl).typeId;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, head);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, head);
 		ProtoWriter.WriteInt32(typeId, head);
 		int num = ((PBMessage.GM_EquipMaterial) pbControl).num;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, head);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, head);
 		ProtoWriter.WriteInt32(num, head);
 		ProtoWriter.AppendExtensionData((IExtensible) (PBMessage.GM_EquipMaterial) pbControl, head);
 	}
@@ -431,10 +431,10 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 		if (((object) pbControl.GetType()) != typeof (PBMessage.GM_EquipTicketConsume))
 			TypeModel.ThrowUnexpectedSubtype(typeof (PBMessage.GM_EquipTicketConsume), pbControl.GetType());
 		int ticket = ((PBMessage.GM_EquipTicketConsume) pbControl).ticket;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, head);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, head);
 		ProtoWriter.WriteInt32(ticket, head);
 		int count = ((PBMessage.GM_EquipTicketConsume) pbControl).count;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, head);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, head);
 		ProtoWriter.WriteInt32(count, head);
 		ProtoWriter.AppendExtensionData((IExtensible) (PBMessage.GM_EquipTicketConsume) pbControl, head);
 	}
@@ -496,7 +496,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 		if (((object) pbControl.GetType()) != typeof (PBMessage.GM_EquipUpgrade))
 			TypeModel.ThrowUnexpectedSubtype(typeof (PBMessage.GM_EquipUpgrade), pbControl.GetType());
 		long gmid = ((PBMessage.GM_EquipUpgrade) pbControl).gmid;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, head);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, head);
 		ProtoWriter.WriteInt64(gmid, head);
 		List<long> equip = ((PBMessage.GM_EquipUpgrade) pbControl).equip;
 		if (equip == null)
@@ -512,7 +512,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 				{
 				
 					long current = enumerator.Current;
-					ProtoWriter.WriteFieldHeader(2, WireType.Varint, head);
+					ProtoWriter.WriteFieldHeader(2, WireType.Variant, head);
 					ProtoWriter.WriteInt64(current, head);
 				}
 			}
@@ -531,7 +531,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 				{
 				
 					int current = enumerator.Current;
-					ProtoWriter.WriteFieldHeader(3, WireType.Varint, head);
+					ProtoWriter.WriteFieldHeader(3, WireType.Variant, head);
 					ProtoWriter.WriteInt32(current, head);
 				}
 			}
@@ -582,7 +582,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 					}
 					else
 					{
-						for (SubItemToken subItemToken = ProtoReader.StartSubItem(head); ProtoReader.HasSubValue(WireType.Varint, head); equip.Add(head.ReadInt64()))
+						SubItemToken subItemToken; for (subItemToken = ProtoReader.StartSubItem(head); ProtoReader.HasSubValue(WireType.Variant, head); equip.Add(head.ReadInt64()))
 						{
 						}
 						ProtoReader.EndSubItem(subItemToken, head);
@@ -613,7 +613,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 					}
 					else
 					{
-						for (SubItemToken subItemToken = ProtoReader.StartSubItem(head); ProtoReader.HasSubValue(WireType.Varint, head); ticket.Add(head.ReadInt32()))
+						SubItemToken subItemToken; for (subItemToken = ProtoReader.StartSubItem(head); ProtoReader.HasSubValue(WireType.Variant, head); ticket.Add(head.ReadInt32()))
 						{
 						}
 						ProtoReader.EndSubItem(subItemToken, head);
@@ -648,16 +648,16 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 		if (((object) pbControl.GetType()) != typeof (PBMessage.GM_EquipUpgradeItem))
 			TypeModel.ThrowUnexpectedSubtype(typeof (PBMessage.GM_EquipUpgradeItem), pbControl.GetType());
 		long gmid = ((PBMessage.GM_EquipUpgradeItem) pbControl).gmid;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, head);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, head);
 		ProtoWriter.WriteInt64(gmid, head);
 		int type = ((PBMessage.GM_EquipUpgradeItem) pbControl).type;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, head);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, head);
 		ProtoWriter.WriteInt32(type, head);
 		int level = ((PBMessage.GM_EquipUpgradeItem) pbControl).level;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, head);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, head);
 		ProtoWriter.WriteInt32(level, head);
 		int curexp = ((PBMessage.GM_EquipUpgradeItem) pbControl).curexp;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, head);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, head);
 		ProtoWriter.WriteInt32(curexp, head);
 		ProtoWriter.AppendExtensionData((IExtensible) (PBMessage.GM_EquipUpgradeItem) pbControl, head);
 	}
@@ -737,10 +737,10 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 		if (((object) pbControl.GetType()) != typeof (PBMessage.GM_EquipUpgradeReturn))
 			TypeModel.ThrowUnexpectedSubtype(typeof (PBMessage.GM_EquipUpgradeReturn), pbControl.GetType());
 		int result = ((PBMessage.GM_EquipUpgradeReturn) pbControl).result;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, head);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, head);
 		ProtoWriter.WriteInt32(result, head);
 		long gmid = ((PBMessage.GM_EquipUpgradeReturn) pbControl).gmid;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, head);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, head);
 		ProtoWriter.WriteInt64(gmid, head);
 		List<PBMessage.GM_EquipTicketConsume> tickets = ((PBMessage.GM_EquipUpgradeReturn) pbControl).tickets;
 		if (tickets == null)
@@ -772,7 +772,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 		if (grade != 0)
 		{
 		
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, head);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, head);
 			ProtoWriter.WriteInt32(grade, head);
 		}
 		else

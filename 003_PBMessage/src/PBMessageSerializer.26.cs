@@ -18,13 +18,13 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
             if((object)presized.GetType() != (object)typeof(PBMessage.GM_ExDressableData)) ThrowUnexpectedSubtype(typeof(PBMessage.GM_ExDressableData), presized.GetType());
                 global::PBMessage.GM_ExDressableData obj = (global::PBMessage.GM_ExDressableData)presized;
 int writeVal1 = obj.result;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(writeVal1, dest);
             int writeVal2 = obj.ownerid;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(writeVal2, dest);
             long writeVal3 = obj.gmid;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt64(writeVal3, dest);
 // Each nested message is written as a length-delimited field (WireType.String). StartSubItem and
 // EndSubItem must wrap the nested write so that the length prefix matches the bytes written
@@ -84,12 +84,12 @@ if(obj.appendbuff != null) {
 // because the reader leaves the default in place.
 int writeVal8 = obj.repair;
             if(writeVal8 != default(int)) {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, dest);
                     global::ProtoBuf.ProtoWriter.WriteInt32(writeVal8, dest);
                  }
 int writeVal7 = obj.grade;
             if(writeVal7 != default(int)) {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, dest);
                     global::ProtoBuf.ProtoWriter.WriteInt32(writeVal7, dest);
                  }
 if(obj.baseinfo != null) {
@@ -253,7 +253,7 @@ if(value == null) { value = new global::PBMessage.GM_ExDressableData(); global::
             if((object)presized.GetType() != (object)typeof(PBMessage.GM_ExGemInfo)) ThrowUnexpectedSubtype(typeof(PBMessage.GM_ExGemInfo), presized.GetType());
                 global::PBMessage.GM_ExGemInfo obj = (global::PBMessage.GM_ExGemInfo)presized;
 int writeVal1 = obj.maxhole;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(writeVal1, dest);
 
             // A null holeinfo list writes nothing. An empty list also writes nothing, so after
@@ -265,7 +265,7 @@ int writeVal1 = obj.maxhole;
                     foreach(int writeVal in values) {
                             
 int writeVal2 = writeVal;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(writeVal2, dest);
                          }
                  }
@@ -309,7 +309,7 @@ list.Add(source.ReadInt32());
 // [3, 0, 7], three values are appended.
 int readVal = 0;
             global::ProtoBuf.SubItemToken readToken = global::ProtoBuf.ProtoReader.StartSubItem(source);
-            while(global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, source)) { 
+            while(global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source)) { 
                 readVal = source.ReadInt32();
                 list.Add(readVal);
              }
@@ -337,10 +337,10 @@ if(value == null) { value = new global::PBMessage.GM_ExGemInfo(); global::ProtoB
             if((object)presized.GetType() != (object)typeof(PBMessage.GM_ExProperty)) ThrowUnexpectedSubtype(typeof(PBMessage.GM_ExProperty), presized.GetType());
                 global::PBMessage.GM_ExProperty obj = (global::PBMessage.GM_ExProperty)presized;
 int writeVal1 = obj.property;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(writeVal1, dest);
             int writeVal2 = obj.value;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(writeVal2, dest);
 global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
         }
@@ -382,13 +382,13 @@ if(value == null) { value = new global::PBMessage.GM_ExProperty(); global::Proto
             if((object)presized.GetType() != (object)typeof(PBMessage.GM_ExReinforceInfo)) ThrowUnexpectedSubtype(typeof(PBMessage.GM_ExReinforceInfo), presized.GetType());
                 global::PBMessage.GM_ExReinforceInfo obj = (global::PBMessage.GM_ExReinforceInfo)presized;
 int writeVal1 = obj.star;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(writeVal1, dest);
             int writeVal2 = obj.reinforce;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(writeVal2, dest);
             int writeVal3 = obj.starexp;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(writeVal3, dest);
 
             if(obj.propertys != null) {
@@ -466,7 +466,7 @@ if(value == null) { value = new global::PBMessage.GM_ExReinforceInfo(); global::
             if((object)presized.GetType() != (object)typeof(PBMessage.GM_ExRepairInfo)) ThrowUnexpectedSubtype(typeof(PBMessage.GM_ExRepairInfo), presized.GetType());
                 global::PBMessage.GM_ExRepairInfo obj = (global::PBMessage.GM_ExRepairInfo)presized;
 int writeVal1 = obj.durability;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(writeVal1, dest);
 global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
         }
@@ -503,7 +503,7 @@ if(value == null) { value = new global::PBMessage.GM_ExRepairInfo(); global::Pro
             if((object)presized.GetType() != (object)typeof(PBMessage.GM_ExSagecraftInfo)) ThrowUnexpectedSubtype(typeof(PBMessage.GM_ExSagecraftInfo), presized.GetType());
                 global::PBMessage.GM_ExSagecraftInfo obj = (global::PBMessage.GM_ExSagecraftInfo)presized;
 int writeVal1 = obj.type;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(writeVal1, dest);
 global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
         }
@@ -542,30 +542,30 @@ if(value == null) { value = new global::PBMessage.GM_ExSagecraftInfo(); global::
 // Fields 1 and 2 name an adjust pack id and grid, and fields 3 and 4 a fashion pack id and grid.
 // The field numbers must stay in step with the matching reader.
 int writeVal1 = obj.adjustpackid;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(writeVal1, dest);
             int writeVal2 = obj.adjustgrid;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(writeVal2, dest);
             int writeVal3 = obj.fashionpackid;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(writeVal3, dest);
             int writeVal4 = obj.fashiongrid;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(writeVal4, dest);
             // Fields 5 to 8 carry propertytype, propertyid, valuetype and propertyvalue, in that
             // order.
             int writeVal5 = obj.propertytype;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(writeVal5, dest);
             int writeVal6 = obj.propertyid;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(writeVal6, dest);
             int writeVal7 = obj.valuetype;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(writeVal7, dest);
             int writeVal8 = obj.propertyvalue;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(writeVal8, dest);
 // Extension data comes last, after all known fields, as in the other writers.
 global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);

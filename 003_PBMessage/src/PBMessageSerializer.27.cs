@@ -73,13 +73,13 @@ public sealed partial class PBMessageSerializer
         TypeModel.ThrowUnexpectedSubtype(typeof (GM_FashionProperty), object_instance.GetType());
       // A negative int32 is sign-extended and written as a 10-byte varint. For example, -1 costs
       // 10 bytes plus the header, while 1 costs a single byte.
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt32( ((GM_FashionProperty) object_instance).propertytype, writer_instance);
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt32( ((GM_FashionProperty) object_instance).propertyid, writer_instance);
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt32( ((GM_FashionProperty) object_instance).valuetype, writer_instance);
-      ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt32( ((GM_FashionProperty) object_instance).propertyvalue, writer_instance);
       // Extension data is written last, after all known fields. Readers accept fields in any
       // order, so this placement only affects the byte layout.
@@ -149,6 +149,7 @@ public sealed partial class PBMessageSerializer
       return object_instance;
     }
 
+#if DUPLICATE_COPY // repeats WriteGM_FashionAdjust of PBMessageSerializer.26.cs; never built
     /// <summary>
     /// All eight fields are always written, including zeros, in field-number order.
     /// </summary>
@@ -157,24 +158,25 @@ public sealed partial class PBMessageSerializer
     {
       if (object_instance.GetType() != typeof (GM_FashionAdjust))
         TypeModel.ThrowUnexpectedSubtype(typeof (GM_FashionAdjust), object_instance.GetType());
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt32( ((GM_FashionAdjust) object_instance).adjustpackid, writer_instance);
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt32( ((GM_FashionAdjust) object_instance).adjustgrid, writer_instance);
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt32( ((GM_FashionAdjust) object_instance).fashionpackid, writer_instance);
-      ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt32( ((GM_FashionAdjust) object_instance).fashiongrid, writer_instance);
-      ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt32( ((GM_FashionAdjust) object_instance).propertytype, writer_instance);
-      ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt32( ((GM_FashionAdjust) object_instance).propertyid, writer_instance);
-      ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt32( ((GM_FashionAdjust) object_instance).valuetype, writer_instance);
-      ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt32( ((GM_FashionAdjust) object_instance).propertyvalue, writer_instance);
       ProtoWriter.AppendExtensionData((IExtensible) object_instance, writer_instance);
     }
+#endif
 
     /// <summary>
     /// Reads a GM_FashionAdjustResult. Field 1 is result, and fields 2 to 5 are the pack/grid
@@ -233,15 +235,15 @@ public sealed partial class PBMessageSerializer
     {
       if (object_instance.GetType() != typeof (GM_FashionAdjustResult))
         TypeModel.ThrowUnexpectedSubtype(typeof (GM_FashionAdjustResult), object_instance.GetType());
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt32( ((GM_FashionAdjustResult) object_instance).result, writer_instance);
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt32( ((GM_FashionAdjustResult) object_instance).adjustpackid, writer_instance);
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt32( ((GM_FashionAdjustResult) object_instance).adjustgrid, writer_instance);
-      ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt32( ((GM_FashionAdjustResult) object_instance).fashionpackid, writer_instance);
-      ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt32( ((GM_FashionAdjustResult) object_instance).fashiongrid, writer_instance);
       ProtoWriter.AppendExtensionData((IExtensible) object_instance, writer_instance);
     }
@@ -292,11 +294,11 @@ public sealed partial class PBMessageSerializer
     {
       if (object_instance.GetType() != typeof (GM_FashionPrise))
         TypeModel.ThrowUnexpectedSubtype(typeof (GM_FashionPrise), object_instance.GetType());
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer_instance);
       ProtoWriter.WriteUInt32( ((GM_FashionPrise) object_instance).day, writer_instance);
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer_instance);
       ProtoWriter.WriteUInt32( ((GM_FashionPrise) object_instance).prise, writer_instance);
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt32( ((GM_FashionPrise) object_instance).exchangeobjectid, writer_instance);
       ProtoWriter.AppendExtensionData((IExtensible) object_instance, writer_instance);
     }
@@ -341,9 +343,9 @@ public sealed partial class PBMessageSerializer
     {
       if (object_instance.GetType() != typeof (GM_FashionCompose))
         TypeModel.ThrowUnexpectedSubtype(typeof (GM_FashionCompose), object_instance.GetType());
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt64( ((GM_FashionCompose) object_instance).agmid, writer_instance);
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt64( ((GM_FashionCompose) object_instance).bgmid, writer_instance);
       ProtoWriter.AppendExtensionData((IExtensible) object_instance, writer_instance);
     }
@@ -391,14 +393,14 @@ public sealed partial class PBMessageSerializer
       int newFashiontype;
       if (object_instance.GetType() != typeof (GM_FashionComposeResult))
         TypeModel.ThrowUnexpectedSubtype(typeof (GM_FashionComposeResult), object_instance.GetType());
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt32( ((GM_FashionComposeResult) object_instance).result, writer_instance);
       // The value is read once into a local, so the zero test and the written value come from the
       // same read.
       newFashiontype = ((GM_FashionComposeResult) object_instance).newfashiontype;
       if (newFashiontype != 0)
       {
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer_instance);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer_instance);
         ProtoWriter.WriteInt32(newFashiontype, writer_instance);
       }
       ProtoWriter.AppendExtensionData((IExtensible) object_instance, writer_instance);
@@ -438,7 +440,7 @@ public sealed partial class PBMessageSerializer
     {
       if (object_instance.GetType() != typeof (GM_FashionDecompose))
         TypeModel.ThrowUnexpectedSubtype(typeof (GM_FashionDecompose), object_instance.GetType());
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt64( ((GM_FashionDecompose) object_instance).gmid, writer_instance);
       ProtoWriter.AppendExtensionData((IExtensible) object_instance, writer_instance);
     }
@@ -478,7 +480,7 @@ public sealed partial class PBMessageSerializer
               SubItemToken subItemToken = ProtoReader.StartSubItem(reader_instance);
               // Varints are consumed until the packed block's length is used up. An empty packed
               // block adds nothing.
-              while (ProtoReader.HasSubValue(WireType.Varint, reader_instance))
+              while (ProtoReader.HasSubValue(WireType.Variant, reader_instance))
                 products.Add(reader_instance.ReadInt32());
               // EndSubItem checks that the reader stopped exactly at the block's end, so a
               // malformed length is detected here.
@@ -514,9 +516,9 @@ public sealed partial class PBMessageSerializer
     {
       if (object_instance.GetType() != typeof (GM_FashionDecomposeReturn))
         TypeModel.ThrowUnexpectedSubtype(typeof (GM_FashionDecomposeReturn), object_instance.GetType());
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt32( ((GM_FashionDecomposeReturn) object_instance).Result, writer_instance);
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt64( ((GM_FashionDecomposeReturn) object_instance).gmid, writer_instance);
       // A null list and an empty list both produce no field 4 bytes, so a reader cannot tell the
       // two apart.
@@ -527,7 +529,7 @@ public sealed partial class PBMessageSerializer
         {
           // The header is repeated for every element, which is the unpacked form. For example,
           // three products cost three headers, where packed would cost one header plus a length.
-          ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer_instance);
+          ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer_instance);
           ProtoWriter.WriteInt32(product, writer_instance);
         }
       }
@@ -571,7 +573,7 @@ public sealed partial class PBMessageSerializer
     {
       if (object_instance.GetType() != typeof (GM_FashionSell))
         TypeModel.ThrowUnexpectedSubtype(typeof (GM_FashionSell), object_instance.GetType());
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt64( ((GM_FashionSell) object_instance).gmid, writer_instance);
       ProtoWriter.AppendExtensionData((IExtensible) object_instance, writer_instance);
     }
@@ -615,9 +617,9 @@ public sealed partial class PBMessageSerializer
     {
       if (object_instance.GetType() != typeof (GM_FashionSellReturn))
         TypeModel.ThrowUnexpectedSubtype(typeof (GM_FashionSellReturn), object_instance.GetType());
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt32( ((GM_FashionSellReturn) object_instance).result, writer_instance);
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer_instance);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer_instance);
       ProtoWriter.WriteInt64( ((GM_FashionSellReturn) object_instance).gmid, writer_instance);
       ProtoWriter.AppendExtensionData((IExtensible) object_instance, writer_instance);
     }

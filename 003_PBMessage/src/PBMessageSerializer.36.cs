@@ -102,7 +102,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
         // count, connect and ishttprequest are always written, even when zero or false, so a
         // reader sees them explicitly rather than relying on defaults.
         int num = ((GM_GetPayments)(obj)).count;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         List<PBMessage.GM_PayCallBack> list = ((GM_GetPayments)(obj)).payments;
         // A null payments list writes nothing for field 2. An empty list also writes nothing, so
@@ -126,10 +126,10 @@ public sealed partial class PBMessageSerializer : TypeModel {
             }
         }
         uint num4 = ((GM_GetPayments)(obj)).connect;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(num4, dest);
         bool flag = ((GM_GetPayments)(obj)).ishttprequest;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
         ProtoWriter.WriteBoolean(flag, dest);
         ProtoWriter.AppendExtensionData(((GM_GetPayments)(obj)), dest);
     }
@@ -284,10 +284,10 @@ public sealed partial class PBMessageSerializer : TypeModel {
             ProtoWriter.WriteString(val, dest);
         }
         int num4 = ((GM_GetPrize)(obj)).currentDegree;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num4, dest);
         int num5 = ((GM_GetPrize)(obj)).getNum;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num5, dest);
         ProtoWriter.AppendExtensionData(((GM_GetPrize)(obj)), dest);
     }
@@ -359,7 +359,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
             TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_GetResult), obj.GetType());
         }
         int num = ((GM_GetResult)(obj)).m_result;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         PBMessage.GM_Friend val = ((GM_GetResult)(obj)).roledata;
         if ((val != null)) {
@@ -434,11 +434,11 @@ public sealed partial class PBMessageSerializer : TypeModel {
             TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_GetReward_Result), obj.GetType());
         }
         int num = ((GM_GetReward_Result)(obj)).result;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         uint num4 = ((GM_GetReward_Result)(obj)).leftTimes;
         if ((num4 != 0)) {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(num4, dest);
         }
         ProtoWriter.AppendExtensionData(((GM_GetReward_Result)(obj)), dest);
@@ -496,14 +496,14 @@ public sealed partial class PBMessageSerializer : TypeModel {
             TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_GetThings), obj.GetType());
         }
         int num = ((GM_GetThings)(obj)).result;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         int num4 = ((GM_GetThings)(obj)).curfloor;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num4, dest);
         uint num5 = ((GM_GetThings)(obj)).objectgot;
         if ((num5 != 0)) {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(num5, dest);
         }
         ProtoWriter.AppendExtensionData(((GM_GetThings)(obj)), dest);
@@ -573,14 +573,14 @@ public sealed partial class PBMessageSerializer : TypeModel {
             TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_GiftBag), obj.GetType());
         }
         int num = ((GM_GiftBag)(obj)).playerid;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         int num4 = ((GM_GiftBag)(obj)).activityid;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num4, dest);
         int num5 = ((GM_GiftBag)(obj)).count;
         if ((num5 != 0)) {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num5, dest);
         }
         string val = ((GM_GiftBag)(obj)).activitytime;
@@ -601,12 +601,12 @@ public sealed partial class PBMessageSerializer : TypeModel {
         }
         int num6 = ((GM_GiftBag)(obj)).onlinetime;
         if ((num6 != 0)) {
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num6, dest);
         }
         int num7 = ((GM_GiftBag)(obj)).downtime;
         if ((num7 != 0)) {
-            ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num7, dest);
         }
         // Each bag info is written as its own field-8 sub-message. Its order on the wire follows
@@ -780,7 +780,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
             }
         }
         int num = ((GM_GiftBagData)(obj)).type_id;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         ProtoWriter.AppendExtensionData(((GM_GiftBagData)(obj)), dest);
     }

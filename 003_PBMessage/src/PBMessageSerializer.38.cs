@@ -57,31 +57,31 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         int lowCount = ((PBMessage.GM_GoblinShop_Choice_Response)value).lowCount;
         // Fields are always written, including zero values, in ascending field-number order from 1
         // to 9. The Varint int32 encoding makes a negative value take ten bytes on the wire.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(lowCount, dest);
         int lowRemainTime = ((PBMessage.GM_GoblinShop_Choice_Response)value).lowRemainTime;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(lowRemainTime, dest);
         int lowGold = ((PBMessage.GM_GoblinShop_Choice_Response)value).lowGold;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(lowGold, dest);
         int middleCount = ((PBMessage.GM_GoblinShop_Choice_Response)value).middleCount;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(middleCount, dest);
         int middleRemainTime = ((PBMessage.GM_GoblinShop_Choice_Response)value).middleRemainTime;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(middleRemainTime, dest);
         int middleGold = ((PBMessage.GM_GoblinShop_Choice_Response)value).middleGold;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(middleGold, dest);
         int highCount = ((PBMessage.GM_GoblinShop_Choice_Response)value).highCount;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(highCount, dest);
         int highRemainTime = ((PBMessage.GM_GoblinShop_Choice_Response)value).highRemainTime;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(highRemainTime, dest);
         int highGold = ((PBMessage.GM_GoblinShop_Choice_Response)value).highGold;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(highGold, dest);
         // Unknown fields captured on read are appended last, so they follow the known fields and
         // survive a read-then-write round trip.
@@ -249,10 +249,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         int shopType = ((PBMessage.GM_GoblinShop_Open_Request)value).shopType;
         // shopType is field 1 and openType is field 2. The reader below relies on these same
         // numbers, so renumbering one side alone would swap or lose the values.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(shopType, dest);
         int openType = ((PBMessage.GM_GoblinShop_Open_Request)value).openType;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(openType, dest);
         ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)(PBMessage.GM_GoblinShop_Open_Request)value, dest);
     }
@@ -316,7 +316,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         }
         int equipTypID = ((PBMessage.GM_GoblinShop_Open_Response)value).equipTypID;
         // The response carries a single varint field. Unknown fields follow it on write.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(equipTypID, dest);
         ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)(PBMessage.GM_GoblinShop_Open_Response)value, dest);
     }
@@ -366,10 +366,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         // DropID and goldCount are unsigned and written as plain varints, so values up to
         // uint.MaxValue encode in at most five bytes.
         uint dropID = ((PBMessage.GM_GoldDrop)value).DropID;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteUInt32(dropID, dest);
         uint goldCount = ((PBMessage.GM_GoldDrop)value).goldCount;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteUInt32(goldCount, dest);
         // Positions use Fixed32, so each float always takes four bytes no matter its value. The
         // reader must use ReadSingle on the same field numbers.
@@ -470,10 +470,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         // floorNum and sceneId are written in field order 1 and 2. A zero is still emitted because
         // the writer has no default check.
         int floorNum = ((PBMessage.GM_GotoNextFloor)value).floorNum;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(floorNum, dest);
         int sceneId = ((PBMessage.GM_GotoNextFloor)value).sceneId;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(sceneId, dest);
         ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)(PBMessage.GM_GotoNextFloor)value, dest);
     }
@@ -538,7 +538,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         // Note that the member here is sceneID, not the sceneId of the floor message. Both are
         // written under field 1 or field 2 of their own message only.
         int sceneID = ((PBMessage.GM_GotoNextScene)value).sceneID;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(sceneID, dest);
         ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)(PBMessage.GM_GotoNextScene)value, dest);
     }
@@ -682,10 +682,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         int guideindex = ((PBMessage.GM_Guide)value).guideindex;
         // guideindex is field 1 and systemindex is field 2. This writer is also called for each
         // nested guide inside GM_Guides.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(guideindex, dest);
         int systemindex = ((PBMessage.GM_Guide)value).systemindex;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(systemindex, dest);
         ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)(PBMessage.GM_Guide)value, dest);
     }
@@ -750,7 +750,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         // The count field is written independently of the guides list. Nothing here checks that it
         // matches the number of entries written below.
         uint count = ((PBMessage.GM_Guides)value).count;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteUInt32(count, dest);
         System.Collections.Generic.List<PBMessage.GM_Guide> guides = ((PBMessage.GM_Guides)value).guides;
         if (guides == null)
@@ -855,7 +855,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         }
         int handbookId = ((PBMessage.GM_Handbook)value).handbookId;
         // The handbook message has a single varint field, which is written even when it is zero.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(handbookId, dest);
         ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)(PBMessage.GM_Handbook)value, dest);
     }

@@ -18,16 +18,16 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 		int activityid = ((GM_ActivityData) obj).activityid;
 		// An int32 varint takes 1 byte for 0 to 127, for example 150 becomes 0x96 0x01. Any
 		// negative value always takes 10 bytes.
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(activityid, writer);
 		int isactivity = ((GM_ActivityData) obj).isactivity;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(isactivity, writer);
 		int activityType = ((GM_ActivityData) obj).activity_type;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(activityType, writer);
 		int level = ((GM_ActivityData) obj).level;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(level, writer);
 		string rules = ((GM_ActivityData) obj).rules;
 		// A null string writes nothing, so on reading the member keeps whatever value the new
@@ -42,10 +42,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 			ProtoWriter.WriteString(describe, writer);
 		}
 		int times = ((GM_ActivityData) obj).times;
-		ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(times, writer);
 		int jointimes = ((GM_ActivityData) obj).jointimes;
-		ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(jointimes, writer);
 		string name = ((GM_ActivityData) obj).name;
 		if (name != null) {
@@ -58,7 +58,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 			ProtoWriter.WriteString(strtime, writer);
 		}
 		int isEver = ((GM_ActivityData) obj).isEver;
-		ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(isEver, writer);
 		List<GM_TimeLimit> timelist = ((GM_ActivityData) obj).timelist;
 		// Each element is a separate length-prefixed field 12, not a packed block. A null list and
@@ -78,7 +78,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 			}
 		}
 		int buttontype = ((GM_ActivityData) obj).buttontype;
-		ProtoWriter.WriteFieldHeader(13, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(buttontype, writer);
 		// Unknown fields captured by ReadGM_ActivityData are written back last, so data from a
 		// newer sender survives a read-and-write round trip.
@@ -265,7 +265,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 		if (obj.GetType() != typeof(GM_ActivityDataList))
 			TypeModel.ThrowUnexpectedSubtype(typeof(GM_ActivityDataList), obj.GetType());
 		int count = ((GM_ActivityDataList) obj).count;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(count, writer);
 		List<GM_ActivityData> data = ((GM_ActivityDataList) obj).data;
 		if (data != null) {
@@ -400,7 +400,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 		// Here count is unsigned, unlike the signed count in GM_ActivityDataList, so it is written
 		// with WriteUInt32 and a value above int.MaxValue still takes at most 5 bytes.
 		uint count = ((GM_ActivityList) obj).count;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(count, writer);
 		List<int> activityid = ((GM_ActivityList) obj).activityid;
 		if (activityid != null) {
@@ -409,7 +409,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 			// the bytes 0x10 0x03 0x10 0x07.
 			for (int index=0; index<items.Count; ++index) {
 				int item = (int) items[index];
-				ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 				ProtoWriter.WriteInt32(item, writer);
 			}
 		}
@@ -459,7 +459,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 						SubItemToken token = ProtoReader.StartSubItem(reader);
 						// HasSubValue returns false at the end of the packed block. An empty block
 						// adds nothing.
-						while (ProtoReader.HasSubValue(WireType.Varint, reader))
+						while (ProtoReader.HasSubValue(WireType.Variant, reader))
 							activityid.Add(reader.ReadInt32());
 						ProtoReader.EndSubItem(token, reader);
 					}
@@ -480,10 +480,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 		if (obj.GetType() != typeof(GM_AcutionQueryKindsResult))
 			TypeModel.ThrowUnexpectedSubtype(typeof(GM_AcutionQueryKindsResult), obj.GetType());
 		int pagesize = ((GM_AcutionQueryKindsResult) obj).pagesize;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(pagesize, writer);
 		int pagecount = ((GM_AcutionQueryKindsResult) obj).pagecount;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(pagecount, writer);
 		ProtoWriter.AppendExtensionData((IExtensible) (GM_AcutionQueryKindsResult) obj, writer);
 	}
@@ -534,13 +534,13 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 		// page has no such check and is always written, so page 0 still appears on the wire as the
 		// bytes 0x08 0x00.
 		int page = ((GM_AcutionQueryPage) obj).page;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(page, writer);
 		int order = ((GM_AcutionQueryPage) obj).order;
 		// A zero order is left out of the output entirely. A reader then keeps whatever order
 		// value the new object starts with, so zero and "absent" cannot be told apart.
 		if (order != 0) {
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(order, writer);
 		}
 		ProtoWriter.AppendExtensionData((IExtensible) (GM_AcutionQueryPage) obj, writer);
@@ -590,10 +590,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 		if (obj.GetType() != typeof(GM_AcutionQueryPageResult))
 			TypeModel.ThrowUnexpectedSubtype(typeof(GM_AcutionQueryPageResult), obj.GetType());
 		int page = ((GM_AcutionQueryPageResult) obj).page;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(page, writer);
 		int result = ((GM_AcutionQueryPageResult) obj).result;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(result, writer);
 		// The local name itemList avoids a clash with the loop's items variable. Each auction item
 		// becomes its own length-prefixed field 3.

@@ -17,7 +17,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
             // and an empty list also writes nothing, so the two are indistinguishable to the
             // reader.
             foreach (int item in roleIds) {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(item, writer);
             }
         }
@@ -74,7 +74,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
                     while (reader.TryReadFieldHeader(fieldNumber));
                 } else {
                     SubItemToken token = ProtoReader.StartSubItem(reader);
-                    while (ProtoReader.HasSubValue(WireType.Varint, reader)) {
+                    while (ProtoReader.HasSubValue(WireType.Variant, reader)) {
                         list.Add(reader.ReadInt32());
                     }
                     ProtoReader.EndSubItem(token, reader);
@@ -95,19 +95,19 @@ public sealed partial class PBMessageSerializer : TypeModel {
             ThrowUnexpectedSubtype(typeof(PBMessage.GM_LevelChange), message.GetType());
         }
         int m_accountId = ((PBMessage.GM_LevelChange)message).m_accountId;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(m_accountId, writer);
         int m_roleId = ((PBMessage.GM_LevelChange)message).m_roleId;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(m_roleId, writer);
         int m_level = ((PBMessage.GM_LevelChange)message).m_level;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(m_level, writer);
         int m_areaid = ((PBMessage.GM_LevelChange)message).m_areaid;
         // Only the area id is skipped when zero; the other three fields are always written even
         // when zero, so a reader sees them as explicitly present.
         if (m_areaid != 0) {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(m_areaid, writer);
         }
         ProtoWriter.AppendExtensionData((IExtensible)(PBMessage.GM_LevelChange)message, writer);
@@ -174,10 +174,10 @@ public sealed partial class PBMessageSerializer : TypeModel {
             ThrowUnexpectedSubtype(typeof(PBMessage.GM_LimitSuc), message.GetType());
         }
         int sucId = ((PBMessage.GM_LimitSuc)message).sucId;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(sucId, writer);
         int sucType = ((PBMessage.GM_LimitSuc)message).sucType;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(sucType, writer);
         string lastProTime = ((PBMessage.GM_LimitSuc)message).lastProTime;
         // A null time string is omitted, while an empty string is written as a zero-length field,
@@ -245,7 +245,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
             ThrowUnexpectedSubtype(typeof(PBMessage.GM_LockBless), message.GetType());
         }
         long gmid = ((PBMessage.GM_LockBless)message).gmid;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         // The identifier is a 64-bit signed varint; negative values take the full ten bytes on the
         // wire.
         ProtoWriter.WriteInt64(gmid, writer);
@@ -284,7 +284,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
             ThrowUnexpectedSubtype(typeof(PBMessage.GM_LockBlessReturn), message.GetType());
         }
         int result = ((PBMessage.GM_LockBlessReturn)message).result;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(result, writer);
         PBMessage.GM_BlessData blessdata = ((PBMessage.GM_LockBlessReturn)message).blessdata;
         if (blessdata != null) {
@@ -354,12 +354,12 @@ public sealed partial class PBMessageSerializer : TypeModel {
             ThrowUnexpectedSubtype(typeof(PBMessage.GM_LoginFBServer), message.GetType());
         }
         uint roleID = ((PBMessage.GM_LoginFBServer)message).roleID;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         // Both ids are unsigned 32-bit varints; values above int.MaxValue are valid here and must
         // not be read back with a signed reader.
         ProtoWriter.WriteUInt32(roleID, writer);
         uint fBID = ((PBMessage.GM_LoginFBServer)message).FBID;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteUInt32(fBID, writer);
         ProtoWriter.AppendExtensionData((IExtensible)(PBMessage.GM_LoginFBServer)message, writer);
     }
@@ -405,7 +405,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
             ThrowUnexpectedSubtype(typeof(PBMessage.GM_LoginFBServerResult), message.GetType());
         }
         uint result = ((PBMessage.GM_LoginFBServerResult)message).result;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteUInt32(result, writer);
         List<PBMessage.GM_NetRoleAction> m_myself = ((PBMessage.GM_LoginFBServerResult)message).m_myself;
         if (m_myself != null) {
@@ -419,16 +419,16 @@ public sealed partial class PBMessageSerializer : TypeModel {
             }
         }
         uint fbtypeID = ((PBMessage.GM_LoginFBServerResult)message).fbtypeID;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteUInt32(fbtypeID, writer);
         uint battletype = ((PBMessage.GM_LoginFBServerResult)message).battletype;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteUInt32(battletype, writer);
         uint fbserverid = ((PBMessage.GM_LoginFBServerResult)message).fbserverid;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
         ProtoWriter.WriteUInt32(fbserverid, writer);
         uint fbid = ((PBMessage.GM_LoginFBServerResult)message).fbid;
-        ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
         ProtoWriter.WriteUInt32(fbid, writer);
         ProtoWriter.AppendExtensionData((IExtensible)(PBMessage.GM_LoginFBServerResult)message, writer);
     }
@@ -529,13 +529,13 @@ public sealed partial class PBMessageSerializer : TypeModel {
         // Queue length, place and wait seconds are plain signed varints and are always written, so
         // a zero place or zero wait is transmitted explicitly.
         int queenlen = ((PBMessage.GM_LoginQueen_Info)message).queenlen;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(queenlen, writer);
         int yourplace = ((PBMessage.GM_LoginQueen_Info)message).yourplace;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(yourplace, writer);
         int waitsec = ((PBMessage.GM_LoginQueen_Info)message).waitsec;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(waitsec, writer);
         ProtoWriter.AppendExtensionData((IExtensible)(PBMessage.GM_LoginQueen_Info)message, writer);
     }
@@ -594,23 +594,23 @@ public sealed partial class PBMessageSerializer : TypeModel {
         List<uint> cardinfo = ((PBMessage.GM_LoginRewardInfo)message).cardinfo;
         if (cardinfo != null) {
             foreach (uint item in cardinfo) {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteUInt32(item, writer);
             }
         }
         List<uint> packageinfo = ((PBMessage.GM_LoginRewardInfo)message).packageinfo;
         if (packageinfo != null) {
             foreach (uint item2 in packageinfo) {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 ProtoWriter.WriteUInt32(item2, writer);
             }
         }
         // The time and weekly count are always written, even when zero.
         uint cardtime = ((PBMessage.GM_LoginRewardInfo)message).cardtime;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteUInt32(cardtime, writer);
         uint weeklogincount = ((PBMessage.GM_LoginRewardInfo)message).weeklogincount;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteUInt32(weeklogincount, writer);
         ProtoWriter.AppendExtensionData((IExtensible)(PBMessage.GM_LoginRewardInfo)message, writer);
     }

@@ -358,25 +358,25 @@ public sealed partial class PBMessageSerializer : TypeModel {
             {var value=((PBMessage.GM_MailItem)obj).gmid;
             // gmid, typeId and num are always written, even when zero. A negative int32 written as
             // a varint takes ten bytes on the wire.
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt64(value,writer);}
             {var value=((PBMessage.GM_MailItem)obj).typeId;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value,writer);}
             {var value=((PBMessage.GM_MailItem)obj).num;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value,writer);}
             {var value=((PBMessage.GM_MailItem)obj).indate;
             // indate is left out when zero. The reader then keeps the instance's initial value, so
             // zero round-trips only if that value is zero. seal and itemGmid below follow the same
             // rule.
             if ((int)value!=(int)(int)0) {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value,writer);}
             }
             {var value=((PBMessage.GM_MailItem)obj).seal;
             if ((int)value!=(int)(int)0) {
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value,writer);}
             }
             // Unknown fields captured during a read are written back last, after the known ones.
@@ -389,14 +389,14 @@ public sealed partial class PBMessageSerializer : TypeModel {
     private static void WriteGM_MailOperate(object obj, ProtoWriter writer) {
             if (obj.GetType() != typeof(PBMessage.GM_MailOperate)) TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_MailOperate), obj.GetType());
             {var value=((PBMessage.GM_MailOperate)obj).roleId;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value,writer);}
             {var value=((PBMessage.GM_MailOperate)obj).gmid;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt64(value,writer);}
             {var value=((PBMessage.GM_MailOperate)obj).itemGmid;
             if ((long)value!=(long)(long)0) {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt64(value,writer);}
             }
             ProtoWriter.AppendExtensionData((IExtensible)((PBMessage.GM_MailOperate)obj), writer);
@@ -409,13 +409,13 @@ public sealed partial class PBMessageSerializer : TypeModel {
     private static void WriteGM_MarchInfo(object obj, ProtoWriter writer) {
             if (obj.GetType() != typeof(PBMessage.GM_MarchInfo)) TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_MarchInfo), obj.GetType());
             {var value=((PBMessage.GM_MarchInfo)obj).round;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value,writer);}
             {var value=((PBMessage.GM_MarchInfo)obj).weekstart;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value,writer);}
             {var value=((PBMessage.GM_MarchInfo)obj).starttime;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value,writer);}
             ProtoWriter.AppendExtensionData((IExtensible)((PBMessage.GM_MarchInfo)obj), writer);
     }
@@ -425,7 +425,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
       // the cast.
       if(obj.GetType()!=typeof(PBMessage.GM_MasterChange))TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_MasterChange),obj.GetType());{
       var value=((PBMessage.GM_MasterChange)obj).roleID;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       ProtoWriter.WriteUInt32(value,writer);}
       ProtoWriter.AppendExtensionData((IExtensible)((PBMessage.GM_MasterChange)obj), writer);
 
@@ -437,16 +437,16 @@ public sealed partial class PBMessageSerializer : TypeModel {
     private static void WriteGM_Mine(object obj, ProtoWriter writer) {
             if (obj.GetType() != typeof(PBMessage.GM_Mine)) TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_Mine), obj.GetType());
             {var value=((PBMessage.GM_Mine)obj).mineId;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value,writer);}
             {var value=((PBMessage.GM_Mine)obj).isSelf;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value,writer);}
             {var value=((PBMessage.GM_Mine)obj).posX;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value,writer);}
             {var value=((PBMessage.GM_Mine)obj).posY;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value,writer);}
             ProtoWriter.AppendExtensionData((IExtensible)((PBMessage.GM_Mine)obj), writer);
     }
@@ -456,7 +456,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
       // ReadGM_MineDisapear.
       if(obj.GetType()!=typeof(PBMessage.GM_MineDisapear))TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_MineDisapear),obj.GetType());{
       var value=((PBMessage.GM_MineDisapear)obj).mineId;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       ProtoWriter.WriteInt64(value,writer);}
       ProtoWriter.AppendExtensionData((IExtensible)((PBMessage.GM_MineDisapear)obj), writer);
 
@@ -469,13 +469,13 @@ public sealed partial class PBMessageSerializer : TypeModel {
     private static void WriteGM_MiningRequest(object obj, ProtoWriter writer) {
             if (obj.GetType() != typeof(PBMessage.GM_MiningRequest)) TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_MiningRequest), obj.GetType());
             {var value=((PBMessage.GM_MiningRequest)obj).roleId;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value,writer);}
             {var value=((PBMessage.GM_MiningRequest)obj).mineId;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value,writer);}
             {var value=((PBMessage.GM_MiningRequest)obj).pickaxeId;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt64(value,writer);}
             ProtoWriter.AppendExtensionData((IExtensible)((PBMessage.GM_MiningRequest)obj), writer);
     }
@@ -487,13 +487,13 @@ public sealed partial class PBMessageSerializer : TypeModel {
     private static void WriteGM_ModuleFightValue(object obj, ProtoWriter writer) {
             if (obj.GetType() != typeof(PBMessage.GM_ModuleFightValue)) TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_ModuleFightValue), obj.GetType());
             {var value=((PBMessage.GM_ModuleFightValue)obj).id;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value,writer);}
             {var value=((PBMessage.GM_ModuleFightValue)obj).fightvalue;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value,writer);}
             {var value=((PBMessage.GM_ModuleFightValue)obj).fullvalue;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value,writer);}
             ProtoWriter.AppendExtensionData((IExtensible)((PBMessage.GM_ModuleFightValue)obj), writer);
     }

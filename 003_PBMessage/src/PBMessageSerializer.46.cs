@@ -13,13 +13,13 @@ public sealed partial class PBMessageSerializer : TypeModel
 		// Fields 1 to 10 are written on every call, even when zero, so a reader always sees them;
 		// fields 11 to 15 are written only when they are non-default.
 		int f0 = ((global::PBMessage.GM_NetRoleAction)obj).id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(f0, writer);
 		int f1 = ((global::PBMessage.GM_NetRoleAction)obj).motionType;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(f1, writer);
 		int f2 = ((global::PBMessage.GM_NetRoleAction)obj).motionState;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(f2, writer);
 		float f3 = ((global::PBMessage.GM_NetRoleAction)obj).posX;
 		// Floats go out as fixed 32-bit values, so each position or vector field always costs five
@@ -36,40 +36,40 @@ public sealed partial class PBMessageSerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(7, WireType.Fixed32, writer);
 		ProtoWriter.WriteSingle(f6, writer);
 		long f7 = ((global::PBMessage.GM_NetRoleAction)obj).time;
-		ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
 		// Varint encoding makes a small time cheap, but a negative one takes the full ten bytes
 		// because the sign bits are set.
 		ProtoWriter.WriteInt64(f7, writer);
 		int f8 = ((global::PBMessage.GM_NetRoleAction)obj).sceneID;
-		ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(f8, writer);
 		int f9 = ((global::PBMessage.GM_NetRoleAction)obj).type;
-		ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(f9, writer);
 		uint f10 = ((global::PBMessage.GM_NetRoleAction)obj).fbid;
 		// A zero fbid is skipped, and the reader then leaves the field at its default, so zero and
 		// absent cannot be told apart on the wire.
 		if (f10 != (uint)0)
 		{
-			ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(f10, writer);
 		}
 		uint f11 = ((global::PBMessage.GM_NetRoleAction)obj).hp;
 		if (f11 != (uint)0)
 		{
-			ProtoWriter.WriteFieldHeader(12, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(f11, writer);
 		}
 		uint f12 = ((global::PBMessage.GM_NetRoleAction)obj).hpnow;
 		if (f12 != (uint)0)
 		{
-			ProtoWriter.WriteFieldHeader(13, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(f12, writer);
 		}
 		uint f13 = ((global::PBMessage.GM_NetRoleAction)obj).professionalid;
 		if (f13 != (uint)0)
 		{
-			ProtoWriter.WriteFieldHeader(14, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(14, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(f13, writer);
 		}
 		string f14 = ((global::PBMessage.GM_NetRoleAction)obj).name;
@@ -205,7 +205,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 		// The id and tag are written even when zero, while content and send_time are skipped only
 		// when null; an empty string is still written here, unlike name in GM_NetRoleAction.
 		long f0 = ((global::PBMessage.GM_NewMessage)obj).id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt64(f0, writer);
 		string f1 = ((global::PBMessage.GM_NewMessage)obj).content;
 		if (f1 != null)
@@ -214,7 +214,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 			ProtoWriter.WriteString(f1, writer);
 		}
 		int f2 = ((global::PBMessage.GM_NewMessage)obj).tag;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(f2, writer);
 		string f3 = ((global::PBMessage.GM_NewMessage)obj).send_time;
 		if (f3 != null)
@@ -322,16 +322,16 @@ public sealed partial class PBMessageSerializer : TypeModel
 		if ((object)((object)obj).GetType() != (object)typeof(global::PBMessage.GM_NewSkillNotify))
 			ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_NewSkillNotify), ((object)obj).GetType());
 		int f0 = ((global::PBMessage.GM_NewSkillNotify)obj).skillid;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(f0, writer);
 		int f1 = ((global::PBMessage.GM_NewSkillNotify)obj).skilllevel;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(f1, writer);
 		int f2 = ((global::PBMessage.GM_NewSkillNotify)obj).pos;
 		// A zero pos is left out, while skillid and skilllevel are always sent even when zero.
 		if (f2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(f2, writer);
 		}
 		ProtoWriter.AppendExtensionData((global::PBMessage.GM_NewSkillNotify)obj, writer);
@@ -375,7 +375,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 		if ((object)((object)obj).GetType() != (object)typeof(global::PBMessage.GM_NofifyViewState))
 			ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_NofifyViewState), ((object)obj).GetType());
 		bool f0 = ((global::PBMessage.GM_NofifyViewState)obj).isview;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		// isview is always written, so false goes out as an explicit zero byte rather than being
 		// left out.
 		ProtoWriter.WriteBoolean(f0, writer);
@@ -383,11 +383,11 @@ public sealed partial class PBMessageSerializer : TypeModel
 		// A zero place is left out; roleid after it is written whatever its value.
 		if (f1 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(f1, writer);
 		}
 		int f2 = ((global::PBMessage.GM_NofifyViewState)obj).roleid;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(f2, writer);
 		ProtoWriter.AppendExtensionData((global::PBMessage.GM_NofifyViewState)obj, writer);
 	}
@@ -434,13 +434,13 @@ public sealed partial class PBMessageSerializer : TypeModel
 		// data, possibly nothing at all.
 		if (f0 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(f0, writer);
 		}
 		int f1 = ((global::PBMessage.GM_Notify_FBNotired)obj).gold;
 		if (f1 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(f1, writer);
 		}
 		ProtoWriter.AppendExtensionData((global::PBMessage.GM_Notify_FBNotired)obj, writer);
@@ -479,7 +479,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 		if ((object)((object)obj).GetType() != (object)typeof(global::PBMessage.GM_Notify_KickOut))
 			ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_Notify_KickOut), ((object)obj).GetType());
 		uint f0 = ((global::PBMessage.GM_Notify_KickOut)obj).teamID;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		// teamID is always written, even when zero.
 		ProtoWriter.WriteUInt32(f0, writer);
 		ProtoWriter.AppendExtensionData((global::PBMessage.GM_Notify_KickOut)obj, writer);
@@ -513,7 +513,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 		if ((object)((object)obj).GetType() != (object)typeof(global::PBMessage.GM_Notify_Queen_Login))
 			ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_Notify_Queen_Login), ((object)obj).GetType());
 		int f0 = ((global::PBMessage.GM_Notify_Queen_Login)obj).roleID;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		// roleID is always written, even when zero; a negative value takes the full ten-byte
 		// varint.
 		ProtoWriter.WriteInt32(f0, writer);
@@ -552,7 +552,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 		int f0 = ((global::PBMessage.GM_Notify3v3ReliveCost)obj).cost;
 		// Field 2 must stay in step with case 2 in the reader; changing one alone would move cost
 		// into extension data on the other side.
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(f0, writer);
 		ProtoWriter.AppendExtensionData((global::PBMessage.GM_Notify3v3ReliveCost)obj, writer);
 	}

@@ -19,7 +19,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 		int num = ((PBMessage.GM_NotifyHasGiftBag)obj).ActivityId;
 		// A field header is the field number shifted left by three, ORed with the wire type. Field
 		// 1 with Varint gives the single byte 0x08.
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		// Negative Int32 values are sign-extended to 64 bits as varints. For example, -1 takes ten
 		// bytes on the wire, while 0 to 127 take one byte.
 		ProtoBuf.ProtoWriter.WriteInt32(num, writer);
@@ -77,16 +77,16 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_NotifyHPMPChange), obj.GetType());
 		}
 		int num = ((PBMessage.GM_NotifyHPMPChange)obj).type;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 		int num2 = ((PBMessage.GM_NotifyHPMPChange)obj).value;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
 		int num3 = ((PBMessage.GM_NotifyHPMPChange)obj).roleid;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(num3, writer);
 		int num4 = ((PBMessage.GM_NotifyHPMPChange)obj).CharacterType;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(num4, writer);
 		ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)(PBMessage.GM_NotifyHPMPChange)obj, writer);
 	}
@@ -163,7 +163,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_NotifyIllegalMsg), obj.GetType());
 		}
 		int num = ((PBMessage.GM_NotifyIllegalMsg)obj).result;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 		ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)(PBMessage.GM_NotifyIllegalMsg)obj, writer);
 	}
@@ -207,10 +207,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_NotifyPlayerJoin), obj.GetType());
 		}
 		uint num = ((PBMessage.GM_NotifyPlayerJoin)obj).roleID;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(num, writer);
 		uint num2 = ((PBMessage.GM_NotifyPlayerJoin)obj).teamID;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(num2, writer);
 		string text = ((PBMessage.GM_NotifyPlayerJoin)obj).name;
 		// A null name is left out completely, so the reader keeps whatever name the instance
@@ -221,10 +221,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 			ProtoBuf.ProtoWriter.WriteString(text, writer);
 		}
 		uint num3 = ((PBMessage.GM_NotifyPlayerJoin)obj).level;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(num3, writer);
 		uint num4 = ((PBMessage.GM_NotifyPlayerJoin)obj).chapterID;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(num4, writer);
 		ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)(PBMessage.GM_NotifyPlayerJoin)obj, writer);
 	}
@@ -313,10 +313,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_NotifyQuit), obj.GetType());
 		}
 		uint num = ((PBMessage.GM_NotifyQuit)obj).fbid;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(num, writer);
 		uint num2 = ((PBMessage.GM_NotifyQuit)obj).roleID;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(num2, writer);
 		ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)(PBMessage.GM_NotifyQuit)obj, writer);
 	}
@@ -370,7 +370,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_NotifyRelive), obj.GetType());
 		}
 		uint num = ((PBMessage.GM_NotifyRelive)obj).roleID;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(num, writer);
 		float num2 = ((PBMessage.GM_NotifyRelive)obj).posx;
 		// Each float is Fixed32, which means four little-endian bytes regardless of its value. A
@@ -500,7 +500,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_NotifyReliveFee), obj.GetType());
 		}
 		int num = ((PBMessage.GM_NotifyReliveFee)obj).cost;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 		ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)(PBMessage.GM_NotifyReliveFee)obj, writer);
 	}
@@ -543,7 +543,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_NotifyRoleReady), obj.GetType());
 		}
 		uint num = ((PBMessage.GM_NotifyRoleReady)obj).roleID;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(num, writer);
 		ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)(PBMessage.GM_NotifyRoleReady)obj, writer);
 	}
@@ -586,7 +586,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_NotifySuccessComplete), obj.GetType());
 		}
 		int num = ((PBMessage.GM_NotifySuccessComplete)obj).successId;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 		ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)(PBMessage.GM_NotifySuccessComplete)obj, writer);
 	}
@@ -630,13 +630,13 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_NotifyWaveInfo), obj.GetType());
 		}
 		int num = ((PBMessage.GM_NotifyWaveInfo)obj).bigwaveid;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 		int num2 = ((PBMessage.GM_NotifyWaveInfo)obj).smallwaveid;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
 		bool num3 = ((PBMessage.GM_NotifyWaveInfo)obj).isbigwavestartorend;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteBoolean(num3, writer);
 		ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)(PBMessage.GM_NotifyWaveInfo)obj, writer);
 	}
@@ -700,20 +700,20 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_NpcShop_BuyObjectPack), obj.GetType());
 		}
 		long num = ((PBMessage.GM_NpcShop_BuyObjectPack)obj).typeid;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt64(num, writer);
 		int num2 = ((PBMessage.GM_NpcShop_BuyObjectPack)obj).objectnum;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
 		// flag, subkind and npcid are plain Int32 fields, written even when they are zero.
 		int num3 = ((PBMessage.GM_NpcShop_BuyObjectPack)obj).flag;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(num3, writer);
 		int num4 = ((PBMessage.GM_NpcShop_BuyObjectPack)obj).subkind;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(num4, writer);
 		int num5 = ((PBMessage.GM_NpcShop_BuyObjectPack)obj).npcid;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(num5, writer);
 		// As elsewhere in this file, extension data is appended after the known fields 1 to 5.
 		ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)(PBMessage.GM_NpcShop_BuyObjectPack)obj, writer);

@@ -22,19 +22,19 @@ public sealed partial class PBMessageSerializer : TypeModel
 		global::System.Int32 field1 = ((global::PBMessage.GM_ADDCDKEY)a).type;
 		// Fields 2 to 6 are written even when zero, so a reader always sees them. A negative Int32
 		// is sign-extended and costs 10 bytes as a varint.
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 		ProtoWriter.WriteInt32(field1, b);
 		global::System.Int32 field2 = ((global::PBMessage.GM_ADDCDKEY)a).timestart;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
 		ProtoWriter.WriteInt32(field2, b);
 		global::System.Int32 field3 = ((global::PBMessage.GM_ADDCDKEY)a).timeend;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
 		ProtoWriter.WriteInt32(field3, b);
 		global::System.Int32 field4 = ((global::PBMessage.GM_ADDCDKEY)a).objectid;
-		ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
 		ProtoWriter.WriteInt32(field4, b);
 		global::System.Int32 field5 = ((global::PBMessage.GM_ADDCDKEY)a).areaid;
-		ProtoWriter.WriteFieldHeader(6, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
 		ProtoWriter.WriteInt32(field5, b);
 		// Unknown fields captured on read are replayed after the known ones, so a message passed
 		// through this code keeps fields this build does not define.
@@ -150,10 +150,10 @@ public sealed partial class PBMessageSerializer : TypeModel
 		if((object)a.GetType() != (object)typeof(global::PBMessage.GM_ADDFriendPack))
 			ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_ADDFriendPack), a.GetType());
 		global::System.Int32 field0 = ((global::PBMessage.GM_ADDFriendPack)a).add_f_playerid;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		ProtoWriter.WriteInt32(field0, b);
 		global::System.Int32 field1 = ((global::PBMessage.GM_ADDFriendPack)a).add_f_friendid;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 		ProtoWriter.WriteInt32(field1, b);
 		global::System.Int32 field2 = ((global::PBMessage.GM_ADDFriendPack)a).add_f_flag;
 		// Zero counts as the default and is not sent. On read, an absent field 3 leaves whatever
@@ -161,7 +161,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 		// zero.
 		if(field2 != (global::System.Int32)0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
 			ProtoWriter.WriteInt32(field2, b);
 		}
 		global::System.String field3 = ((global::PBMessage.GM_ADDFriendPack)a).add_f_name;
@@ -176,7 +176,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 		// As with add_f_flag, a zero level is omitted from the stream.
 		if(field4 != (global::System.Int32)0)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
 			ProtoWriter.WriteInt32(field4, b);
 		}
 		ProtoWriter.AppendExtensionData((IExtensible)(global::PBMessage.GM_ADDFriendPack)a, b);
@@ -269,10 +269,10 @@ public sealed partial class PBMessageSerializer : TypeModel
 			ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_AddFriendRequest), a.GetType());
 		// Both fields are always written, including zero values.
 		global::System.Int32 field0 = ((global::PBMessage.GM_AddFriendRequest)a).friendid;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		ProtoWriter.WriteInt32(field0, b);
 		global::System.Int32 field1 = ((global::PBMessage.GM_AddFriendRequest)a).way;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 		ProtoWriter.WriteInt32(field1, b);
 		ProtoWriter.AppendExtensionData((IExtensible)(global::PBMessage.GM_AddFriendRequest)a, b);
 	}
@@ -328,7 +328,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 			ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_AdditionAfresh), a.GetType());
 		// gmid is an Int64 varint. A negative value takes the full 10 bytes.
 		global::System.Int64 field0 = ((global::PBMessage.GM_AdditionAfresh)a).gmid;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		ProtoWriter.WriteInt64(field0, b);
 		List<global::System.Int32> field1 = ((global::PBMessage.GM_AdditionAfresh)a).slots;
 		if(field1 != null)
@@ -338,7 +338,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 			// 9] becomes two separate field-2 entries.
 			foreach(global::System.Int32 item1 in list1)
 			{
-				ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+				ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 				ProtoWriter.WriteInt32(item1, b);
 			}
 		}
@@ -346,7 +346,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 		// A false vip is not written, and a reader that sees no field 3 keeps its prior value.
 		if(field2 != (global::System.Boolean)false)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
 			ProtoWriter.WriteBoolean(field2, b);
 		}
 		ProtoWriter.AppendExtensionData((IExtensible)(global::PBMessage.GM_AdditionAfresh)a, b);
@@ -398,7 +398,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 					// The length prefix of the packed block bounds the sub-item. HasSubValue turns
 					// false at its end, and EndSubItem checks that the block was fully consumed.
 					global::ProtoBuf.SubItemToken den2 = ProtoReader.StartSubItem(b);
-					while(ProtoReader.HasSubValue(WireType.Varint, b))
+					while(ProtoReader.HasSubValue(WireType.Variant, b))
 						den1.Add((global::System.Int32)b.ReadInt32());
 					ProtoReader.EndSubItem(den2, b);
 				}
@@ -438,10 +438,10 @@ public sealed partial class PBMessageSerializer : TypeModel
 		if((object)a.GetType() != (object)typeof(global::PBMessage.GM_AdditionAfreshReturn))
 			ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_AdditionAfreshReturn), a.GetType());
 		global::System.Int32 field0 = ((global::PBMessage.GM_AdditionAfreshReturn)a).result;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		ProtoWriter.WriteInt32(field0, b);
 		global::System.Int64 field1 = ((global::PBMessage.GM_AdditionAfreshReturn)a).gmid;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 		ProtoWriter.WriteInt64(field1, b);
 		// A null addition is omitted. A non-null one is written as a length-delimited nested
 		// message.
@@ -458,7 +458,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 		global::System.Int32 field3 = ((global::PBMessage.GM_AdditionAfreshReturn)a).grade;
 		if(field3 != (global::System.Int32)0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
 			ProtoWriter.WriteInt32(field3, b);
 		}
 		// Extension data comes last, after the nested message and grade.
@@ -548,17 +548,17 @@ public sealed partial class PBMessageSerializer : TypeModel
 		if((object)a.GetType() != (object)typeof(global::PBMessage.GM_AdditionSlot))
 			ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_AdditionSlot), a.GetType());
 		global::System.Int32 field0 = ((global::PBMessage.GM_AdditionSlot)a).slotproperty;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		ProtoWriter.WriteInt32(field0, b);
 		global::System.Int32 field1 = ((global::PBMessage.GM_AdditionSlot)a).slotlevel;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 		ProtoWriter.WriteInt32(field1, b);
 		global::System.Int32 field2 = ((global::PBMessage.GM_AdditionSlot)a).propertyvalue;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
 		ProtoWriter.WriteInt32(field2, b);
 		global::System.Boolean field3 = ((global::PBMessage.GM_AdditionSlot)a).isfull;
 		// isfull is written even when false, unlike vip in GM_AdditionAfresh.
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
 		ProtoWriter.WriteBoolean(field3, b);
 		ProtoWriter.AppendExtensionData((IExtensible)(global::PBMessage.GM_AdditionSlot)a, b);
 	}
@@ -635,7 +635,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 		if((object)a.GetType() != (object)typeof(global::PBMessage.GM_AddMine))
 			ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_AddMine), a.GetType());
 		global::System.Int32 field0 = ((global::PBMessage.GM_AddMine)a).roleId;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		ProtoWriter.WriteInt32(field0, b);
 		// A null mines list writes nothing. An empty list also writes nothing, so on read the two
 		// cannot be told apart.
@@ -723,7 +723,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 			ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_AddPlayerList), a.GetType());
 		// count is written as given and is not checked against the length of the playerid list.
 		global::System.Int32 field0 = ((global::PBMessage.GM_AddPlayerList)a).count;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		ProtoWriter.WriteInt32(field0, b);
 		List<global::System.Int32> field1 = ((global::PBMessage.GM_AddPlayerList)a).playerid;
 		if(field1 != null)
@@ -732,7 +732,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 			// Same unpacked layout as slots: one field-2 varint per id, in list order.
 			foreach(global::System.Int32 item1 in list1)
 			{
-				ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+				ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 				ProtoWriter.WriteInt32(item1, b);
 			}
 		}
@@ -780,7 +780,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 					// The packed ids must be varints. The block's length prefix bounds how many
 					// are read.
 					global::ProtoBuf.SubItemToken den2 = ProtoReader.StartSubItem(b);
-					while(ProtoReader.HasSubValue(WireType.Varint, b))
+					while(ProtoReader.HasSubValue(WireType.Variant, b))
 						den1.Add((global::System.Int32)b.ReadInt32());
 					ProtoReader.EndSubItem(den2, b);
 				}

@@ -40,7 +40,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 						SubItemToken token;
 						// The current angel is passed in, so a repeated field 3 merges into the
 						// object already held instead of replacing it.
-						GM_AngelData angel = (GM_AngelData)PBMessageSerializer.ReadGM_AngelData(current, token = ProtoReader.StartSubItem(source));
+						token = ProtoReader.StartSubItem(source); GM_AngelData angel = (GM_AngelData)PBMessageSerializer.ReadGM_AngelData(current, source);
 						ProtoReader.EndSubItem(token, source);
 						// A null result keeps whatever angel the message already had.
 						if (angel == null)
@@ -226,7 +226,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 						SubItemToken token;
 						// As in the other readers, the existing angel is handed over so repeated
 						// occurrences merge.
-						GM_AngelData angel = (GM_AngelData)PBMessageSerializer.ReadGM_AngelData(current, token = ProtoReader.StartSubItem(source));
+						token = ProtoReader.StartSubItem(source); GM_AngelData angel = (GM_AngelData)PBMessageSerializer.ReadGM_AngelData(current, source);
 						ProtoReader.EndSubItem(token, source);
 						if (angel == null)
 						{
@@ -389,7 +389,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 						SubItemToken token;
 						// A null target is passed so that each buff is read into a new instance,
 						// never merged into an earlier element.
-						GM_Buff item = (GM_Buff)PBMessageSerializer.ReadGM_Buff(null, token = ProtoReader.StartSubItem(source));
+						token = ProtoReader.StartSubItem(source); GM_Buff item = (GM_Buff)PBMessageSerializer.ReadGM_Buff(null, source);
 						ProtoReader.EndSubItem(token, source);
 						target.Add(item);
 					}
@@ -593,7 +593,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 						SubItemToken token;
 						// Each entry is read into a fresh GM_PlayerData, and its own unknown
 						// fields are kept in that entry's extension data.
-						GM_PlayerData item = (GM_PlayerData)PBMessageSerializer.ReadGM_PlayerData(null, token = ProtoReader.StartSubItem(source));
+						token = ProtoReader.StartSubItem(source); GM_PlayerData item = (GM_PlayerData)PBMessageSerializer.ReadGM_PlayerData(null, source);
 						ProtoReader.EndSubItem(token, source);
 						target.Add(item);
 					}
@@ -683,7 +683,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 							SubItemToken token;
 							// A null target gives each friend a fresh object. Duplicate friends on
 							// the wire become duplicate list entries.
-							GM_Friend item = (GM_Friend)PBMessageSerializer.ReadGM_Friend(null, token = ProtoReader.StartSubItem(source));
+							token = ProtoReader.StartSubItem(source); GM_Friend item = (GM_Friend)PBMessageSerializer.ReadGM_Friend(null, source);
 							ProtoReader.EndSubItem(token, source);
 							target.Add(item);
 						}
@@ -778,7 +778,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 						SubItemToken token;
 						// A fresh GM_Mail is created for each entry. The read order matches the
 						// write order.
-						GM_Mail item = (GM_Mail)PBMessageSerializer.ReadGM_Mail(null, token = ProtoReader.StartSubItem(source));
+						token = ProtoReader.StartSubItem(source); GM_Mail item = (GM_Mail)PBMessageSerializer.ReadGM_Mail(null, source);
 						ProtoReader.EndSubItem(token, source);
 						target.Add(item);
 					}

@@ -75,7 +75,7 @@ public sealed partial class PBMessageSerializer : TypeModel
         uint val = ((PBMessage.GM_PlayerQuitReady)obj).quitplayer;
         // Field 1 is always written, even when zero, so a zero quitplayer still goes on the wire.
         // The matching reader accepts it either way.
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(val, dest);
         // Extension data is appended last so unknown fields captured on read are re-emitted after
         // the known ones.
@@ -128,7 +128,7 @@ public sealed partial class PBMessageSerializer : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_PlayerReady), obj.GetType());
         }
         uint val = ((PBMessage.GM_PlayerReady)obj).roleID;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(val, dest);
         string val2 = ((PBMessage.GM_PlayerReady)obj).name;
         if (val2 != null)
@@ -139,7 +139,7 @@ public sealed partial class PBMessageSerializer : TypeModel
         // ganggmid goes out as an int64 varint; a negative value takes the full 10 bytes on the
         // wire.
         long val3 = ((PBMessage.GM_PlayerReady)obj).ganggmid;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt64(val3, dest);
         ProtoWriter.AppendExtensionData((PBMessage.GM_PlayerReady)obj, dest);
     }
@@ -217,7 +217,7 @@ public sealed partial class PBMessageSerializer : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_PlayerTaskList), obj.GetType());
         }
         uint val = ((PBMessage.GM_PlayerTaskList)obj).roleID;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(val, dest);
         var val2 = ((PBMessage.GM_PlayerTaskList)obj).taskList;
         if (val2 != null)
@@ -313,10 +313,10 @@ public sealed partial class PBMessageSerializer : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_PositionCalibration), obj.GetType());
         }
         int val = ((PBMessage.GM_PositionCalibration)obj).posx;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(val, dest);
         int val2 = ((PBMessage.GM_PositionCalibration)obj).posy;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt32(val2, dest);
         ProtoWriter.AppendExtensionData((PBMessage.GM_PositionCalibration)obj, dest);
     }
@@ -376,16 +376,16 @@ public sealed partial class PBMessageSerializer : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_PostExtendResult), obj.GetType());
         }
         uint val = ((PBMessage.GM_PostExtendResult)obj).vipexp;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(val, dest);
         uint val2 = ((PBMessage.GM_PostExtendResult)obj).expcard;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(val2, dest);
         uint val3 = ((PBMessage.GM_PostExtendResult)obj).activeexp;
-        ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(val3, dest);
         uint val4 = ((PBMessage.GM_PostExtendResult)obj).assignexp;
-        ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(val4, dest);
         ProtoWriter.AppendExtensionData((PBMessage.GM_PostExtendResult)obj, dest);
     }
@@ -465,25 +465,25 @@ public sealed partial class PBMessageSerializer : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_PostResult), obj.GetType());
         }
         uint val = ((PBMessage.GM_PostResult)obj).totalrank;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(val, dest);
         uint val2 = ((PBMessage.GM_PostResult)obj).timerank;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(val2, dest);
         uint val3 = ((PBMessage.GM_PostResult)obj).beattackrank;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(val3, dest);
         uint val4 = ((PBMessage.GM_PostResult)obj).comborank;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(val4, dest);
         uint val5 = ((PBMessage.GM_PostResult)obj).hurtrank;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(val5, dest);
         uint val6 = ((PBMessage.GM_PostResult)obj).goldgot;
-        ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(val6, dest);
         uint val7 = ((PBMessage.GM_PostResult)obj).expgot;
-        ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(val7, dest);
         string val8 = ((PBMessage.GM_PostResult)obj).mvpname;
         if (val8 != null)
@@ -492,28 +492,28 @@ public sealed partial class PBMessageSerializer : TypeModel
             ProtoWriter.WriteString(val8, dest);
         }
         uint val9 = ((PBMessage.GM_PostResult)obj).mvphurt;
-        ProtoWriter.WriteFieldHeader(9, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(val9, dest);
         uint val10 = ((PBMessage.GM_PostResult)obj).mvproleID;
-        ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(val10, dest);
         uint val11 = ((PBMessage.GM_PostResult)obj).teamexp;
-        ProtoWriter.WriteFieldHeader(11, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(val11, dest);
         uint val12 = ((PBMessage.GM_PostResult)obj).mvpprofessionid;
-        ProtoWriter.WriteFieldHeader(12, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(12, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(val12, dest);
         int val13 = ((PBMessage.GM_PostResult)obj).ranklevel;
-        ProtoWriter.WriteFieldHeader(13, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(13, WireType.Variant, dest);
         ProtoWriter.WriteInt32(val13, dest);
         uint val14 = ((PBMessage.GM_PostResult)obj).mvplevel;
-        ProtoWriter.WriteFieldHeader(14, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(14, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(val14, dest);
         uint val15 = ((PBMessage.GM_PostResult)obj).mvpexpadd;
-        ProtoWriter.WriteFieldHeader(15, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(15, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(val15, dest);
         uint val16 = ((PBMessage.GM_PostResult)obj).scoreexp;
-        ProtoWriter.WriteFieldHeader(16, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(16, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(val16, dest);
         ProtoWriter.AppendExtensionData((PBMessage.GM_PostResult)obj, dest);
     }
@@ -721,36 +721,36 @@ public sealed partial class PBMessageSerializer : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_PresentResult), obj.GetType());
         }
         int val = ((PBMessage.GM_PresentResult)obj).result;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(val, dest);
         int val2 = ((PBMessage.GM_PresentResult)obj).present;
         if (val2 != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val2, dest);
         }
         int val3 = ((PBMessage.GM_PresentResult)obj).hisPresent;
         if (val3 != 0)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val3, dest);
         }
         int val4 = ((PBMessage.GM_PresentResult)obj).gangLv;
         if (val4 != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val4, dest);
         }
         int val5 = ((PBMessage.GM_PresentResult)obj).gangExp;
         if (val5 != 0)
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val5, dest);
         }
         int val6 = ((PBMessage.GM_PresentResult)obj).maxMember;
         if (val6 != 0)
         {
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val6, dest);
         }
         ProtoWriter.AppendExtensionData((PBMessage.GM_PresentResult)obj, dest);

@@ -10,7 +10,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
 	  // as its base type.
 	  if (!object.ReferenceEquals(obj.GetType(), typeof(GM_RankListReturn))) TypeModel.ThrowUnexpectedSubtype(typeof(GM_RankListReturn), obj.GetType());
     int rankType = ((GM_RankListReturn)obj).m_RankType;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     ProtoWriter.WriteInt32(rankType, writer);
     GM_RankInfo selfInfo = ((GM_RankListReturn)obj).m_SelfInfo;
     // The do/while(false) lets the null check exit early with break; a null self entry means field
@@ -96,10 +96,10 @@ public sealed partial class PBMessageSerializer : TypeModel {
 	  if (!object.ReferenceEquals(obj.GetType(), typeof(GM_ReadAudio))) TypeModel.ThrowUnexpectedSubtype(typeof(GM_ReadAudio), obj.GetType());
     // Fields 1 and 2 are always written, even when zero, so the receiver sees them explicitly.
     int aredId = ((GM_ReadAudio)obj).aredId;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     ProtoWriter.WriteInt32(aredId, writer);
     int audioGmid = ((GM_ReadAudio)obj).audioGmid;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
     ProtoWriter.WriteInt32(audioGmid, writer);
     string ip = ((GM_ReadAudio)obj).IP;
     do
@@ -141,7 +141,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
 	static void WriteGM_RealUse(object obj, ProtoWriter writer) {
 	  if (!object.ReferenceEquals(obj.GetType(), typeof(GM_RealUse))) TypeModel.ThrowUnexpectedSubtype(typeof(GM_RealUse), obj.GetType());
     int typeID = ((GM_RealUse)obj).typeID;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     ProtoWriter.WriteInt32(typeID, writer);
     uint count = ((GM_RealUse)obj).count;
     do
@@ -149,7 +149,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
       // A count of zero is not written; a reader then leaves count at its default or its existing
       // value instead of writing 0 into it.
       if(count==0) break;
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
       ProtoWriter.WriteUInt32(count, writer);
     } while(false);
     ProtoWriter.AppendExtensionData((IExtensible)(GM_RealUse)obj, writer);
@@ -176,7 +176,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
 	static void WriteGM_RefuseJoinReturn(object obj, ProtoWriter writer) {
 	  if (!object.ReferenceEquals(obj.GetType(), typeof(GM_RefuseJoinReturn))) TypeModel.ThrowUnexpectedSubtype(typeof(GM_RefuseJoinReturn), obj.GetType());
     uint roleID = ((GM_RefuseJoinReturn)obj).roleID;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     // roleID goes through WriteUInt32, so values above int.MaxValue keep their exact bits on the
     // wire.
     ProtoWriter.WriteUInt32(roleID, writer);
@@ -215,7 +215,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
 	static void WriteGM_RefuseJoinTeam(object obj, ProtoWriter writer) {
 	  if (!object.ReferenceEquals(obj.GetType(), typeof(GM_RefuseJoinTeam))) TypeModel.ThrowUnexpectedSubtype(typeof(GM_RefuseJoinTeam), obj.GetType());
     uint roleID = ((GM_RefuseJoinTeam)obj).roleID;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     // This message's only known field is roleID, and it is always written.
     ProtoWriter.WriteUInt32(roleID, writer);
     ProtoWriter.AppendExtensionData((IExtensible)(GM_RefuseJoinTeam)obj, writer);
@@ -238,10 +238,10 @@ public sealed partial class PBMessageSerializer : TypeModel {
 	static void WriteGM_refuseRequest(object obj, ProtoWriter writer) {
 	  if (!object.ReferenceEquals(obj.GetType(), typeof(GM_refuseRequest))) TypeModel.ThrowUnexpectedSubtype(typeof(GM_refuseRequest), obj.GetType());
     int roleId = ((GM_refuseRequest)obj).roleId;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     ProtoWriter.WriteInt32(roleId, writer);
     long gangGmid = ((GM_refuseRequest)obj).gangGmid;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
     // gangGmid is a 64-bit varint; negative values written through WriteInt64 take ten bytes.
     ProtoWriter.WriteInt64(gangGmid, writer);
     int flag = ((GM_refuseRequest)obj).flag;
@@ -249,7 +249,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
     {
       // A zero flag is left out, so the receiver cannot tell an explicit 0 from a missing field.
       if(flag==0) break;
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
       ProtoWriter.WriteInt32(flag, writer);
     } while(false);
     ProtoWriter.AppendExtensionData((IExtensible)(GM_refuseRequest)obj, writer);
@@ -280,11 +280,11 @@ public sealed partial class PBMessageSerializer : TypeModel {
 	static void WriteGM_ReinforceTicket(object obj, ProtoWriter writer) {
 	  if (!object.ReferenceEquals(obj.GetType(), typeof(GM_ReinforceTicket))) TypeModel.ThrowUnexpectedSubtype(typeof(GM_ReinforceTicket), obj.GetType());
     long tickid = ((GM_ReinforceTicket)obj).tickid;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     // Both ids are always written, zero included, so a ticket always carries both fields.
     ProtoWriter.WriteInt64(tickid, writer);
     long equipid = ((GM_ReinforceTicket)obj).equipid;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
     ProtoWriter.WriteInt64(equipid, writer);
     ProtoWriter.AppendExtensionData((IExtensible)(GM_ReinforceTicket)obj, writer);
 	}
@@ -310,15 +310,15 @@ public sealed partial class PBMessageSerializer : TypeModel {
 	static void WriteGM_ReinforceTicketReturn(object obj, ProtoWriter writer) {
 	  if (!object.ReferenceEquals(obj.GetType(), typeof(GM_ReinforceTicketReturn))) TypeModel.ThrowUnexpectedSubtype(typeof(GM_ReinforceTicketReturn), obj.GetType());
     int result = ((GM_ReinforceTicketReturn)obj).result;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     // result, tickid and equipid are always written; star and reinforce below are written only
     // when non-zero.
     ProtoWriter.WriteInt32(result, writer);
     long tickid = ((GM_ReinforceTicketReturn)obj).tickid;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
     ProtoWriter.WriteInt64(tickid, writer);
     long equipid = ((GM_ReinforceTicketReturn)obj).equipid;
-    ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
     ProtoWriter.WriteInt64(equipid, writer);
     int star = ((GM_ReinforceTicketReturn)obj).star;
     do
@@ -326,7 +326,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
       // A star of zero is not sent, so after reading, star holds its existing or default value
       // rather than 0 from the wire.
       if(star==0) break;
-      ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
       ProtoWriter.WriteInt32(star, writer);
     } while(false);
     int reinforce = ((GM_ReinforceTicketReturn)obj).reinforce;
@@ -335,7 +335,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
       // Same rule for reinforce: 0 is not written and so never overwrites a value on the reading
       // side.
       if(reinforce==0) break;
-      ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
       ProtoWriter.WriteInt32(reinforce, writer);
     } while(false);
     ProtoWriter.AppendExtensionData((IExtensible)(GM_ReinforceTicketReturn)obj, writer);
@@ -374,7 +374,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
 	static void WriteGM_ReinforceTranfserReturn(object obj, ProtoWriter writer) {
 	  if (!object.ReferenceEquals(obj.GetType(), typeof(GM_ReinforceTranfserReturn))) TypeModel.ThrowUnexpectedSubtype(typeof(GM_ReinforceTranfserReturn), obj.GetType());
     int result = ((GM_ReinforceTranfserReturn)obj).result;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     ProtoWriter.WriteInt32(result, writer);
     long targmid = ((GM_ReinforceTranfserReturn)obj).targmid;
     do
@@ -382,7 +382,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
       // A zero target id leaves out field 2; the ids and their info objects (fields 3 and 5) are
       // left out independently, so an id may be present without its info, or the reverse.
       if(targmid==0) break;
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
       ProtoWriter.WriteInt64(targmid, writer);
     } while(false);
     GM_ExReinforceInfo target = ((GM_ReinforceTranfserReturn)obj).target;
@@ -401,7 +401,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
     {
       // A zero source id leaves out field 4, as with targmid.
       if(srcgmid==0) break;
-      ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
       ProtoWriter.WriteInt64(srcgmid, writer);
     } while(false);
     GM_ExReinforceInfo source = ((GM_ReinforceTranfserReturn)obj).source;

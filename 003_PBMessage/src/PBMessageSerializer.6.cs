@@ -90,7 +90,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
         var tmp = obj.gmid;
         // Header for field 1 as a varint is one byte: (1 << 3) | 0 = 0x08. A negative gmid costs
         // 10 bytes, since Int64 is not zigzag-encoded.
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt64(tmp, dest);
         var tmp2 = obj.logs;
         // A null list writes nothing, so on read it is indistinguishable from an empty list.
@@ -183,7 +183,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 
         var obj = (global::PBMessage.GM_AllGangRole)value;
         var tmp = obj.roleId;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         // WriteInt32 sign-extends negatives to a 10-byte varint, so -1 takes 10 bytes while 0
         // takes 1.
         global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
@@ -272,7 +272,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 
         var obj = (global::PBMessage.GM_AllInviteData)value;
         var tmp = obj.count;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
         var tmp2 = obj.invites;
         if (tmp2 != null)
@@ -431,7 +431,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 
         var obj = (global::PBMessage.GM_AllocTask)value;
         var tmp = obj.m_tasktypeID;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
 
         global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
@@ -556,7 +556,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 
         var obj = (global::PBMessage.GM_AllRoleSuitInfo)value;
         var tmp = obj.roleid;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
         var tmp2 = obj.suit;
         if (tmp2 != null)
@@ -641,7 +641,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 
         var obj = (global::PBMessage.GM_AllTreasure)value;
         var tmp = obj.roleId;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
         var tmp2 = obj.treasures;
         if (tmp2 != null)
@@ -725,7 +725,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 
         var obj = (global::PBMessage.GM_AngelBless)value;
         var tmp = obj.roleid;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
 
         global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
@@ -778,13 +778,13 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 
         var obj = (global::PBMessage.GM_AngelBlessReturn)value;
         var tmp = obj.result;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
         var tmp2 = obj.angel;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(tmp2, dest);
         var tmp3 = obj.blesstype;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(tmp3, dest);
 
         // Retained unknown fields go after the known ones. Readers accept any order, so this only

@@ -84,17 +84,17 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                 int num = ((global::PBMessage.GM_RewardTaskObject)obj).objectid;
                 // Varint int32 encoding: small positives take one byte, e.g. 5 is written as 0x05,
                 // but any negative value takes ten bytes.
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, list);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, list);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
             }
             {
                 int num = ((global::PBMessage.GM_RewardTaskObject)obj).num;
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, list);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, list);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
             }
             {
                 int num = ((global::PBMessage.GM_RewardTaskObject)obj).getnum;
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, list);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, list);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
             }
             // Unknown fields collected while reading are written after the known ones, which is
@@ -145,7 +145,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 
             {
                 int num = ((global::PBMessage.GM_RewardTaskPack)obj).taskid;
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, list);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, list);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
             }
             {
@@ -154,7 +154,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                 // so zero still round-trips as zero on a fresh object.
                 if (num != default(int))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, list);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, list);
                     global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
                 }
             }
@@ -162,7 +162,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                 int num = ((global::PBMessage.GM_RewardTaskPack)obj).reward;
                 if (num != default(int))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, list);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, list);
                     global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
                 }
             }
@@ -170,7 +170,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                 int num = ((global::PBMessage.GM_RewardTaskPack)obj).flag;
                 if (num != default(int))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, list);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, list);
                     global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
                 }
             }
@@ -178,7 +178,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                 int num = ((global::PBMessage.GM_RewardTaskPack)obj).time;
                 if (num != default(int))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, list);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, list);
                     global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
                 }
             }
@@ -202,7 +202,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
             }
             {
                 int num = ((global::PBMessage.GM_RewardTaskPack)obj).position;
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, list);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, list);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
             }
             global::ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, list);
@@ -279,12 +279,12 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 
             {
                 int num = ((global::PBMessage.GM_RideRequest)obj).roleId;
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, list);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, list);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
             }
             {
                 int num = ((global::PBMessage.GM_RideRequest)obj).mountId;
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, list);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, list);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
             }
             global::ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, list);
@@ -328,17 +328,17 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 
             {
                 int num = ((global::PBMessage.GM_RideReturn)obj).roleId;
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, list);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, list);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
             }
             {
                 int num = ((global::PBMessage.GM_RideReturn)obj).result;
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, list);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, list);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
             }
             {
                 int num = ((global::PBMessage.GM_RideReturn)obj).rideMount;
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, list);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, list);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
             }
             global::ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, list);
@@ -387,12 +387,12 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 
             {
                 int num = ((global::PBMessage.GM_RoleDelete_Request)obj).accountid;
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, list);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, list);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
             }
             {
                 int num = ((global::PBMessage.GM_RoleDelete_Request)obj).roleID;
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, list);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, list);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
             }
             global::ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, list);
@@ -436,7 +436,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 
             {
                 int num = ((global::PBMessage.GM_RoleDelete_Return)obj).result;
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, list);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, list);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
             }
             global::ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, list);
@@ -476,7 +476,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 
             {
                 int num = ((global::PBMessage.GM_RoleEntryInfo)obj).id;
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, list);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, list);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
             }
             {
@@ -493,7 +493,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                 int num = ((global::PBMessage.GM_RoleEntryInfo)obj).standPoint;
                 if (num != default(int))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, list);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, list);
                     global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
                 }
             }
@@ -501,7 +501,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                 int num = ((global::PBMessage.GM_RoleEntryInfo)obj).typeId;
                 if (num != default(int))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, list);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, list);
                     global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
                 }
             }
@@ -519,7 +519,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                 int num = ((global::PBMessage.GM_RoleEntryInfo)obj).titleId;
                 if (num != default(int))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, list);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, list);
                     global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
                 }
             }
@@ -538,20 +538,20 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                 int num = ((global::PBMessage.GM_RoleEntryInfo)obj).rideId;
                 if (num != default(int))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, list);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, list);
                     global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
                 }
             }
             {
                 int num = ((global::PBMessage.GM_RoleEntryInfo)obj).moveSpeed;
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, list);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, list);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
             }
             {
                 int num = ((global::PBMessage.GM_RoleEntryInfo)obj).equipId;
                 if (num != default(int))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Varint, list);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, list);
                     global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
                 }
             }
@@ -572,12 +572,12 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
             }
             {
                 int num = ((global::PBMessage.GM_RoleEntryInfo)obj).sceneID;
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Varint, list);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Variant, list);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
             }
             {
                 int num = ((global::PBMessage.GM_RoleEntryInfo)obj).type;
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Varint, list);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Variant, list);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
             }
             {
@@ -588,7 +588,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                     // so three values take three headers; element order is preserved.
                     foreach (int value in intValues)
                     {
-                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.Varint, list);
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.Variant, list);
                         global::ProtoBuf.ProtoWriter.WriteInt32(value, list);
                     }
                 }
@@ -600,7 +600,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                     // skillData uses the same unpacked repeated encoding on tag 17.
                     foreach (int value in intValues)
                     {
-                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.Varint, list);
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.Variant, list);
                         global::ProtoBuf.ProtoWriter.WriteInt32(value, list);
                     }
                 }
@@ -609,7 +609,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                 int num = ((global::PBMessage.GM_RoleEntryInfo)obj).summonerId;
                 if (num != default(int))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(18, global::ProtoBuf.WireType.Varint, list);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(18, global::ProtoBuf.WireType.Variant, list);
                     global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
                 }
             }
@@ -617,7 +617,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                 int num = ((global::PBMessage.GM_RoleEntryInfo)obj).summonerType;
                 if (num != default(int))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.Varint, list);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.Variant, list);
                     global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
                 }
             }
@@ -625,7 +625,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                 int num = ((global::PBMessage.GM_RoleEntryInfo)obj).existsTime;
                 if (num != default(int))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(20, global::ProtoBuf.WireType.Varint, list);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(20, global::ProtoBuf.WireType.Variant, list);
                     global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
                 }
             }
@@ -633,7 +633,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                 int num = ((global::PBMessage.GM_RoleEntryInfo)obj).viplv;
                 if (num != default(int))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(21, global::ProtoBuf.WireType.Varint, list);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(21, global::ProtoBuf.WireType.Variant, list);
                     global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
                 }
             }
@@ -641,7 +641,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                 int num = ((global::PBMessage.GM_RoleEntryInfo)obj).petTypeID;
                 if (num != default(int))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(22, global::ProtoBuf.WireType.Varint, list);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(22, global::ProtoBuf.WireType.Variant, list);
                     global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
                 }
             }
@@ -649,7 +649,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                 int num = ((global::PBMessage.GM_RoleEntryInfo)obj).equiplevel;
                 if (num != default(int))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(23, global::ProtoBuf.WireType.Varint, list);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(23, global::ProtoBuf.WireType.Variant, list);
                     global::ProtoBuf.ProtoWriter.WriteInt32(num, list);
                 }
             }

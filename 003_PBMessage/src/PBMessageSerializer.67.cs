@@ -14,14 +14,14 @@ public sealed partial class PBMessageSerializer : TypeModel{
 		int pa_t_days=pa_t.days;
 		// Days and objectId are always written, even when zero. Only objectNum is left out when it
 		// is 0, and the reader then leaves that field at its initial value.
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)1,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)1,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteInt32(pa_t_days,bb); 
 		int pa_t_objectId=pa_t.objectId;
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)2,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)2,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteInt32(pa_t_objectId,bb); 
 		int pa_t_objectNum=pa_t.objectNum;
 		if(pa_t_objectNum!=default(int)){ 
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)3,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)3,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteInt32(pa_t_objectNum,bb);}
 		// Unknown fields kept from an earlier read are written back after the known ones, so
 		// passing a message through this code keeps fields added on the other side.
@@ -73,50 +73,50 @@ public sealed partial class PBMessageSerializer : TypeModel{
 		// Fields 1–4, 8, 9, 17 and 21 are always emitted, even at zero. The rest are emitted only
 		// when they differ from their default. A zero in those optional fields therefore cannot be
 		// sent to override a non-zero initial value on the reading side.
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)1,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)1,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteUInt32(pa_t_id,bb); 
 		uint pa_t_itemtypeid=pa_t.itemtypeid;
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)2,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)2,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteUInt32(pa_t_itemtypeid,bb); 
 		// Negative int32 values are written as ten-byte varints, because WriteInt32 sign-extends
 		// them. For example, -1 takes 10 bytes where 1 takes one.
 		int pa_t_proffessionid=pa_t.proffessionid;
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)3,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)3,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteInt32(pa_t_proffessionid,bb); 
 		uint pa_t_prise=pa_t.prise;
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)4,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)4,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteUInt32(pa_t_prise,bb); 
 		bool pa_t_ishot=pa_t.ishot;
 		// A false flag is not written at all. An absent field 5 reads back as the class's initial
 		// value.
 		if(pa_t_ishot!=default(bool)){ 
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)5,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)5,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteBoolean(pa_t_ishot,bb);}
 		bool pa_t_isusescore=pa_t.isusescore;
 		if(pa_t_isusescore!=default(bool)){ 
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)6,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)6,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteBoolean(pa_t_isusescore,bb);}
 		uint pa_t_hotprise=pa_t.hotprise;
 		if(pa_t_hotprise!=default(uint)){ 
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)7,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)7,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteUInt32(pa_t_hotprise,bb);}
 		int pa_t_mount=pa_t.mount;
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)8,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)8,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteInt32(pa_t_mount,bb); 
 		uint pa_t_buylimit=pa_t.buylimit;
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)9,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)9,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteUInt32(pa_t_buylimit,bb); 
 		int pa_t_kindid=pa_t.kindid;
 		if(pa_t_kindid!=default(int)){ 
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)10,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)10,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteInt32(pa_t_kindid,bb);}
 		uint pa_t_fatherID=pa_t.fatherID;
 		if(pa_t_fatherID!=default(uint)){ 
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)11,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)11,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteUInt32(pa_t_fatherID,bb);}
 		int pa_t_deadtime=pa_t.deadtime;
 		if(pa_t_deadtime!=default(int)){ 
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)12,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)12,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteInt32(pa_t_deadtime,bb);}
 		string pa_t_name=pa_t.name;
 		// Null and empty strings are both omitted, so a reader cannot tell them apart. Both come
@@ -134,14 +134,14 @@ public sealed partial class PBMessageSerializer : TypeModel{
 		ProtoBuf.ProtoWriter.WriteString(pa_t_iconurl,bb);}
 		uint pa_t_position=pa_t.position;
 		if(pa_t_position!=default(uint)){ 
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)16,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)16,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteUInt32(pa_t_position,bb);}
 		int pa_t_globalmount=pa_t.globalmount;
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)17,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)17,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteInt32(pa_t_globalmount,bb); 
 		bool pa_t_isreduce=pa_t.isreduce;
 		if(pa_t_isreduce!=default(bool)){ 
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)18,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)18,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteBoolean(pa_t_isreduce,bb);}
 		// A null list and an empty list both write nothing for field 19.
 		List<PBMessage.GM_FashionPrise> pb_t_fashion=pa_t.fashion;
@@ -157,10 +157,10 @@ public sealed partial class PBMessageSerializer : TypeModel{
 			}
 		int pa_t_isdown=pa_t.isdown;
 		if(pa_t_isdown!=default(int)){ 
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)20,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)20,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteInt32(pa_t_isdown,bb);}
 		int pa_t_hotlimit=pa_t.hotlimit;
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)21,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)21,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteInt32(pa_t_hotlimit,bb); 
 		string pa_t_cornericon=pa_t.cornericon;
 		if(pa_t_cornericon!=null && pa_t_cornericon!=""){ 
@@ -168,31 +168,31 @@ public sealed partial class PBMessageSerializer : TypeModel{
 		ProtoBuf.ProtoWriter.WriteString(pa_t_cornericon,bb);}
 		uint pa_t_scoreprise=pa_t.scoreprise;
 		if(pa_t_scoreprise!=default(uint)){ 
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)23,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)23,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteUInt32(pa_t_scoreprise,bb);}
 		List<int> pc_t_suititems=pa_t.suititems;
 		if(pc_t_suititems!=null)
 			foreach(var item in pc_t_suititems){
 				// Suit items are written unpacked, with a header per element, so an empty list
 				// writes nothing. The reader also accepts the packed form from other writers.
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)24,ProtoBuf.WireType.Varint,bb);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)24,ProtoBuf.WireType.Variant,bb);
 				ProtoBuf.ProtoWriter.WriteInt32(item,bb);
 			}
 		int pd_t_type=pa_t.type;
 		if(pd_t_type!=default(int)){ 
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)25,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)25,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteInt32(pd_t_type,bb);}
 		int pd_t_isbinding=pa_t.isbinding;
 		if(pd_t_isbinding!=default(int)){ 
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)26,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)26,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteInt32(pd_t_isbinding,bb);}
 		int pd_t_lefttime=pa_t.lefttime;
 		if(pd_t_lefttime!=default(int)){ 
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)27,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)27,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteInt32(pd_t_lefttime,bb);}
 		int pd_t_roundtime=pa_t.roundtime;
 		if(pd_t_roundtime!=default(int)){ 
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)28,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)28,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteInt32(pd_t_roundtime,bb);}
 		// Extension data goes after field 28, so unknown fields always follow the known ones in
 		// the output.
@@ -339,7 +339,7 @@ public sealed partial class PBMessageSerializer : TypeModel{
 					do{ pc_t_suititems.Add(bb.ReadInt32());}while(bb.TryReadFieldHeader(pb_t));
 				}else{
 					ProtoBuf.SubItemToken pa_t_t=ProtoBuf.ProtoReader.StartSubItem(bb);
-					while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint,bb)){
+					while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant,bb)){
 						pc_t_suititems.Add(bb.ReadInt32());}
 					ProtoBuf.ProtoReader.EndSubItem(pa_t_t,bb);
 				}
@@ -379,7 +379,7 @@ public sealed partial class PBMessageSerializer : TypeModel{
 		if((object)oa.GetType()!=typeof(PBMessage.GM_ShopKindInfo)){ThrowUnexpectedSubtype(typeof(PBMessage.GM_ShopKindInfo),oa.GetType()); }
 		PBMessage.GM_ShopKindInfo pa_t=(PBMessage.GM_ShopKindInfo)oa;
 		uint pa_t_id=pa_t.id;
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)1,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)1,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteUInt32(pa_t_id,bb); 
 		string pa_t_name=pa_t.name;
 		// Unlike the GM_Shop strings, an empty name is still written here, and only null is
@@ -391,10 +391,10 @@ public sealed partial class PBMessageSerializer : TypeModel{
 		// fatherID is a signed int here, but in GM_Shop it is a uint. The two encode the same way
 		// only for non-negative values.
 		int pa_t_fatherID=pa_t.fatherID;
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)3,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)3,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteInt32(pa_t_fatherID,bb); 
 		uint pa_t_count=pa_t.count;
-		ProtoBuf.ProtoWriter.WriteFieldHeader((int)4,ProtoBuf.WireType.Varint,bb);
+		ProtoBuf.ProtoWriter.WriteFieldHeader((int)4,ProtoBuf.WireType.Variant,bb);
 		ProtoBuf.ProtoWriter.WriteUInt32(pa_t_count,bb); 
 		ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)pa_t,bb);
 	}

@@ -63,12 +63,12 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 		int skillid = ((PBMessage.GM_SkillUpgrade)obj).skillid;
 		// Header byte = (field << 3) | wire type. For field 1 as a varint that is (1 << 3) | 0 =
 		// 0x08.
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		// Written even when zero, so the field is always present on the wire. A negative int32
 		// varint costs 10 bytes.
 		ProtoBuf.ProtoWriter.WriteInt32(skillid, writer);
 		int curlv = ((PBMessage.GM_SkillUpgrade)obj).curlv;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(curlv, writer);
 		// Unknown fields kept from an earlier read are written last, after the known ones.
 		ProtoBuf.ProtoWriter.AppendExtensionData((IExtensible)((PBMessage.GM_SkillUpgrade)obj), writer);
@@ -120,15 +120,15 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 	private static void WriteGM_SkillUpgradeResult(object obj, ProtoBuf.ProtoWriter writer) {
 		if(obj.GetType() != typeof(PBMessage.GM_SkillUpgradeResult)) TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_SkillUpgradeResult), obj.GetType());
 		int result = ((PBMessage.GM_SkillUpgradeResult)obj).result;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		// For example, result = 300 is written as header 0x08 followed by the varint bytes 0xAC
 		// 0x02.
 		ProtoBuf.ProtoWriter.WriteInt32(result, writer);
 		int skillid = ((PBMessage.GM_SkillUpgradeResult)obj).skillid;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(skillid, writer);
 		int skilllv = ((PBMessage.GM_SkillUpgradeResult)obj).skilllv;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(skilllv, writer);
 		ProtoBuf.ProtoWriter.AppendExtensionData((IExtensible)((PBMessage.GM_SkillUpgradeResult)obj), writer);
 	}
@@ -186,10 +186,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 	private static void WriteGM_SmithyAddition(object obj, ProtoBuf.ProtoWriter writer) {
 		if(obj.GetType() != typeof(PBMessage.GM_SmithyAddition)) TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_SmithyAddition), obj.GetType());
 		long gmid = ((PBMessage.GM_SmithyAddition)obj).GMID;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt64(gmid, writer);
 		int slotId = ((PBMessage.GM_SmithyAddition)obj).SlotID;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(slotId, writer);
 		ProtoBuf.ProtoWriter.AppendExtensionData((IExtensible)((PBMessage.GM_SmithyAddition)obj), writer);
 	}
@@ -240,13 +240,13 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 	private static void WriteGM_SmithyAdditionReturn(object obj, ProtoBuf.ProtoWriter writer) {
 		if(obj.GetType() != typeof(PBMessage.GM_SmithyAdditionReturn)) TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_SmithyAdditionReturn), obj.GetType());
 		int result = ((PBMessage.GM_SmithyAdditionReturn)obj).Result;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(result, writer);
 		long gmid = ((PBMessage.GM_SmithyAdditionReturn)obj).GMID;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt64(gmid, writer);
 		int slotId = ((PBMessage.GM_SmithyAdditionReturn)obj).SlotID;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(slotId, writer);
 		PBMessage.GM_ExAdditionInfo addition = ((PBMessage.GM_SmithyAdditionReturn)obj).addition;
 		// A null addition leaves field 4 out entirely. The reader then keeps any existing
@@ -265,7 +265,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 		// Grade is written only when non-zero. A zero grade is therefore indistinguishable from an
 		// absent one on the reading side.
 		if (grade != 0) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(grade, writer);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData((IExtensible)((PBMessage.GM_SmithyAdditionReturn)obj), writer);
@@ -350,7 +350,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 	private static void WriteGM_SmithyDelete(object obj, ProtoBuf.ProtoWriter writer) {
 		if(obj.GetType() != typeof(PBMessage.GM_SmithyDelete)) TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_SmithyDelete), obj.GetType());
 		long gmid = ((PBMessage.GM_SmithyDelete)obj).GMID;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt64(gmid, writer);
 		ProtoBuf.ProtoWriter.AppendExtensionData((IExtensible)((PBMessage.GM_SmithyDelete)obj), writer);
 	}
@@ -391,13 +391,13 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 	private static void WriteGM_SmithyForge(object obj, ProtoBuf.ProtoWriter writer) {
 		if(obj.GetType() != typeof(PBMessage.GM_SmithyForge)) TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_SmithyForge), obj.GetType());
 		long gmid = ((PBMessage.GM_SmithyForge)obj).GMID;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt64(gmid, writer);
 		int packId = ((PBMessage.GM_SmithyForge)obj).PackID;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(packId, writer);
 		int grid = ((PBMessage.GM_SmithyForge)obj).Grid;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(grid, writer);
 		ProtoBuf.ProtoWriter.AppendExtensionData((IExtensible)((PBMessage.GM_SmithyForge)obj), writer);
 	}
@@ -456,16 +456,16 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 	private static void WriteGM_SmithyForgeReturn(object obj, ProtoBuf.ProtoWriter writer) {
 		if(obj.GetType() != typeof(PBMessage.GM_SmithyForgeReturn)) TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_SmithyForgeReturn), obj.GetType());
 		long gmid = ((PBMessage.GM_SmithyForgeReturn)obj).GMID;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt64(gmid, writer);
 		int packId = ((PBMessage.GM_SmithyForgeReturn)obj).PackID;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(packId, writer);
 		int grid = ((PBMessage.GM_SmithyForgeReturn)obj).Grid;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(grid, writer);
 		int result = ((PBMessage.GM_SmithyForgeReturn)obj).Result;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(result, writer);
 		ProtoBuf.ProtoWriter.AppendExtensionData((IExtensible)((PBMessage.GM_SmithyForgeReturn)obj), writer);
 	}
@@ -530,10 +530,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 	private static void WriteGM_SmithyGemHole(object obj, ProtoBuf.ProtoWriter writer) {
 		if(obj.GetType() != typeof(PBMessage.GM_SmithyGemHole)) TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_SmithyGemHole), obj.GetType());
 		long gmid = ((PBMessage.GM_SmithyGemHole)obj).GMID;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt64(gmid, writer);
 		int holeId = ((PBMessage.GM_SmithyGemHole)obj).HoleID;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(holeId, writer);
 		ProtoBuf.ProtoWriter.AppendExtensionData((IExtensible)((PBMessage.GM_SmithyGemHole)obj), writer);
 	}
@@ -582,13 +582,13 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 	private static void WriteGM_SmithyGemHoleReturn(object obj, ProtoBuf.ProtoWriter writer) {
 		if(obj.GetType() != typeof(PBMessage.GM_SmithyGemHoleReturn)) TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_SmithyGemHoleReturn), obj.GetType());
 		int result = ((PBMessage.GM_SmithyGemHoleReturn)obj).Result;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(result, writer);
 		long gmid = ((PBMessage.GM_SmithyGemHoleReturn)obj).GMID;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt64(gmid, writer);
 		int holeId = ((PBMessage.GM_SmithyGemHoleReturn)obj).HoleID;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(holeId, writer);
 		PBMessage.GM_ExGemInfo geminfo = ((PBMessage.GM_SmithyGemHoleReturn)obj).geminfo;
 		if (geminfo != null) {

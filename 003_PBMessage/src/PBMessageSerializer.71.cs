@@ -16,13 +16,13 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         if (a.GetType() != typeof(global::PBMessage.GM_SmithyGemSet))
             ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_SmithyGemSet), a.GetType());
         long num1 = ((global::PBMessage.GM_SmithyGemSet) a).GMID;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
         ProtoBuf.ProtoWriter.WriteInt64(num1, b);
         int num2 = ((global::PBMessage.GM_SmithyGemSet) a).HoleID;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, b);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, b);
         ProtoBuf.ProtoWriter.WriteInt32(num2, b);
         int num3 = ((global::PBMessage.GM_SmithyGemSet) a).GemTypeID;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, b);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, b);
         ProtoBuf.ProtoWriter.WriteInt32(num3, b);
         // Unknown fields captured on read are written back last, so a message from a newer schema
         // round-trips without losing them.
@@ -104,16 +104,16 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         if (a.GetType() != typeof(global::PBMessage.GM_SmithyGemSetReturn))
             ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_SmithyGemSetReturn), a.GetType());
         int num1 = ((global::PBMessage.GM_SmithyGemSetReturn) a).Result;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
         ProtoBuf.ProtoWriter.WriteInt32(num1, b);
         long num2 = ((global::PBMessage.GM_SmithyGemSetReturn) a).GMID;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, b);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, b);
         ProtoBuf.ProtoWriter.WriteInt64(num2, b);
         int num3 = ((global::PBMessage.GM_SmithyGemSetReturn) a).HoleID;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, b);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, b);
         ProtoBuf.ProtoWriter.WriteInt32(num3, b);
         int num4 = ((global::PBMessage.GM_SmithyGemSetReturn) a).GemTypeID;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, b);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, b);
         ProtoBuf.ProtoWriter.WriteInt32(num4, b);
         global::PBMessage.GM_ExGemInfo geminfo = ((global::PBMessage.GM_SmithyGemSetReturn) a).geminfo;
         // A null geminfo writes nothing. Reading the message back then leaves geminfo at whatever
@@ -133,7 +133,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         // sent" look the same on the receiving side.
         if (grade != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, b);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, b);
             // A negative int32 is sign-extended and costs 10 bytes as a varint. Small non-negative
             // grades cost one byte each.
             ProtoBuf.ProtoWriter.WriteInt32(grade, b);
@@ -246,12 +246,12 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         if (a.GetType() != typeof(global::PBMessage.GM_SmithyInformation))
             ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_SmithyInformation), a.GetType());
         long num1 = ((global::PBMessage.GM_SmithyInformation) a).GMID;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
         ProtoBuf.ProtoWriter.WriteInt64(num1, b);
         int reinforcelevel = ((global::PBMessage.GM_SmithyInformation) a).reinforcelevel;
         if (reinforcelevel != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, b);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, b);
             ProtoBuf.ProtoWriter.WriteInt32(reinforcelevel, b);
         }
         // A null list writes nothing and an empty list also writes nothing, so the two are
@@ -284,13 +284,13 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         int sagecraftstone = ((global::PBMessage.GM_SmithyInformation) a).sagecraftstone;
         if (sagecraftstone != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, b);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, b);
             ProtoBuf.ProtoWriter.WriteInt32(sagecraftstone, b);
         }
         int forgelevel = ((global::PBMessage.GM_SmithyInformation) a).forgelevel;
         if (forgelevel != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, b);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, b);
             ProtoBuf.ProtoWriter.WriteInt32(forgelevel, b);
         }
         List<global::PBMessage.GM_Property> forgepropertys = ((global::PBMessage.GM_SmithyInformation) a).forgepropertys;
@@ -521,7 +521,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         if (a.GetType() != typeof(global::PBMessage.GM_SmithyReInforce))
             ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_SmithyReInforce), a.GetType());
         long num1 = ((global::PBMessage.GM_SmithyReInforce) a).gmid;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
         ProtoBuf.ProtoWriter.WriteInt64(num1, b);
         ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible) (global::PBMessage.GM_SmithyReInforce) a, b);
     }
@@ -575,10 +575,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         if (a.GetType() != typeof(global::PBMessage.GM_SmithyReInforceReturn))
             ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_SmithyReInforceReturn), a.GetType());
         int num1 = ((global::PBMessage.GM_SmithyReInforceReturn) a).result;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
         ProtoBuf.ProtoWriter.WriteInt32(num1, b);
         long num2 = ((global::PBMessage.GM_SmithyReInforceReturn) a).gmid;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, b);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, b);
         ProtoBuf.ProtoWriter.WriteInt64(num2, b);
         // The nested reinforce info is length-prefixed as field 3. A null value writes no header
         // at all.
@@ -593,7 +593,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         int grade = ((global::PBMessage.GM_SmithyReInforceReturn) a).grade;
         if (grade != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, b);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, b);
             ProtoBuf.ProtoWriter.WriteInt32(grade, b);
         }
         ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible) (global::PBMessage.GM_SmithyReInforceReturn) a, b);
@@ -680,10 +680,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         if (a.GetType() != typeof(global::PBMessage.GM_SmithySagecraft))
             ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_SmithySagecraft), a.GetType());
         long num1 = ((global::PBMessage.GM_SmithySagecraft) a).GMID;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
         ProtoBuf.ProtoWriter.WriteInt64(num1, b);
         long num2 = ((global::PBMessage.GM_SmithySagecraft) a).AssitGMID;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, b);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, b);
         ProtoBuf.ProtoWriter.WriteInt64(num2, b);
         ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible) (global::PBMessage.GM_SmithySagecraft) a, b);
     }
@@ -747,10 +747,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         if (a.GetType() != typeof(global::PBMessage.GM_SmithySagecraftReturn))
             ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_SmithySagecraftReturn), a.GetType());
         int num1 = ((global::PBMessage.GM_SmithySagecraftReturn) a).result;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
         ProtoBuf.ProtoWriter.WriteInt32(num1, b);
         long num2 = ((global::PBMessage.GM_SmithySagecraftReturn) a).GMID;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, b);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, b);
         ProtoBuf.ProtoWriter.WriteInt64(num2, b);
         global::PBMessage.GM_ExSagecraftInfo sagecrafe = ((global::PBMessage.GM_SmithySagecraftReturn) a).sagecrafe;
         if (sagecrafe != null)
@@ -765,7 +765,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         // A zero grade is omitted, in line with the other reply messages.
         if (grade != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, b);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, b);
             ProtoBuf.ProtoWriter.WriteInt32(grade, b);
         }
         ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible) (global::PBMessage.GM_SmithySagecraftReturn) a, b);

@@ -19,10 +19,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         PBMessage.GM_StartMatch obj = (PBMessage.GM_StartMatch)value;
         int matchEndTimeField = 1;
         int matchEndTime = obj.matchEndTime;
-        { ProtoBuf.ProtoWriter.WriteFieldHeader(matchEndTimeField, WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(matchEndTime, writer); }
+        { ProtoBuf.ProtoWriter.WriteFieldHeader(matchEndTimeField, WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(matchEndTime, writer); }
         int resultField = 2;
         int result = obj.result;
-        { ProtoBuf.ProtoWriter.WriteFieldHeader(resultField, WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(result, writer); }
+        { ProtoBuf.ProtoWriter.WriteFieldHeader(resultField, WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(result, writer); }
         // Unknown fields kept from an earlier read are written after the known ones, so they
         // survive a read and write round trip.
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
@@ -95,10 +95,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         PBMessage.GM_StripObject obj = (PBMessage.GM_StripObject)value;
         int placeField = 1;
         int m_Place = obj.m_Place;
-        { ProtoBuf.ProtoWriter.WriteFieldHeader(placeField, WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(m_Place, writer); }
+        { ProtoBuf.ProtoWriter.WriteFieldHeader(placeField, WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(m_Place, writer); }
         int gmIdField = 2;
         long m_GMID = obj.m_GMID;
-        { ProtoBuf.ProtoWriter.WriteFieldHeader(gmIdField, WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt64(m_GMID, writer); }
+        { ProtoBuf.ProtoWriter.WriteFieldHeader(gmIdField, WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt64(m_GMID, writer); }
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
@@ -161,10 +161,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         PBMessage.GM_StripObjectResult obj = (PBMessage.GM_StripObjectResult)value;
         int gmIdField = 1;
         long m_GMID = obj.m_GMID;
-        { ProtoBuf.ProtoWriter.WriteFieldHeader(gmIdField, WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt64(m_GMID, writer); }
+        { ProtoBuf.ProtoWriter.WriteFieldHeader(gmIdField, WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt64(m_GMID, writer); }
         int resultField = 2;
         int m_Result = obj.m_Result;
-        { ProtoBuf.ProtoWriter.WriteFieldHeader(resultField, WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(m_Result, writer); }
+        { ProtoBuf.ProtoWriter.WriteFieldHeader(resultField, WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(m_Result, writer); }
         // A zero m_PackID is omitted from the wire. On read the field then keeps its default, so
         // zero and absent cannot be told apart.
         int m_PackID = obj.m_PackID;
@@ -172,7 +172,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         {
             int packIdField = 3;
             int packIdValue = m_PackID;
-            { ProtoBuf.ProtoWriter.WriteFieldHeader(packIdField, WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(packIdValue, writer); }
+            { ProtoBuf.ProtoWriter.WriteFieldHeader(packIdField, WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(packIdValue, writer); }
         }
         int m_Grid = obj.m_Grid;
         // m_Grid follows the same rule: a zero value writes nothing. A grid of 5 writes the two
@@ -181,7 +181,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         {
             int gridField = 4;
             int gridValue = m_Grid;
-            { ProtoBuf.ProtoWriter.WriteFieldHeader(gridField, WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(gridValue, writer); }
+            { ProtoBuf.ProtoWriter.WriteFieldHeader(gridField, WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(gridValue, writer); }
         }
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
@@ -263,10 +263,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         PBMessage.GM_stuffInfo obj = (PBMessage.GM_stuffInfo)value;
         int needCountField = 1;
         uint needCount = obj.needCount;
-        { ProtoBuf.ProtoWriter.WriteFieldHeader(needCountField, WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteUInt32(needCount, writer); }
+        { ProtoBuf.ProtoWriter.WriteFieldHeader(needCountField, WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteUInt32(needCount, writer); }
         int materialIdField = 2;
         uint materialId = obj.materialId;
-        { ProtoBuf.ProtoWriter.WriteFieldHeader(materialIdField, WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteUInt32(materialId, writer); }
+        { ProtoBuf.ProtoWriter.WriteFieldHeader(materialIdField, WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteUInt32(materialId, writer); }
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
@@ -330,29 +330,29 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         PBMessage.GM_SuccessInfo obj = (PBMessage.GM_SuccessInfo)value;
         int successIdField = 1;
         int successId = obj.successId;
-        { ProtoBuf.ProtoWriter.WriteFieldHeader(successIdField, WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(successId, writer); }
+        { ProtoBuf.ProtoWriter.WriteFieldHeader(successIdField, WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(successId, writer); }
         int successTimeField = 2;
         // successTime is 64-bit and goes out as a plain varint, so negative values take ten bytes.
         long successTime = obj.successTime;
-        { ProtoBuf.ProtoWriter.WriteFieldHeader(successTimeField, WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt64(successTime, writer); }
+        { ProtoBuf.ProtoWriter.WriteFieldHeader(successTimeField, WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt64(successTime, writer); }
         int getReward = obj.getReward;
         // A zero getReward writes nothing, and the reader then leaves the field at its default.
         if (getReward != 0)
         {
             int getRewardField = 3;
             int getRewardValue = getReward;
-            { ProtoBuf.ProtoWriter.WriteFieldHeader(getRewardField, WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(getRewardValue, writer); }
+            { ProtoBuf.ProtoWriter.WriteFieldHeader(getRewardField, WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(getRewardValue, writer); }
         }
         int countDown = obj.countDown;
         if (countDown != 0)
         {
             int countDownField = 4;
             int countDownValue = countDown;
-            { ProtoBuf.ProtoWriter.WriteFieldHeader(countDownField, WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(countDownValue, writer); }
+            { ProtoBuf.ProtoWriter.WriteFieldHeader(countDownField, WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(countDownValue, writer); }
         }
         int degreeField = 5;
         int degree = obj.degree;
-        { ProtoBuf.ProtoWriter.WriteFieldHeader(degreeField, WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(degree, writer); }
+        { ProtoBuf.ProtoWriter.WriteFieldHeader(degreeField, WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(degree, writer); }
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
@@ -443,7 +443,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         PBMessage.GM_SuccessInfoPack obj = (PBMessage.GM_SuccessInfoPack)value;
         int roleIdField = 1;
         int roleId = obj.roleId;
-        { ProtoBuf.ProtoWriter.WriteFieldHeader(roleIdField, WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(roleId, writer); }
+        { ProtoBuf.ProtoWriter.WriteFieldHeader(roleIdField, WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(roleId, writer); }
         System.Collections.Generic.List<PBMessage.GM_SuccessInfo> sucInfo = obj.sucInfo;
         if (sucInfo != null)
         {
@@ -545,7 +545,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
             for (int i = 0; i < list.Count; i++)
             {
                 uint price = list[i];
-                { ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteUInt32(price, writer); }
+                { ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteUInt32(price, writer); }
             }
         }
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
@@ -591,7 +591,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                         // In the packed form the block length bounds the loop. HasSubValue stops
                         // at the end of the block.
                         SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
-                        while (ProtoBuf.ProtoReader.HasSubValue(WireType.Varint, reader))
+                        while (ProtoBuf.ProtoReader.HasSubValue(WireType.Variant, reader))
                         {
                             list.Add(reader.ReadUInt32());
                         }
@@ -629,7 +629,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         PBMessage.GM_SwitchCardResult obj = (PBMessage.GM_SwitchCardResult)value;
         int resultField = 1;
         uint result = obj.result;
-        { ProtoBuf.ProtoWriter.WriteFieldHeader(resultField, WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteUInt32(result, writer); }
+        { ProtoBuf.ProtoWriter.WriteFieldHeader(resultField, WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteUInt32(result, writer); }
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
@@ -680,10 +680,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         PBMessage.GM_SyetemState obj = (PBMessage.GM_SyetemState)value;
         int systemIdField = 1;
         int systemid = obj.systemid;
-        { ProtoBuf.ProtoWriter.WriteFieldHeader(systemIdField, WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(systemid, writer); }
+        { ProtoBuf.ProtoWriter.WriteFieldHeader(systemIdField, WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(systemid, writer); }
         int stateField = 2;
         int state = obj.state;
-        { ProtoBuf.ProtoWriter.WriteFieldHeader(stateField, WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(state, writer); }
+        { ProtoBuf.ProtoWriter.WriteFieldHeader(stateField, WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(state, writer); }
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
@@ -743,10 +743,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         PBMessage.GM_SystemChatPack obj = (PBMessage.GM_SystemChatPack)value;
         int colorTypeField = 1;
         int colorType = obj.colorType;
-        { ProtoBuf.ProtoWriter.WriteFieldHeader(colorTypeField, WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(colorType, writer); }
+        { ProtoBuf.ProtoWriter.WriteFieldHeader(colorTypeField, WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(colorType, writer); }
         int sendTypeField = 2;
         int sendType = obj.sendType;
-        { ProtoBuf.ProtoWriter.WriteFieldHeader(sendTypeField, WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(sendType, writer); }
+        { ProtoBuf.ProtoWriter.WriteFieldHeader(sendTypeField, WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(sendType, writer); }
         string userData = obj.userData;
         // Both null and the empty string skip field 3, so an empty userData reads back as the
         // class default rather than "".
@@ -773,7 +773,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         }
         int channelField = 5;
         int channel = obj.channel;
-        { ProtoBuf.ProtoWriter.WriteFieldHeader(channelField, WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(channel, writer); }
+        { ProtoBuf.ProtoWriter.WriteFieldHeader(channelField, WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(channel, writer); }
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 

@@ -1,6 +1,7 @@
 using PBMessage;
 
 public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeModel {
+#if DUPLICATE_COPY // repeats the Serialize/Deserialize overrides of PBMessageSerializer.97.cs, forwarding to overloads protobuf-net 2.4.4 lacks; never built
 	/// <summary>
 	/// Kept only so the legacy override still works; it forwards to the overload that takes this
 	/// model, so both paths share one implementation.
@@ -13,6 +14,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 	protected override object Deserialize(int key, object value, global::ProtoBuf.ProtoReader source) {
         return Deserialize(this, key, value, source);
     }
+#endif
     /// <summary>
     /// Reads a GM_ToolAudios from the stream. Field 1 fills audioStart and field 2 fills audioEnd;
     /// a field number not listed here is stored as extension data on the object so it can be

@@ -112,7 +112,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 		// Only the exact type is accepted; a derived type would carry members this writer does not
 		// know, so it throws instead of writing a partial message.
 		if ((object)obj.GetType() != (object)typeof(PBMessage.GM_TowerFloorReward)){
-			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_TowerFloorReward), ((object)obj.GetType()));
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_TowerFloorReward), obj.GetType());
 		}
 		;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, props_writer);
@@ -210,7 +210,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 	private static void WriteGM_towerinfo(object obj, ProtoWriter props_writer)
 	{
 		if ((object)obj.GetType() != (object)typeof(PBMessage.GM_towerinfo)){
-			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_towerinfo), ((object)obj.GetType()));
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_towerinfo), obj.GetType());
 		}
 		;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, props_writer);
@@ -325,7 +325,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 	private static void WriteGM_towerRecord(object obj, ProtoWriter props_writer)
 	{
 		if ((object)obj.GetType() != (object)typeof(PBMessage.GM_towerRecord)){
-			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_towerRecord), ((object)obj.GetType()));
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_towerRecord), obj.GetType());
 		}
 		;
 		// A null challengedate is left out entirely; an empty string is still written as a
@@ -406,7 +406,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 	private static void WriteGM_TowerRelive(object obj, ProtoWriter props_writer)
 	{
 		if ((object)obj.GetType() != (object)typeof(PBMessage.GM_TowerRelive)){
-			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_TowerRelive), ((object)obj.GetType()));
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_TowerRelive), obj.GetType());
 		}
 		;
 		// A negative Int32 is sign-extended to ten bytes as a varint, so a result of -1 takes
@@ -455,7 +455,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 	private static void WriteGM_TowerResult(object obj, ProtoWriter props_writer)
 	{
 		if ((object)obj.GetType() != (object)typeof(PBMessage.GM_TowerResult)){
-			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_TowerResult), ((object)obj.GetType()));
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_TowerResult), obj.GetType());
 		}
 		;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, props_writer);
@@ -513,7 +513,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 	private static void WriteGM_TradeCommitFail(object obj, ProtoWriter props_writer)
 	{
 		if ((object)obj.GetType() != (object)typeof(PBMessage.GM_TradeCommitFail)){
-			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_TradeCommitFail), ((object)obj.GetType()));
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_TradeCommitFail), obj.GetType());
 		}
 		;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, props_writer);
@@ -585,7 +585,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 	private static void WriteGM_TradeContent(object obj, ProtoWriter props_writer)
 	{
 		if ((object)obj.GetType() != (object)typeof(PBMessage.GM_TradeContent)){
-			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_TradeContent), ((object)obj.GetType()));
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_TradeContent), obj.GetType());
 		}
 		;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, props_writer);
@@ -683,7 +683,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 	private static void WriteGM_TradeItem(object obj, ProtoWriter props_writer)
 	{
 		if ((object)obj.GetType() != (object)typeof(PBMessage.GM_TradeItem)){
-			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_TradeItem), ((object)obj.GetType()));
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_TradeItem), obj.GetType());
 		}
 		;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, props_writer);

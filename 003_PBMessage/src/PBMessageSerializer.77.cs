@@ -14,21 +14,21 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
     int num1 = ((global::PBMessage.GM_TradeLockFail)t).result;
     // result is always written, even when zero, so readers see an explicit field 1 on every
     // message.
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
     global::ProtoBuf.ProtoWriter.WriteInt32(num1, writer);
     int num2 = ((global::PBMessage.GM_TradeLockFail)t).packid;
     // packid is omitted when zero; a reader that never sees field 2 leaves it at its default, so
     // zero round-trips unchanged.
     if (num2 != 0)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
       global::ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
     }
     int num3 = ((global::PBMessage.GM_TradeLockFail)t).grid;
     // grid is omitted when zero, following the same default rule as packid.
     if (num3 != 0)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
       global::ProtoBuf.ProtoWriter.WriteInt32(num3, writer);
     }
     // Unknown fields captured on read are written back after the known ones, so a message passed
@@ -125,13 +125,13 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
           t.GetType());
     }
     long num1 = ((global::PBMessage.GM_TradeLogItem)t).gmid;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
     global::ProtoBuf.ProtoWriter.WriteInt64(num1, writer);
     int num2 = ((global::PBMessage.GM_TradeLogItem)t).type;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
     global::ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
     int num3 = ((global::PBMessage.GM_TradeLogItem)t).count;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
     global::ProtoBuf.ProtoWriter.WriteInt32(num3, writer);
     global::ProtoBuf.ProtoWriter.AppendExtensionData(
         (global::ProtoBuf.IExtensible)t,
@@ -217,25 +217,25 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
           t.GetType());
     }
     long num1 = ((global::PBMessage.GM_TradeLogRecord)t).tradeid;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
     global::ProtoBuf.ProtoWriter.WriteInt64(num1, writer);
     int num2 = ((global::PBMessage.GM_TradeLogRecord)t).serverid;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
     global::ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
     long num3 = ((global::PBMessage.GM_TradeLogRecord)t).tradetime;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
     global::ProtoBuf.ProtoWriter.WriteInt64(num3, writer);
     int num4 = ((global::PBMessage.GM_TradeLogRecord)t).rolea;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
     global::ProtoBuf.ProtoWriter.WriteInt32(num4, writer);
     int num5 = ((global::PBMessage.GM_TradeLogRecord)t).roleb;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
     global::ProtoBuf.ProtoWriter.WriteInt32(num5, writer);
     long num6 = ((global::PBMessage.GM_TradeLogRecord)t).silvera;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, writer);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
     global::ProtoBuf.ProtoWriter.WriteInt64(num6, writer);
     long num7 = ((global::PBMessage.GM_TradeLogRecord)t).silverb;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, writer);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
     global::ProtoBuf.ProtoWriter.WriteInt64(num7, writer);
     global::PBMessage.GMTradePeerInfo peerAInfo = ((global::PBMessage.GM_TradeLogRecord)t).peerainfo;
     // A null peer info writes nothing for field 8, so a reader leaves peerainfo as it was.
@@ -528,13 +528,13 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
           t.GetType());
     }
     long num1 = ((global::PBMessage.GM_TradeMessage)t).tradeid;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
     global::ProtoBuf.ProtoWriter.WriteInt64(num1, writer);
     int num2 = ((global::PBMessage.GM_TradeMessage)t).peerid;
     // peerid is omitted when zero, while tradeid is always written.
     if (num2 != 0)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
       global::ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(
@@ -608,10 +608,10 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
           t.GetType());
     }
     int num1 = ((global::PBMessage.GM_treaReward)t).typeId;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
     global::ProtoBuf.ProtoWriter.WriteInt32(num1, writer);
     int num2 = ((global::PBMessage.GM_treaReward)t).typeNum;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
     global::ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
     global::ProtoBuf.ProtoWriter.AppendExtensionData(
         (global::ProtoBuf.IExtensible)t,
@@ -685,10 +685,10 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
           t.GetType());
     }
     int num1 = ((global::PBMessage.GM_treasureAllReward)t).roleID;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
     global::ProtoBuf.ProtoWriter.WriteInt32(num1, writer);
     int num2 = ((global::PBMessage.GM_treasureAllReward)t).gold;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
     global::ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
     global::System.Collections.Generic.List<global::PBMessage.GM_treaReward> rewards = ((global::PBMessage.GM_treasureAllReward)t).rewards;
     // A null reward list writes no field 3 at all, the same as an empty one.
@@ -811,13 +811,13 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
           t.GetType());
     }
     int num1 = ((global::PBMessage.GM_treasureData)t).treasureId;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
     global::ProtoBuf.ProtoWriter.WriteInt32(num1, writer);
     int num2 = ((global::PBMessage.GM_treasureData)t).posX;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
     global::ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
     int num3 = ((global::PBMessage.GM_treasureData)t).posY;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
     global::ProtoBuf.ProtoWriter.WriteInt32(num3, writer);
     global::ProtoBuf.ProtoWriter.AppendExtensionData(
         (global::ProtoBuf.IExtensible)t,
@@ -906,13 +906,13 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
           t.GetType());
     }
     int num1 = ((global::PBMessage.GM_tReward)t).roleid;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
     global::ProtoBuf.ProtoWriter.WriteInt32(num1, writer);
     int num2 = ((global::PBMessage.GM_tReward)t).cdkeyType;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
     global::ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
     int num3 = ((global::PBMessage.GM_tReward)t).rewardId;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
     global::ProtoBuf.ProtoWriter.WriteInt32(num3, writer);
     // Unknown fields kept from an earlier read are appended after the known fields.
     global::ProtoBuf.ProtoWriter.AppendExtensionData(

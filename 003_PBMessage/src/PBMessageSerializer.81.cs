@@ -86,17 +86,17 @@ public sealed partial class PBMessageSerializer : TypeModel {
 	private static void WriteGM_UseSkill(object a, ProtoBuf.ProtoWriter b) {
 		if(a.GetType() != typeof(global::PBMessage.GM_UseSkill))
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_UseSkill), a.GetType());
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		// Int32 goes out as a plain varint, so a negative skillid such as -1 takes 10 bytes on the
 		// wire.
 		ProtoWriter.WriteInt32(((global::PBMessage.GM_UseSkill)a).skillid, b);
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 		ProtoWriter.WriteInt64(((global::PBMessage.GM_UseSkill)a).timet, b);
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
 		// fbid is unsigned, so it is written with the UInt32 writer and read back with ReadUInt32.
 		// Both sides must change together.
 		ProtoWriter.WriteUInt32(((global::PBMessage.GM_UseSkill)a).fbid, b);
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
 		ProtoWriter.WriteInt32(((global::PBMessage.GM_UseSkill)a).roleid, b);
 		ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)(global::PBMessage.GM_UseSkill)a, b);
 	}
@@ -157,9 +157,9 @@ public sealed partial class PBMessageSerializer : TypeModel {
 	private static void WriteGM_UseSkillReturn(object a, ProtoBuf.ProtoWriter b) {
 		if(a.GetType() != typeof(global::PBMessage.GM_UseSkillReturn))
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_UseSkillReturn), a.GetType());
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		ProtoWriter.WriteInt32(((global::PBMessage.GM_UseSkillReturn)a).skillId, b);
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 		ProtoWriter.WriteInt32(((global::PBMessage.GM_UseSkillReturn)a).cd, b);
 		ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)(global::PBMessage.GM_UseSkillReturn)a, b);
 	}
@@ -203,15 +203,15 @@ public sealed partial class PBMessageSerializer : TypeModel {
 	private static void WriteGM_UseTankRequest(object a, ProtoBuf.ProtoWriter b) {
 		if(a.GetType() != typeof(global::PBMessage.GM_UseTankRequest))
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_UseTankRequest), a.GetType());
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		ProtoWriter.WriteInt32(((global::PBMessage.GM_UseTankRequest)a).m_RoleId, b);
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 		ProtoWriter.WriteInt32(((global::PBMessage.GM_UseTankRequest)a).m_PackId, b);
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
 		ProtoWriter.WriteInt32(((global::PBMessage.GM_UseTankRequest)a).m_Grid, b);
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
 		ProtoWriter.WriteInt64(((global::PBMessage.GM_UseTankRequest)a).m_GMID, b);
-		ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
 		ProtoWriter.WriteInt32(((global::PBMessage.GM_UseTankRequest)a).m_useDouble, b);
 		ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)(global::PBMessage.GM_UseTankRequest)a, b);
 	}
@@ -275,14 +275,14 @@ public sealed partial class PBMessageSerializer : TypeModel {
 	private static void WriteGM_UseTimeReturn(object a, ProtoBuf.ProtoWriter b) {
 		if(a.GetType() != typeof(global::PBMessage.GM_UseTimeReturn))
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_UseTimeReturn), a.GetType());
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		ProtoWriter.WriteInt32(((global::PBMessage.GM_UseTimeReturn)a).display, b);
 		{
 			int x = ((global::PBMessage.GM_UseTimeReturn)a).use_times;
 			// Skipping zero shortens the message, and it relies on the reader's default for
 			// use_times being 0.
 			if(x != 0) {
-				ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+				ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 				ProtoWriter.WriteInt32(x, b);
 			}
 		}
@@ -373,7 +373,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
 	private static void WriteGM_VerifyVersionReturn(object a, ProtoBuf.ProtoWriter b) {
 		if(a.GetType() != typeof(global::PBMessage.GM_VerifyVersionReturn))
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_VerifyVersionReturn), a.GetType());
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		ProtoWriter.WriteInt32(((global::PBMessage.GM_VerifyVersionReturn)a).result, b);
 		{
 			string f = ((global::PBMessage.GM_VerifyVersionReturn)a).serverversion;
@@ -385,7 +385,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
 		{
 			int x = ((global::PBMessage.GM_VerifyVersionReturn)a).serverFlag;
 			if(x != 0) {
-				ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+				ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
 				ProtoWriter.WriteInt32(x, b);
 			}
 		}
@@ -442,34 +442,34 @@ public sealed partial class PBMessageSerializer : TypeModel {
 	private static void WriteGM_VIP(object a, ProtoBuf.ProtoWriter b) {
 		if(a.GetType() != typeof(global::PBMessage.GM_VIP))
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_VIP), a.GetType());
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		ProtoWriter.WriteUInt32(((global::PBMessage.GM_VIP)a).playerid, b);
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 		ProtoWriter.WriteUInt32(((global::PBMessage.GM_VIP)a).vipexp, b);
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
 		ProtoWriter.WriteUInt32(((global::PBMessage.GM_VIP)a).viplv, b);
 		{
 			uint gm = ((global::PBMessage.GM_VIP)a).onedaycharge;
 			if(gm != 0u) {
-				ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+				ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
 				ProtoWriter.WriteUInt32(gm, b);
 			}
 		}
 		{
 			uint gm1 = ((global::PBMessage.GM_VIP)a).onedaygrow;
 			if(gm1 != 0u) {
-				ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+				ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
 				ProtoWriter.WriteUInt32(gm1, b);
 			}
 		}
 		{
 			uint gm2 = ((global::PBMessage.GM_VIP)a).viplifetime;
 			if(gm2 != 0u) {
-				ProtoWriter.WriteFieldHeader(6, WireType.Varint, b);
+				ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
 				ProtoWriter.WriteUInt32(gm2, b);
 			}
 		}
-		ProtoWriter.WriteFieldHeader(7, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
 		// isvip is written even when false, unlike isexpired below. A false value costs two bytes:
 		// tag 0x38 and then 0x00.
 		ProtoWriter.WriteBoolean(((global::PBMessage.GM_VIP)a).isvip, b);
@@ -477,7 +477,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
 			bool x = ((global::PBMessage.GM_VIP)a).isexpired;
 			// Only true is sent. Tag (8 << 3) | 0 = 0x40 is followed by 0x01.
 			if(x) {
-				ProtoWriter.WriteFieldHeader(8, WireType.Varint, b);
+				ProtoWriter.WriteFieldHeader(8, WireType.Variant, b);
 				ProtoWriter.WriteBoolean(x, b);
 			}
 		}
@@ -570,7 +570,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
 	private static void WriteGM_VIP_BUYRESULT(object a, ProtoBuf.ProtoWriter b) {
 		if(a.GetType() != typeof(global::PBMessage.GM_VIP_BUYRESULT))
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_VIP_BUYRESULT), a.GetType());
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		ProtoWriter.WriteUInt32(((global::PBMessage.GM_VIP_BUYRESULT)a).result, b);
 		ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)(global::PBMessage.GM_VIP_BUYRESULT)a, b);
 	}
@@ -609,7 +609,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
 	private static void WriteGM_VIP_FINDBACKRESULT(object a, ProtoBuf.ProtoWriter b) {
 		if(a.GetType() != typeof(global::PBMessage.GM_VIP_FINDBACKRESULT))
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_VIP_FINDBACKRESULT), a.GetType());
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		ProtoWriter.WriteUInt32(((global::PBMessage.GM_VIP_FINDBACKRESULT)a).result, b);
 		ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)(global::PBMessage.GM_VIP_FINDBACKRESULT)a, b);
 	}

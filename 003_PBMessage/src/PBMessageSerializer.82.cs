@@ -81,13 +81,13 @@ public sealed partial class PBMessageSerializer : TypeModel
 		int x = ((PBMessage.GM_YuXBao_FoundData)obj).totalGold;
 		// Int32 values go out as varints. For example, 300 takes 2 bytes, while a negative value
 		// such as -1 is sign-extended to 64 bits and takes 10 bytes.
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(x, writer);
 		int x1 = ((PBMessage.GM_YuXBao_FoundData)obj).giftGold;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(x1, writer);
 		int x2 = ((PBMessage.GM_YuXBao_FoundData)obj).giftDay;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(x2, writer);
 		// Extension data is written last, after the known fields. This preserves the unknown
 		// fields the reader collected.
@@ -154,10 +154,10 @@ public sealed partial class PBMessageSerializer : TypeModel
 		if (obj.GetType() != typeof(PBMessage.GM_YuXBao_GetRebateResponse))
 			TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_YuXBao_GetRebateResponse), obj.GetType());
 		int x = ((PBMessage.GM_YuXBao_GetRebateResponse)obj).result;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(x, writer);
 		int x1 = ((PBMessage.GM_YuXBao_GetRebateResponse)obj).getGold;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(x1, writer);
 		ProtoWriter.AppendExtensionData((PBMessage.GM_YuXBao_GetRebateResponse)obj, writer);
 	}
@@ -212,16 +212,16 @@ public sealed partial class PBMessageSerializer : TypeModel
 		if (obj.GetType() != typeof(PBMessage.GM_YuXBao_OpenResponse))
 			TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GM_YuXBao_OpenResponse), obj.GetType());
 		int x = ((PBMessage.GM_YuXBao_OpenResponse)obj).foundType;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(x, writer);
 		int x1 = ((PBMessage.GM_YuXBao_OpenResponse)obj).getGoldNum;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(x1, writer);
 		int x2 = ((PBMessage.GM_YuXBao_OpenResponse)obj).hasGet;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(x2, writer);
 		int x3 = ((PBMessage.GM_YuXBao_OpenResponse)obj).curDays;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(x3, writer);
 		// A null list writes nothing, and so does an empty one. On reading, either case yields no
 		// field 5 entries.
@@ -242,7 +242,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 		// getInfo is a 64-bit value, so it is written with WriteInt64 and read back with
 		// ReadInt64. Writing it as Int32 would truncate the upper bits.
 		long x5 = ((PBMessage.GM_YuXBao_OpenResponse)obj).getInfo;
-		ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 		ProtoWriter.WriteInt64(x5, writer);
 		ProtoWriter.AppendExtensionData((PBMessage.GM_YuXBao_OpenResponse)obj, writer);
 	}
@@ -362,21 +362,21 @@ public sealed partial class PBMessageSerializer : TypeModel
 		if (obj.GetType() != typeof(PBMessage.GMDelObjectResult))
 			TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GMDelObjectResult), obj.GetType());
 		int x = ((PBMessage.GMDelObjectResult)obj).m_PackID;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(x, writer);
 		int x1 = ((PBMessage.GMDelObjectResult)obj).m_Grid;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(x1, writer);
 		int x2 = ((PBMessage.GMDelObjectResult)obj).m_Count;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(x2, writer);
 		// m_GMID is 64 bits wide, unlike the other fields of this message. Its read and write
 		// calls must stay Int64 on both sides.
 		long x3 = ((PBMessage.GMDelObjectResult)obj).m_GMID;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 		ProtoWriter.WriteInt64(x3, writer);
 		int x4 = ((PBMessage.GMDelObjectResult)obj).m_Result;
-		ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(x4, writer);
 		ProtoWriter.AppendExtensionData((PBMessage.GMDelObjectResult)obj, writer);
 	}
@@ -465,13 +465,13 @@ public sealed partial class PBMessageSerializer : TypeModel
 		if (obj.GetType() != typeof(PBMessage.GMEquipInfo))
 			TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GMEquipInfo), obj.GetType());
 		int x = ((PBMessage.GMEquipInfo)obj).packid;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(x, writer);
 		int x1 = ((PBMessage.GMEquipInfo)obj).grid;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(x1, writer);
 		int x2 = ((PBMessage.GMEquipInfo)obj).type;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(x2, writer);
 		long x3 = ((PBMessage.GMEquipInfo)obj).gmid;
 		// gmid is the only field here left off the wire when it is 0. A reader that finds no field
@@ -479,7 +479,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 		// int and long field in this file is written even when it is 0.
 		if (x3 != default(long))
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(x3, writer);
 		}
 		ProtoWriter.AppendExtensionData((PBMessage.GMEquipInfo)obj, writer);
@@ -555,13 +555,13 @@ public sealed partial class PBMessageSerializer : TypeModel
 		if (obj.GetType() != typeof(PBMessage.GMEquipObject))
 			TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GMEquipObject), obj.GetType());
 		int x = ((PBMessage.GMEquipObject)obj).m_PackID;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(x, writer);
 		int x1 = ((PBMessage.GMEquipObject)obj).m_Grid;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(x1, writer);
 		long x2 = ((PBMessage.GMEquipObject)obj).m_GMID;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt64(x2, writer);
 		ProtoWriter.AppendExtensionData((PBMessage.GMEquipObject)obj, writer);
 	}
@@ -626,20 +626,20 @@ public sealed partial class PBMessageSerializer : TypeModel
 		if (obj.GetType() != typeof(PBMessage.GMEquipObjectResult))
 			TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GMEquipObjectResult), obj.GetType());
 		int x = ((PBMessage.GMEquipObjectResult)obj).m_PackID;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(x, writer);
 		int x1 = ((PBMessage.GMEquipObjectResult)obj).m_Grid;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(x1, writer);
 		long x2 = ((PBMessage.GMEquipObjectResult)obj).m_GMID;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt64(x2, writer);
 		// m_ExchGMID (field 4) is written even when it is 0, unlike gmid in GMEquipInfo.
 		long x3 = ((PBMessage.GMEquipObjectResult)obj).m_ExchGMID;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 		ProtoWriter.WriteInt64(x3, writer);
 		int x4 = ((PBMessage.GMEquipObjectResult)obj).m_Result;
-		ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(x4, writer);
 		ProtoWriter.AppendExtensionData((PBMessage.GMEquipObjectResult)obj, writer);
 	}

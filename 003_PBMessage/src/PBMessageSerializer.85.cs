@@ -14,13 +14,13 @@ int num = default(int);
 num = toSerialize.m_Account;
 // Field 1 is written even when zero, so a reader always sees an explicit value; zero-valued ints
 // cost two bytes here.
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 num = toSerialize.m_Area;
-ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 num = toSerialize.m_Count;
-ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 List<PBMessage.GMRoleSimpleInf> list = toSerialize.m_RoleSimpleInf;
 // A null list writes nothing, and so does an empty one; a reader cannot tell the two apart and
@@ -118,10 +118,10 @@ if (instance.GetType() != typeof(PBMessage.GMRoleListEx)) TypeModel.ThrowUnexpec
 PBMessage.GMRoleListEx toSerialize = (PBMessage.GMRoleListEx)instance;
 int num = default(int);
 num = toSerialize.m_Account;
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 num = toSerialize.m_Count;
-ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 List<PBMessage.GMRoleSimpleInfEx> list = toSerialize.m_RoleSimpleInf;
 if (list != null)
@@ -142,7 +142,7 @@ num = toSerialize.communid;
 // treat communid as 0. Moving this to always-write would change the encoded size but not the
 // decoded value.
 if(num != 0){
-ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 }
 else {
@@ -151,7 +151,7 @@ num = toSerialize.m_Area;
 // m_Area is field 5 here but field 2 in GMRoleList; the two messages do not share field numbering,
 // so their payloads are not interchangeable.
 if(num != 0){
-ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 }
 else {
@@ -226,7 +226,7 @@ if (instance.GetType() != typeof(PBMessage.GMRoleListRequest)) TypeModel.ThrowUn
 PBMessage.GMRoleListRequest toSerialize = (PBMessage.GMRoleListRequest)instance;
 int num = default(int);
 num = toSerialize.m_accountID;
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)toSerialize, writer);
 }
@@ -268,10 +268,10 @@ if (instance.GetType() != typeof(PBMessage.GMRoleLogin)) TypeModel.ThrowUnexpect
 PBMessage.GMRoleLogin toSerialize = (PBMessage.GMRoleLogin)instance;
 int num = default(int);
 num = toSerialize.m_AccountID;
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 num = toSerialize.m_RoleID;
-ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 string str = toSerialize.m_randstr;
 // A null string is left out entirely, while an empty string is still written as field 3 with zero
@@ -355,7 +355,7 @@ if (instance.GetType() != typeof(PBMessage.GMRoleNameRequest)) TypeModel.ThrowUn
 PBMessage.GMRoleNameRequest toSerialize = (PBMessage.GMRoleNameRequest)instance;
 int num = default(int);
 num = toSerialize.m_RoleProfession;
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)toSerialize, writer);
 }
@@ -446,7 +446,7 @@ if (instance.GetType() != typeof(PBMessage.GMRoleSimpleInf)) TypeModel.ThrowUnex
 PBMessage.GMRoleSimpleInf toSerialize = (PBMessage.GMRoleSimpleInf)instance;
 int num = default(int);
 num = toSerialize.m_Roleid;
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 string str = default(string);
 str = toSerialize.m_Name;
@@ -459,10 +459,10 @@ ProtoBuf.ProtoWriter.WriteString(str, writer);
 else {
 }
 num = toSerialize.m_Profession;
-ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 num = toSerialize.m_LV;
-ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)toSerialize, writer);
 }
@@ -519,7 +519,7 @@ if (instance.GetType() != typeof(PBMessage.GMRoleSimpleInfEx)) TypeModel.ThrowUn
 PBMessage.GMRoleSimpleInfEx toSerialize = (PBMessage.GMRoleSimpleInfEx)instance;
 int num = default(int);
 num = toSerialize.m_Roleid;
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 string str = default(string);
 str = toSerialize.m_Name;
@@ -531,10 +531,10 @@ ProtoBuf.ProtoWriter.WriteString(str, writer);
 else {
 }
 num = toSerialize.m_Profession;
-ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 num = toSerialize.m_LV;
-ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 List<PBMessage.GMEquipInfo> list = toSerialize.fashion;
 if (list != null)
@@ -554,7 +554,7 @@ num = toSerialize.mlastLoginOffTime;
 // Omitted when zero, so a decoded message with no field 6 reports mlastLoginOffTime as 0.
 if (num != 0)
 {
-ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 }
 else {
@@ -638,13 +638,13 @@ PBMessage.GMStoreObject toSerialize = (PBMessage.GMStoreObject)instance;
 // bytes.
 long num = default(long);
 num = toSerialize.gmid;
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt64(num, writer);
 int num2 = default(int);
 num2 = toSerialize.count;
 // count is always written, including zero, right after gmid; field order on the wire follows field
 // number.
-ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
 // Unknown fields kept from an earlier read are re-emitted after gmid and count.
 ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)toSerialize, writer);

@@ -4,37 +4,37 @@ sealed public partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 		private static void WriteGMTool_GiftBagShop(object obj, ProtoBuf.ProtoWriter writer) {
 			if ((object)obj.GetType() != (object)typeof(PBMessage.GMTool_GiftBagShop)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GMTool_GiftBagShop), obj.GetType());
 			uint id = ((PBMessage.GMTool_GiftBagShop)obj).id;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(id, writer);
 			uint itemTypeId = ((PBMessage.GMTool_GiftBagShop)obj).itemtypeid;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(itemTypeId, writer);
 			int professionId = ((PBMessage.GMTool_GiftBagShop)obj).proffessionid;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(professionId, writer);
 			uint price = ((PBMessage.GMTool_GiftBagShop)obj).prise;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(price, writer);
 			bool isHot = ((PBMessage.GMTool_GiftBagShop)obj).ishot;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteBoolean(isHot, writer);
 			bool isUseScore = ((PBMessage.GMTool_GiftBagShop)obj).isusescore;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteBoolean(isUseScore, writer);
 			uint hotPrice = ((PBMessage.GMTool_GiftBagShop)obj).hotprise;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(hotPrice, writer);
 			int mount = ((PBMessage.GMTool_GiftBagShop)obj).mount;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(mount, writer);
 			uint buyLimit = ((PBMessage.GMTool_GiftBagShop)obj).buylimit;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(buyLimit, writer);
 			int kindId = ((PBMessage.GMTool_GiftBagShop)obj).kindid;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(kindId, writer);
 			uint fatherId = ((PBMessage.GMTool_GiftBagShop)obj).fatherID;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(fatherId, writer);
 			string deadTime = ((PBMessage.GMTool_GiftBagShop)obj).deadtime;
 			if (deadTime != null && !(deadTime == "")) {
@@ -57,14 +57,14 @@ sealed public partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 				ProtoBuf.ProtoWriter.WriteString(iconUrl, writer);
 			}
 			uint position = ((PBMessage.GMTool_GiftBagShop)obj).position;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(position, writer);
 			int globalMount = ((PBMessage.GMTool_GiftBagShop)obj).globalmount;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(18, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(18, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(globalMount, writer);
 			int hotLimit = ((PBMessage.GMTool_GiftBagShop)obj).hotlimit;
 			if (hotLimit != 0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader(19, ProtoBuf.WireType.Varint, writer);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(19, ProtoBuf.WireType.Variant, writer);
 				ProtoBuf.ProtoWriter.WriteInt32(hotLimit, writer);
 			}
 			string luaFile = ((PBMessage.GMTool_GiftBagShop)obj).luafile;
@@ -73,7 +73,7 @@ sealed public partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 				ProtoBuf.ProtoWriter.WriteString(luaFile, writer);
 			}
 			uint connect = ((PBMessage.GMTool_GiftBagShop)obj).connect;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(21, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(21, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(connect, writer);
 			ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)(PBMessage.GMTool_GiftBagShop)obj, writer);
 		}
@@ -259,7 +259,7 @@ sealed public partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 		private static void WriteGMTool_GM_Shop(object obj, ProtoBuf.ProtoWriter writer) {
 			if ((object)obj.GetType() != (object)typeof(PBMessage.GMTool_GM_Shop)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GMTool_GM_Shop), obj.GetType());
 			uint connect = ((PBMessage.GMTool_GM_Shop)obj).connect;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(connect, writer);
 			PBMessage.GM_Shop data = ((PBMessage.GMTool_GM_Shop)obj).data;
 			if (data != null) {
@@ -313,11 +313,11 @@ sealed public partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 		private static void WriteGMTool_OperateRequest(object obj, ProtoBuf.ProtoWriter writer) {
 			if ((object)obj.GetType() != (object)typeof(PBMessage.GMTool_OperateRequest)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GMTool_OperateRequest), obj.GetType());
 			uint connect = ((PBMessage.GMTool_OperateRequest)obj).connect;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(connect, writer);
 			int intParam = ((PBMessage.GMTool_OperateRequest)obj).int_param;
 			if (intParam != 0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 				ProtoBuf.ProtoWriter.WriteInt32(intParam, writer);
 			}
 			string strParam = ((PBMessage.GMTool_OperateRequest)obj).str_param;
@@ -332,7 +332,7 @@ sealed public partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 			}
 			int intParam2 = ((PBMessage.GMTool_OperateRequest)obj).int_param2;
 			if (intParam2 != 0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
 				ProtoBuf.ProtoWriter.WriteInt32(intParam2, writer);
 			}
 			ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)(PBMessage.GMTool_OperateRequest)obj, writer);
@@ -402,10 +402,10 @@ sealed public partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 		private static void WriteGMTool_Operation_result(object obj, ProtoBuf.ProtoWriter writer) {
 			if ((object)obj.GetType() != (object)typeof(PBMessage.GMTool_Operation_result)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GMTool_Operation_result), obj.GetType());
 			int operationResult = ((PBMessage.GMTool_Operation_result)obj).operation_result;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(operationResult, writer);
 			uint connect = ((PBMessage.GMTool_Operation_result)obj).connect;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(connect, writer);
 			ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)(PBMessage.GMTool_Operation_result)obj, writer);
 		}
@@ -445,10 +445,10 @@ sealed public partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 		private static void WriteGMTool_RemoveGiftBag(object obj, ProtoBuf.ProtoWriter writer) {
 			if ((object)obj.GetType() != (object)typeof(PBMessage.GMTool_RemoveGiftBag)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GMTool_RemoveGiftBag), obj.GetType());
 			uint id = ((PBMessage.GMTool_RemoveGiftBag)obj).id;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(id, writer);
 			uint connect = ((PBMessage.GMTool_RemoveGiftBag)obj).connect;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(connect, writer);
 			ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)(PBMessage.GMTool_RemoveGiftBag)obj, writer);
 		}
@@ -488,14 +488,14 @@ sealed public partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 		private static void WriteGMTool_RemoveObject(object obj, ProtoBuf.ProtoWriter writer) {
 			if ((object)obj.GetType() != (object)typeof(PBMessage.GMTool_RemoveObject)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.GMTool_RemoveObject), obj.GetType());
 			uint connect = ((PBMessage.GMTool_RemoveObject)obj).connect;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(connect, writer);
 			int operationResult = ((PBMessage.GMTool_RemoveObject)obj).operation_result;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(operationResult, writer);
 			int roleId = ((PBMessage.GMTool_RemoveObject)obj).roleid;
 			if (roleId != 0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 				ProtoBuf.ProtoWriter.WriteInt32(roleId, writer);
 			}
 			string gmId = ((PBMessage.GMTool_RemoveObject)obj).gmid;

@@ -16,7 +16,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 		int platform = ((global::PBMessage.GMTradePeerInfo)obj).platform;
 		// Field numbers and wire types must match the reader below and every peer that decodes
 		// this message; changing either breaks compatibility with existing clients.
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		// WriteInt32 encodes negative values as ten-byte varints, as protocol buffers int32
 		// requires; a value of -1 therefore takes ten bytes plus the header.
 		ProtoBuf.ProtoWriter.WriteInt32(platform, writer);
@@ -35,13 +35,13 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 			ProtoBuf.ProtoWriter.WriteString(version, writer);
 		}
 		int accountId = ((global::PBMessage.GMTradePeerInfo)obj).accountid;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(accountId, writer);
 		int roleLevel = ((global::PBMessage.GMTradePeerInfo)obj).rolelevel;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(roleLevel, writer);
 		int professionType = ((global::PBMessage.GMTradePeerInfo)obj).professiontype;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(professionType, writer);
 		string ipAddress = ((global::PBMessage.GMTradePeerInfo)obj).ipaddress;
 		if (ipAddress == null) {
@@ -174,22 +174,22 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::PBMessage.GMUpdateSkillPoint), obj.GetType());
 		}
 		int remainSp = ((global::PBMessage.GMUpdateSkillPoint)obj).remainsp;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(remainSp, writer);
 		int totalSp = ((global::PBMessage.GMUpdateSkillPoint)obj).totalsp;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(totalSp, writer);
 		int remainQp = ((global::PBMessage.GMUpdateSkillPoint)obj).remainqp;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(remainQp, writer);
 		int totalQp = ((global::PBMessage.GMUpdateSkillPoint)obj).totalqp;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(totalQp, writer);
 		int canUpSkillCount = ((global::PBMessage.GMUpdateSkillPoint)obj).canupskillcount;
 		// Field 11 is omitted when zero, so a reader sees zero only through the field's default;
 		// the other fields of this message are written even when zero.
 		if (canUpSkillCount != (0)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(canUpSkillCount, writer);
 		} else {
 		}
@@ -274,7 +274,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 		}
 		// The identifier is a 64-bit varint; negative values use the full ten bytes.
 		long gmId = ((global::PBMessage.GMUpdateTaskCondition)obj).m_GMID;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt64(gmId, writer);
 		// A null list writes nothing; an empty list also writes nothing, so the two cannot be told
 		// apart on the wire.
@@ -362,10 +362,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::PBMessage.GMUserPackage), obj.GetType());
 		}
 		int packId = ((global::PBMessage.GMUserPackage)obj).m_PackID;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(packId, writer);
 		int count = ((global::PBMessage.GMUserPackage)obj).m_Count;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(count, writer);
 		// A null list writes nothing; an empty list also writes nothing.
 		System.Collections.Generic.List<PBMessage.GMObject> objects = ((global::PBMessage.GMUserPackage)obj).m_Object;
@@ -467,49 +467,49 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 		}
 		// Fields 2 to 6 are written even when zero; fields 7 to 11 are skipped when zero.
 		uint rewardTime = ((global::PBMessage.ladderList)obj).rewardtime;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(rewardTime, writer);
 		uint lastBuyTime = ((global::PBMessage.ladderList)obj).lastBuyTime;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(lastBuyTime, writer);
 		uint lastChallengeTime = ((global::PBMessage.ladderList)obj).lastChallengeTime;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(lastChallengeTime, writer);
 		uint buyPrice = ((global::PBMessage.ladderList)obj).buyprise;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(buyPrice, writer);
 		uint buyTimes = ((global::PBMessage.ladderList)obj).buytimes;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(buyTimes, writer);
 		uint prizePrestige = ((global::PBMessage.ladderList)obj).prisepresitige;
 		// Zero is not written; the reader leaves the field at its default in that case, so a zero
 		// and an absent value look the same.
 		if (prizePrestige != ((uint)0)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(prizePrestige, writer);
 		} else {
 		}
 		uint prizeGold = ((global::PBMessage.ladderList)obj).prisegold;
 		if (prizeGold != ((uint)0)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(prizeGold, writer);
 		} else {
 		}
 		uint hasGetReward = ((global::PBMessage.ladderList)obj).hasgetreward;
 		if (hasGetReward != ((uint)0)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(hasGetReward, writer);
 		} else {
 		}
 		uint firstPrestige = ((global::PBMessage.ladderList)obj).fristpresitige;
 		if (firstPrestige != ((uint)0)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(firstPrestige, writer);
 		} else {
 		}
 		uint firstGold = ((global::PBMessage.ladderList)obj).fristgold;
 		if (firstGold != ((uint)0)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(firstGold, writer);
 		} else {
 		}
@@ -670,10 +670,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::PBMessage.ladderPlayer), obj.GetType());
 		}
 		uint roleId = ((global::PBMessage.ladderPlayer)obj).roleid;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(roleId, writer);
 		uint place = ((global::PBMessage.ladderPlayer)obj).place;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(place, writer);
 		string playerName = ((global::PBMessage.ladderPlayer)obj).playername;
 		if (playerName == null) {
@@ -682,35 +682,35 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 			ProtoBuf.ProtoWriter.WriteString(playerName, writer);
 		}
 		uint professionId = ((global::PBMessage.ladderPlayer)obj).professionID;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(professionId, writer);
 		uint level = ((global::PBMessage.ladderPlayer)obj).level;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(level, writer);
 		uint winning = ((global::PBMessage.ladderPlayer)obj).winning;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(winning, writer);
 		uint totalWin = ((global::PBMessage.ladderPlayer)obj).totalwin;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(totalWin, writer);
 		uint challengeLast = ((global::PBMessage.ladderPlayer)obj).challengeLast;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(challengeLast, writer);
 		uint cdTime = ((global::PBMessage.ladderPlayer)obj).CDtime;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(cdTime, writer);
 		// A bool is written as a one-byte varint, 0 or 1, and is always present even when false.
 		bool isChallenge = ((global::PBMessage.ladderPlayer)obj).isChallenge;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteBoolean(isChallenge, writer);
 		uint mostEverRank = ((global::PBMessage.ladderPlayer)obj).mosteverrank;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(mostEverRank, writer);
 		uint fightValue = ((global::PBMessage.ladderPlayer)obj).fightval;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(fightValue, writer);
 		uint buyCount = ((global::PBMessage.ladderPlayer)obj).buycount;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(buyCount, writer);
 		// Unknown fields from an earlier read are appended after the known fields.
 		ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);

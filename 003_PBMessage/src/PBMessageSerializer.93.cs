@@ -178,12 +178,12 @@ public sealed partial class PBMessageSerializer : TypeModel
         int m_roleLevel_1 = pbBaseType.m_roleLevel;
         // The header is (field << 3) | wire type, so field 1 as Varint is the single byte 0x08.
         // This field is written even when it is 0.
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         // Int32 is written as a plain varint: 300 takes the two bytes AC 02. A negative value is
         // sign-extended to 64 bits and always takes 10 bytes.
         ProtoWriter.WriteInt32(m_roleLevel_1, dest);
         int m_roleProfession_1 = pbBaseType.m_roleProfession;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(m_roleProfession_1, dest);
         string m_roleName_1 = pbBaseType.m_roleName;
         // A null name writes nothing at all, while an empty string writes the header followed by a
@@ -198,19 +198,19 @@ public sealed partial class PBMessageSerializer : TypeModel
         // keep whatever value the constructor set.
         if (m_accountId_1 != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             ProtoWriter.WriteInt32(m_accountId_1, dest);
         }
         int m_roleID_1 = pbBaseType.m_roleID;
         if (m_roleID_1 != 0)
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
             ProtoWriter.WriteInt32(m_roleID_1, dest);
         }
         int m_areaid_1 = pbBaseType.m_areaid;
         if (m_areaid_1 != 0)
         {
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
             ProtoWriter.WriteInt32(m_areaid_1, dest);
         }
         // Extension data collected by the reader is written last, after all known fields. Readers
@@ -321,7 +321,7 @@ public sealed partial class PBMessageSerializer : TypeModel
         }
         SM_DBHandbook pbBaseType = (SM_DBHandbook)pbBaseTypeObj;
         int handbookId_1 = pbBaseType.handbookId;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(handbookId_1, dest);
         // The whole message is one varint field plus any kept extension data. For example,
         // handbookId 5 encodes as 08 05.
@@ -375,25 +375,25 @@ public sealed partial class PBMessageSerializer : TypeModel
         }
         SM_DBRepair pbBaseType = (SM_DBRepair)pbBaseTypeObj;
         int roleId_1 = pbBaseType.roleId;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(roleId_1, dest);
         long gmid_1 = pbBaseType.gmid;
         // gmid is a 64-bit varint, so it can take up to 10 bytes. Field 2 as Varint has the header
         // byte 0x10.
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         // The reader uses ReadInt64 for this field, so the writer and the reader must keep the
         // same width.
         ProtoWriter.WriteInt64(gmid_1, dest);
         int typeid_1 = pbBaseType.typeid;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt32(typeid_1, dest);
         int durability_1 = pbBaseType.durability;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
         ProtoWriter.WriteInt32(durability_1, dest);
         int socre_1 = pbBaseType.socre;
         // Fields 1 to 5 are always written, including zeros, so every repair record holds all five
         // values on the wire.
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
         ProtoWriter.WriteInt32(socre_1, dest);
         ProtoWriter.AppendExtensionData(pbBaseType, dest);
     }
@@ -481,7 +481,7 @@ public sealed partial class PBMessageSerializer : TypeModel
         }
         SM_DBRepairData pbBaseType = (SM_DBRepairData)pbBaseTypeObj;
         int roleId_1 = pbBaseType.roleId;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(roleId_1, dest);
         List<SM_DBRepair> repairs_1 = pbBaseType.repairs;
         // A null list and an empty list both write nothing for field 2. After reading either one
@@ -582,13 +582,13 @@ public sealed partial class PBMessageSerializer : TypeModel
         }
         SM_DBSeal pbBaseType = (SM_DBSeal)pbBaseTypeObj;
         int roleId_1 = pbBaseType.roleId;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(roleId_1, dest);
         long gmid_1 = pbBaseType.gmid;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt64(gmid_1, dest);
         int sealCount_1 = pbBaseType.sealCount;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt32(sealCount_1, dest);
         ProtoWriter.AppendExtensionData(pbBaseType, dest);
     }
@@ -660,7 +660,7 @@ public sealed partial class PBMessageSerializer : TypeModel
         // count is written as it is stored and is not computed from seals.Count, so the two values
         // are independent on the wire.
         int count_1 = pbBaseType.count;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(count_1, dest);
         List<SM_DBSeal> seals_1 = pbBaseType.seals;
         if (seals_1 != null)
@@ -754,7 +754,7 @@ public sealed partial class PBMessageSerializer : TypeModel
         }
         SM_DBSystem pbBaseType = (SM_DBSystem)pbBaseTypeObj;
         int roleId_1 = pbBaseType.roleId;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(roleId_1, dest);
         string state_1 = pbBaseType.state;
         // A null state writes no field 2. After a read, the state keeps its constructor value.
@@ -833,7 +833,7 @@ public sealed partial class PBMessageSerializer : TypeModel
         // count is written unconditionally and separately from the list, so a reader must not
         // assume it equals the number of entries.
         int count_1 = pbBaseType.count;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(count_1, dest);
         List<SM_DBSystem> systems_1 = pbBaseType.systems;
         if (systems_1 != null)

@@ -103,15 +103,15 @@ public sealed partial class PBMessageSerializer : TypeModel
         }
         global::PBMessage.SM_DynamicPlayerBuff sM_DynamicPlayerBuff = (global::PBMessage.SM_DynamicPlayerBuff)obj;
         int roleid = sM_DynamicPlayerBuff.roleid;
-        // Scalars are written even when zero. With WireType.Varint, field 1 gets the header byte
+        // Scalars are written even when zero. With WireType.Variant, field 1 gets the header byte
         // 0x08, and a roleid of 300 follows as the bytes 0xAC 0x02.
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(roleid, dest);
         // count is written as an unsigned varint, so reading it back must use ReadUInt32, as
         // ReadSM_DynamicPlayerBuff does. Nothing here checks that it equals the number of buff
         // entries.
         uint count = sM_DynamicPlayerBuff.count;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(count, dest);
         List<global::PBMessage.SM_Buff> buff = sM_DynamicPlayerBuff.buff;
         // A null list writes nothing, and so does an empty list. A reader sees both cases as the
@@ -233,7 +233,7 @@ public sealed partial class PBMessageSerializer : TypeModel
         }
         global::PBMessage.SM_IntensifyAttribute_AllRecord sM_IntensifyAttribute_AllRecord = (global::PBMessage.SM_IntensifyAttribute_AllRecord)obj;
         int count = sM_IntensifyAttribute_AllRecord.count;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(count, dest);
         // A null or empty allRecord writes no field-2 entries.
         List<global::PBMessage.SM_IntensifyAttribute_PerRecord> allRecord = sM_IntensifyAttribute_AllRecord.allRecord;
@@ -337,10 +337,10 @@ public sealed partial class PBMessageSerializer : TypeModel
         }
         global::PBMessage.SM_IntensifyAttribute_PerRecord sM_IntensifyAttribute_PerRecord = (global::PBMessage.SM_IntensifyAttribute_PerRecord)obj;
         int index = sM_IntensifyAttribute_PerRecord.index;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(index, dest);
         int curLevel = sM_IntensifyAttribute_PerRecord.curLevel;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(curLevel, dest);
         // Unknown fields are appended after the known ones so a round trip keeps them.
         ProtoWriter.AppendExtensionData(sM_IntensifyAttribute_PerRecord, dest);
@@ -411,7 +411,7 @@ public sealed partial class PBMessageSerializer : TypeModel
         }
         global::PBMessage.SM_MessageSourceAllRecord sM_MessageSourceAllRecord = (global::PBMessage.SM_MessageSourceAllRecord)obj;
         int record_count = sM_MessageSourceAllRecord.record_count;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(record_count, dest);
         // A null or empty record list writes no field-2 entries.
         List<global::PBMessage.SM_MessageSourceRecord> record = sM_MessageSourceAllRecord.record;
@@ -513,7 +513,7 @@ public sealed partial class PBMessageSerializer : TypeModel
         }
         global::PBMessage.SM_MessageSourceRecord sM_MessageSourceRecord = (global::PBMessage.SM_MessageSourceRecord)obj;
         long id = sM_MessageSourceRecord.id;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt64(id, dest);
         string text = sM_MessageSourceRecord.content;
         // A null content is skipped entirely. An empty string is still written as a zero-length
@@ -525,7 +525,7 @@ public sealed partial class PBMessageSerializer : TypeModel
         }
         // tag is always written, even when zero.
         int tag = sM_MessageSourceRecord.tag;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tag, dest);
         string text2 = sM_MessageSourceRecord.send_time;
         // send_time follows the same rule as content: null writes nothing, and empty writes a
@@ -638,7 +638,7 @@ public sealed partial class PBMessageSerializer : TypeModel
         }
         global::PBMessage.SM_PackageData sM_PackageData = (global::PBMessage.SM_PackageData)obj;
         int count = sM_PackageData.count;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(count, dest);
         // A null or empty grid list writes no field-2 entries.
         List<global::PBMessage.SM_PackageGrid> grid = sM_PackageData.grid;
@@ -740,33 +740,33 @@ public sealed partial class PBMessageSerializer : TypeModel
         }
         global::PBMessage.SM_PackageGrid sM_PackageGrid = (global::PBMessage.SM_PackageGrid)obj;
         int m_RoleID = sM_PackageGrid.m_RoleID;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(m_RoleID, dest);
         // m_GMID is a 64-bit value written with WriteInt64, and its reader uses ReadInt64.
         // Narrowing either side to int32 would truncate large values.
         long m_GMID = sM_PackageGrid.m_GMID;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt64(m_GMID, dest);
         int m_TypeID = sM_PackageGrid.m_TypeID;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt32(m_TypeID, dest);
         int m_PackID = sM_PackageGrid.m_PackID;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
         ProtoWriter.WriteInt32(m_PackID, dest);
         int m_Grid = sM_PackageGrid.m_Grid;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
         ProtoWriter.WriteInt32(m_Grid, dest);
         int m_Count = sM_PackageGrid.m_Count;
-        ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
         ProtoWriter.WriteInt32(m_Count, dest);
         int m_Bind = sM_PackageGrid.m_Bind;
-        ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
         ProtoWriter.WriteInt32(m_Bind, dest);
         int m_Seal = sM_PackageGrid.m_Seal;
-        ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
         ProtoWriter.WriteInt32(m_Seal, dest);
         int m_Indate = sM_PackageGrid.m_Indate;
-        ProtoWriter.WriteFieldHeader(9, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
         ProtoWriter.WriteInt32(m_Indate, dest);
         // Unknown fields are re-emitted after field 9.
         ProtoWriter.AppendExtensionData(sM_PackageGrid, dest);

@@ -14,7 +14,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
         // result is always written, even when zero, so a reader sees an explicit field 1 on every
         // message.
         uint value = ((global::PBMessage.ChallengeResult)(obj)).result;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteUInt32(value, writer);
         // Extension data goes after the known fields, so unknown fields from a newer sender
         // survive a read-then-write round trip.
@@ -58,28 +58,28 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
             ThrowUnexpectedSubtype(typeof(global::PBMessage.DB_SevenSurprise), obj.GetType());
         // Field 1 is written even when roleid is zero, unlike the optional fields that follow.
         int value = ((global::PBMessage.DB_SevenSurprise)(obj)).roleid;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(value, writer);
         value = ((global::PBMessage.DB_SevenSurprise)(obj)).hadreceive;
         // Fields 2 to 5 are left out when zero, the protobuf default, so a reader leaves them at
         // zero; roleid in field 1 is always written.
         if ((value != 0)) {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(value, writer);
         }
         value = ((global::PBMessage.DB_SevenSurprise)(obj)).canreceive;
         if ((value != 0)) {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(value, writer);
         }
         value = ((global::PBMessage.DB_SevenSurprise)(obj)).loginday;
         if ((value != 0)) {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(value, writer);
         }
         value = ((global::PBMessage.DB_SevenSurprise)(obj)).lastgettime;
         if ((value != 0)) {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(value, writer);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(((global::PBMessage.DB_SevenSurprise)(obj)), writer);
@@ -130,10 +130,10 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
         if (((object)(obj.GetType())) != ((object)(typeof(global::PBMessage.GiftBagItem))))
             ThrowUnexpectedSubtype(typeof(global::PBMessage.GiftBagItem), obj.GetType());
         uint value = ((global::PBMessage.GiftBagItem)(obj)).objectid;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteUInt32(value, writer);
         value = ((global::PBMessage.GiftBagItem)(obj)).count;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteUInt32(value, writer);
         global::ProtoBuf.ProtoWriter.AppendExtensionData(((global::PBMessage.GiftBagItem)(obj)), writer);
     }
@@ -186,7 +186,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
         // winteamtype is written after the list regardless of its value, so field 2 is always
         // present.
         int value = ((global::PBMessage.GM_3v3BattleResult)(obj)).winteamtype;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(value, writer);
         global::ProtoBuf.ProtoWriter.AppendExtensionData(((global::PBMessage.GM_3v3BattleResult)(obj)), writer);
     }
@@ -294,7 +294,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
         if (((object)(obj.GetType())) != ((object)(typeof(global::PBMessage.GM_3V3PlayerLeave))))
             ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_3V3PlayerLeave), obj.GetType());
         uint value = ((global::PBMessage.GM_3V3PlayerLeave)(obj)).roleID;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteUInt32(value, writer);
         global::ProtoBuf.ProtoWriter.AppendExtensionData(((global::PBMessage.GM_3V3PlayerLeave)(obj)), writer);
     }
@@ -328,10 +328,10 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
         if (((object)(obj.GetType())) != ((object)(typeof(global::PBMessage.GM_3v3RankSingle))))
             ThrowUnexpectedSubtype(typeof(global::PBMessage.GM_3v3RankSingle), obj.GetType());
         uint value = ((global::PBMessage.GM_3v3RankSingle)(obj)).place;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteUInt32(value, writer);
         value = ((global::PBMessage.GM_3v3RankSingle)(obj)).roleid;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteUInt32(value, writer);
         string name = ((global::PBMessage.GM_3v3RankSingle)(obj)).name;
         // A null name omits field 3; an empty string is still written as a zero-length field. All
@@ -341,18 +341,18 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
             global::ProtoBuf.ProtoWriter.WriteString(name, writer);
         }
         value = ((global::PBMessage.GM_3v3RankSingle)(obj)).profession;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteUInt32(value, writer);
         // score is signed while the other fields are unsigned; WriteInt32 encodes a negative value
         // as a ten-byte varint, for example -1 takes ten bytes on the wire.
         int score = ((global::PBMessage.GM_3v3RankSingle)(obj)).score;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(score, writer);
         value = ((global::PBMessage.GM_3v3RankSingle)(obj)).kill;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteUInt32(value, writer);
         value = ((global::PBMessage.GM_3v3RankSingle)(obj)).die;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteUInt32(value, writer);
         global::ProtoBuf.ProtoWriter.AppendExtensionData(((global::PBMessage.GM_3v3RankSingle)(obj)), writer);
     }
@@ -412,7 +412,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
         // A signed result is written even when zero or negative; a negative value costs ten bytes
         // as a plain varint.
         int value = ((global::PBMessage.GM_3v3ReliveReturn)(obj)).result;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(value, writer);
         global::ProtoBuf.ProtoWriter.AppendExtensionData(((global::PBMessage.GM_3v3ReliveReturn)(obj)), writer);
     }
@@ -448,7 +448,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
         // Field numbers 1 to 10 are fixed by the wire contract: renumbering any of them breaks
         // decoding of data written earlier.
         int value = ((global::PBMessage.GM_3v3ResultSingle)(obj)).teamtype;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(value, writer);
         string name = ((global::PBMessage.GM_3v3ResultSingle)(obj)).name;
         // Only name is optional on the wire; every numeric field is written even when zero.
@@ -457,32 +457,32 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
             global::ProtoBuf.ProtoWriter.WriteString(name, writer);
         }
         value = ((global::PBMessage.GM_3v3ResultSingle)(obj)).level;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(value, writer);
         value = ((global::PBMessage.GM_3v3ResultSingle)(obj)).profession;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(value, writer);
         value = ((global::PBMessage.GM_3v3ResultSingle)(obj)).kill;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(value, writer);
         value = ((global::PBMessage.GM_3v3ResultSingle)(obj)).die;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(value, writer);
         value = ((global::PBMessage.GM_3v3ResultSingle)(obj)).assist;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(value, writer);
         value = ((global::PBMessage.GM_3v3ResultSingle)(obj)).score;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(value, writer);
         // roleID is signed here but unsigned in GM_3V3PlayerLeave; ids up to int.MaxValue encode
         // the same either way, so the two stay compatible only within that range.
         value = ((global::PBMessage.GM_3v3ResultSingle)(obj)).roleID;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(value, writer);
         // extrascore is field 10, which still fits a one-byte header, since numbers 1 to 15 all
         // do.
         value = ((global::PBMessage.GM_3v3ResultSingle)(obj)).extrascore;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(value, writer);
         global::ProtoBuf.ProtoWriter.AppendExtensionData(((global::PBMessage.GM_3v3ResultSingle)(obj)), writer);
     }

@@ -356,6 +356,7 @@ namespace PBMessage
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
     }
 
+#if DUPLICATE_COPY // SD_Area and SD_AreaList repeat the fuller declarations in 002_PBMessage/src/PBMessage.cs; never built
     [global::ProtoBuf.ProtoContract()]
     public partial class SD_Area : global::ProtoBuf.IExtensible
     {
@@ -432,6 +433,7 @@ namespace PBMessage
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
     }
+#endif
 
     [global::ProtoBuf.ProtoContract()]
     public partial class SendChallengeResult : global::ProtoBuf.IExtensible

@@ -1,6 +1,5 @@
     #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-    namespace PBMessage
-{
+using PBMessage;
   public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeModel
   {
     /// <summary>
@@ -185,7 +184,7 @@
           // StartSubItem and EndSubItem must wrap the nested write so the element's length prefix
           // covers exactly its bytes. Dropping either call corrupts every field that follows.
           global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(__pb__instance, __pbn__writer);
-          PBMessage.PBMessageSerializer.WriteGM_SingleBuy(__pb__instance, __pbn__writer);
+          PBMessageSerializer.WriteGM_SingleBuy(__pb__instance, __pbn__writer);
           global::ProtoBuf.ProtoWriter.EndSubItem(token, __pbn__writer);
         }
       }
@@ -244,7 +243,7 @@
               global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(__pbn__reader);
               // Each element is read into a fresh instance, with null passed in, inside its own
               // sub-item bounds.
-              global::PBMessage.GM_SingleBuy gmSingleBuy = (global::PBMessage.GM_SingleBuy) PBMessage.PBMessageSerializer.ReadGM_SingleBuy((object) null, __pbn__reader);
+              global::PBMessage.GM_SingleBuy gmSingleBuy = (global::PBMessage.GM_SingleBuy) PBMessageSerializer.ReadGM_SingleBuy((object) null, __pbn__reader);
               // EndSubItem checks that the nested reader stopped exactly at the element's length.
               // Skipping it would leave the outer reader misaligned.
               global::ProtoBuf.ProtoReader.EndSubItem(token, __pbn__reader);
@@ -290,7 +289,7 @@
         {
           global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, __pbn__writer);
           global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(__pb__instance, __pbn__writer);
-          PBMessage.PBMessageSerializer.WriteGM_SingleResult(__pb__instance, __pbn__writer);
+          PBMessageSerializer.WriteGM_SingleResult(__pb__instance, __pbn__writer);
           global::ProtoBuf.ProtoWriter.EndSubItem(token, __pbn__writer);
         }
       }
@@ -334,7 +333,7 @@
           {
             System.Collections.Generic.List<global::PBMessage.GM_SingleResult> gmSingleResultList = result;
             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(__pbn__reader);
-            global::PBMessage.GM_SingleResult gmSingleResult = (global::PBMessage.GM_SingleResult) PBMessage.PBMessageSerializer.ReadGM_SingleResult((object) null, __pbn__reader);
+            global::PBMessage.GM_SingleResult gmSingleResult = (global::PBMessage.GM_SingleResult) PBMessageSerializer.ReadGM_SingleResult((object) null, __pbn__reader);
             global::ProtoBuf.ProtoReader.EndSubItem(token, __pbn__reader);
             gmSingleResultList.Add(gmSingleResult);
           }
@@ -512,7 +511,7 @@
           // field-2 entry with length 0.
           global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, __pbn__writer);
           global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(__pb__instance, __pbn__writer);
-          PBMessage.PBMessageSerializer.WriteGM_CDKEYRewardInfo(__pb__instance, __pbn__writer);
+          PBMessageSerializer.WriteGM_CDKEYRewardInfo(__pb__instance, __pbn__writer);
           global::ProtoBuf.ProtoWriter.EndSubItem(token, __pbn__writer);
         }
       }
@@ -558,7 +557,7 @@
             {
               System.Collections.Generic.List<global::PBMessage.GM_CDKEYRewardInfo> cdkeyRewardInfoList = reward;
               global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(__pbn__reader);
-              global::PBMessage.GM_CDKEYRewardInfo cdkeyRewardInfo = (global::PBMessage.GM_CDKEYRewardInfo) PBMessage.PBMessageSerializer.ReadGM_CDKEYRewardInfo((object) null, __pbn__reader);
+              global::PBMessage.GM_CDKEYRewardInfo cdkeyRewardInfo = (global::PBMessage.GM_CDKEYRewardInfo) PBMessageSerializer.ReadGM_CDKEYRewardInfo((object) null, __pbn__reader);
               global::ProtoBuf.ProtoReader.EndSubItem(token, __pbn__reader);
               cdkeyRewardInfoList.Add(cdkeyRewardInfo);
             }
@@ -622,7 +621,7 @@
         {
           global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, __pbn__writer);
           global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(__pb__instance, __pbn__writer);
-          PBMessage.PBMessageSerializer.WriteGM_CEKEYRewardObj(__pb__instance, __pbn__writer);
+          PBMessageSerializer.WriteGM_CEKEYRewardObj(__pb__instance, __pbn__writer);
           global::ProtoBuf.ProtoWriter.EndSubItem(token, __pbn__writer);
         }
       }
@@ -688,7 +687,7 @@
               {
                 System.Collections.Generic.List<global::PBMessage.GM_CEKEYRewardObj> cekeyRewardObjList = objs;
                 global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(__pbn__reader);
-                global::PBMessage.GM_CEKEYRewardObj cekeyRewardObj = (global::PBMessage.GM_CEKEYRewardObj) PBMessage.PBMessageSerializer.ReadGM_CEKEYRewardObj((object) null, __pbn__reader);
+                global::PBMessage.GM_CEKEYRewardObj cekeyRewardObj = (global::PBMessage.GM_CEKEYRewardObj) PBMessageSerializer.ReadGM_CEKEYRewardObj((object) null, __pbn__reader);
                 global::ProtoBuf.ProtoReader.EndSubItem(token, __pbn__reader);
                 cekeyRewardObjList.Add(cekeyRewardObj);
               }
@@ -736,7 +735,7 @@
         {
           global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, __pbn__writer);
           global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(__pb__instance, __pbn__writer);
-          PBMessage.PBMessageSerializer.WriteGM_tReward(__pb__instance, __pbn__writer);
+          PBMessageSerializer.WriteGM_tReward(__pb__instance, __pbn__writer);
           global::ProtoBuf.ProtoWriter.EndSubItem(token, __pbn__writer);
         }
       }
@@ -780,7 +779,7 @@
             {
               System.Collections.Generic.List<global::PBMessage.GM_tReward> gmTRewardList = mReward;
               global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(__pbn__reader);
-              global::PBMessage.GM_tReward gmTReward = (global::PBMessage.GM_tReward) PBMessage.PBMessageSerializer.ReadGM_tReward((object) null, __pbn__reader);
+              global::PBMessage.GM_tReward gmTReward = (global::PBMessage.GM_tReward) PBMessageSerializer.ReadGM_tReward((object) null, __pbn__reader);
               global::ProtoBuf.ProtoReader.EndSubItem(token, __pbn__reader);
               gmTRewardList.Add(gmTReward);
             }
@@ -877,4 +876,3 @@
       return __pbn__value;
     }
   }
-}

@@ -1,5 +1,5 @@
 #pragma warning disable 1591
-namespace PBMessage { 
+using PBMessage;
 
 public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 {
@@ -577,5 +577,4 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
 
 }
 
-}
 #pragma warning restore 1591

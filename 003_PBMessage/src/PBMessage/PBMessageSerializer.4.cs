@@ -1,5 +1,4 @@
-namespace PBMessage
-{
+using PBMessage;
     using System;
     using System.Collections.Generic;
     using ProtoBuf;
@@ -874,4 +873,3 @@ namespace PBMessage
             ProtoWriter.AppendExtensionData((GM_PayCallBack) obj, dest);
         }
     }
-}

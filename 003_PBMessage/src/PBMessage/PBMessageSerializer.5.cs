@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using ProtoBuf;
  
-namespace PBMessage {
+using PBMessage;
 	public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 		/// <summary>
 		/// Reads a GM_RoleEntryInfo from the current message. A non-null list is filled in place,
@@ -618,4 +618,3 @@ namespace PBMessage {
 			ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)x, dest);
 		}
 	}
-}

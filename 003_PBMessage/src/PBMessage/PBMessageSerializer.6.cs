@@ -1,4 +1,4 @@
-namespace PBMessage {
+using PBMessage;
     using global::System;
     using global::System.IO;
     using global::System.Collections.Generic;
@@ -83,7 +83,7 @@ namespace PBMessage {
                         // EndSubItem then checks that the span was consumed exactly; an unbalanced
                         // pair corrupts every field after it.
                         global::ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
-                        tmp = (global::PBMessage.GM_Mail)global::PBMessage.PBMessageSerializer.ReadGM_Mail(tmp, source);
+                        tmp = (global::PBMessage.GM_Mail)global::PBMessageSerializer.ReadGM_Mail(tmp, source);
                         ProtoReader.EndSubItem(token, source);
                         // The result is assigned only when it is non-null. ReadGM_Mail is expected
                         // to create the object when it receives none.
@@ -187,7 +187,7 @@ namespace PBMessage {
                             // Each element is read into a fresh object by passing null. Every
                             // repeated entry is therefore a separate buff, unlike the merge used
                             // for the single mail field.
-                            global::PBMessage.GM_TankBuffInfo tmp = (global::PBMessage.GM_TankBuffInfo)global::PBMessage.PBMessageSerializer.ReadGM_TankBuffInfo(null, source);
+                            global::PBMessage.GM_TankBuffInfo tmp = (global::PBMessage.GM_TankBuffInfo)global::PBMessageSerializer.ReadGM_TankBuffInfo(null, source);
                             ProtoReader.EndSubItem(token, source);
                             __ref_list.Add(tmp);
                         } while (source.TryReadFieldHeader(field));
@@ -390,7 +390,7 @@ namespace PBMessage {
                         do {
                             List<global::PBMessage.GM_TaskFinishCondition> __ref_list = list;
                             global::ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
-                            global::PBMessage.GM_TaskFinishCondition tmp = (global::PBMessage.GM_TaskFinishCondition)global::PBMessage.PBMessageSerializer.ReadGM_TaskFinishCondition(null, source);
+                            global::PBMessage.GM_TaskFinishCondition tmp = (global::PBMessage.GM_TaskFinishCondition)global::PBMessageSerializer.ReadGM_TaskFinishCondition(null, source);
                             ProtoReader.EndSubItem(token, source);
                             __ref_list.Add(tmp);
                         } while (source.TryReadFieldHeader(field));
@@ -442,7 +442,7 @@ namespace PBMessage {
                         do {
                             List<global::PBMessage.GM_PlayerTaskList> __ref_list = list;
                             global::ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
-                            global::PBMessage.GM_PlayerTaskList tmp = (global::PBMessage.GM_PlayerTaskList)global::PBMessage.PBMessageSerializer.ReadGM_PlayerTaskList(null, source);
+                            global::PBMessage.GM_PlayerTaskList tmp = (global::PBMessage.GM_PlayerTaskList)global::PBMessageSerializer.ReadGM_PlayerTaskList(null, source);
                             ProtoReader.EndSubItem(token, source);
                             __ref_list.Add(tmp);
                         } while (source.TryReadFieldHeader(field));
@@ -533,4 +533,3 @@ namespace PBMessage {
         }
 
     }
-}

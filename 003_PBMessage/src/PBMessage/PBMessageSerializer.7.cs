@@ -1,6 +1,5 @@
 #pragma warning disable CS1591, CS0612, CS3021
-namespace PBMessage
-{
+using PBMessage;
     public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
     {
         /// <summary>
@@ -233,7 +232,7 @@ namespace PBMessage
                         // it in once the record has been written; both calls must bracket the
                         // nested write.
                         global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
-                        PBMessage.PBMessageSerializer.WriteGM_VIPVendorRecord(item, writer);
+                        PBMessageSerializer.WriteGM_VIPVendorRecord(item, writer);
                         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                     }
                 }
@@ -255,7 +254,7 @@ namespace PBMessage
                         // header byte is (5 << 3) | 2 = 0x2A.
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
                         global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
-                        PBMessage.PBMessageSerializer.WriteGM_VIPObject(item, writer);
+                        PBMessageSerializer.WriteGM_VIPObject(item, writer);
                         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                     }
                 }
@@ -306,7 +305,7 @@ namespace PBMessage
                         // Passing null makes the nested reader create a fresh record for every
                         // entry, so no two list items share an instance. An empty sub-message
                         // still yields a record with default values.
-                        PBMessage.GM_VIPVendorRecord item = (PBMessage.GM_VIPVendorRecord)PBMessage.PBMessageSerializer.ReadGM_VIPVendorRecord(null, reader);
+                        PBMessage.GM_VIPVendorRecord item = (PBMessage.GM_VIPVendorRecord)PBMessageSerializer.ReadGM_VIPVendorRecord(null, reader);
                         global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                         records.Add(item);
                     }while(reader.TryReadFieldHeader(fieldNumber));
@@ -348,7 +347,7 @@ namespace PBMessage
                         global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                         // Null is passed so each GM_VIPObject is a new instance; a zero-length
                         // entry becomes an object with objectid and count both 0.
-                        PBMessage.GM_VIPObject item = (PBMessage.GM_VIPObject)PBMessage.PBMessageSerializer.ReadGM_VIPObject(null, reader);
+                        PBMessage.GM_VIPObject item = (PBMessage.GM_VIPObject)PBMessageSerializer.ReadGM_VIPObject(null, reader);
                         global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                         objects.Add(item);
                     }while(reader.TryReadFieldHeader(fieldNumber));
@@ -743,4 +742,3 @@ namespace PBMessage
             global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)(PBMessage.GM_YuXBao_BuyFoundResponse)obj, writer);
         }
     }
-}

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-namespace PBMessage
-{
     public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
     {
         /// <summary>
@@ -508,4 +506,3 @@ namespace PBMessage
             return obj;
         }
     }
-}

@@ -1,6 +1,5 @@
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-namespace PBMessage
-{
+using PBMessage;
     public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeModel
     {
         private static void WriteGM_AllAppendAttrs(object a, global::ProtoBuf.ProtoWriter b)
@@ -579,6 +578,5 @@ namespace PBMessage
             global::ProtoBuf.ProtoWriter.AppendExtensionData((global::PBMessage.GM_AllGangInvite)a, b);
         }
     }
-}
 
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006
