@@ -75,7 +75,7 @@ public class Achievement_Model : BaseModel
 
         data.roleId = FallenTitan.FTPlayerLocal.roleInfo.m_RoleID;
         if (m_Client != null)
-            m_Client.SendProtoBuf<PBMessage.GM_RoleIdRequest>((int)GameMessage.GM_SUCCESS, data);
+            m_Client.SendProtoBuf<PBMessage.GM_RoleIdRequest>((int)GameMessage.GM_SUCCESS_REQUEST, data);
     }
     //请求领取奖励
     void RequestAchievementTempoInfor(int target_id)
@@ -86,7 +86,7 @@ public class Achievement_Model : BaseModel
         pinfo.roleId = FallenTitan.FTPlayerLocal.roleInfo.m_RoleID;
         pinfo.successId = target_id;
         if (m_Client != null)
-            m_Client.SendProtoBuf<PBMessage.GM_RewardRequest>((int)GameMessage.GM_REWARD, pinfo);
+            m_Client.SendProtoBuf<PBMessage.GM_RewardRequest>((int)GameMessage.GM_REWARD_REQUEST, pinfo);
     }
 
     void OnRecvMessage(FallenTitan.FTGameClient client, ZalveFen.GTNetPacket packet)

@@ -30,7 +30,7 @@ public class Achievement_ViewUpdate : MonoBehaviour
     {
         // The model calls back into this object by method name, so the registered names must match
         // public methods here.
-        model = ModelManager.GetModelManager().GetModelByName(FallenTitan .Model_Type.Model_Achievement);
+        model = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_Achievement);
         if (null != model)
         {
             model.RegisterViewObject("UpdateAchievementCurrentPointInfo", gameObject);
@@ -74,7 +74,7 @@ public class Achievement_ViewUpdate : MonoBehaviour
 	/// </summary>
 	void GetAchievementGuide()
 	{
-		bool isguide = Guide_Model.guide_num[(int)Guide_Num_Type.NG_AchievementSeal];
+		bool isguide = Guide_Model.guide_num[(int)NewGuidelines.NG_Success];
         UnLockSystem unlocksystem = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_ACHIEVEMENT );
         if (unlocksystem == null)
         {

@@ -428,7 +428,7 @@ public class ActiveModel : BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
         {
-            client.SendMessageEmpty((int)GameMessage.CM_GB_CHARGE);
+            client.SendMessageEmpty((int)GameMessage.GM_REQUEST_CHARGE_INFO);
         }
     }
 
@@ -478,7 +478,7 @@ public class ActiveModel : BaseModel
         if (client != null)
         {
             client.SendProtoBuf<GM_RequestGetReward>(
-                (int)GameMessage.CM_GB_RECEIVE_REWARD,
+                (int)GameMessage.GM_REQUEST_GETREWARD,
                 data);
         }
     }
@@ -552,7 +552,7 @@ public class ActiveModel : BaseModel
         if (client != null)
         {
             client.SendProtoBuf<GM_RequestUseCDKey>(
-                (int)GameMessage.CM_USE_KEY,
+                (int)GameMessage.GM_USE_KEY_REQUEST,
                 data);
         }
     }
@@ -575,7 +575,7 @@ public class ActiveModel : BaseModel
         if (client != null)
         {
             client.SendProtoBuf<GM_OtherActivity>(
-                (int)GameMessage.CM_GET_OTHER_ACTIVITY_OPEN,
+                (int)GameMessage.GM_GB_REQUEST_FROM_CLIENT,
                 pack);
         }
     }
@@ -594,7 +594,7 @@ public class ActiveModel : BaseModel
             if (client != null)
             {
                 client.SendProtoBuf<GM_Reward>(
-                    (int)GameMessage.CM_RECEIVE,
+                    (int)GameMessage.GM_GB_REWARD_FROM_CLIENT,
                     pack);
             }
         }
@@ -609,7 +609,7 @@ public class ActiveModel : BaseModel
         if (client != null)
         {
             client.SendProtoBuf<GM_Reward>(
-                (int)GameMessage.CM_RECEIVE,
+                (int)GameMessage.GM_GB_REWARD_FROM_CLIENT,
                 pack);
         }
     }
@@ -765,7 +765,7 @@ public class ActiveModel : BaseModel
             data.activityclass = (int)request;
 
             client.SendProtoBuf<GM_OtherActivityClass>(
-                (int)GameMessage.CM_REQUEST_OTHER_ACTIVITY_LIST,
+                (int)GameMessage.GM_GB_ACTIVITYS_REQUEST_FROM_CLIENT,
                 data);
         }
     }
@@ -775,7 +775,7 @@ public class ActiveModel : BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
         {
-            client.SendMessageEmpty((int)GameMessage.GM_GET_ONLINE_DATE);
+            client.SendMessageEmpty((int)GameMessage.GM_GET_ONLINE_DATA);
         }
     }
 
@@ -898,7 +898,7 @@ public class ActiveModel : BaseModel
         if (client != null)
         {
             client.SendProtoBuf<GM_Request>(
-                (int)GameMessage.GM_GET_CDKEY_TIME_AND_DESC,
+                (int)GameMessage.GM_GET_CDKEY_TIME_AND_DESC_REQUEST,
                 pack);
         }
     }
@@ -909,7 +909,7 @@ public class ActiveModel : BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
         {
-            client.SendMessageEmpty((int)GameMessage.CM_REQUEST_FOXIN);
+            client.SendMessageEmpty((int)GameMessage.GM_REQUEST_FOXIN);
 
             // The lucky-gift description request is sent only after the gift request itself, and
             // it marks the next description reply for the lucky panel.
@@ -926,7 +926,7 @@ public class ActiveModel : BaseModel
         if (client != null)
         {
             client.SendProtoBuf<GM_GiftBagTypeId>(
-                (int)GameMessage.GM_REQUEST_GIFTBAG_ITEMS,
+                (int)GameMessage.GM_GET_DYNAMIC_GIFTBAG_DATA_REQUEST,
                 data);
         }
     }
@@ -945,7 +945,7 @@ public class ActiveModel : BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
         {
-            client.SendMessageEmpty((int)GameMessage.GM_REQUEST_FLASH_BUY);
+            client.SendMessageEmpty((int)GameMessage.GM_FLASH_BUY_REQUEST);
         }
     }
 
@@ -961,7 +961,7 @@ public class ActiveModel : BaseModel
         if (client != null)
         {
             client.SendProtoBuf<GM_HolidayRequest>(
-                (int)GameMessage.CM_GB_REQUEST_HOLIDAY,
+                (int)GameMessage.GM_GB_HOLIDAYLIST_REQUEST_FROM_CLIENT,
                 data);
         }
     }

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Xml;
-using CustomAnim;
 
 /// <summary>
 /// Holds one motion machine per equipment group and forwards commands, events and speed changes to

@@ -3,10 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using FallenTitan;
-using MCS;
 using PBMessage;
 using ZalveFen;
-using MiniJSON;
 
 /// <summary>
 /// Guild browse screen: lists every guild sorted by rank, tracks how many applications are open,

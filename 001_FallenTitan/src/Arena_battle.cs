@@ -61,7 +61,7 @@ class Arena_battle : BattleBase
     {
 		// Both handlers forward only NPC changes that are not the local player, so the rival's HP
 		// and MP panel gets refreshed.
-		if (eveData.ch.type == FTCharacterType.NPC)
+		if (eveData.ch.type == CharacterType.CT_Npc)
 		{
 			if (eveData.ch != FTPlayerLocal.Instance())
 			{
@@ -75,7 +75,7 @@ class Arena_battle : BattleBase
 	
 	private void onMpChange(EventId eve, EventBase eveData)
     {
-		if (eveData.ch.type == FTCharacterType.NPC)
+		if (eveData.ch.type == CharacterType.CT_Npc)
 		{
 			if (eveData.ch != FTPlayerLocal.Instance())
 			{
@@ -140,7 +140,7 @@ class Arena_battle : BattleBase
         {
             mLocalPlayerLoad = true;
         }
-        else if (ch.type == FTCharacterType.NPC)
+        else if (ch.type == CharacterType.CT_Npc)
         {
             temp_character = ch;
 			

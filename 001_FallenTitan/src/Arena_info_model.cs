@@ -133,7 +133,7 @@ public class Arena_info_model : BaseModel
     {
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
 
-        client.SendMessageEmpty((Int32)GameMessage.GM_REQUEST_TOPLIST);
+        client.SendMessageEmpty((Int32)GameMessage.GM_REQURST_TOPLIST);
     }
     void SendClearCdMsg()
     {
@@ -191,7 +191,7 @@ public class Arena_info_model : BaseModel
         // negative.
         request.roleId = (int)roleid;
         client.SendProtoBuf(
-            (Int32)GameMessage.GM_ROLE_BASEINFO_QUERY,request
+            (Int32)GameMessage.GM_CHECK_ROLEINFO_REQUEST,request
             );
     }
 
@@ -199,7 +199,7 @@ public class Arena_info_model : BaseModel
     {
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
 
-        client.SendMessageEmpty((Int32)GameMessage.GM_REQUEST_REWARD);
+        client.SendMessageEmpty((Int32)GameMessage.GM_REQUEST_GETLADDERREWARD);
     }
     private void SaveBattleresult(bool result)
     {

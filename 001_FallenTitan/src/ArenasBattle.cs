@@ -46,11 +46,11 @@ class ArenasBattle : BattleBase
         base.onLocalPlayerDie();
         // Greys the screen on death; onLocalPlayerRelive clears it, so the two must stay paired.
         FightSceneUI.singleton().setScreenGray(true);
-        GTScene scene = (ZalveFen.GTScene)FTCharacterManager.GetManager().GetScene();
+        GTScene scene = (GTScene)FTCharacterManager.GetManager().GetScene();
         ZalveFen.GTWindowManager.OpenWindow(
             scene,
             "ui/scene_team_info/dead_ui",
-            ZalveFen.GTWindow.WindowLayer.Dialog,
+            GTWindow.WindowLayer.Dialog,
             typeof(FTWindowNPCShop),
             DeadUiCallback
             );
@@ -119,11 +119,11 @@ class ArenasBattle : BattleBase
         effecttopleft.SetActive(false);
         UnityEngine.GameObject effectbottomRight = obj.transform.Find("Camera/Panel/Anchor BottomRight").gameObject;
         effectbottomRight.SetActive(true);
-        GTScene scene = (ZalveFen.GTScene)FTCharacterManager.GetManager().GetScene();
+        GTScene scene = (GTScene)FTCharacterManager.GetManager().GetScene();
         ZalveFen.GTWindowManager.OpenWindow(
           scene,
           "ui/scene_fb_battle/juedou_ui",
-          ZalveFen.GTWindow.WindowLayer.Base,
+          GTWindow.WindowLayer.Base,
           typeof(FTwindowforopen),null,true,false
           );
     }

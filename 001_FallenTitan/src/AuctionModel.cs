@@ -307,7 +307,7 @@ public class AuctionModel : BaseModel
         exit.roleid = FTPlayerLocal.roleInfo.m_RoleID;
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null) {
-            client.SendProtoBuf<PBMessage.GM_AuctionExit>((int)GameMessage.GM_AUCTION_EXIT, exit);
+            client.SendProtoBuf<PBMessage.GM_AuctionExit>((int)GameMessage.GM_ACUTION_EXIT, exit);
         }
 	}
     #endregion

@@ -4,7 +4,6 @@ using UnityEngine;
 
 using System.IO;
 using System.Security.Cryptography;
-using Mono.Data.Sqlite;
 
 public class BPMiniUnityInterface : MonoBehaviour
 {

@@ -167,7 +167,7 @@ class bag_info_model : BaseModel
     {
 
         FTGameClient gameClient = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
-        gameClient.SendMessageEmpty((int)GameMessage.GM_GET_HOTKEY);
+        gameClient.SendMessageEmpty((int)GameMessage.GM_READ_SKILL_HOTKEY);
     }
 
     private void OpenOutfitCloth(GTWindow wind)
@@ -477,7 +477,7 @@ class bag_info_model : BaseModel
         GM_DynamicObjectTypeId message = new GM_DynamicObjectTypeId();
         FTGameClient gameClient = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         message.type_id  = (int)typeid;
-        gameClient.SendProtoBuf<GM_DynamicObjectTypeId>((int)GameMessage.GM_GET_DYNAMIC_TYPEOBJECT,message);
+        gameClient.SendProtoBuf<GM_DynamicObjectTypeId>((int)GameMessage.GM_GET_DYNAMIC_TYPEOBJECT_REQUEST,message);
     }
 
     private void SendEquipDetailsMsg(ForExtraDetails extradetails) {
@@ -505,7 +505,7 @@ class bag_info_model : BaseModel
         GM_RequestModuleFightValue request = new GM_RequestModuleFightValue();
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         request.roleid = FTPlayerLocal.roleInfo.m_RoleID;
-        client.SendProtoBuf<GM_RequestModuleFightValue>((int)GameMessage.GM_MODULEFIGHTVALUE, request);
+        client.SendProtoBuf<GM_RequestModuleFightValue>((int)GameMessage.GM_REQUEST_MODULEFIGHTVALUE, request);
     }
 
     private void SendSaleFashion(Calcuate cal) 

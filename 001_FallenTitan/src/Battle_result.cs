@@ -220,11 +220,11 @@ public class Battle_result : MonoBehaviour
             closewindow();
             return;
         }
-        ZalveFen.GTScene scene = (ZalveFen.GTScene)FTCharacterManager.GetManager().GetScene();
+        GTScene scene = (GTScene)FTCharacterManager.GetManager().GetScene();
         ZalveFen.GTWindowManager.OpenWindow(
             scene,
             "ui/scene_team_info/fbaccount_ui",
-            ZalveFen.GTWindow.WindowLayer.SubWindow,
+            GTWindow.WindowLayer.SubWindow,
             typeof(FTWinodwsFBaccount)
             );
         closewindow();
@@ -232,11 +232,11 @@ public class Battle_result : MonoBehaviour
     IEnumerator TopFightWait()
     {
         yield return new WaitForSeconds(3.5f);
-        GTScene scene = (ZalveFen.GTScene)FTCharacterManager.GetManager().GetScene();
+        GTScene scene = (GTScene)FTCharacterManager.GetManager().GetScene();
         ZalveFen.GTWindowManager.OpenWindow(
             scene,
             "ui/scene_kessen/dialog_ui",
-            ZalveFen.GTWindow.WindowLayer.SubWindow,
+            GTWindow.WindowLayer.SubWindow,
             typeof(FTwindowforopen)
         );
 
@@ -248,7 +248,7 @@ public class Battle_result : MonoBehaviour
         yield return new WaitForSeconds(3.5f);
         if (BattleBase.singleton() != null && BattleBase.singleton() is TowerBattle)
         {
-            GTScene scene = (ZalveFen.GTScene)FTCharacterManager.GetManager().GetScene();
+            GTScene scene = (GTScene)FTCharacterManager.GetManager().GetScene();
             // finally_result copies m_result so BattleResult reads the outcome when the window
             // finishes loading.
             finally_result = m_result;
@@ -257,7 +257,7 @@ public class Battle_result : MonoBehaviour
                 ZalveFen.GTWindowManager.OpenWindow(
                     scene,
                     "ui/scene_tower/death/siwang/ui",
-                    ZalveFen.GTWindow.WindowLayer.SubWindow,
+                    GTWindow.WindowLayer.SubWindow,
                     typeof(FTwindowforopen),
                     BattleResult
                 );
@@ -267,7 +267,7 @@ public class Battle_result : MonoBehaviour
                 ZalveFen.GTWindowManager.OpenWindow(
                     scene,
                     "ui/scene_tower/death/siwang/ui",
-                    ZalveFen.GTWindow.WindowLayer.SubWindow,
+                    GTWindow.WindowLayer.SubWindow,
                     typeof(FTwindowforopen),
                     BattleResult,true,false
                 );

@@ -1,6 +1,5 @@
 using UnityEngine;
 using FallenTitan;
-using Mono.Data.Sqlite;
 using PBMessage;
 using ZalveFen;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using FallenTitan;
 using PBMessage;
 using ZalveFen;
-using Bag;
 
 /// <summary>
 /// Treasure dungeon: counts gains of selected currencies and stones while inside, and lets only VIP
@@ -59,11 +58,11 @@ public class BoxFb : BattleBase
         FTPlayerLocal.Instance().addDamageAdditionalFunc(DamageRelocate);
         bag_info_model.RegisterNotifyBoxfbmdal(ProcessAddGoodsinBoxfb);
         m_goodslist = new Dictionary<int, simple_goods>();
-        GTScene scene = (ZalveFen.GTScene)FTCharacterManager.GetManager().GetScene();
+        GTScene scene = (GTScene)FTCharacterManager.GetManager().GetScene();
         ZalveFen.GTWindowManager.OpenWindow(
           scene,
           "ui/scene_fb_battle/Boxfb_battle",
-          ZalveFen.GTWindow.WindowLayer.SubWindow,
+          GTWindow.WindowLayer.SubWindow,
           typeof(FTWindowNPCShop),null,false,false
           );
     

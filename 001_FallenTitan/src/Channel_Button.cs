@@ -1,6 +1,5 @@
 using UnityEngine;
 using PBMessage;
-using ManagerSDK;
 
 /// <summary>
 /// Channel tab; switching to the society or team channel needs union or team membership.

@@ -694,7 +694,7 @@ public class Character : MonoBehaviour
           }
           if (this == FTPlayerLocal.Instance() && FTPlayerLocal.roleInfo.m_hpfull != packData.value)
           {
-              FTPlayerLocal.roleInfo.ForChangeValue((int)FallenTitan.FightAttribute.enHPMax, packData.value);
+              FTPlayerLocal.roleInfo.ForChangeValue((int)Role_BaseInfo.NotifyAttribute.notify_hpfull, packData.value);
               b = true;
           }
           if (b == true)
@@ -713,7 +713,7 @@ public class Character : MonoBehaviour
           }
           if (this == FTPlayerLocal.Instance() && FTPlayerLocal.roleInfo.m_mpfull != packData.value)
           {
-              FTPlayerLocal.roleInfo.ForChangeValue((int)FallenTitan.FightAttribute.enMPMax, packData.value);
+              FTPlayerLocal.roleInfo.ForChangeValue((int)Role_BaseInfo.NotifyAttribute.notify_mpfull, packData.value);
               b = true;
           }
           if(b==true)

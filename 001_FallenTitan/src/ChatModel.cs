@@ -2,7 +2,6 @@ using UnityEngine;
 using FallenTitan;
 using ZalveFen;
 using PBMessage;
-using UnityEngine.UI;
 
 public class ChatModel : BaseModel
 {

@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using FallenTitan;
-using Holoville.HOTween;
 using PBMessage;
 
 public class ChatTextImage : MonoBehaviour

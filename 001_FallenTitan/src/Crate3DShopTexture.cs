@@ -2,6 +2,7 @@ using System;
 
 using UnityEngine;
 using FallenTitan;
+using System.Collections;
 using System.Collections.Generic;
 using ZalveFen;
 
@@ -189,19 +190,19 @@ public class Crate3DShopTexture : MonoBehaviour
         int number = (int)profession;
         string name = string.Empty;
         // 获取专业名称
-        if (number == (int)Profession.Warrior || number == (int)Profession.Swordsman || number == (int)Profession.Combatant)
+        if (number == (int)Profession.P_WARRIOR || number == (int)Profession.P_FIGHTGOD || number == (int)Profession.P_MADWARRIOR)
         {
             name = proName[0];
         }
-        else if (number == (int)Profession.Mage || number == (int)Profession.Wizard || number == (int)Profession.Necromancer)
+        else if (number == (int)Profession.P_MAGE || number == (int)Profession.P_ICEMAGE || number == (int)Profession.P_FIREMAGE)
         {
             name = proName[1];
         }
-        else if (number == (int)Profession.Archer || number == (int)Profession.Ranger || number == (int)Profession.Sniper)
+        else if (number == (int)Profession.P_ARCHER || number == (int)Profession.P_MAGICMAN || number == (int)Profession.P_RANGER)
         {
             name = proName[2];
         }
-        else if (number == (int)Profession.Priest || number == (int)Profession.Confessor || number == (int)Profession.Priest_healer)
+        else if (number == (int)Profession.P_SAINTS || number == (int)Profession.P_LIGHTKNIGHTS || number == (int)Profession.P_DARKKNIGHTS)
         {
             name = proName[3];
         }

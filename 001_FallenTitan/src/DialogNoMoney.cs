@@ -16,7 +16,7 @@ public class DialogNoMoney : GTDialog
     UI_GuideBtn BtnBindMoney = null;
 
     int NeedNum;
-    ZalveFen.GTWindow lastWin;
+    GTWindow lastWin;
     bool bNeedColseWin = false;
 
     public DialogNoMoney()
@@ -32,7 +32,7 @@ public class DialogNoMoney : GTDialog
         ShowTip();
     }
 
-    public void DataInit(int _NeedNum, ZalveFen.GTWindow _win,bool _bNeedColseWin)
+    public void DataInit(int _NeedNum, GTWindow _win,bool _bNeedColseWin)
     {
         this.NeedNum = _NeedNum;
         this.lastWin = _win;

@@ -63,7 +63,7 @@ public class DynamicObject_Model : BaseModel
             GM_DynamicObjectTypeId d = new GM_DynamicObjectTypeId();
             d.type_id = typeId;
 
-            m_Client.SendProtoBuf<GM_DynamicObjectTypeId>((int)GameMessage.GM_GET_DYNAMIC_TYPEOBJECT, d);
+            m_Client.SendProtoBuf<GM_DynamicObjectTypeId>((int)GameMessage.GM_GET_DYNAMIC_TYPEOBJECT_REQUEST, d);
         }
     }
 

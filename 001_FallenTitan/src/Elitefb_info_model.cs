@@ -63,7 +63,7 @@ public class Elitefb_info_model :BaseModel
        void SendForEliteFblist()
        {
            FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
-           client.SendMessageEmpty((int)GameMessage.GM_ELITEFB_DATA_REQUEST_LASTIMES);
+           client.SendMessageEmpty((int)GameMessage.GM_ELITE_FB_DATA_REQUEST);
        }
        /// <summary>
        /// Called by message name through notifyfunction from EliteFb.BattleResult.

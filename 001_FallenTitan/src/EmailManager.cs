@@ -138,7 +138,7 @@ public class EmailManager
 
     public bool AddEmailToReceiveBox(GM_Mail mail)
     {
-        if (mail == null || mail.state == (uint)EmailState.MS_SENT)
+        if (mail == null || mail.state == (uint)MailState.MS_Send)
         {
             return false;
         }
@@ -157,7 +157,7 @@ public class EmailManager
 
     public bool AddEmailToSendBox(GM_Mail mail)
     {
-        if (mail == null || mail.state != (uint)EmailState.MS_SENT)
+        if (mail == null || mail.state != (uint)MailState.MS_Send)
         {
             return false;
         }

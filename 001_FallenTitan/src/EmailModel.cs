@@ -97,7 +97,7 @@ class EmailModel : BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
         {
-            client.SendProtoBuf<GM_PlayerMailPack>((int)GameMessage.GM_SEND_MAIL, packet);
+            client.SendProtoBuf<GM_PlayerMailPack>((int)GameMessage.GM_SEND_MAIL_REQUEST, packet);
         }
     }
 
@@ -124,7 +124,7 @@ class EmailModel : BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
         {
-            client.SendProtoBuf<GM_MailOperate>((int)GameMessage.GM_READ_MAIL, operate);
+            client.SendProtoBuf<GM_MailOperate>((int)GameMessage.GM_READ_MAIL_REQUEST, operate);
         }
     }
 
@@ -145,7 +145,7 @@ class EmailModel : BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
         {
-            client.SendProtoBuf<GM_MailOperate>((int)GameMessage.GM_GET_ITEM, operate);
+            client.SendProtoBuf<GM_MailOperate>((int)GameMessage.GM_GET_ITEM_REQUEST, operate);
         }
     }
 
@@ -160,7 +160,7 @@ class EmailModel : BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
         {
-            client.SendProtoBuf<GM_MailOperate>((int)GameMessage.GM_GET_ALL_ITEM, operate);
+            client.SendProtoBuf<GM_MailOperate>((int)GameMessage.GM_GET_ALL_ITEM_REQUEST, operate);
         }
     }
 
@@ -209,7 +209,7 @@ class EmailModel : BaseModel
         {
             // Anything not in the sent state goes to the inbox, which also gets its system sender
             // name and its attachments indexed.
-            if (mail.state != (uint)EmailState.MS_SENT)
+            if (mail.state != (uint)MailState.MS_Send)
             {
                 IsSystemMail(mail);
                 em.AddEmailToReceiveBox(mail);
@@ -245,7 +245,7 @@ class EmailModel : BaseModel
         bool isNew = false;
         foreach(GM_Mail mail in mailList)
         {
-            if (mail.state == (uint)EmailState.MS_SENT)
+            if (mail.state == (uint)MailState.MS_Send)
             {
                 em.AddEmailToSendBox(mail);
             }
@@ -262,7 +262,7 @@ class EmailModel : BaseModel
         if (isNew)
         {
             int total = em.GetReceiveBoxNum();
-            string desc = Localization.Localization.Localize("your email will full");
+            string desc = Localization.Localize("your email will full");
             // Warns once the inbox holds 90 or more mails, checked only after a new incoming mail.
             if (total > 89)
             {
@@ -286,7 +286,7 @@ class EmailModel : BaseModel
         {
             if (string.IsNullOrEmpty(systemEmailStr))
             {
-                systemEmailStr = Localization.Localization.Localize("system email");
+                systemEmailStr = Localization.Localize("system email");
                 systemEmailStr = systemEmailStr.Insert(0, "[fef618]");
             }
             mail.name = systemEmailStr;

@@ -1,6 +1,5 @@
 using System.Linq;
 using FallenTitan;
-using Packet;
 using UnityEngine;
 
 /// <summary>

@@ -138,7 +138,7 @@ public class Event_TowerDeath : MonoBehaviour {
             string str = Localization.Localize("Boss_FB_Resur");
             Transform Father = this.gameObject.transform.Find("Camera/Anchor/Panel");
             if (Father != null) {
-                GenLabelEffect m_script = PublicFunc.AddFlySpriteAndLabel(str, Father.transform, this.gameObject.transform);
+                FlyWordCache m_script = PublicFunc.AddFlySpriteAndLabel(str, Father.transform, this.gameObject.transform);
                 m_script.PrepareFly();
             }
         }

@@ -3,7 +3,6 @@ using ZalveFen;
 using System;
 using System.Xml.Serialization;
 using FallenTitan;
-using DevelopKit;
 
 /// <summary>
 /// Factory for the main scene XML files.

@@ -80,7 +80,7 @@ public class FTArtificialIntelligence : MonoBehaviour
 
 				// The cooldown restarts only when the attack command was accepted, so a refused
 				// attack is tried again next frame.
-				if (mNPC.exeCommand(CharacterCommand.CC_Attack) == CxtMediateResult.CMR_Normal)
+				if (mNPC.exeCommand(CharacterCommand.CC_Attack) != RoleMotionType.RMT_None)
 				{
 					m_AttackSpace = 0.0f;
 				}

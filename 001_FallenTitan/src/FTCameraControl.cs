@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GameStructs;
 using UnityEngine;
 using ZalveFen;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using GameStructs;
 using ZalveFen;
 
 /// <summary> FTCameraControlManage  is a main entry for camera control </summary>

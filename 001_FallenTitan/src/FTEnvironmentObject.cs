@@ -1,4 +1,3 @@
-using DevelopKit;
 using FallenTitan;
 using System;
 using System.Xml.Serialization;

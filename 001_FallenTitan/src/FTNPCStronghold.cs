@@ -421,7 +421,7 @@ public class FTNPCStronghold : FTSceneObject
                     // The message's hash code stands in as the id, so it does not come from any
                     // counter.
                     msg.id = msg.GetHashCode();
-                    msg.type = (int)RoleType.TYPE_MONSTER;
+                    msg.type = (int)CharacterType.CT_Monster;
                     msg.typeId = roleTypeId;
                     msg.standPoint = 1; //camps: 1, evil
 

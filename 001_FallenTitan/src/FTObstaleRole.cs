@@ -30,7 +30,7 @@ public class FTObstaleRole : FTSceneObject
         return UpdateTransform(attribute);
     }
 
-    public override void SetAttribute(FallenTitan.FTComponent.FTAttribute attr)
+    public override void SetAttribute(FTComponent.FTAttribute attr)
     {
         base.SetAttribute(attr);
         // If attr is not an FTObstaleRole.Attribute, the "as" cast leaves attribute null and later

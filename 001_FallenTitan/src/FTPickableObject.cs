@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Xml.Serialization;
 using FallenTitan;
-using FallenTitan.DataBase;
 
 /// <summary>
 /// Pickable item stored as a typed XML attribute and shown in the scene as a trigger cube.
@@ -32,7 +31,7 @@ public class FTPickableObject : FTSceneObject
         return UpdateTransform(attribute);
     }
 
-    public override void SetAttribute(FallenTitan.FTComponent.FTAttribute attr)
+    public override void SetAttribute(FTComponent.FTAttribute attr)
     {
         base.SetAttribute(attr);
         attribute = attr as Attribute;

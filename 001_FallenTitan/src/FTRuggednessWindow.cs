@@ -1,5 +1,4 @@
 using UnityEngine;
-using CKSZT;
 using ZalveFen;
 
 /// <summary>

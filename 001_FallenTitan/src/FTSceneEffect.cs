@@ -4,7 +4,6 @@ using UnityEngine;
 using System.Xml.Serialization;
 using ZalveFen;
 using System.Collections.Generic;
-using FallenTitan.DataBase;
 
 public class FTSceneEffect : FTSceneObject
 {
@@ -22,7 +21,7 @@ public class FTSceneEffect : FTSceneObject
         return UpdateTransform(attribute);
     }
 
-    public override void SetAttribute(FallenTitan.FTComponent.FTAttribute attr)
+    public override void SetAttribute(FTComponent.FTAttribute attr)
     {
         base.SetAttribute(attr);
         attribute = attr as Attribute;

@@ -5,12 +5,10 @@ using System.Collections.Generic;
 
 using ZalveFen;
 
-using Cloud;
 using ProtoBuf;
 using System.Xml;
 using FallenTitan;
 
-using Cloud.Event;
 
 public class FTSceneMain : GTScene
 {

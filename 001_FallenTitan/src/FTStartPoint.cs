@@ -19,7 +19,7 @@ public class FTStartPoint : FTSceneObject
         return UpdateTransform(attribute);
     }
 
-    public override void SetAttribute(FallenTitan.FTComponent.FTAttribute attr)
+    public override void SetAttribute(FTComponent.FTAttribute attr)
     {
         base.SetAttribute(attr);
         attribute = attr as Attribute;

@@ -277,7 +277,7 @@ public class FTTRigger : FTSceneObject
 
         // Removes the trigger from the group and drops the handlers registered regardless of
         // condition type.
-        FTTriggerGroup.GetInstance().DeleteTrigger(attribute.triggerID);
+        FTTRiggerGroup.GetInstance().DeleteTrigger(attribute.triggerID);
         ClientEvent.singleton().unregisterEvent(EventId.TriggerMonsterCreate, ReceiveMonsterCreate);
         ClientEvent.singleton().unregisterEvent(EventId.EnterSceneLoadXmlFinished, ReceiveEnterSceneLoadXml);
     }
@@ -381,7 +381,7 @@ public class FTTRigger : FTSceneObject
             m_meet_param_value.Add(Attribute.ParamNameType.RoleID, character.typeId);
         }
         // The matched type id is shared with the trigger group.
-        FTTriggerGroup.GetInstance().GetRoleID = character.typeId;
+        FTTRiggerGroup.GetInstance().GetRoleID = character.typeId;
         JudgeCondition();
     }
 
@@ -501,7 +501,7 @@ public class FTTRigger : FTSceneObject
     {
         if (m_find_character != null && m_find_character.bodyObj != null)
         {
-            FTTriggerGroup.GetInstance().GetFindCharacter = m_find_character;
+            FTTRiggerGroup.GetInstance().GetFindCharacter = m_find_character;
             Vector3 guide_pos = m_find_character.bodyObj.transform.position;
             if (FTPlayerLocal.Instance().obj != null)
             {
@@ -546,7 +546,7 @@ public class FTTRigger : FTSceneObject
             motion.ExcuteStep(this, 0);
             // AI, screen windows, the click-move marker, the joystick and the player's movement
             // are all paused here for the length of the scripted chain.
-            FTTriggerGroup.GetInstance().SetAI(false);
+            FTTRiggerGroup.GetInstance().SetAI(false);
             GTScene scene = ZalveFen.GTSceneManager.GetManager().GetCurrentScene();
             if (scene != null)
             {
@@ -609,7 +609,7 @@ public class FTTRigger : FTSceneObject
         // The cast yields null for any other attribute type, and the paramName loop below then
         // fails.
         attribute = attr as Attribute;
-        FTTriggerGroup.GetInstance().AddTrigger(this);
+        FTTRiggerGroup.GetInstance().AddTrigger(this);
         Init();
         // Each listed condition type registers its own event source. The same type listed twice
         // registers twice, and OnDisable unregisters once per entry to match.

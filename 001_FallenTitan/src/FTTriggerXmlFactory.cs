@@ -3,7 +3,6 @@ using ZalveFen;
 using System;
 using System.Xml.Serialization;
 using FallenTitan;
-using DevelopKit;
 
 /// <summary>
 /// Factory for the trigger XML files. Its " trigger" suffix is appended to room object names.

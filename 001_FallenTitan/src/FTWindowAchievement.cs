@@ -1,6 +1,6 @@
 /// <summary>
 /// Window shell for the achievement window; all behavior comes from GTWindow.
 /// </summary>
-public class FTWindowAchievement : ZalveFen.GTWindow
+public class FTWindowAchievement : GTWindow
 {
 }

@@ -1,7 +1,6 @@
 using UnityEngine;
 using ZalveFen;
 using FallenTitan;
-using Localize;
 
 /// <summary>
 /// NPC dialog window; it opens the task, shop and seal screens.

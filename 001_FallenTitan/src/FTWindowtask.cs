@@ -2,7 +2,6 @@ using UnityEngine;
 
 using ZalveFen;
 using PBMessage;
-using CKSZT_Client;
 using System;
 /// <summary>
 /// A window whose only control is a return button, which closes all dialogs and then the window.

@@ -1,6 +1,4 @@
-using Rotorz.Tile;
 using FallenTitan;
-using PigeonCoopToolkit.Effects.Trails;
 using Pathfinding;
 using UnityEngine;
 using ZalveFen;

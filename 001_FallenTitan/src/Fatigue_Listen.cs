@@ -1,7 +1,6 @@
 using UnityEngine;
 using ZalveFen;
 using FallenTitan;
-using Localization;
 using PBMessage;
 
 
@@ -53,7 +52,7 @@ public class Fatigue_Listen : MonoBehaviour{
 		goods_price.text = FBManage.getInitialize().now_diamond.ToString();
 
 
-		string s = Localization.Localization.Localize("dungeon drug 6") + FBManage.getInitialize().now_num.ToString()+"/"+ max_buy_fatigue.ToString() ;
+		string s = Localization.Localize("dungeon drug 6") + FBManage.getInitialize().now_num.ToString()+"/"+ max_buy_fatigue.ToString() ;
 
 		UILabel goods_num = this.transform.Find("Body/num").GetComponent<UILabel>();
 		goods_num.text = s ;

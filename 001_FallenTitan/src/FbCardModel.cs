@@ -92,7 +92,7 @@ public class FbCardModel : BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
         {
-            client.SendMessageEmpty((uint)GameMessage.GM_FB_REQUEST_BOX);
+            client.SendMessageEmpty((uint)GameMessage.GM_REQUEST_OPEN_BOX);
         }
     }
     
@@ -105,7 +105,7 @@ public class FbCardModel : BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         // Unlike Start in the listener, there is no null check on the client; this throws if the
         // logic client is absent.
-        client.SendProtoBuf<PBMessage.GM_RequestSwitchCard>((uint)GameMessage.GM_FB_REQUESTSWITCHCARD, cl);
+        client.SendProtoBuf<PBMessage.GM_RequestSwitchCard>((uint)GameMessage.GM_FB_REQUEST_SWITCHCARD, cl);
     }
 
     void ProcessBroadcastCard(ZalveFen.GTNetPacket packet)

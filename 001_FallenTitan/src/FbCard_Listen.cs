@@ -1,6 +1,4 @@
 using UnityEngine;
-using Rotorz.Tile;
-using PigeonCoopToolkit.Effects.Trails;
 using Pathfinding;
 using FallenTitan;
 using ZalveFen;
@@ -36,7 +34,7 @@ public class FbCard_Listen : MonoBehaviour
         {
             PBMessage.GM_RequestStartSwitchCard cl = new PBMessage.GM_RequestStartSwitchCard();
             cl.fbid = mFbCardModel.FbId;
-            client.SendProtoBuf<PBMessage.GM_RequestStartSwitchCard>((uint)GameMessage.GM_FB_REQUESTSTARTSWITCHCARD, cl);
+            client.SendProtoBuf<PBMessage.GM_RequestStartSwitchCard>((uint)GameMessage.GM_FB_REQUEST_START_SWITCHCARD, cl);
         }
 
         // These names must match the method names below; the models call back into this object by

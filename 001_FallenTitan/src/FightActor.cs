@@ -56,7 +56,7 @@ internal class AiTrackTargetWalk : AiStateBase {
 		// skipped at once.
 		if(m_Owner.currentMotion() != RoleMotionType.RMT_Walk)
 		{
-			if(m_Owner.exeCommand(CharacterCommand.CC_Walk) == CommandResult.CR_Fail )
+			if(m_Owner.exeCommand(CharacterCommand.CC_Walk) == RoleMotionType.RMT_None )
 			{
 				m_Owner.ai.gotoNextState();
 				return;
@@ -178,7 +178,7 @@ internal class AiWalkBack : AiStateBase {
 		base.begin();
 		if(m_Owner.currentMotion() != RoleMotionType.RMT_WalkBack)
 		{
-			if(m_Owner.exeCommand(CharacterCommand.CC_WalkBack) == CommandResult.CR_Fail )
+			if(m_Owner.exeCommand(CharacterCommand.CC_WalkBack) == RoleMotionType.RMT_None )
 			{
 				m_Owner.ai.gotoNextState();
 				return;

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Xml;
-using fogs.proto.msg;
 using FallenTitan;
-using fogs.proto.config;
 
 internal class FlyerPrefabEffect : FlyerPlug
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using FallenTitan;
-using needle;
 
 /// <summary>
 /// Each frame, pulls every character not on the owner's side toward the flyer at "speed" units per

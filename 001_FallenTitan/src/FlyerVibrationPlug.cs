@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Xml;
 using FallenTitan;
-using fogs.proto.config;
 internal class FlyerVibrationPlug : FlyerPlug
 {
     float m_Amplitude = 0.2f;

@@ -86,7 +86,7 @@ public class Friend_Model : BaseModel
         // current connection. When there is no client, nothing is sent and nothing is reported.
         m_Client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (m_Client != null) {
-            m_Client.SendMessageEmpty((int)GameMessage.GM_GET_FRIEND_FROM_GS);
+            m_Client.SendMessageEmpty((int)GameMessage.GM_GS_GET_FRIEND_REQUEST_FROM_CLIENT);
         }
     }
 
@@ -94,7 +94,7 @@ public class Friend_Model : BaseModel
     {
         m_Client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (m_Client != null) {
-            m_Client.SendMessageEmpty((int)GameMessage.GM_GET_NEARBY_FROM_GS);
+            m_Client.SendMessageEmpty((int)GameMessage.GM_GS_GET_NEARBY_REQUEST_FROM_CLIENT);
         }
     }
 
@@ -102,7 +102,7 @@ public class Friend_Model : BaseModel
     {
         m_Client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (m_Client != null) {
-            m_Client.SendMessageEmpty((int)GameMessage.GM_GET_BLACKFROM_GS);
+            m_Client.SendMessageEmpty((int)GameMessage.GM_GS_GET_BLACKLIST_REQUEST_FROM_CLIENT);
         }
     }
 
@@ -120,7 +120,7 @@ public class Friend_Model : BaseModel
         var request = new PBMessage.GM_Request();
         request.request = player_id;
         if (m_Client != null) {
-            m_Client.SendProtoBuf<PBMessage.GM_Request>((int)GameMessage.GM_COMPLE_ADD_FRIEND, request);
+            m_Client.SendProtoBuf<PBMessage.GM_Request>((int)GameMessage.GM_ADD_FRIEND_REQUEST, request);
         }
     }
 
@@ -134,7 +134,7 @@ public class Friend_Model : BaseModel
         temp.add_f_friendid = pdata.add_f_friendid;
         temp.add_f_flag = pdata.add_f_flag;
         if (m_Client != null) {
-            m_Client.SendProtoBuf<PBMessage.GM_ADDFriendPack>((int)GameMessage.GM_COMPLE_ADD_FRIEND_RESPONSE, temp);
+            m_Client.SendProtoBuf<PBMessage.GM_ADDFriendPack>((int)GameMessage.GM_ASK_ADD_FRIEND_REQUEST_ANSWER, temp);
         }
     }
 
@@ -144,7 +144,7 @@ public class Friend_Model : BaseModel
         var request = new PBMessage.GM_Request();
         request.request = player_id;
         if (m_Client != null) {
-            m_Client.SendProtoBuf<PBMessage.GM_Request>((int)GameMessage.GM_COMPLE_DELETE_FRIEND, request);
+            m_Client.SendProtoBuf<PBMessage.GM_Request>((int)GameMessage.GM_GS_GET_DELETE_FRIEND_REQUEST_FROM_CLIENT, request);
         }
     }
 
@@ -154,7 +154,7 @@ public class Friend_Model : BaseModel
         var request = new PBMessage.GM_Request();
         request.request = player_id;
         if (m_Client != null) {
-            m_Client.SendProtoBuf<PBMessage.GM_Request>((int)GameMessage.GM_COMPLE_ADD_BLACKLIST, request);
+            m_Client.SendProtoBuf<PBMessage.GM_Request>((int)GameMessage.GM_GS_GET_ADD_BLACKLIST_REQUEST_FROM_CLIENT, request);
         }
     }
 
@@ -164,7 +164,7 @@ public class Friend_Model : BaseModel
         var request = new PBMessage.GM_Request();
         request.request = player_id;
         if (m_Client != null) {
-            m_Client.SendProtoBuf<PBMessage.GM_Request>((int)GameMessage.GM_COMPLE_DELETE_BLACKLIST, request);
+            m_Client.SendProtoBuf<PBMessage.GM_Request>((int)GameMessage.GM_GS_GET_DELETE_BLACKLIST_REQUEST_FROM_CLIENT, request);
         }
     }
     //获取待添加好友列表
@@ -172,7 +172,7 @@ public class Friend_Model : BaseModel
     {
         m_Client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (m_Client != null) {
-            m_Client.SendMessageEmpty((int)GameMessage.GM_GET_ADDPLAYER_LIST);
+            m_Client.SendMessageEmpty((int)GameMessage.GM_GET_PLAYER_LIST_REQUEST);
         }
     }
 
@@ -187,7 +187,7 @@ public class Friend_Model : BaseModel
         m_Client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (m_Client != null)
         {
-            m_Client.SendProtoBuf<PBMessage.GM_AddPlayerList>((int)GameMessage.GM_ADD_LIST_FRIENDS, request);
+            m_Client.SendProtoBuf<PBMessage.GM_AddPlayerList>((int)GameMessage.GM_ADD_LIST_FRIENDS_REQUEST, request);
         }
     }
 
@@ -199,7 +199,7 @@ public class Friend_Model : BaseModel
         request.name = playername;
         m_Client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (m_Client != null) {
-            m_Client.SendProtoBuf<PBMessage.GM_GetPlayerID>((int)GameMessage.GM_GET_PLAYER_ID_BY_NAME, request);
+            m_Client.SendProtoBuf<PBMessage.GM_GetPlayerID>((int)GameMessage.GM_GET_PLAYER_ID_BY_NAME_REQUEST, request);
         }
     }
 

@@ -3,7 +3,6 @@ using UnityEngine;
 using PBMessage;
 using FallenTitan;
 using ZalveFen;
-using MCS;
 
 /// <summary>
 /// Switches between the four guild tabs; ui_state picks the tab opened first and must be set before

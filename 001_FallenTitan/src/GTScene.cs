@@ -166,7 +166,7 @@ public class GTScene : MonoBehaviour
                 }
             }
             // Only windows above the Normal layer count as opened for scene input.
-            if (win.winLayer != GTWindow.WindowLayerType.Normal)
+            if (win.winLayer != GTWindow.WindowLayer.Base)
             {
                 mWindowOpened = true;
             }
@@ -204,7 +204,7 @@ public class GTScene : MonoBehaviour
                     }
                 }
                 // Scene input is restored only when the top blocker is a Normal layer window.
-                if (curWin.winLayer == GTWindow.WindowLayerType.Normal)
+                if (curWin.winLayer == GTWindow.WindowLayer.Base)
                 {
                     mWindowOpened = false;
                 }
@@ -218,7 +218,7 @@ public class GTScene : MonoBehaviour
         foreach (GTWindow win in mWindows)
         {
             // First Normal layer window in sort order, or null if none.
-            if (win.winLayer == GTWindow.WindowLayerType.Normal)
+            if (win.winLayer == GTWindow.WindowLayer.Base)
             {
                 return win;
             }

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using ZalveFen;
 using wwwalias = UnityEngine.WWW;
 using System.Threading;
-using JsonFx.Json;
 
 public class GTUpdateManager : MonoBehaviour {
 

@@ -4,14 +4,6 @@ using UnityEngine;
 using FallenTitan;
 
 using ZalveFen;
-using ZalveFen.GTGamePackage;
-using ZalveFen.GTGamePackage.MainProgram;
-using ZalveFen.GTGamePackage.asset;
-using ZalveFen.GTGamePackage.audio;
-using ZalveFen.GTGamePackage.file;
-using ZalveFen.GTGamePackage.gt3d;
-using ZalveFen.GTGamePackage.graphic;
-using ZalveFen.GTGamePackage.util;
 
 /// <summary>
 /// PC default for platform information; mobile builds override the virtual members. Only the

@@ -543,11 +543,14 @@ public enum IntensifyAttributeResult
 	INTENSIFYATTRIBUTE_BINDGOLD_GOLD,	// 使用绑定金币和靛币
 }
 
+// Repeats IMainState of MainManage.cs; that copy is built.
+#if UNUSED_DUPLICATE
 //诸如法师快捷栏类辅助继承此类
 public interface IMainState
 {
 	void EnterScene(MainManage main);
 }
+#endif
 
 /// <summary>
 /// Receives the path and the current position and returns the next points to move toward.

@@ -1506,6 +1506,8 @@ public enum GameMessage : int
     /// twenty more pack members fit.
     /// </summary>
     GM_EQUIP_COMPOSE_RETURN,
+    // Bag_info_model listens for it; the id is not known, 10079 is the next free id after the pack block (inferred).
+    GM_UPDATE_USEABLE = 10079,
 
     /**
      * @type     
@@ -2631,6 +2633,8 @@ public enum GameMessage : int
     /// The online reward region ends here at 12733, below the magic tower region at 12800.
     /// </summary>
     GM_FLASH_BUY_RETURN,
+    // Sent after role login (LoginRoleModel); the id is not known, 12735 is the next free id in this welfare block (inferred).
+    CS_LEVELBONUS_REQUEST_INFO = 12735,
 #endregion
 
 #region  //魔塔系统，
@@ -2955,6 +2959,8 @@ public enum GameMessage : int
     GM_REQUEST_3V3RELIVE,
     GM_RETURN_3V3RELIVE,
     GM_NOTIFY_3V3_RELIVEFEE,
+    // Sent when the 3v3 battle UI is ready (PK3V3_Model); the id is not known, 15267 is the next free id in the 3v3 block (inferred).
+    GM_C_3V3BattleInitOK = 15267,
     //地精商店
     GM_GoblinShop_Choice = 15400,
     GM_GoblinShop_Choice_Return,

@@ -273,7 +273,7 @@ public class GemstoneHoleBtn : MonoBehaviour {
             texture.mainTexture = PakFileManager.getInstance().getTextureFromPak("icon/titu.png");
             return;
         }
-        texture.mainTexture = PakFileManager.getInstance().getTextureFromPak(String.Join("/", new string[] { "icon", to.m_objecticon }));
+        texture.mainTexture = PakFileManager.getInstance().getTextureFromPak(string.Join("/", new string[] { "icon", to.m_objecticon }));
 
         // Icon placement is the same as in the result windows (depth 10, z -10), so gems always
         // draw above the socket frame.

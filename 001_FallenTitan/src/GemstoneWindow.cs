@@ -1,6 +1,5 @@
 using UnityEngine;
 using ZalveFen;
-using Utils;
 
 /// <summary>
 /// Window hosting three tab panels (beset, compose, change); only the panel matching showUIType is

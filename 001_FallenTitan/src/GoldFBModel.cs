@@ -1,9 +1,7 @@
 using UnityEngine;
-using SimpleFramework;
 using ZalveFen;
 using FallenTitan;
 using PBMessage;
-using Proto;
 
 /// <summary>
 /// Network model for the gold dungeon info, entry and revive requests.

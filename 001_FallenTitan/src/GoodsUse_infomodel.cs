@@ -4,7 +4,7 @@ using System;
 using FallenTitan;
 using System.Collections.Generic;
 using ZalveFen;
-using ZalveFen.GTResourceManager;
+using static ZalveFen.GTResourceManager;
 
 /*************************************************************/
 //  类名 :GoodsUse_infomodel
@@ -214,7 +214,7 @@ public class GoodsUse_infomodel : BaseModel
         FTGameClient gameClient = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (gameClient != null)
         {
-            gameClient.SendProtoBuf<PBMessage.GM_RealUse>((ushort)GameMessage.GM_REAL_USE_SILVER, info);
+            gameClient.SendProtoBuf<PBMessage.GM_RealUse>((ushort)GameMessage.GM_REAL_USE_SILVER_REQUEST, info);
         }
         else
         {
@@ -333,7 +333,7 @@ public class GoodsUse_infomodel : BaseModel
         FTGameClient gameClient = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (gameClient != null)
         {
-            gameClient.SendProtoBuf<PBMessage.GM_RealUse>((ushort)GameMessage.GM_USE_WISHGIFT, info);
+            gameClient.SendProtoBuf<PBMessage.GM_RealUse>((ushort)GameMessage.GM_USE_WISHGIFT_REQUEST, info);
         }
         else
         {
@@ -390,7 +390,7 @@ public class GoodsUse_infomodel : BaseModel
         FTGameClient gameClient = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (gameClient != null)
         {
-            gameClient.SendProtoBuf<PBMessage.GM_UseNameChangeCard>((ushort)GameMessage.GM_USE_NAMECHANGECARD, info);
+            gameClient.SendProtoBuf<PBMessage.GM_UseNameChangeCard>((ushort)GameMessage.GM_USE_NAMECHANGECARD_REQUEST, info);
         }
         else
         {
@@ -425,7 +425,7 @@ public class GoodsUse_infomodel : BaseModel
         FTGameClient gameClient = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (gameClient != null)
         {
-            gameClient.SendProtoBuf<PBMessage.GM_GemCompose>((ushort)GameMessage.GM_GEM_COMPOSE_REQUEST, info);
+            gameClient.SendProtoBuf<PBMessage.GM_GemCompose>((ushort)GameMessage.GM_GEM_COMPOSE, info);
         }
         else
         {
@@ -467,7 +467,7 @@ public class GoodsUse_infomodel : BaseModel
         FTGameClient gameClient = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (gameClient != null)
         {
-            gameClient.SendProtoBuf<PBMessage.GM_SealOper>((ushort)GameMessage.GM_SealEquip_COUNT_REQUEST, reqSealEquipInfo);
+            gameClient.SendProtoBuf<PBMessage.GM_SealOper>((ushort)GameMessage.GM_SEAL_COUNT_REQUEST, reqSealEquipInfo);
         }
         else
         {
@@ -656,7 +656,7 @@ public class GoodsUse_infomodel : BaseModel
         FTGameClient gameClient = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (gameClient != null)
         {
-            gameClient.SendProtoBuf<PBMessage.GM_RealUse>((ushort)GameMessage.GM_OPEN_GEMBAG, useGemPox);
+            gameClient.SendProtoBuf<PBMessage.GM_RealUse>((ushort)GameMessage.GM_OPEN_GEMBAG_REQUEST, useGemPox);
         }
         else
         {

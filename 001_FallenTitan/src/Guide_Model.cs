@@ -206,7 +206,7 @@ public class Guide_Model : BaseModel
         {
             return;
         }
-        mLogicClient.SendMessageEmpty((int)GameMessage.GM_NEWUNLOCKLIST_REQUEST);
+        mLogicClient.SendMessageEmpty((int)GameMessage.GM_UNLOCKSYSTEMLIST_REQUEST);
     }
 
     void requestNowGuide()
@@ -229,7 +229,7 @@ public class Guide_Model : BaseModel
 
         GM_Request request = new GM_Request();
         request.request = type;
-        mLogicClient.SendProtoBuf((int)GameMessage.GM_FINISH_NEWPLAYERGUIDE, request);
+        mLogicClient.SendProtoBuf((int)GameMessage.GM_FINISH_NEWPLAYERGUIDE_REQUEST, request);
     }
 
     void OnRecvMessage(FTGameClient client, GTNetPacket pack)

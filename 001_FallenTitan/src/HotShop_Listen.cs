@@ -1,13 +1,10 @@
 using System.Collections;
 using System.Collections.Generic;
-using MeltabexEngine;
-using Fight;
 using ZalveFen;
 using PBMessage;
 using ProtoBuf;
 using UnityEngine;
 using FallenTitan;
-using SoundEngine;
 
 
 

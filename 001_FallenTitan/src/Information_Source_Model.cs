@@ -83,7 +83,7 @@ public class Information_Source_Model : BaseModel
         if (m_Client != null)
         {
             // An empty-body request; the server is asked to resend friend information.
-            m_Client.SendMessageEmpty((int)GameMessage.GM_TIMING_UPDATE_FRIEND_INFOR);
+            m_Client.SendMessageEmpty((int)GameMessage.GM_GET_ADD_FRIEND_INFO_REQUEST);
         }
     }
 
@@ -95,7 +95,7 @@ public class Information_Source_Model : BaseModel
 
         m_Client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (m_Client != null) {
-            m_Client.SendProtoBuf<GM_RoleIdRequest>((int)GameMessage.GM_INVIDE_JOIN_GANG_MSG, msg);
+            m_Client.SendProtoBuf<GM_RoleIdRequest>((int)GameMessage.GM_INVITE_ME_JOIN_GANG_REQUEST, msg);
         }
     }
 
@@ -107,7 +107,7 @@ public class Information_Source_Model : BaseModel
         m_Client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (m_Client != null)
         {
-            m_Client.SendProtoBuf<GM_refuseRequest>((int)GameMessage.GM_REFUSE_JOIN_GANG_MSG, msg);
+            m_Client.SendProtoBuf<GM_refuseRequest>((int)GameMessage.GM_REFUSE_REQUEST, msg);
         }
     }
 

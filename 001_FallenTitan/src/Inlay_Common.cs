@@ -1,7 +1,6 @@
 using System;
 using ZalveFen;
 using UnityEngine;
-using Global;
 
 /// <summary>
 /// Gem-inlay window; the static smithyScript gives other code access to the open instance.

@@ -1,11 +1,8 @@
-using MeltabexEngine;
-using Fight;
 using ZalveFen;
 using PBMessage;
 using ProtoBuf;
 using UnityEngine;
 using FallenTitan;
-using SoundEngine;
 
 
 public class Integral_Button : MonoBehaviour

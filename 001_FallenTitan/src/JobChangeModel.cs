@@ -16,7 +16,7 @@ public class JobChangeModel : BaseModel
     /// message here, or it will not reach OnRecvMessageJobChange.
     /// </summary>
     private static int[] COMMANDS_JOB_CHANGE = new int[]{
-PBMessage.GameMessage.GM_PROFESSION_CHANGE_RETURN.GetHashCode(),
+GameMessage.GM_PROFESSION_CHANGE_RETURN.GetHashCode(),
     };
 
 	// Use this for initialization
@@ -46,7 +46,7 @@ PBMessage.GameMessage.GM_PROFESSION_CHANGE_RETURN.GetHashCode(),
 
     private void OnRecvMessageJobChange(FTGameClient client, GTNetPacket packet)
     {
-        PBMessage.GameMessage gameMsg = (GameMessage)packet.command;
+        GameMessage gameMsg = (GameMessage)packet.command;
         Helper.Log("test" + gameMsg);
         // A cast to GameMessage is only valid for commands listed in COMMANDS_JOB_CHANGE. Anything
         // else falls through the switch silently.
@@ -75,7 +75,7 @@ PBMessage.GameMessage.GM_PROFESSION_CHANGE_RETURN.GetHashCode(),
         // The command id must be the GM_PROFESSION_CHANGE value. The server answers with
         // GM_PROFESSION_CHANGE_RETURN, which is handled above.
         logic.SendProtoBuf<PBMessage.GM_ProfessionChange>(
-        PBMessage.GameMessage.GM_PROFESSION_CHANGE.GetHashCode(), ptj);
+        GameMessage.GM_PROFESSION_CHANGE.GetHashCode(), ptj);
     }
     #endregion
 }

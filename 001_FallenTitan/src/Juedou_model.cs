@@ -67,12 +67,12 @@ public class Juedou_model : BaseModel
     void GoToJuedou()
     {
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
-        client.SendMessageEmpty((int)GameMessage.GM_JOIN_QUNPI);
+        client.SendMessageEmpty((int)GameMessage.GM_REQUEST_JOIN_QUNPI);
     }
     void SendReportMsg()
     {
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
-        client.SendMessageEmpty((int)GameMessage.GM_REQUEST_QUNPIREALTIME_REPORT);
+        client.SendMessageEmpty((int)GameMessage.GM_REQUEST_QUNPI_REPORT);
     }
     void SendRelieveMsg()
     {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System;
 using UnityEngine;
 using ZalveFen;
-using NPCLogic;
 using System.Xml;
 using FallenTitan;
 

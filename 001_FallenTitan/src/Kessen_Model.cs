@@ -17,10 +17,10 @@ public class Kessen_Model : BaseModel
         (int) GameMessage.GM_RETURN_PVPMATCH,
         (int) GameMessage.GM_RETURN_PVPMATCH_RESULT,
         (int) GameMessage.GM_SEND_PVP_RESULT,
-        (int) NL.VIP.GM_REQ_BUY_VIP_ITEM,
+        (int) GameMessage.GM_REQUEST_BUY_VIP_REQUEST,
         13013,
         (int) GameMessage.GM_NOTIFY_BATTLEENDTIME,
-        (int) GameMessage.GM_BAG_FULL_NOTIFY,
+        (int) GameMessage.GM_NOTIFY_BAGFULL_CANTPICK,
         (int) GameMessage.GM_RETURN_BUY_TOPFIGHT_TIME,
         (int) GameMessage.GM_TOPFIGHT_RANKLIST_RETURN
     };
@@ -101,7 +101,7 @@ public class Kessen_Model : BaseModel
         m_client = FallenTitan.FTClientManager.GetManager().GetClient(FallenTitan.FTClientManager.ClientId.Logic);
         if (m_client != null)
         {
-            m_client.SendMessageEmpty((int)GameMessage.GM_REQUEST_PVPMATCH_RESULT);
+            m_client.SendMessageEmpty((int)GameMessage.GM_REQUEST_CANEL_PVPMATCH);
             // Tells the views right away that a new opponent was requested, without waiting for
             // the server's reply.
             updateView("MarryBreakInfo", null);
@@ -114,7 +114,7 @@ public class Kessen_Model : BaseModel
         m_client = FallenTitan.FTClientManager.GetManager().GetClient(FallenTitan.FTClientManager.ClientId.Logic);
         if (m_client != null)
         {
-            m_client.SendMessageEmpty((int)GameMessage.GM_BUY_TOPFIGHT_TIME);
+            m_client.SendMessageEmpty((int)GameMessage.GM_REQUEST_BUY_TOPFIGHT_TIME);
         }
     }
 
@@ -219,7 +219,7 @@ public class Kessen_Model : BaseModel
         m_client = FallenTitan.FTClientManager.GetManager().GetClient(FallenTitan.FTClientManager.ClientId.Logic);
         if (m_client != null)
         {
-            m_client.SendMessageEmpty((int)GameMessage.GM_TOPFIGHT_RANKLIST);
+            m_client.SendMessageEmpty((int)GameMessage.GM_TOPFIGHT_RANKLIST_REQUEST);
         }
     }
 

@@ -282,24 +282,24 @@ public class Kessen_RightRole : MonoBehaviour
 		string textureName = string.Empty;
 		switch ((Profession)nPro)
 		{
-			case Profession.PROFESSION_WARRIOR:
-			case Profession.PROFESSION_SORC_WARRIOR:
-			case Profession.PROFESSION_SWIFT_WARRIOR:
+			case Profession.P_WARRIOR:
+			case Profession.P_FIGHTGOD:
+			case Profession.P_MADWARRIOR:
 				textureName = "profession_1";  //战士
 				break;
-			case Profession.PROFESSION_WIZARD:
-			case Profession.PROFESSION_WITCH_WIZARD:
-			case Profession.PROFESSION_ESPER_WIZARD:
+			case Profession.P_MAGE:
+			case Profession.P_ICEMAGE:
+			case Profession.P_FIREMAGE:
 				textureName = "profession_2";  //法师
 				break;
-			case Profession.PROFESSION_HUNTER:
-			case Profession.PROFESSION_GUARDIAN_HUNTER:
-			case Profession.PROFESSION_MAGIC_HUNTER:
+			case Profession.P_ARCHER:
+			case Profession.P_MAGICMAN:
+			case Profession.P_RANGER:
 				textureName = "profession_3";  //猎人
 				break;
-			case Profession.PROFESSION_DOUBLEKNIFE:
-			case Profession.PROFESSION_COUNTER_DAOMU:
-			case Profession.PROFESSION_STRANGE_DAOMU:
+			case Profession.P_SAINTS:
+			case Profession.P_LIGHTKNIGHTS:
+			case Profession.P_DARKKNIGHTS:
 				textureName = "profession_4";  //刀姬
 				break;
 			default:

@@ -1,6 +1,5 @@
 using System;
 using ZalveFen;
-using NPCLogic;
 using System.Xml;
 using FallenTitan;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using PBMessage;
 using FallenTitan;
-using Profesions;
 using System;
 using System.Collections.Generic;
 using ZalveFen;

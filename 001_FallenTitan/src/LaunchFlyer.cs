@@ -1,6 +1,5 @@
 using UnityEngine;
 using ZalveFen;
-using NPCLogic;
 using System.Xml;
 using FallenTitan;
 

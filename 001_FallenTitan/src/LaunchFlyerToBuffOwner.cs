@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using ZalveFen;
-using NPCLogic;
 using System.Xml;
 using FallenTitan;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using ZalveFen;
 using FallenTitan;
-using Node;
 using PBMessage;
 
 public class LimitedActivityManager

@@ -81,7 +81,7 @@ public class LimitedActivity_Model : BaseModel
         FallenTitan.FTServerTimer.Instance().unregisterServerDateTime(ActivityTimeEndCallback);
     }
 	
-	void RegisterCallback(int m_time, onTimeFunction fun)
+	void RegisterCallback(int m_time, FallenTitan.onTimeFunction fun)
 	{
         // The epoch is turned to local time before the seconds are added, so the server timestamp
         // lands on the local clock.
@@ -119,7 +119,7 @@ public class LimitedActivity_Model : BaseModel
         data.request = FallenTitan.FTPlayerLocal.roleInfo.m_RoleID;
 		
 		if( m_Client != null )
-			m_Client.SendProtoBuf<PBMessage.GM_Request>( (int)GameMessage.GM_GET_LIMIT_ACTIVITY_LIST, data );
+			m_Client.SendProtoBuf<PBMessage.GM_Request>( (int)GameMessage.GM_GET_LIMIT_ACTIVITY_LIST_REQUEST, data );
 	}
 	
 	void RequestLimitActivity( int activityid )
@@ -128,7 +128,7 @@ public class LimitedActivity_Model : BaseModel
 		PBMessage.GM_Request data = new PBMessage.GM_Request();
 		data.request = activityid;
 		if( m_Client != null )
-			m_Client.SendProtoBuf<PBMessage.GM_Request>( (int)GameMessage.GM_LIMIT_ACTIVITY, data );
+			m_Client.SendProtoBuf<PBMessage.GM_Request>( (int)GameMessage.GM_LIMIT_ACTIVITY_REQUEST, data );
 	} 
 	
 	void OnRecvMessage( FallenTitan.FTGameClient client, GTNetPacket packet )

@@ -5,6 +5,8 @@ using System.Text;
 using PBMessage;
 using FallenTitan;
 
+// Repeats ActivityEnum of ActivityEnum.cs with other values; that copy is built (the lover guide's id 500 is its AE_LAFUER).
+#if UNUSED_DUPLICATE
 public enum ActivityEnum
 {
 	AE_LAFUER = 101 ,//勒芙的困惑
@@ -15,6 +17,7 @@ public enum ActivityEnum
 	AE_THREE_VS_THREE = 106,//3v3
 	AE_DAVIL_FIGHT = 107,//魔王副本
 }
+#endif
 public class LimitedAcitvity_UpdateView : MonoBehaviour {
 
 	private Dictionary<LimitedActivity_Layer, Dictionary<int, LimitedActivity_Detail> > m_activity_data_list;

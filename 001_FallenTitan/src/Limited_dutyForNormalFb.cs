@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Collections;
-using SyviRio;
 
 /// <summary>
 /// Tracks one optional timed challenge for a normal dungeon stage, shows its progress and fills

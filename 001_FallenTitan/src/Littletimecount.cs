@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using SyviRio;
 
 /// <summary>
 /// Two-digit countdown from 60 that steps once a second and asks the parent Boxfb_result to change

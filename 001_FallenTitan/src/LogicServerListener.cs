@@ -1,11 +1,8 @@
 using UnityEngine;
 
-using ClientCommon;
 using FallenTitan;
 using ZalveFen;
 using System;
-using GameUI;
-using ZalveFen.Protocol;
 
 
 //  这个类是建立逻辑服务器的监听，当错误消息返回时重新连接

@@ -125,7 +125,7 @@ public class LoginModel : BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Login);
         if (client != null)
         {
-            client.SendProtoBuf<GM_VerifyVersion>((int)GameMessage.GM_VERSION, cmd);
+            client.SendProtoBuf<GM_VerifyVersion>((int)GameMessage.GM_VERIFY_VERSION, cmd);
         }
     }
 
@@ -174,7 +174,7 @@ public class LoginModel : BaseModel
         if (client != null)
         {
             client.SendProtoBuf<GM_AccountRequest>((int)GameMessage.GM_ACCOUNT_VERIFY, cmd);
-            client.SendMessageEmpty((int)GameMessage.GM_IS_EXAMINATION);
+            client.SendMessageEmpty((int)GameMessage.GM_IS_EXAMINATION_REQUEST);
         }
     }
 
@@ -266,7 +266,7 @@ public class LoginModel : BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Login);
         if (client != null)
         {
-            client.SendProtoBuf<GM_RoleIdRequest>((int)GameMessage.GM_AREAACCOUNT_INFO, cmd);
+            client.SendProtoBuf<GM_RoleIdRequest>((int)GameMessage.GM_AREAACCOUNT_INFO_REQUEST, cmd);
         }
     }
 

@@ -1,5 +1,4 @@
 using System;
-using uLink;
 using ZalveFen;
 using PBMessage;
 using ProtoBuf;

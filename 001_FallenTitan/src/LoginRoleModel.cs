@@ -290,7 +290,7 @@ public class LoginRoleModel : BaseModel
         FTGameClient logic_client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (logic_client != null)
         {
-            logic_client.SendProtoBuf<PBMessage.GMRoleListRequest>((int)GameMessage.GM_ROLELIST, msg);
+            logic_client.SendProtoBuf<PBMessage.GMRoleListRequest>((int)GameMessage.GM_ROLELIST_REQUEST, msg);
         }
     }
 

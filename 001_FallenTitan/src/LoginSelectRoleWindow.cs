@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using SimpleJSON;
-using uLink;
 using PBMessage;
 using ZalveFen;
 using FallenTitan;

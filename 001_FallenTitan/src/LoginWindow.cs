@@ -1,6 +1,4 @@
 using UnityEngine;
-using SimpleJSON;
-using uLink;
 using ZalveFen;
 
 public class LoginWindow : GTWindow

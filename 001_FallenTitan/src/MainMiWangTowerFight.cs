@@ -110,7 +110,7 @@ public class MainMiWangTowerFight : IMainState
 
     private void CloseWindow(GTWindow window)
     {
-        Scene scene = FTCharacterManager.GetManager().GetScene();
+        GTScene scene = FTCharacterManager.GetManager().GetScene();
     }
 
     private void OpenMiWangCallBack(GTWindow window)

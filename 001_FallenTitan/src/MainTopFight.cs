@@ -77,19 +77,19 @@ public class MainTopFight : IMainState
 
         // Professions are grouped in threes, each group sharing one icon, profession_1 to
         // profession_4.
-        if (profNumber == (int)Profession.Warrior || profNumber == (int)Profession.HotStep || profNumber == (int)Profession.Role)
+        if (profNumber == (int)Profession.P_WARRIOR || profNumber == (int)Profession.P_FIGHTGOD || profNumber == (int)Profession.P_MADWARRIOR)
         {
             returnString = "profession_1";
         }
-        else if (profNumber == (int)Profession.Mallet || profNumber == (int)Profession.Cannon || profNumber == (int)Profession.Handgun)
+        else if (profNumber == (int)Profession.P_MAGE || profNumber == (int)Profession.P_ICEMAGE || profNumber == (int)Profession.P_FIREMAGE)
         {
             returnString = "profession_2";
         }
-        else if (profNumber == (int)Profession.GreatSword || profNumber == (int)Profession.Sword || profNumber == (int)Profession.Halbert)
+        else if (profNumber == (int)Profession.P_ARCHER || profNumber == (int)Profession.P_MAGICMAN || profNumber == (int)Profession.P_RANGER)
         {
             returnString = "profession_3";
         }
-        else if (profNumber == (int)Profession.Ordonnanz || profNumber == (int)Profession.RailGun || profNumber == (int)Profession.Gun)
+        else if (profNumber == (int)Profession.P_SAINTS || profNumber == (int)Profession.P_LIGHTKNIGHTS || profNumber == (int)Profession.P_DARKKNIGHTS)
         {
             returnString = "profession_4";
         }

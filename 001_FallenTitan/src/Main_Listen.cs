@@ -727,14 +727,14 @@ public class Main_Listen : MonoBehaviour
         Main_Task[] tasks = transform.Find("Camera/Panel/majorCity/left/area/bottom/taskPanel/allTask").GetComponentsInChildren<Main_Task>();
         foreach (Main_Task single in tasks)
         {
-            if (single.task.m_Category == 0 && single.task.m_State == (uint)PBMessage.Task_State.Accomplished)
+            if (single.task.m_Category == 0 && single.task.m_State == (uint)Task_State.Accomplished)
             {
                 guide.is_star = true;
                 guide.task_step = 0;
                 guide.type = GuideType.TaskNpc;
                 DisplayGuide(true);
             }
-            else if (single.task.m_Category == 0 && single.task.m_State == (uint)PBMessage.Task_State.Has_Accepted)
+            else if (single.task.m_Category == 0 && single.task.m_State == (uint)Task_State.Has_Accepted)
             {
                 guide.is_star = true;
                 guide.task_step = 0;

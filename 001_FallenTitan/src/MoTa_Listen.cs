@@ -1,5 +1,4 @@
 using UnityEngine;
-using JsonFx.Json;
 
 using FallenTitan;
 using PBMessage;

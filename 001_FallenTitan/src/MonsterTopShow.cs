@@ -1,5 +1,4 @@
 using UnityEngine;
-using FallenTitan_Data;
 using FallenTitan;
 public class MonsterTopShow : TopShow
 {

@@ -1,7 +1,5 @@
 using FallenTitan;
 using ZalveFen;
-using JsonFx;
-using JsonFx.Json;
 using PBMessage;
 using System;
 using System.Collections;

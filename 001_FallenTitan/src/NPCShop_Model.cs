@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using FallenTitan;
 using PBMessage;
-using Newbie;
 using ZalveFen;
 using ProtoBuf;
 
@@ -68,7 +67,7 @@ public class NPCShop_Model:BaseModel {
 		request.shoptype = m_npcshop_info.npcshop_type;
 		
 		if (m_Client != null) {
-			m_Client.SendProtoBuf<GM_NpcShopOLRequest>((int)GameMessage.MS_NPC_OBJECTLIST_REQUEST_1607, request);
+			m_Client.SendProtoBuf<GM_NpcShopOLRequest>((int)GameMessage.GM_GET_NPC_OBJECTLIST_REQUEST_FROM_CLIENT, request);
 		}
 		
 	}
@@ -77,7 +76,7 @@ public class NPCShop_Model:BaseModel {
 	{
 		m_Client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
 		if (m_Client != null) {
-			m_Client.SendMessageEmpty((ushort)GameMessage.GM_NPC_SELLLIST_REQUEST);
+			m_Client.SendMessageEmpty((ushort)GameMessage.GM_GS_GET_NPC_SELL_LIST_REQUEST_FROM_CLIENT);
 		}
 	}
 	
@@ -100,7 +99,7 @@ public class NPCShop_Model:BaseModel {
 		request.npcid=redata.npcid;
 		request.subkind=redata.subkind;
 		if (m_Client != null) {
-			m_Client.SendProtoBuf<GM_NpcShop_BuyObjectPack>((int)GameMessage.GM_NPC_BUY_REQUEST, request);
+			m_Client.SendProtoBuf<GM_NpcShop_BuyObjectPack>((int)GameMessage.GM_GS_GET_NPC_BUY_REQUEST_FROM_CLIENT, request);
 		}
 	}
 	void RequestSellObject(NpcShop_SellObjectPack redata)
@@ -116,7 +115,7 @@ public class NPCShop_Model:BaseModel {
 		request.npcid=m_npcshop_info.npc_id;
 		request.subkind=redata.subkind;
 		if (m_Client != null) {
-			m_Client.SendProtoBuf<GM_NpcShop_SellObjectPack>((int)GameMessage.GM_NPC_SELL_REQUEST, request);
+			m_Client.SendProtoBuf<GM_NpcShop_SellObjectPack>((int)GameMessage.GM_GS_GET_NPC_SELL_REQUEST_FROM_CLIENT, request);
 		}
 	}
 	//快速出售物品
@@ -132,7 +131,7 @@ public class NPCShop_Model:BaseModel {
 				// actually sent.
 				tempsalepack.list.Add(datalist.list[i]);
 			}
-			m_Client.SendProtoBuf<GM_NpcShop_QuickSellPack>((int)GameMessage.GM_QUICK_SELL, datalist);
+			m_Client.SendProtoBuf<GM_NpcShop_QuickSellPack>((int)GameMessage.GM_QUICK_SELL_REQUEST, datalist);
 		}
 	}
 	void RequestRepairAllEquipInfo()
@@ -142,7 +141,7 @@ public class NPCShop_Model:BaseModel {
 		request.roleId=FTPlayerLocal.roleInfo.m_RoleID;
 		if(m_Client!=null)
 		{
-			m_Client.SendProtoBuf<GM_RoleIdRequest>((int)GameMessage.GM_REQ_FIXABLE_EQUIP_DUR,request);
+			m_Client.SendProtoBuf<GM_RoleIdRequest>((int)GameMessage.GM_REPAIR_ALL_REQUEST,request);
 		}
 	}
 	void RequestRepairAllObject()
@@ -152,7 +151,7 @@ public class NPCShop_Model:BaseModel {
 		request.roleId=FTPlayerLocal.roleInfo.m_RoleID;		
 		if(m_Client!=null)
 		{
-			m_Client.SendProtoBuf<GM_RoleIdRequest>((int)GameMessage.GM_REQ_FIXALL_EQUIP_DUR, request);
+			m_Client.SendProtoBuf<GM_RoleIdRequest>((int)GameMessage.GM_ENSURE_REPAIR_ALL_REQUEST, request);
 		}
 	}
 	void RequestRepairSingleEquip()
@@ -162,7 +161,7 @@ public class NPCShop_Model:BaseModel {
 		request.roleId=FTPlayerLocal.roleInfo.m_RoleID;
 		if(m_Client!=null)
 		{
-			m_Client.SendProtoBuf<GM_RoleIdRequest>((int)GameMessage.GM_REQ_FIXALL_SINGLE_EQUIP_DUR,request);
+			m_Client.SendProtoBuf<GM_RoleIdRequest>((int)GameMessage.GM_REPAIR_SINGLE_REQUEST,request);
 		}
 	}
 	void RequestRepairEnsureSingleEquip(GM_SingleList singlelist)
@@ -175,7 +174,7 @@ public class NPCShop_Model:BaseModel {
 		m_Client=FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
 		if(m_Client!=null)
 		{
-			m_Client.SendProtoBuf<GM_SingleList>((int)GameMessage.GM_REQ_SINGLE_EQUIP_FIX,singlelist);
+			m_Client.SendProtoBuf<GM_SingleList>((int)GameMessage.GM_ENSURE_REPAIR_SINGLE_REQUEST,singlelist);
 		}
 	}
 	void OnRecvMessage(FTGameClient client, GTNetPacket packet)

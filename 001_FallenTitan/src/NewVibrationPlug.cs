@@ -1,5 +1,4 @@
 using ZalveFen;
-using Assets.Scripts.UI;
 using System;
 using System.Xml;
 using UnityEngine;

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Mono.Data.Sqlite;
-using SyviRio;
 using ZalveFen;
 using System.Collections.Generic;
 

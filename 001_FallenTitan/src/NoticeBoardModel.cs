@@ -76,7 +76,7 @@ public class NoticeBoardModel: BaseModel
         m_Client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if(m_Client != null)
         {
-            m_Client.SendMessageEmpty((int)GameMessage.GM_OPEN_REWARDTASK_BOARD);
+            m_Client.SendMessageEmpty((int)GameMessage.GM_OPEN_REWARDTASK_BOARD_REQUEST);
         }
     }
     
@@ -85,7 +85,7 @@ public class NoticeBoardModel: BaseModel
         m_Client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if(m_Client != null)
         {
-            m_Client.SendProtoBuf<GM_TaskOperation>((int)GameMessage.GM_GET_TASK_REWARD, request_data);
+            m_Client.SendProtoBuf<GM_TaskOperation>((int)GameMessage.GM_GET_TASK_REWARD_REQUEST, request_data);
         }
     }
     
@@ -94,7 +94,7 @@ public class NoticeBoardModel: BaseModel
         m_Client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if(m_Client != null)
         {
-            m_Client.SendProtoBuf<GM_TaskOperation>((int)GameMessage.GM_DELETE_REWARDTASK, request_data);
+            m_Client.SendProtoBuf<GM_TaskOperation>((int)GameMessage.GM_DELETE_REWARDTASK_REQUEST, request_data);
         }
     }
     
@@ -103,7 +103,7 @@ public class NoticeBoardModel: BaseModel
         m_Client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if(m_Client != null)
         {
-            m_Client.SendProtoBuf<GM_TaskOperation>((int)GameMessage.GM_SPEEDUP_REWARDTASK, request_data);
+            m_Client.SendProtoBuf<GM_TaskOperation>((int)GameMessage.GM_SPEEDUP_REWARDTASK_REQUEST, request_data);
         }
     }
     

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Type_Global;
 using System.Collections;
 using System.Collections.Generic;
 using PBMessage;

@@ -1,6 +1,5 @@
 using UnityEngine;  
 using FallenTitan;
-using Localize;
 
 //use in window use
 public class NpcTypeWindow

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Utils;
 using ZalveFen;
 
 /// <summary>
@@ -15,7 +14,7 @@ public class OneGemstoneUI : MonoBehaviour {
     private UILabel LabelNum;
     private UITexture ItemImg;
     private UISprite backImg;
-    private CheckBox ckBox;
+    private UICheckbox ckBox;
 
     public TypeObj_Gemstone GetCurGemstone() 
     {
@@ -26,7 +25,7 @@ public class OneGemstoneUI : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
     {
-        ckBox = transform.GetComponent<CheckBox>();
+        ckBox = transform.GetComponent<UICheckbox>();
         LabelEff = transform.Find("LabelEff").GetComponent<UILabel>();
         LabelLevel = transform.Find("LabelLevel").GetComponent<UILabel>();
         LabelName = transform.Find("LabelName").GetComponent<UILabel>();

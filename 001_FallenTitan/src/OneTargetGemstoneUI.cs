@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Utils;
 using ZalveFen;
 
 /// <summary>
@@ -56,7 +55,7 @@ public class OneTargetGemstoneUI : MonoBehaviour
         
         if (gemstoneImg != null)
         {
-            CheckBox ckBox = transform.GetComponent<CheckBox>();
+            UICheckbox ckBox = transform.GetComponent<UICheckbox>();
 
             if (ckBox != null)
             {

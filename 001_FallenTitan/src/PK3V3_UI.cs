@@ -92,7 +92,7 @@ public class PK3V3_UI : MonoBehaviour
 
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         // Asks for the player's own score, place and kills; the answer arrives in MyInfoReturn.
-        client.SendMessageEmpty((int)GameMessage.GM_REQUEST_SINGLE_INFO);
+        client.SendMessageEmpty((int)GameMessage.GM_REQUEST_3V3SELFINFO);
     }
 
     // Update is called once per frame
@@ -162,7 +162,7 @@ public class PK3V3_UI : MonoBehaviour
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         _PK3V3Rank.rankliststart = StartPage;
         _PK3V3Rank.ranklistcount = EndPageCount;
-        client.SendProtoBuf<GM_Request3v3Rank>((int)GameMessage.GM_GET_3V3RANKING, _PK3V3Rank);
+        client.SendProtoBuf<GM_Request3v3Rank>((int)GameMessage.GM_REQUEST_3V3RANK_DATA, _PK3V3Rank);
     }
 
 

@@ -33,7 +33,7 @@ public class Panel_Change : MonoBehaviour
 
 	private TypeObj_Gemstone curStuffGemObj = null;
 	private TypeObj_Gemstone curTargetStone = null;
-	private CheckBox selectedGemUI = null;
+	private UICheckbox selectedGemUI = null;
 	private List<OneTargetGemstoneUI> listObjArr = new List<OneTargetGemstoneUI>();
 	private List<TypeObj_Gemstone> listDataArr = null;
 	private List<BagObject> listBagArr = null;
@@ -234,7 +234,7 @@ public class Panel_Change : MonoBehaviour
 						}
 						// The previous check is cleared first so only one row shows as checked at
 						// a time.
-						selectedGemUI = TarStoneUI.transform.GetComponent<CheckBox>();
+						selectedGemUI = TarStoneUI.transform.GetComponent<UICheckbox>();
 						selectedGemUI.isChecked = true;
 						curTargetStone = dataInfo;
 					}
@@ -286,7 +286,7 @@ public class Panel_Change : MonoBehaviour
 				if (selectedGemUI != null) {
 					selectedGemUI.isChecked = false;
 				}
-				selectedGemUI = obj.transform.GetComponent<CheckBox>();
+				selectedGemUI = obj.transform.GetComponent<UICheckbox>();
 				selectedGemUI.isChecked = true;
 				curTargetStone = curGemObj;
 

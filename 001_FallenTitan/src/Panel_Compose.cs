@@ -9,7 +9,7 @@ public class Panel_Compose : MonoBehaviour
 {
 	protected BaseModel model;
 	
-	private CheckBox CkBox1 = null;
+	private UICheckbox CkBox1 = null;
 	private List<GemstoneHoleBtn> gemBtnList = new List<GemstoneHoleBtn>();
 	private UILabel Label_Cost = null;
 	private UILabel Label_Name = null;
@@ -49,7 +49,7 @@ public class Panel_Compose : MonoBehaviour
 		}
 		btnMsg = transform.Find("ComposeFun/Btn_OKCompose").GetComponent<UIButtonScale>();
 		Btn_Img = transform.Find("ComposeFun/Btn_OKCompose/Btn_Img").GetComponent<UISprite>();
-		CkBox1 = transform.Find("ComposeFun/btnTable/btn1").GetComponent<CheckBox>();
+		CkBox1 = transform.Find("ComposeFun/btnTable/btn1").GetComponent<UICheckbox>();
 		Label_Cost = transform.Find("ComposeFun/Label_Cost").GetComponent<UILabel>();
 		Label_Name = transform.Find("ComposeFun/Label_Name").GetComponent<UILabel>();
 		if (Label_Name != null) {

@@ -46,7 +46,7 @@ public class Player : Character
         yield return FTSceneManager.GetManager().StartCoroutine(base.setupRole(parent));
         if (m_Animation != null)
         {
-            CharacterAnimation.EquipMotionType nextGroup = CharacterFashion.getWeaponMotionGroup(m_WeaponId);
+            EquipMotionType nextGroup = CharacterFashion.getWeaponMotionGroup(m_WeaponId);
             m_Animation.changeEquip(nextGroup);
         }
         // Fashion is built before the strengthen effect refresh so the effect attaches to the
@@ -87,12 +87,12 @@ public class Player : Character
         // A nonzero weapon fashion overrides the equipped weapon's look, so a new weapon id alone
         // does not change the model.
         bool isFashionWeapon = m_Fashion[(int)FashionPart.weapon] == 0 ? false : true;
-        CharacterAnimation.EquipMotionType prevGroup = m_Animation.currentMotionGroup;
+        EquipMotionType prevGroup = m_Animation.currentMotionGroup;
         // While mounted the motion group stays on the mount; setMount restores the weapon group on
         // dismount.
-        if (prevGroup != CharacterAnimation.EquipMotionType.MGT_Mount)
+        if (prevGroup != EquipMotionType.MGT_Mount)
         {
-            CharacterAnimation.EquipMotionType nextGroup = CharacterFashion.getWeaponMotionGroup(weaponId);
+            EquipMotionType nextGroup = CharacterFashion.getWeaponMotionGroup(weaponId);
             if (nextGroup != prevGroup)
             {
                 m_Animation.changeEquip(nextGroup);
@@ -116,17 +116,17 @@ public class Player : Character
 
     public void setMount(bool b)
     {
-        CharacterAnimation.EquipMotionType currentMotion = m_Animation.currentMotionGroup;
-        CharacterAnimation.EquipMotionType nextGroup;
+        EquipMotionType currentMotion = m_Animation.currentMotionGroup;
+        EquipMotionType nextGroup;
         // Toggles: when mounted it goes back to the weapon's group, otherwise it mounts; the
         // argument is not read.
-        if (currentMotion == CharacterAnimation.EquipMotionType.MGT_Mount)
+        if (currentMotion == EquipMotionType.MGT_Mount)
         {
             nextGroup = CharacterFashion.getWeaponMotionGroup(m_WeaponId);
         }
         else
         {
-            nextGroup = CharacterAnimation.EquipMotionType.MGT_Mount;
+            nextGroup = EquipMotionType.MGT_Mount;
         }
         m_Animation.changeEquip(nextGroup);
     }
@@ -190,7 +190,7 @@ public class Player : Character
             FashionPart part = (FashionPart)(i);
             if (part == FashionPart.weapon)
             {
-                CharacterAnimation.EquipMotionType mg = CharacterFashion.getWeaponMotionGroup(m_WeaponId);
+                EquipMotionType mg = CharacterFashion.getWeaponMotionGroup(m_WeaponId);
                 bool isFashion = false;
                 int weaponId = m_WeaponId;
                 // A nonzero fashion weapon id replaces the equipped weapon id and is looked up in
@@ -234,13 +234,13 @@ public class Player : Character
         }
     }
 
-    private string getWeaponModel(int weaponId, CharacterAnimation.EquipMotionType motionGroup, bool isFashion)
+    private string getWeaponModel(int weaponId, EquipMotionType motionGroup, bool isFashion)
     {
         // Id 0 means no weapon; double-hand groups use default2 and every other group uses
         // default1.
         if (weaponId == 0)
         {
-            if (motionGroup == CharacterAnimation.EquipMotionType.MGT_DoubleHand)
+            if (motionGroup == EquipMotionType.MGT_DoubleHand)
             {
                 return "weapon_default2";
             }
@@ -265,7 +265,7 @@ public class Player : Character
         // A missing table row falls back to the same defaults as id 0.
         if (string.IsNullOrEmpty(model))
         {
-            if (motionGroup == CharacterAnimation.EquipMotionType.MGT_DoubleHand)
+            if (motionGroup == EquipMotionType.MGT_DoubleHand)
             {
                 return "weapon_default2";
             }
@@ -277,7 +277,7 @@ public class Player : Character
         return model;
     }
 
-    private IEnumerator changeWeponFashion(GameObject obj,int id, CharacterAnimation.EquipMotionType motionGroup, bool isFashion)
+    private IEnumerator changeWeponFashion(GameObject obj,int id, EquipMotionType motionGroup, bool isFashion)
     {
         string modelName = getWeaponModel(id, motionGroup, isFashion);
         string resName = fbxPath() + getAssertName() + "/fashion/" + modelName + ".prefab";
@@ -313,8 +313,8 @@ public class Player : Character
         {
             return part.ToString() + "_default";
         }
-        CharacterAnimation.EquipMotionType currentMotion = m_Animation.currentMotionGroup;
-        if (currentMotion == CharacterAnimation.EquipMotionType.MGT_DoubleHand)
+        EquipMotionType currentMotion = m_Animation.currentMotionGroup;
+        if (currentMotion == EquipMotionType.MGT_DoubleHand)
         {
             return "weapon_default2";
         }

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System;
 using UnityEngine;
 using FallenTitan;
-using JsonFx.Json;
 
 /// <summary>
 /// Singleton that owns every bag; at most one bag per BagType is kept, and lookups walk the list in

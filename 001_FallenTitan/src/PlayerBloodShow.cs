@@ -1,6 +1,5 @@
 using UnityEngine;
 using FallenTitan;
-using FallenTitan_Data;
 /// <summary>
 /// Top shows the current hp at once. Mid lags for 0.5 s, then drains at 70 units per second down to
 /// top, which gives a trailing damage effect.
@@ -101,7 +100,7 @@ public class PlayerBloodShow : MonoBehaviour {
         m_Monster = owner;
     }
 
-    void onHpChange(FallenTitan.EventId eveId, FallenTitan.EventBase eveData)
+    void onHpChange(EventId eveId, EventBase eveData)
     {
         float s = (float)m_Monster.details.hp / (float)m_Monster.details.maxHp;
         if (s > 1f)

@@ -257,7 +257,7 @@ public class PlayerDetail : MonoBehaviour
         {
             if (FTSceneManager.GetManager() != null && FTSceneManager.GetManager().getMainScene() != null)
             {
-				FTMainScene mainScene = FTSceneManager.GetManager().getMainScene ();
+				FTSceneMain mainScene = FTSceneManager.GetManager().getMainScene ();
                 // In a city scene health always shows as full, whatever the current value.
                 if (mainScene.type == SceneType.ST_City)
                     hpLabel.text = GetBlood(maxHp, maxHp);

@@ -1,6 +1,5 @@
 using UnityEngine;
 using FallenTitan;
-using SoundEngine;
 
 /// <summary>
 /// Shows the role's currencies and points, refreshing when the role's base info changes.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using JaldeLio.Table;
 
 public class PublicModel : MonoBehaviour
 {
@@ -11,7 +10,7 @@ public class PublicModel : MonoBehaviour
     /// </summary>
     public static bool ComparePosition(uint typeid, int position, int packid)
     {
-        if (packid == (int)ItemSender.BP_EQUIP)
+        if (packid == (int)BagType.BT_Dress)
         {
             localItem temp_item;
             // The row is not closed after the read on either branch.

@@ -83,7 +83,7 @@ public class RankModel:BaseModel
     void SendRequestUnionInfo()
     {
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
-        client.SendMessageEmpty((int)GameMessage.GM_REQUEST_MY_GANG_INFO);
+        client.SendMessageEmpty((int)GameMessage.GM_OPEN_GANG_REQUEST);
     }
 
     /// <summary>

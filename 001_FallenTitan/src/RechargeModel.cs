@@ -134,7 +134,7 @@ public class RechargeModel : BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
         {
-            client.SendProtoBuf((int)GameMessage.GM_CREATE_PAYMENT, sendPack);
+            client.SendProtoBuf((int)GameMessage.GM_CREATE_PAYMENT_REQUEST, sendPack);
 
             // The loading indicator times out after 5 and then stops itself, so it does not block
             // the screen if no reply arrives.
@@ -182,7 +182,7 @@ public class RechargeModel : BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
         {
-            client.SendProtoBuf((int)GameMessage.GM_APPSTORE_VERIFY_ORDER, sendPack);
+            client.SendProtoBuf((int)GameMessage.GM_APPSTORE_VERIFY_ORDER_REQUEST, sendPack);
         }
     }
 

@@ -15,9 +15,9 @@ public class RecordChat_Model : BaseModel {
 	private RecordChatServer recordServer;
 	/// <summary>
 	/// Only these replies are routed to OnRecvMessage; OnRecvMessage acts only on
-	/// GM_READ_AUDIO_RETURN, so GM_GET_AUDIO_RETURN is received but ignored there.
+	/// GM_READ_AUDIO_RETURN, so GM_SEND_AUDIO_RETURN is received but ignored there.
 	/// </summary>
-	private static int[] COMMANDS = {(int)GameMessage.GM_GET_AUDIO_RETURN, (int)GameMessage.GM_READ_AUDIO_RETURN};
+	private static int[] COMMANDS = {(int)GameMessage.GM_SEND_AUDIO_RETURN, (int)GameMessage.GM_READ_AUDIO_RETURN};
 
 	public RecordChat_Model():base(ModelManager.Model_Type.Model_RecordChat) {
 		
@@ -48,8 +48,8 @@ public class RecordChat_Model : BaseModel {
 		FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
 		if (client != null)
 		{	
-			client.RegisterMessageHandler((int)GameMessage.GM_USERDATA_RETURN, returnAudioIpResult);
-			client.SendMessageEmpty((int)GameMessage.GM_USERDATA);
+			client.RegisterMessageHandler((int)GameMessage.GM_AUDIO_SERVERIP_RETURN, returnAudioIpResult);
+			client.SendMessageEmpty((int)GameMessage.GM_AUDIO_SERVERIP_REQUEST);
 		}
 	}
 
@@ -148,7 +148,7 @@ public class RecordChat_Model : BaseModel {
 		FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.RecordChat);
 		if (client != null && ChannelManage.GetInterface().is_connect)
 		{	
-			client.SendProtoBuf<GM_SendAudio>( (int)GameMessage.GM_SEND_AUDIO, sendAudio );
+			client.SendProtoBuf<GM_SendAudio>( (int)GameMessage.GM_SEND_AUDIO_REQUEST, sendAudio );
 		}
 		else
 		{
@@ -162,7 +162,7 @@ public class RecordChat_Model : BaseModel {
 		FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.RecordChat);
 		if (client != null && ChannelManage.GetInterface().is_connect)
 		{	
-			client.SendProtoBuf<GM_ReadAudio>((int)GameMessage.GM_READ_AUDIO, readAudio);
+			client.SendProtoBuf<GM_ReadAudio>((int)GameMessage.GM_READ_AUDIO_REQUEST, readAudio);
 		}
 		else
 		{
@@ -188,7 +188,7 @@ public class RecordChat_Model : BaseModel {
 		FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.RecordChat);
 		if (client != null)
 		{	
-			client.SendMessage( (int)GameMessage.GM_SEND_AUDIO_ADDITIONAL, record_org_data );
+			client.SendMessage( (int)GameMessage.GM_SEND_AUDIO_CONTENT_REQUEST, record_org_data );
 		}
 	}
 	

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using ZalveFen;
 using FallenTitan;
-using EventId = ClientEvent.EventId;
-using UseDrugBottleEvent = ClientEvent.UseDrugBottleEvent;
 /// <summary>
 /// Singleton that maps each server use-result code to its handlers and keeps the last GoodsInfo
 /// dispatched, which the confirm dialogs later read back through ObjInfo.

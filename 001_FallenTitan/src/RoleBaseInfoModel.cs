@@ -1,9 +1,6 @@
 using UnityEngine;
 using FallenTitan;
-using User.InventoryUI;
 using PBMessage;
-using PBMessageSerializer;
-using MathLib;
 using ZalveFen;
 
 ////////////////////////////////////////////////////////////////////////////////

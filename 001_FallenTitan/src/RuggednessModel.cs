@@ -1,6 +1,4 @@
 using UnityEngine;
-using CKSZT_Client;
-using CKSZT;
 using PBMessage;
 /// <summary>
 /// A model with no behaviour beyond BaseModel, built with its model id.

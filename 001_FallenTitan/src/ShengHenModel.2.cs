@@ -272,7 +272,7 @@ public class ShengHenModel : BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
         {
-            client.SendProtoBuf<PBMessage.GM_AngelBless>((int)GameMessage.GM_BLESS, msg);
+            client.SendProtoBuf<PBMessage.GM_AngelBless>((int)GameMessage.GM_BLESS_REQUEST, msg);
         }
     }
 
@@ -364,7 +364,7 @@ public class ShengHenModel : BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
         {
-            client.SendProtoBuf<PBMessage.GM_LockBless>((int)GameMessage.GM_LOCK_BLESS, msg);
+            client.SendProtoBuf<PBMessage.GM_LockBless>((int)GameMessage.GM_LOCK__BLESS, msg);
         }
     }
 
@@ -379,7 +379,7 @@ public class ShengHenModel : BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
         {
-            client.SendProtoBuf<PBMessage.GM_UnLockBless>((int)GameMessage.GM_UNLOCK_BLESS, msg);
+            client.SendProtoBuf<PBMessage.GM_UnLockBless>((int)GameMessage.GM_UNLOCK__BLESS, msg);
         }
     }
 
@@ -394,7 +394,7 @@ public class ShengHenModel : BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
         {
-            client.SendProtoBuf<PBMessage.GM_AngelBless>((int)GameMessage.GM_DEBRISEXCHANGE_REQUEST, msg);
+            client.SendProtoBuf<PBMessage.GM_AngelBless>((int)GameMessage.GM_REQUEST_DEBRISEXCHAGELIST, msg);
         }
     }
 

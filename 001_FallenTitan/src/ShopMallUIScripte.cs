@@ -474,7 +474,7 @@ public class ShopMallUIScripte : MonoBehaviour
     IEnumerator setTexture()
     {
         UITexture Textrue = transform.Find("Camera/Anchor/Panel/rightPanel/fashion_panel/Hero/3DModel").GetComponent<UITexture>();
-        yield return StartCoroutine(crateTexture.ChangeMode(((FallenTitan.Profession)FallenTitan.FTPlayerLocal.roleInfo.m_profession)));
+        yield return StartCoroutine(crateTexture.ChangeMode(((Profession)FallenTitan.FTPlayerLocal.roleInfo.m_profession)));
         yield return StartCoroutine(crateTexture.setTexture(Textrue));
     }
 }

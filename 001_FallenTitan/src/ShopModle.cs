@@ -433,7 +433,7 @@ public class ShopModle : BaseModel
         FTGameClient pClient = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if(pClient != null)
         {
-            pClient.SendProtoBuf<GM_ShopScoreRecordType>((uint)GameMessage.GM_GET_SCORERECORD, temp);
+            pClient.SendProtoBuf<GM_ShopScoreRecordType>((uint)GameMessage.GM_REQUEST_SCORERECORD, temp);
         }
     }
 

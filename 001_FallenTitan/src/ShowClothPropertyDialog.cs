@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using JaldeLio.Table;
 
 /// <summary>  
 /// 衣服显示的属性  

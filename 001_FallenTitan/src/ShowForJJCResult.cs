@@ -1,5 +1,4 @@
 using UnityEngine;
-using SyviRio;
 using ZalveFen;
 
 /// <summary>

@@ -43,7 +43,7 @@ public class ShowLarfulRank  : MonoBehaviour  {
     {
         // This scans the FRIENDLIST category by playerid rather than looking up the key, so a
         // match is found whatever the dictionary is keyed by.
-        Dictionary<int, FriendData> friends = FriendManager.GetInstance().GetFriendInfo((int)FriendCategory.FRIENDLIST);
+        Dictionary<int, FriendData> friends = FriendManager.GetInstance().GetFriendInfo((int)Friend_layer.MyFriend);
         if (null == friends || friends.Count == 0)
             return false;
         foreach (KeyValuePair<int, FriendData> kv in friends)

@@ -2,11 +2,8 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-using Mono.Data.Sqlite;
 using ZalveFen;
 using FallenTitan;
-using StableGoodsId = Local_Type_Object.StableGoodsId;
-using FunctionButton = UtilityDialog.FunctionButton;
 
 /// <summary>
 /// Item detail popup: icon, name, binding, level, sale price, how to obtain, related guides, and

@@ -41,7 +41,7 @@ public class ShowMaterialProperyDialog : UtilityDialogController
     {
         if (to == null)
             return;
-        dot = DisplayObjectType.typeObject;
+        dot = UtilityDialog.DisplayObjectType.typeObject;
         DicBtn = dicBtn;
         if (Dialog)
         {

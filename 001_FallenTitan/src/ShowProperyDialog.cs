@@ -1,7 +1,5 @@
 using UnityEngine;
 using ZalveFen;
-using GoodsInfo =ItemInfo.GoodsInfo;
-using UtilityTools;
 
 /// <summary>
 /// Singleton controller for the equipment detail popup; like the material popup, it refreshes an
@@ -31,7 +29,7 @@ public class ShowProperyDialog : UtilityDialogController
     {
         if (gmid < 0)
             return;
-        dot = DisplayObjectType.gmid;
+        dot = UtilityDialog.DisplayObjectType.gmid;
         DicBtn = dicBtn;
         if (Dialog)
         {
@@ -57,7 +55,7 @@ public class ShowProperyDialog : UtilityDialogController
         if (gmid < 0)
             return;
 
-        dot = DisplayObjectType.gmid;
+        dot = UtilityDialog.DisplayObjectType.gmid;
         DicBtn = dicBtn;
         if (Dialog)
         {

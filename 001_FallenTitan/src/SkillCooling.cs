@@ -2,7 +2,6 @@ using UnityEngine;
 using PBMessage;
 using FallenTitan;
 using ZalveFen;
-using Skill;
 
 class SkillCooling
 {

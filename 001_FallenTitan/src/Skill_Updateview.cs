@@ -327,7 +327,7 @@ public class Skill_Updateview : MonoBehaviour
             if (temp)
             {
                 NewGuidanceManage.GetInterface().nofityFinishGuide(getguide);
-                ClientEvent.singleton().sendEvent(UI.EventId.HiddenHalleGuide, new UnlockSystemType(26));
+                ClientEvent.singleton().sendEvent(EventId.HiddenHalleGuide, new UnlockSystemType(26));
                 PlayerSkillManager.GetManager().SetSkillposByID(skillid);
                 if (getguide == NewGuidelines.NG_SkillUpgrade)//如果是主动技能。开启被动技能
                 {
@@ -1071,7 +1071,7 @@ public class Skill_Updateview : MonoBehaviour
     private void OpenRetsetSkillDialog(string words)
     {
         // 获取技能界面的窗口对象。
-        ZalveFen.GTScene m_scene = ZalveFen.GTSceneManager.GetManager().GetCurrentScene();
+        GTScene m_scene = ZalveFen.GTSceneManager.GetManager().GetCurrentScene();
         ZalveFen.GTWindowManager.DialogBox(m_scene, words, GTDialog.DialogStyle.OKCancel,OnClickedOk);
     }
     //重置技能回调

@@ -402,7 +402,7 @@ public class Smithy_Model : BaseModel
 			sendPackNum++;
 			GM_ReinforceTransfer send = new GM_ReinforceTransfer();
 			send.targmid = gmid;
-			client.SendProtoBuf<GM_ReinforceTransfer>((int)GameMessage.GM_Reinforce_Transfer, send);
+			client.SendProtoBuf<GM_ReinforceTransfer>((int)GameMessage.GM_REINFORCE_TRANSFER, send);
 		}
 	}
 
@@ -435,7 +435,7 @@ public class Smithy_Model : BaseModel
         if (client == null)
             return;
         sendPackNum++;
-        client.SendMessageEmpty((int)GameMessage.GM_IntensifyAttribute_Open_Request);
+        client.SendMessageEmpty((int)GameMessage.GM_IntensifyAttribute_Open);
     }
 
     // 升级玩家一条的属性
@@ -452,7 +452,7 @@ public class Smithy_Model : BaseModel
         else
             send.type = 0;
         send.attrIndex = index;
-        client.SendProtoBuf<GM_IntensifyAttribute_Request>((int)GameMessage.GM_IntensifyAttribute_Request, send);
+        client.SendProtoBuf<GM_IntensifyAttribute_Request>((int)GameMessage.GM_IntensifyAttribute, send);
     }
 
     void OnRecvMessage(FTGameClient client, GTNetPacket packet)
@@ -530,7 +530,7 @@ public class Smithy_Model : BaseModel
 			GM_ReinforceTicket send = new GM_ReinforceTicket();
 			send.tickid = ticketGmid;
 			send.equipid = equipGmid;
-			client.SendProtoBuf<GM_ReinforceTicket>((int)GameMessage.GM_SMITHY_REINFORCE_TICKET_REQUEST, send);
+			client.SendProtoBuf<GM_ReinforceTicket>((int)GameMessage.GM_SMITHY_REINFORCE_TICKET, send);
 		}
 
     }
@@ -559,7 +559,7 @@ public class Smithy_Model : BaseModel
             GM_FashionCompose compose = new GM_FashionCompose();
             compose.agmid = gridList[0].gmid;
             compose.bgmid = gridList[1].gmid;
-            client.SendProtoBuf<GM_FashionCompose>((int)GameMessage.GM_FASHION_COMPOSE_REQUEST, compose);
+            client.SendProtoBuf<GM_FashionCompose>((int)GameMessage.GM_FASHION_COMPOSE, compose);
         }
     }
 
@@ -574,7 +574,7 @@ public class Smithy_Model : BaseModel
         {
             GM_EquipCompose compose = new GM_EquipCompose();
             compose.dsttype = typeId;
-            client.SendProtoBuf<GM_EquipCompose>((int)GameMessage.GM_EQUIP_COMPOSE_REQUEST, compose);
+            client.SendProtoBuf<GM_EquipCompose>((int)GameMessage.GM_EQUIP_COMPOSE, compose);
         }
     }
 

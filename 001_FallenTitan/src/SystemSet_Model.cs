@@ -3,7 +3,6 @@ using System.Text;
 using UnityEngine;
 using ZalveFen;
 using FallenTitan;
-using FallenTitan.Items;
 using PBMessage;
 
 public class SystemSet_Model : BaseModel {

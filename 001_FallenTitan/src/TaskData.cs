@@ -374,7 +374,7 @@ public class TaskData
         {
             // If m_drama is null, Insert throws here.
             string text = task.m_drama;
-            if (task.m_State == (int)TaskState.TASK_STATE_FINISH)
+            if (task.m_State == (int)Task_State.Accomplished)
                 text = text.Insert(0, finished_color);
             else
                 text = text.Insert(0, unfinished_color);
@@ -422,8 +422,8 @@ public class TaskData
                 }
                 // Tasks that are started or finished count as accepted. Every other state goes to
                 // the not-accepted group, keyed by category.
-                if (task.m_State == (int)TaskState.TASK_STATE_START ||
-                    task.m_State == (int)TaskState.TASK_STATE_FINISH)
+                if (task.m_State == (int)Task_State.Has_Accepted ||
+                    task.m_State == (int)Task_State.Accomplished)
                 {
                     if (m_accepted_task.ContainsKey(task.m_Category))
                     {

@@ -248,7 +248,7 @@ public class TaskManageEnvent : MonoBehaviour
         PlayAudio(true);
         this.m_select_big_obj = obj.transform.gameObject;
         GuidetrueOrfalse(obj);
-        CheckBox checkbox = obj.GetComponent<CheckBox>();
+        UICheckbox checkbox = obj.GetComponent<UICheckbox>();
         ChangeSprite(checkbox.isChecked);
     }
     void ChangeTrigonSprite(bool is_spread)
@@ -584,7 +584,7 @@ public class TaskManageEnvent : MonoBehaviour
             FTFunctionClass.ChangeSprite(obj.transform, "Sprite", "txt_" + (task.m_State - 1) + "_" + task.m_Category);
         }
 
-        if (task.m_State != (uint)GMTaskState.GM_TASK_STATE_CAN_ACCEPT)
+        if (task.m_State != (uint)Task_State.No_Accept)
         {
             FTFunctionClass.ChangeSprite(obj.transform, "Sprite_1", "txt" + (task.m_State));
         }

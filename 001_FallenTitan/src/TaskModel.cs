@@ -122,7 +122,7 @@ public class TaskModel : BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
         {
-            client.SendProtoBuf((ushort)GameMessage.GM_ROLE_ACCEPT_TASK, accept);
+            client.SendProtoBuf((ushort)GameMessage.GM_ROLE_ACCEPT_TASK_REQUEST, accept);
         }
     }
     /// <summary>
@@ -180,7 +180,7 @@ public class TaskModel : BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
         {
-            client.SendProtoBuf((ushort)GameMessage.GM_Battle_PVE_Request, fbreq);
+            client.SendProtoBuf((ushort)GameMessage.GM_REQUEST_PVEBATTLE, fbreq);
         }
     }
     void SendChartWithSever(int npcid)
@@ -254,7 +254,7 @@ public class TaskModel : BaseModel
                         {
                             // A result byte of 0 means success. The task is marked started, and
                             // AllocTask in SendUpdateData then moves it into the accepted group.
-                            m_task_data.m_all_task[index_accept].m_State = (uint)TaskState.TASK_STATE_START;
+                            m_task_data.m_all_task[index_accept].m_State = (uint)Task_State.Has_Accepted;
 
                             updateView("updateAcceptTask", 0);
                             break;
@@ -276,11 +276,11 @@ public class TaskModel : BaseModel
                     {
                         if (task_finsh.m_GMID == result_finsh.m_TaskID)
                         {
-                            m_task_data.m_all_task[index_finsh].m_State = (uint)TaskState.TASK_STATE_FINISH;
+                            m_task_data.m_all_task[index_finsh].m_State = (uint)Task_State.Accomplished;
                             // This task id also updates the player's selected-task copy, which is
                             // a separate object from the list entry.
                             if (task_finsh.m_TaskID == 100000081)
-                                FTPlayerLocal.Instance().SelectTask.m_State = (uint)TaskState.TASK_STATE_FINISH;
+                                FTPlayerLocal.Instance().SelectTask.m_State = (uint)Task_State.Accomplished;
                             break;
                         }
                         index_finsh++;

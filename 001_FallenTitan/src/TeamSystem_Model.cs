@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using PBMessage;
-using PBMessageSerializer;
 using ZalveFen;
 
 using FallenTitan;
@@ -279,7 +278,7 @@ public class TeamSystem_Model : BaseModel
         sendmsg.chapterid = (uint)ChapterId;
         sendmsg.hardlevel = (uint)HardLevel;
         sendmsg.fbid = (uint)FbId;
-        m_Client.SendProtoBuf<GM_JoinRoom>((int)GameMessage.GM_CS_JOINROOM, sendmsg);
+        m_Client.SendProtoBuf<GM_JoinRoom>((int)GameMessage.GM_REQUEST_JOINROOM, sendmsg);
     }
 
     public void SendFbUnlockInfoMsg(uint chapterID)
@@ -299,7 +298,7 @@ public class TeamSystem_Model : BaseModel
 
         sendmsg.chapterid = (uint)ChapterId;
         FTGameClient m_Client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
-        m_Client.SendProtoBuf<GM_TeamRequest>((int)GameMessage.GM_CS_TEAMLIST_REQUEST, sendmsg);
+        m_Client.SendProtoBuf<GM_TeamRequest>((int)GameMessage.GM_TEAMLIST_REQUEST, sendmsg);
     }
 
     public void SendJoinTeamRequest(uint teamid)
@@ -308,7 +307,7 @@ public class TeamSystem_Model : BaseModel
 
         sendmsg.teamID = teamid;
         FTGameClient m_Client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
-        m_Client.SendProtoBuf<GM_JoinTeam>((int)GameMessage.GM_CS_JOINTEAM, sendmsg);
+        m_Client.SendProtoBuf<GM_JoinTeam>((int)GameMessage.GM_JOINTEAM_REQUEST, sendmsg);
     }
 
     public void SendCreateTeamRequest()
@@ -320,13 +319,13 @@ public class TeamSystem_Model : BaseModel
         sendmsg.hardlevel = (uint)HardLevel;
         sendmsg.fbtypeid = (uint)FbId;
         FTGameClient m_Client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
-        m_Client.SendProtoBuf<GM_CreateTeam>((int)GameMessage.GM_CS_CREATETEAM, sendmsg);
+        m_Client.SendProtoBuf<GM_CreateTeam>((int)GameMessage.GM_CREATETEAM_REQUEST, sendmsg);
     }
 
     public void SendStartBattleRequest()
     {
         FTGameClient m_Client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
-        m_Client.SendMessageEmpty((int)GameMessage.GM_CS_TEAMBATTLE);
+        m_Client.SendMessageEmpty((int)GameMessage.GM_TEAMBATTLE_REQUEST);
     }
 
     /// <summary>
@@ -345,7 +344,7 @@ public class TeamSystem_Model : BaseModel
         FTGameClient m_Client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (m_Client != null)
         {
-            m_Client.SendMessageEmpty((int)GameMessage.GM_CS_LEAVETEAM);
+            m_Client.SendMessageEmpty((int)GameMessage.GM_LEAVETEAM_REQUEST);
         }
     }
 
@@ -374,7 +373,7 @@ public class TeamSystem_Model : BaseModel
         }
        
         FTGameClient m_Client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
-        m_Client.SendProtoBuf<GM_InvidePlayerJoin>((int)GameMessage.GM_INVITEJOINTEAM_REQUEST, sendmsg);
+        m_Client.SendProtoBuf<GM_InvidePlayerJoin>((int)GameMessage.GM_INVITEJOINTEAM, sendmsg);
     }
     #endregion
 
@@ -387,7 +386,7 @@ public class TeamSystem_Model : BaseModel
         GM_KickOutPlayer sendmsg = new GM_KickOutPlayer();
         sendmsg.kickOutRoleID = roleid;
         FTGameClient m_Client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
-        m_Client.SendProtoBuf<GM_KickOutPlayer>((int)GameMessage.GM_CS_KICKOUT, sendmsg);
+        m_Client.SendProtoBuf<GM_KickOutPlayer>((int)GameMessage.GM_KICKOUT_PLAYER_REQUEST, sendmsg);
 
     }
     #endregion

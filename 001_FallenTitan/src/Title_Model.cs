@@ -21,8 +21,8 @@ public class Title_Model : BaseModel
 	
 	public void OpenTitleWindow()
 	{
-		ZalveFen.GTScene scene = FallenTitan.FTCharacterManager.GetManager().GetScene();
-		ZalveFen.GTWindowManager.OpenWindow(scene, "ui/scene_title/ui", ZalveFen.GTWindow.WindowLayer.GrandsonWindow, typeof(FTWindowTitle));
+		GTScene scene = FallenTitan.FTCharacterManager.GetManager().GetScene();
+		ZalveFen.GTWindowManager.OpenWindow(scene, "ui/scene_title/ui", GTWindow.WindowLayer.GrandsonWindow, typeof(FTWindowTitle));
 	}
 	
 	private void InitNetWorkCommand ()
@@ -64,7 +64,7 @@ public class Title_Model : BaseModel
 		parm.roleId = FallenTitan.FTPlayerLocal.roleInfo.m_RoleID;
 		
 		if (m_Client != null) {
-			m_Client.SendProtoBuf<GM_RoleIdRequest> ((int)GameMessage.GM_TITLE_REQ_INFO, parm);
+			m_Client.SendProtoBuf<GM_RoleIdRequest> ((int)GameMessage.GM_TITLE_REQUEST, parm);
 		}
 	}
 
@@ -77,7 +77,7 @@ public class Title_Model : BaseModel
 		parm.userId = equip_id;
 		
 		if (m_Client != null) {
-			m_Client.SendProtoBuf<GM_RoleIdRequest> ((int)GameMessage.GM_TITLE_REQ_EQUIP, parm);
+			m_Client.SendProtoBuf<GM_RoleIdRequest> ((int)GameMessage.GM_EQUIP_TITLE_REQUEST, parm);
 		}
 	}
 	

@@ -1,5 +1,4 @@
 using System;
-using Obsanex.JsonContracts;
 using ZalveFen;
 using FallenTitan;
 using PBMessage;

@@ -3,7 +3,6 @@ using System.Collections;
 using PBMessage;
 using FallenTitan;
 using ZalveFen;
-using PathologicalGames;
 
 public class TowerTimeGo : MonoBehaviour
 {
@@ -383,7 +382,7 @@ public class TowerTimeGo : MonoBehaviour
     private void NextFloorNum()
     {
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
-        client.SendMessageEmpty((int)PROTOCALID.TOWER_FLOOR);
+        client.SendMessageEmpty((int)GameMessage.SM_REQUEST_TOWER_FLOOR);
     }
 
     void TimeStart()

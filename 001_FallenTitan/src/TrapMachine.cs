@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using ZalveFen;
-using NPCLogic;
 using PBMessage;
 using System;
 using FallenTitan;

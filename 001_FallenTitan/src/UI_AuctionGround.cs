@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using ZalveFen;
 using FallenTitan;
-using FallenTitanBase;
 using PBMessage;
 
 /// <summary>

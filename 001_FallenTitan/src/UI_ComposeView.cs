@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using ZalveFen;
 using FallenTitan;
-using PBMessageSerializer;
 
 public class UI_ComposeView : MonoBehaviour
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using PBMessage;
 using ZalveFen;
-using ZalveFen.Model;
-using ZalveFen.Controller;
 using FallenTitan;
 
 /// <summary>

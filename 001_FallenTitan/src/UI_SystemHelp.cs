@@ -1,4 +1,3 @@
-using FallenTitan.Items;
 using ZalveFen;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using FallenTitan;
-using FallenTitan.WHotUtil;
 using ZalveFen;
 using PBMessage;
 public class UI_event_pet : MonoBehaviour

@@ -230,7 +230,7 @@ public class UI_event_seal : MonoBehaviour
     /// </summary>
     void closewin()
     {
-        ZalveFen.GTWindow comp = this.GetComponent<ZalveFen.GTWindow>();
+        GTWindow comp = this.GetComponent<GTWindow>();
         GTWindowManager.CloseWindow(ref comp);
         GoodsChooseManager.GetInstance().CloseWindow();
     }

@@ -5,6 +5,7 @@ using System;
 using FallenTitan;
 using ZalveFen;
 using PBMessage;
+using FallenTitan.ui;
 
 public class UiEvent_Bag : MonoBehaviour, Controller<Dictionary<FunctionButton, EventHandler>>, PropertyDialogController
 {
@@ -1624,7 +1625,7 @@ public class UiEvent_Bag : MonoBehaviour, Controller<Dictionary<FunctionButton, 
                 {
                     foreach (GTWindow win in windows)
                     {
-                        if (Convert.ToInt32(win.winLayer) < selflayer && win.winLayer != WinLayerType.WINLAYER_MAIN)
+                        if (Convert.ToInt32(win.winLayer) < selflayer && win.winLayer != GTWindow.WindowLayer.Base)
                         {
                             Transform camera = win.transform.Find("Camera");
                             if (camera != null)

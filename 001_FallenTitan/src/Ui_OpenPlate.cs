@@ -3,7 +3,6 @@ using System.Collections;
 using PBMessage;
 using System.Collections.Generic;
 using System;
-using Mono.Data.Sqlite;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using FallenTitan;

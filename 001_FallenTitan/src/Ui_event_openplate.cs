@@ -307,13 +307,13 @@ public class Ui_event_openplate : MonoBehaviour {
 		FallenTitan.FTCharacterManager.GetManager().ReturnCity(false);
 	}
 	
-	private void OpenWindowCallBack(ZalveFen.GTWindow win)
+	private void OpenWindowCallBack(GTWindow win)
 	{
 		FallenTitan.FTTRiggerGroup.GetInstance().AddWindow(win);
 	}
 	
 	private void closewindow() {
-		ZalveFen.GTWindow win = NGUITools.FindInParents<ZalveFen.GTWindow>(gameObject);
+		GTWindow win = NGUITools.FindInParents<GTWindow>(gameObject);
 		if (win != null) {
 			ZalveFen.GTWindowManager.CloseWindow(ref win);
 		}

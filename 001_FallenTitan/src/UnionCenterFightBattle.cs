@@ -21,7 +21,7 @@ public class UnionCenterFightBattle : BattleBase
 
         // Registered in the constructor and removed in destory, so one battle object pairs with
         // exactly one handler.
-        MessageRecieveHandle.singleton().RegisterMessageHandler(PBMessage.GameMessage.GM_CENTERBATTLE_START, OpenCenterDoor);
+        MessageRecieveHandle.singleton().RegisterMessageHandler(GameMessage.GM_CENTERBATTLE_START, OpenCenterDoor);
     }
 
     public override void onLoadUI(GameObject obj)
@@ -47,7 +47,7 @@ public class UnionCenterFightBattle : BattleBase
 
     public override void onRoleCreate(Character ch)
     {
-        if (ch.type == CHARACTER_TYPE.CT_PLAYER)
+        if (ch.type == CharacterType.CT_Player)
         {
 
             PBMessage.GM_BattleRoleInfo roleInfo = ch.details;
@@ -105,7 +105,7 @@ public class UnionCenterFightBattle : BattleBase
     {
         base.destory();
 
-        MessageRecieveHandle.singleton().UnRegisterMessageHandler(PBMessage.GameMessage.GM_CENTERBATTLE_START, OpenCenterDoor);
+        MessageRecieveHandle.singleton().UnRegisterMessageHandler(GameMessage.GM_CENTERBATTLE_START, OpenCenterDoor);
 
         // Markers whose roles were already destroyed are destroyed again here; Unity treats this
         // as harmless.

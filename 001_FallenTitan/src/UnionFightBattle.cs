@@ -40,7 +40,7 @@ public class UnionFightBattle : BattleBase
 
     public override void onRoleCreate(Character ch)
     {
-        if (ch.type == CHARACTER_TYPE.CT_PLAYER)
+        if (ch.type == CharacterType.CT_Player)
         {
 
             PBMessage.GM_BattleRoleInfo roleInfo = ch.details;

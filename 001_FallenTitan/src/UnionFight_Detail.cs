@@ -271,7 +271,7 @@ public class UnionFight_Detail : MonoBehaviour
 
     void OnRoleDie(EventId id, EventBase eventBase)
     {
-        if (id != EventId.RoleDie || eventBase.ch.type != TYPE.FT_PLAYERLOCAL)
+        if (id != EventId.RoleDie || eventBase.ch.type != CharacterType.CT_Player)
             return;
         float fill = 0;
         if (FTPlayerLocal.Instance().standPoint == eventBase.ch.standPoint)
@@ -306,7 +306,7 @@ public class UnionFight_Detail : MonoBehaviour
         // Skips characters already dead so a death and the later destroy are not counted twice.
         if (id != EventId.RoleDestroy||
             eventBase.ch.hasBodyState(BodyState.BS_Die) == true ||
-            eventBase.ch.type != TYPE.FT_PLAYERLOCAL)
+            eventBase.ch.type != CharacterType.CT_Player)
             return;
         float fill = 0;
         if (FTPlayerLocal.Instance().standPoint == eventBase.ch.standPoint)
@@ -336,7 +336,7 @@ public class UnionFight_Detail : MonoBehaviour
         if (id != EventId.AttackComplete ||
             eventBase.ch == FTPlayerLocal.Instance() ||
             hp_label == null ||
-            eventBase.ch.type != TYPE.FT_PLAYERLOCAL)
+            eventBase.ch.type != CharacterType.CT_Player)
             return;
         is_update = true;
         now_time = Time.time;
@@ -381,7 +381,7 @@ public class UnionFight_Detail : MonoBehaviour
     {
         if (id != EventId.RoleCreate ||
             eventBase.ch != FTPlayerLocal.Instance() ||
-            eventBase.ch.type != TYPE.FT_PLAYERLOCAL)
+            eventBase.ch.type != CharacterType.CT_Player)
             return;
         Helper.LogError("return crate player ......................");
         FightUIChange(false);

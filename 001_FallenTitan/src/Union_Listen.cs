@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using PBMessage;
 using ZalveFen;
 
+// Repeats UnionObj of UnionObj.cs; that copy is built.
+#if UNUSED_DUPLICATE
 /// <summary>
 /// 添加列表.
 /// </summary>
@@ -11,6 +13,7 @@ public class UnionObj
     public GameObject obj;
     public GM_GangRole role;
 }
+#endif
 
 /// <summary>
 /// 帮派成员界面.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using PigeonCoopToolkit.Effects.Trails;
 using System;
 
 /// <summary>

@@ -99,7 +99,7 @@ public class WinOrClose : MonoBehaviour
     public TowerWin m_AllAward;
     void Start()
     {
-        StartCoroutine(FallenTitan.AudioManager.singleton().playEff("uieffect/OpenWindow.mp3"));
+        StartCoroutine(AudioManager.singleton().playEff("uieffect/OpenWindow.mp3"));
     }
     /// <summary>
     /// 显示胜利界面
@@ -515,7 +515,7 @@ public class WinOrClose : MonoBehaviour
     private void Next_Level()
     {
         //继续下一场的、
-        StartCoroutine(FallenTitan.AudioManager.singleton().playEff("uieffect/OpenWindow.mp3"));
+        StartCoroutine(AudioManager.singleton().playEff("uieffect/OpenWindow.mp3"));
 
         // Waits for the tower start callback, if one is registered, before closing this window.
         if (m_towerstart != null)
@@ -790,7 +790,7 @@ public class WinOrClose : MonoBehaviour
     /// </summary>
     private void CloseWindow()
     {
-        StartCoroutine(FallenTitan.AudioManager.singleton().playEff("uieffect/CloseWindow.mp3"));
+        StartCoroutine(AudioManager.singleton().playEff("uieffect/CloseWindow.mp3"));
         GTWindow window = NGUITools.FindInParents<GTWindow>(gameObject);
         if (null != window)
         {

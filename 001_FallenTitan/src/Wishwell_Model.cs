@@ -1,6 +1,5 @@
 using UnityEngine;
 using ZalveFen;
-using UIMsg;
 
 /// <summary>
 /// Bridges the wish well messages on the logic client to the view, which it reaches by name through

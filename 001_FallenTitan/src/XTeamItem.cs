@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System;
-using Mono.Data.Sqlite;
 using PBMessage;
-using GDataDB;
 using FallenTitan;
 
 /// <summary>

@@ -121,7 +121,7 @@ public class XshowDetails : MonoBehaviour {
         if (!Guide_Model.SystemIsUnlock(SYSTEM_UNLOCK_LIST.NPG_INTENSIFY, true))
             return false;
 
-        ZalveFen.GTScene scene = ZalveFen.GTSceneManager.GetManager().GetCurrentScene();
+        GTScene scene = ZalveFen.GTSceneManager.GetManager().GetCurrentScene();
         // The smithy window opens as a sub-window of the current scene, and the callback runs once
         // it is created.
         ZalveFen.GTWindowManager.OpenWindow(

@@ -1,6 +1,5 @@
 using UnityEngine;
 using PBMessage;
-using JsonFx.Json;
  
 /// <summary>
 /// Fields are public so JsonFx can fill them when reading order data.

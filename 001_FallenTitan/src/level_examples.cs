@@ -1,7 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using FallenTitan;
-using TeldeLio.General;
 using System.Collections.Generic;
 
 

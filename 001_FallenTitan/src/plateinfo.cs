@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using Rotorz.Tile;
 using FallenTitan;
-using PigeonCoopToolkit.Effects.Trails;
 using Pathfinding;
 using UnityEngine;
 using ZalveFen;

@@ -92,7 +92,7 @@ public class shortcuts_info_model : BaseModel
         // ExchangeHotkey. A second exchange sent before the first reply overwrites them.
         temp_pre_posi = msg.oldpos;
         temp_cur_posi = msg.newpos;
-        client.SendProtoBuf<GM_ExchangeConsumeHotKey>((int)GameMessage.GM_EXCHANGE_CONSUME_HOTKEY, msg);
+        client.SendProtoBuf<GM_ExchangeConsumeHotKey>((int)GameMessage.GM_EXCHANGE_CONSUME_HOTKEY_REQUEST, msg);
     }
 
     void OnRecvMessage(FTGameClient client, GTNetPacket packet)

@@ -79,6 +79,8 @@ namespace PBMessage
 	[Serializable, ProtoContract(Name="GM_RoleEntryInfo")]
 	public class GM_RoleEntryInfo : IExtensible
 	{
+		/// <summary>Values of summonerType; the player entry is sent with 0 (Player.cs).</summary>
+		public static class SummonerType { public const int PLAYER = 0; }
 		private int _id;
 		private string _name;
 		

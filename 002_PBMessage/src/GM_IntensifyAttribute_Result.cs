@@ -11,6 +11,8 @@ namespace PBMessage
     [global::System.Serializable]
     public class GM_IntensifyAttribute_Result : global::ProtoBuf.IExtensible
     {
+        /// <summary>Result codes the game compares against; 0 is success.</summary>
+        public enum EResult { EResult_Ok = 0 }
         /// <summary>
         /// The meaning of the result codes lies with the sender. This class passes the int through
         /// unchanged.

@@ -433,6 +433,8 @@ namespace PBMessage
     [global::ProtoBuf.ProtoContract(Name = @"GM_EquipUpgradeReturn")]
     public class GM_EquipUpgradeReturn : global::ProtoBuf.IExtensible
     {
+        /// <summary>Result codes the game compares against; 0 is success.</summary>
+        public enum EResult { EResult_Ok = 0 }
         [global::ProtoBuf.ProtoMember(1, Name = @"result")]
         public int result { get; set; }
         [global::ProtoBuf.ProtoMember(2, Name = @"gmid")]

@@ -1131,6 +1131,8 @@ namespace PBMessage
     [global::ProtoBuf.ProtoContract(Name = @"GM_SmithyAdditionReturn")]
     public class GM_SmithyAdditionReturn : global::ProtoBuf.IExtensible
     {
+        /// <summary>Result codes the game compares against; 0 is success.</summary>
+        public enum EResult { EResult_Ok = 0 }
         [global::ProtoBuf.ProtoMember(1, Name = @"Result")]
         public int Result { get; set; }
         [global::ProtoBuf.ProtoMember(2, Name = @"GMID")]
@@ -1173,6 +1175,8 @@ namespace PBMessage
     [global::ProtoBuf.ProtoContract(Name = @"GM_SmithyForgeReturn")]
     public class GM_SmithyForgeReturn : global::ProtoBuf.IExtensible
     {
+        /// <summary>Result codes the game compares against; 0 is success.</summary>
+        public enum EResult { EResult_Ok = 0 }
         [global::ProtoBuf.ProtoMember(1, Name = @"GMID")]
         public long GMID { get; set; }
         [global::ProtoBuf.ProtoMember(2, Name = @"PackID")]
@@ -1201,6 +1205,8 @@ namespace PBMessage
     [global::ProtoBuf.ProtoContract(Name = @"GM_SmithyGemHoleReturn")]
     public class GM_SmithyGemHoleReturn : global::ProtoBuf.IExtensible
     {
+        /// <summary>Result codes the game compares against; 0 is success.</summary>
+        public enum EResult { EResult_Ok = 0 }
         [global::ProtoBuf.ProtoMember(1, Name = @"Result")]
         public int Result { get; set; }
         [global::ProtoBuf.ProtoMember(2, Name = @"GMID")]
@@ -1231,6 +1237,8 @@ namespace PBMessage
     [global::ProtoBuf.ProtoContract(Name = @"GM_SmithyGemSetReturn")]
     public class GM_SmithyGemSetReturn : global::ProtoBuf.IExtensible
     {
+        /// <summary>Result codes the game compares against; 0 is success.</summary>
+        public enum EResult { EResult_Ok = 0 }
         [global::ProtoBuf.ProtoMember(1, Name = @"Result")]
         public int Result { get; set; }
         [global::ProtoBuf.ProtoMember(2, Name = @"GMID")]
@@ -1313,6 +1321,8 @@ namespace PBMessage
     [global::ProtoBuf.ProtoContract(Name = @"GM_SmithySagecraftReturn")]
     public class GM_SmithySagecraftReturn : global::ProtoBuf.IExtensible
     {
+        /// <summary>Result codes the game compares against; 0 is success.</summary>
+        public enum EResult { EResult_Ok = 0 }
         [global::ProtoBuf.ProtoMember(1, Name = @"result")]
         public int result { get; set; }
         [global::ProtoBuf.ProtoMember(2, Name = @"GMID")]

@@ -278,11 +278,14 @@ public enum SmithyType : int
     none = 0,
 }
 
+// Repeats Special_FB of Ui_Event_Elitefb.cs; that copy is built.
+#if UNUSED_DUPLICATE
 public enum Special_FB : int
 {
     Elitefb = 0,
     Devil = 1,
 }
+#endif
 
 /// <summary>
 /// Members below 100 and those in the 1.3 billion range are both stored as int; the largest,

@@ -3,12 +3,7 @@ using Object = UnityEngine.Object;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using StoneAction = StoneActionData.StoneAction;
 using PBMessage;
-using Common_Data;
-using Common_Logic;
-using RO;
-using CommonUI;
 
 namespace FallenTitan
 {
@@ -1214,7 +1209,7 @@ namespace FallenTitan
 		private void getRoleRelive(FTGameClient client, GTNetPacket packet)
 		{
 			GM_NotifyRelive pack = FTGameClient.DeserializeProtoBuf<GM_NotifyRelive>(packet);
-			foreach (FallenTitan.Character ch in m_Charaters.Values)
+			foreach (Character ch in m_Charaters.Values)
 			{
 				// This matches by battleId, not by key, so every character sharing that battleId
 				// revives.

@@ -5,10 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
 using ZalveFen;
-using Protocol;
-using cs;
-using jsonForNet;
-using HappyGirl;
 
 
 namespace FallenTitan

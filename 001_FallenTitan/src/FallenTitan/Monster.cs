@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
 using ZalveFen;
-using GtFramework.Tools;
 
 namespace FallenTitan
 {

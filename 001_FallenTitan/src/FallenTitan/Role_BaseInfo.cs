@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using PBMessage;
-using PBMessageSerializer;
 using UnityEngine;
 using ProtoBuf;
 

@@ -1,0 +1,95 @@
+-- Local tables of the game (game.db). LocalConifg.open("game.db") makes the database from this text
+-- when the file is missing. Tables and columns are the ones the code reads; rows only where the path
+-- from login to the city needs them. Column positions matter where the code reads by index (see notes).
+
+CREATE TABLE type_achievement (id INTEGER, name TEXT, approach TEXT, oper_num INTEGER, icon TEXT, achive_type INTEGER, objectid INTEGER, objectnum INTEGER);
+CREATE TABLE type_activecopy (activevalue INTEGER);
+CREATE TABLE type_activevalue (id INTEGER, name TEXT, activecondition TEXT, activeenum INTEGER, activevalue INTEGER, activeremark TEXT, openlevel INTEGER, openremark TEXT, guidetype INTEGER, guideid INTEGER, enumvalue INTEGER);
+CREATE TABLE type_activityaward (activity_id INTEGER, object_id INTEGER, position_id INTEGER);
+CREATE TABLE type_buff (id INTEGER, describe TEXT, type INTEGER, name TEXT, icon TEXT, keep_time INTEGER, show_id INTEGER, rank INTEGER, available_type INTEGER);
+CREATE TABLE type_buff_client (buffid INTEGER, structureid INTEGER);
+CREATE TABLE type_buff_show (show_id INTEGER, trigger_eff TEXT, keep_eff TEXT, keep_show_type INTEGER, scale INTEGER);
+CREATE TABLE type_buff_structure (id INTEGER, propertyid TEXT, trigger_chance INTEGER, keep_time REAL, propertyvalue TEXT, propertytype INTEGER, stime REAL, cd INTEGER, class_name TEXT, control_only INTEGER, max_repeat_times INTEGER, effectrange INTEGER);
+CREATE TABLE type_copy (id INTEGER, backicon TEXT, chapter INTEGER, name TEXT, copyicon TEXT, copynameicon TEXT, parentid INTEGER);
+CREATE TABLE type_copylevel (copyid INTEGER, level INTEGER, triedvalue INTEGER);
+CREATE TABLE type_copyloot (copyid INTEGER, position INTEGER, objectid INTEGER);
+CREATE TABLE type_copyscore (copyid INTEGER, level INTEGER, scoretype INTEGER, maxtime INTEGER);
+-- columns 13..24 are the fight attributes (read by index)
+CREATE TABLE type_equip (id INTEGER, profession INTEGER, equipplace INTEGER, equiptype INTEGER, equipvariety INTEGER, equipgrade INTEGER, maxstar INTEGER, inlaycount INTEGER, maxdurability INTEGER, fightvalue INTEGER, reserve1 INTEGER, reserve2 INTEGER, reserve3 INTEGER, hp INTEGER, mp INTEGER, strength INTEGER, intellect INTEGER, stamina INTEGER, spirit INTEGER, phyattack INTEGER, magattack INTEGER, phydefense INTEGER, magdefense INTEGER, hit INTEGER, attspeed INTEGER, reserve4 INTEGER);
+CREATE TABLE type_equipfacade (id INTEGER, module TEXT, motion_group TEXT);
+CREATE TABLE type_fashion (id INTEGER, equipplace INTEGER, fashiongrade INTEGER, profession INTEGER, inlaycount INTEGER, propertytype INTEGER, propertyvalue INTEGER, propertyid INTEGER);
+CREATE TABLE type_fashionfacade (id INTEGER, module TEXT, fashionid INTEGER, motion_group TEXT, material TEXT);
+CREATE TABLE type_fashionproperty (id INTEGER, equipplace INTEGER, fashiongrade INTEGER, propertytype INTEGER, propertyid INTEGER, propertyvalue INTEGER, valuetype INTEGER, profession INTEGER);
+CREATE TABLE type_fashionsuit (id INTEGER, fashionsuitid INTEGER, strength INTEGER, intellect INTEGER, stamina INTEGER, spirit INTEGER);
+CREATE TABLE type_fashionsuitobject (suitid INTEGER, fashionid INTEGER);
+CREATE TABLE type_gang (ganglevel INTEGER, exp INTEGER);
+CREATE TABLE type_gangskill (skill_name TEXT, skill_icon TEXT, skill_id INTEGER);
+CREATE TABLE type_gangskill_describe (skill_describe TEXT, skill_upgradecost INTEGER, skill_id INTEGER, skill_level INTEGER);
+CREATE TABLE type_gem (id INTEGER, gemcolor INTEGER, gemtype INTEGER, gemrank INTEGER, colortype INTEGER, gemicon TEXT, composedgemid INTEGER);
+CREATE TABLE type_gemappend (id INTEGER, objectid INTEGER, propertytype INTEGER, propertyindex INTEGER, propertyvalue INTEGER, valuetype INTEGER);
+CREATE TABLE type_gemcompose (id INTEGER, gemrank INTEGER, composeid INTEGER, gemnumber INTEGER, gempro INTEGER, costsilver INTEGER, costgold INTEGER);
+CREATE TABLE type_intensifyexp (intensifylevel INTEGER, totalexp INTEGER, exp INTEGER, level INTEGER);
+CREATE TABLE type_intensifyexpratio (intensifytype INTEGER, equipplace INTEGER, equipgrade INTEGER, levelregion INTEGER, expratio REAL);
+-- columns from 5 on are attribute values (read by index)
+CREATE TABLE type_intensifyproperty (id INTEGER, levelregion INTEGER, intensifytype INTEGER, equipplace INTEGER, profession INTEGER, hp INTEGER, mp INTEGER, strength INTEGER, intellect INTEGER, stamina INTEGER, spirit INTEGER, phyattack INTEGER, magattack INTEGER, phydefense INTEGER, magdefense INTEGER, hit INTEGER, attspeed INTEGER);
+CREATE TABLE type_intensifypropertyratio (intensifytype INTEGER, intensifylevel INTEGER, equipgrade INTEGER, propertyratio REAL);
+CREATE TABLE type_item (id INTEGER, name TEXT, cd_time INTEGER);
+CREATE TABLE type_jobchange (id INTEGER, job_tye INTEGER, job_change_type TEXT, job_chianese TEXT, money INTEGER, job_desc_detail TEXT);
+CREATE TABLE type_monster (id INTEGER, name TEXT, level INTEGER, hp INTEGER, type INTEGER, mp INTEGER, magattack INTEGER, strength INTEGER, spirit INTEGER, intellect INTEGER, stamina INTEGER, blocking INTEGER, icereinforce INTEGER, iceresistance INTEGER, firereinforce INTEGER, fireresistance INTEGER, lightreinforce INTEGER, lightresistance INTEGER, darkreinforce INTEGER, darkresistance INTEGER, phyattack INTEGER, phydefense INTEGER, magdefense INTEGER, indattack INTEGER, copymovespeed INTEGER, phycritical INTEGER, magcritical INTEGER, magresistance INTEGER, dodge INTEGER, attspeed INTEGER, castspeed INTEGER, hprecover INTEGER, mprecover INTEGER, hit INTEGER, rigidity INTEGER);
+CREATE TABLE type_npc (functionicon TEXT, npcid INTEGER, name_icon TEXT, npc_type INTEGER, npcname TEXT);
+CREATE TABLE type_npcshop (npcid INTEGER, shoptype INTEGER);
+-- column 20 is the valid time (read by index)
+CREATE TABLE type_object (id INTEGER, name TEXT, usedlevel INTEGER, actobject INTEGER, kind INTEGER, subkind INTEGER, color INTEGER, weight INTEGER, stacklimit INTEGER, baglimit INTEGER, picktype INTEGER, gettype INTEGER, buygold INTEGER, objecticon TEXT, sellgold INTEGER, candecompose INTEGER, describe TEXT, useremark TEXT, reserve1 INTEGER, reserve2 INTEGER, validtime TEXT);
+CREATE TABLE type_objectcompose (profession INTEGER, objectid INTEGER, composelevel INTEGER, cost_silver INTEGER);
+CREATE TABLE type_objectcomposedetail (objectid INTEGER, detailid INTEGER, detailnum INTEGER);
+CREATE TABLE type_objectcomposeguide (objectid INTEGER, guideid INTEGER, guidetype INTEGER, guidelevel INTEGER, guidename TEXT);
+CREATE TABLE type_objectdropmodle (subkind INTEGER, dropmodle TEXT);
+CREATE TABLE type_objectexp (id INTEGER, equipexp INTEGER);
+CREATE TABLE type_objectguid (objectid INTEGER, guidename TEXT, guideid INTEGER, guidetype INTEGER, guidelevel INTEGER);
+CREATE TABLE type_objectusedaccess (id INTEGER, copyaccess INTEGER, townaccess INTEGER);
+CREATE TABLE type_objectuseguid (objectid INTEGER, useid INTEGER);
+CREATE TABLE type_openpackage (id INTEGER, cost INTEGER, costtype INTEGER);
+CREATE TABLE type_pet (id INTEGER, pettype INTEGER, level INTEGER, prestige INTEGER, hp INTEGER, mp INTEGER, strength INTEGER, intellect INTEGER, stamina INTEGER, spirit INTEGER, phyattack INTEGER, magattack INTEGER, phydefense INTEGER, magdefense INTEGER, indattack INTEGER);
+CREATE TABLE type_petskill (petid INTEGER, petskillid INTEGER, description TEXT, skillname TEXT);
+CREATE TABLE type_playerupgrade (id INTEGER, totalexp INTEGER, exp INTEGER);
+CREATE TABLE type_playerupgradetest (id INTEGER, level INTEGER, profession INTEGER, name TEXT, hp INTEGER, mp INTEGER, magattack INTEGER, totalexp INTEGER, strength INTEGER, spirit INTEGER, intellect INTEGER, stamina INTEGER, blocking INTEGER, icereinforce INTEGER, iceresistance INTEGER, firereinforce INTEGER, fireresistance INTEGER, lightreinforce INTEGER, lightresistance INTEGER, darkreinforce INTEGER, darkresistance INTEGER, phyattack INTEGER, phydefense INTEGER, magdefense INTEGER, indattack INTEGER, copymovespeed INTEGER, phycritical INTEGER, magcritical INTEGER, magresistance INTEGER, dodge INTEGER, attspeed INTEGER, castspeed INTEGER, hprecover INTEGER, mprecover INTEGER, hit INTEGER, rigidity INTEGER);
+CREATE TABLE type_profession (id INTEGER, professiontype TEXT, headicon TEXT);
+CREATE TABLE type_professionskill (skillid INTEGER, skillpos INTEGER, skilltype INTEGER, professionid INTEGER);
+CREATE TABLE type_role_module_collider (module_id TEXT, node_name TEXT, size TEXT, center TEXT, offset TEXT, rotation TEXT, name TEXT);
+CREATE TABLE type_role_module_info (id INTEGER, height REAL, width REAL);
+CREATE TABLE type_role_show (id INTEGER, name TEXT, type TEXT, module_id INTEGER, texture TEXT, ai_id INTEGER, scale INTEGER, toilet INTEGER, unmatched INTEGER, collider INTEGER);
+CREATE TABLE type_skill (id INTEGER, description TEXT, profession INTEGER, skillaction TEXT, skillpos INTEGER, cdtime INTEGER, skilltype INTEGER, skillname TEXT, upgradelevel INTEGER, skillcostcount INTEGER, parentid INTEGER);
+CREATE TABLE type_skill_attribute (skill_id INTEGER, skill_lv INTEGER, skillremark TEXT, part_id INTEGER, percent INTEGER, fixed INTEGER, damage_type INTEGER, hit_motion TEXT, tmp_init_velocity TEXT, buff_id TEXT, keep_time TEXT, trigger_chance TEXT, back_away REAL, type TEXT, costmp INTEGER);
+CREATE TABLE type_skill_cohesion (skill_id INTEGER, skill_need INTEGER, combo_skill INTEGER, combo_motion TEXT, keep_time INTEGER, click_count INTEGER);
+CREATE TABLE type_skillpassive_damage (skill_id INTEGER, part_id INTEGER, passiveskill_id INTEGER, percent REAL, fixed INTEGER, buff_id INTEGER, trigger_chance INTEGER, keep_time INTEGER);
+CREATE TABLE type_smallsecretarymapping (propertyname TEXT, propertyindex INTEGER);
+CREATE TABLE type_success (id INTEGER);
+CREATE TABLE type_systemfunction (id INTEGER, name TEXT, parentid INTEGER, gradeposition INTEGER, gradetier INTEGER);
+CREATE TABLE type_systemremark (id INTEGER, name TEXT, remark TEXT);
+CREATE TABLE type_title (id INTEGER, name TEXT, type INTEGER, subkind INTEGER, grade INTEGER, getcondition TEXT, titleicon TEXT);
+CREATE TABLE type_titleproperty (titleid INTEGER, propertytype INTEGER, propertyindex INTEGER, propertyvalue INTEGER, valuetype INTEGER);
+CREATE TABLE type_tower (towertype INTEGER, towertier INTEGER);
+CREATE TABLE type_triedlimit (triedvalue INTEGER, viplevel INTEGER);
+CREATE TABLE type_updateproperty (updatelevel INTEGER, profession INTEGER, propertyindex INTEGER, valuetype INTEGER, propertyvalue INTEGER, updateratio REAL, updatestone INTEGER);
+CREATE TABLE type_vip (id INTEGER, viplevel INTEGER, exp INTEGER, totalexp INTEGER);
+CREATE TABLE type_vipaccess (viplevel INTEGER, propertytype INTEGER, propertyvalue INTEGER);
+CREATE TABLE type_vowgold (vowtime INTEGER, gold INTEGER);
+CREATE TABLE type_vowsilver (level INTEGER, silver INTEGER);
+CREATE TABLE type_weapon_strengthening_eff (id INTEGER, profession INTEGER, weapon_type INTEGER, node_name TEXT, offset TEXT, rorate TEXT, scale TEXT, res_name TEXT);
+CREATE TABLE type_wish (id INTEGER, wishcolor INTEGER, wishexp INTEGER, propertyindex INTEGER);
+CREATE TABLE type_wishangel (activesilver INTEGER, angeltype INTEGER);
+CREATE TABLE type_wishhole (minlevel INTEGER, wishhole INTEGER);
+CREATE TABLE type_wishpackage (cost INTEGER, num INTEGER);
+CREATE TABLE type_wishproperty (propertyvalue INTEGER, wishcolor INTEGER, wishlevel INTEGER, propertyindex INTEGER);
+CREATE TABLE type_wishupdateexp (totalexp INTEGER, wishcolor INTEGER, wishlevel INTEGER);
+
+-- Professions (GameEnums.Profession); professiontype is the base class an advanced one comes from.
+INSERT INTO type_profession (id, professiontype, headicon) VALUES
+ (0, 0, 'head_0'), (1, 1, 'head_1'), (2, 2, 'head_2'), (3, 3, 'head_3'),
+ (4, 0, 'head_4'), (5, 0, 'head_5'), (6, 1, 'head_6'), (7, 1, 'head_7'),
+ (8, 2, 'head_8'), (9, 2, 'head_9'), (10, 3, 'head_10'), (11, 3, 'head_11');
+
+-- Player levels 1..90 (LocalExpInfo): exp is what the level takes, totalexp the sum up to its end.
+INSERT INTO type_playerupgrade (id, exp, totalexp)
+ WITH RECURSIVE lv(n) AS (SELECT 1 UNION ALL SELECT n + 1 FROM lv WHERE n < 90)
+ SELECT n, 100 * n, 50 * n * (n + 1) FROM lv;

@@ -1,0 +1,73 @@
+using UnityEngine;
+using ZalveFen;
+
+/// <summary>
+/// The seal window that takes an equipment piece dragged from the bag (XSeal fills in its type id
+/// and gm id and shows the fee); OK seals it with the sealing item held in sealmanager, through
+/// the goods-use model.
+/// </summary>
+public class UiEvent_Seal : MonoBehaviour
+{
+    private static UiEvent_Seal m_instance;
+
+    /// <summary>Type id and gm id of the equipment put in, 0 while none.</summary>
+    public int m_typeid;
+    public long m_gmid;
+
+    public static UiEvent_Seal getinstance()
+    {
+        return m_instance;
+    }
+
+    void Awake()
+    {
+        m_instance = this;
+    }
+
+    void OnDestroy()
+    {
+        if (m_instance == this)
+        {
+            m_instance = null;
+        }
+    }
+
+    void OnClickOK()
+    {
+        StartCoroutine(AudioManager.singleton().playEff("uieffect/OpenWindow.mp3"));
+        if (m_gmid == 0)
+        {
+            GTScene scene = GTSceneManager.GetManager().GetCurrentScene();
+            GTWindowManager.DialogBoxAutoClose(scene, Localization.Localize("please_putin_equip"));
+            return;
+        }
+        BaseModel model = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_GoodsUse);
+        if (model != null)
+        {
+            sealEquipinfo info = new sealEquipinfo();
+            info.gmid = m_gmid;
+            info.sealtypeid = sealmanager.GetInstance().m_ObjInfo.typeid;
+            model.notifyfunction("SendSealEquipUseMsg", info);
+        }
+        CloseWindow();
+    }
+
+    void OnClickCancel()
+    {
+        StartCoroutine(AudioManager.singleton().playEff("uieffect/CloseWindow.mp3"));
+        CloseWindow();
+    }
+
+    public void CloseWindow()
+    {
+        GTWindow win = NGUITools.FindInParents<GTWindow>(gameObject);
+        if (win != null)
+        {
+            GTWindowManager.CloseWindow(ref win);
+        }
+        else
+        {
+            Destroy(gameObject);
+        }
+    }
+}

@@ -1,0 +1,269 @@
+// Stands in for the Unity player's screen and touch: typed commands that click, type, list what is on screen and wait.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+
+namespace Player
+{
+    /// <summary>Runs frames of the engine loop in real time, about 30 a second.</summary>
+    public static class Frames
+    {
+        public const float FrameSeconds = 1f / 30f;
+        private static readonly System.Diagnostics.Stopwatch s_clock = System.Diagnostics.Stopwatch.StartNew();
+        private static double s_last = -1;
+
+        /// <summary>Sleeps until one frame's time has passed since the last frame, then runs a frame.</summary>
+        public static void Step()
+        {
+            double now = s_clock.Elapsed.TotalSeconds;
+            if (s_last >= 0)
+            {
+                double wait = s_last + FrameSeconds - now;
+                if (wait > 0)
+                {
+                    Thread.Sleep(TimeSpan.FromSeconds(wait));
+                }
+                now = s_clock.Elapsed.TotalSeconds;
+            }
+            float delta = s_last < 0 ? FrameSeconds : (float)Math.Min(now - s_last, 0.25);
+            s_last = now;
+            EngineLoop.RunFrame(delta);
+        }
+
+        /// <summary>Runs frames for the given seconds of real time.</summary>
+        public static void Run(float seconds)
+        {
+            double end = s_clock.Elapsed.TotalSeconds + seconds;
+            do
+            {
+                Step();
+            }
+            while (s_clock.Elapsed.TotalSeconds < end && !UnityEngine.Application.quitRequested);
+        }
+    }
+
+    /// <summary>
+    /// The typed commands: click &lt;path or name&gt;, type &lt;path or name&gt; &lt;text&gt;, screen, wait &lt;seconds&gt;, quit.
+    /// Run them on the loop's thread (between frames).
+    /// </summary>
+    public static class Commands
+    {
+        public static bool QuitRequested { get; private set; }
+
+        public static string Run(string line)
+        {
+            line = (line ?? string.Empty).Trim();
+            if (line.Length == 0 || line.StartsWith("#"))
+            {
+                return string.Empty;
+            }
+            int space = line.IndexOf(' ');
+            string verb = (space < 0 ? line : line.Substring(0, space)).ToLowerInvariant();
+            string rest = space < 0 ? string.Empty : line.Substring(space + 1).Trim();
+            switch (verb)
+            {
+                case "click":
+                    return Click(rest);
+                case "type":
+                    return TypeText(rest);
+                case "screen":
+                    return ListScreen();
+                case "wait":
+                    return Wait(rest);
+                case "quit":
+                    QuitRequested = true;
+                    return "bye";
+                default:
+                    return "unknown command '" + verb + "' (click <path or name>, type <path or name> <text>, screen, wait <seconds>, quit)";
+            }
+        }
+
+        // ---- finding ----
+
+        /// <summary>Active objects, in scene order.</summary>
+        private static List<GameObject> ActiveObjects()
+        {
+            List<GameObject> list = new List<GameObject>();
+            foreach (UnityEngine.Object o in UnityEngine.Object.FindObjectsOfType(typeof(Transform)))
+            {
+                list.Add(((Transform)o).gameObject);
+            }
+            return list;
+        }
+
+        public static string PathOf(GameObject go)
+        {
+            StringBuilder sb = new StringBuilder(go.name);
+            for (Transform t = go.transform.parent; t != null; t = t.parent)
+            {
+                sb.Insert(0, t.name + "/");
+            }
+            return sb.ToString();
+        }
+
+        /// <summary>An active object whose path is, or ends with, the given path; or else one with that name.
+        /// Of several, one that takes a click is preferred.</summary>
+        public static GameObject Find(string spec)
+        {
+            spec = spec.Trim().TrimStart('/');
+            GameObject byName = null;
+            GameObject byPath = null;
+            foreach (GameObject go in ActiveObjects())
+            {
+                string path = PathOf(go);
+                bool pathMatch = path == spec || path.EndsWith("/" + spec);
+                bool nameMatch = go.name == spec;
+                if (!pathMatch && !nameMatch)
+                {
+                    continue;
+                }
+                if (pathMatch && (byPath == null || (!TakesClick(byPath) && TakesClick(go))))
+                {
+                    byPath = go;
+                }
+                if (nameMatch && (byName == null || (!TakesClick(byName) && TakesClick(go))))
+                {
+                    byName = go;
+                }
+            }
+            return byPath ?? byName;
+        }
+
+        private static T First<T>(GameObject go) where T : class
+        {
+            T[] all = go.GetComponents<T>();
+            return all.Length > 0 ? all[0] : null;
+        }
+
+        /// <summary>True when a script on the object answers OnClick, or a listener has a click delegate.</summary>
+        private static bool TakesClick(GameObject go)
+        {
+            UIEventListener listener = First<UIEventListener>(go);
+            if (listener != null && listener.onClick != null)
+            {
+                return true;
+            }
+            foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
+            {
+                if (mb is UIEventListener)
+                {
+                    continue;
+                }
+                for (System.Type t = mb.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+                {
+                    if (t.GetMethod("OnClick", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, System.Type.EmptyTypes, null) != null)
+                    {
+                        return true;
+                    }
+                }
+            }
+            return false;
+        }
+
+        // ---- commands ----
+
+        /// <summary>Delivers a touch on the object as NGUI's UICamera does: OnPress(true), selection, OnPress(false), OnClick.</summary>
+        private static string Click(string spec)
+        {
+            if (spec.Length == 0)
+            {
+                return "usage: click <path or name>";
+            }
+            GameObject go = Find(spec);
+            if (go == null)
+            {
+                return "no active object '" + spec + "'";
+            }
+            UICamera.MouseOrTouch touch = new UICamera.MouseOrTouch();
+            Vector3 screen = UnityEngine.Input.mousePosition;
+            touch.pos = new Vector2(screen.x, screen.y);
+            touch.current = go;
+            touch.pressed = go;
+            UICamera.currentTouch = touch;
+            try
+            {
+                UICamera.Notify(go, "OnPress", true);
+                UICamera.selectedObject = go;
+                UICamera.Notify(go, "OnPress", false);
+                UICamera.Notify(go, "OnClick", null);
+            }
+            finally
+            {
+                UICamera.currentTouch = null;
+            }
+            return "clicked " + PathOf(go);
+        }
+
+        private static string TypeText(string rest)
+        {
+            int space = rest.IndexOf(' ');
+            if (space < 0)
+            {
+                return "usage: type <path or name> <text>";
+            }
+            string spec = rest.Substring(0, space);
+            string text = rest.Substring(space + 1);
+            GameObject go = Find(spec);
+            if (go == null)
+            {
+                return "no active object '" + spec + "'";
+            }
+            UIInput input = First<UIInput>(go);
+            if (input == null)
+            {
+                UIInput[] inChildren = go.GetComponentsInChildren<UIInput>();
+                input = inChildren.Length > 0 ? inChildren[0] : null;
+            }
+            if (input == null)
+            {
+                return "no input at " + PathOf(go);
+            }
+            input.text = text;
+            return "typed into " + PathOf(input.gameObject);
+        }
+
+        /// <summary>Lists the active labels, clickable objects and inputs, each with its path and text.</summary>
+        private static string ListScreen()
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (GameObject go in ActiveObjects())
+            {
+                string path = PathOf(go);
+                UIInput input = First<UIInput>(go);
+                if (input != null)
+                {
+                    sb.AppendLine("input  " + path + "  \"" + input.text + "\"");
+                }
+                if (TakesClick(go))
+                {
+                    UILabel[] labels = go.GetComponentsInChildren<UILabel>();
+                    string caption = labels.Length > 0 ? "  \"" + labels[0].text + "\"" : string.Empty;
+                    sb.AppendLine("button " + path + caption);
+                }
+                foreach (UILabel label in go.GetComponents<UILabel>())
+                {
+                    if (label.enabled && !string.IsNullOrEmpty(label.text))
+                    {
+                        sb.AppendLine("label  " + path + "  \"" + label.text.Replace("\n", "\\n") + "\"");
+                    }
+                }
+            }
+            return sb.Length == 0 ? "(nothing on screen)" : sb.ToString().TrimEnd();
+        }
+
+        private static string Wait(string rest)
+        {
+            float seconds;
+            if (!float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds) || seconds < 0f)
+            {
+                return "usage: wait <seconds>";
+            }
+            Frames.Run(seconds);
+            return "waited " + seconds.ToString(CultureInfo.InvariantCulture) + " s";
+        }
+    }
+}

@@ -1,0 +1,803 @@
+// Stands in for the Unity engine: Time, Debug, PlayerPrefs, Application, Screen, Input, Resources, TextAsset, WWW.
+// Everything lives under one data folder: environment variable FT_DATA_DIR, default ./data under the current directory.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+    public enum RuntimePlatform
+    {
+        OSXEditor = 0,
+        OSXPlayer = 1,
+        WindowsPlayer = 2,
+        OSXWebPlayer = 3,
+        OSXDashboardPlayer = 4,
+        WindowsWebPlayer = 5,
+        WindowsEditor = 7,
+        IPhonePlayer = 8,
+        Android = 11,
+        LinuxPlayer = 13
+    }
+
+    public static class Time
+    {
+        private static readonly Stopwatch s_clock = Stopwatch.StartNew();
+        private static float s_time;
+        private static float s_deltaTime;
+        private static float s_unscaledTime;
+        private static float s_unscaledDeltaTime;
+        private static float s_timeScale = 1f;
+        private static int s_frameCount;
+
+        internal static void Advance(float realDelta)
+        {
+            s_frameCount++;
+            s_unscaledDeltaTime = realDelta;
+            s_unscaledTime += realDelta;
+            s_deltaTime = realDelta * s_timeScale;
+            s_time += s_deltaTime;
+        }
+
+        public static float time { get { return s_time; } }
+        public static float deltaTime { get { return s_deltaTime; } }
+        public static float smoothDeltaTime { get { return s_deltaTime; } }
+        public static float unscaledTime { get { return s_unscaledTime; } }
+        public static float unscaledDeltaTime { get { return s_unscaledDeltaTime; } }
+        public static float timeSinceLevelLoad { get { return s_time; } }
+        public static int frameCount { get { return s_frameCount; } }
+        public static float realtimeSinceStartup { get { return (float)s_clock.Elapsed.TotalSeconds; } }
+        public static float fixedDeltaTime { get; set; } = 0.02f;
+        public static float maximumDeltaTime { get; set; } = 0.333333343f;
+
+        public static float timeScale
+        {
+            get { return s_timeScale; }
+            set { s_timeScale = Math.Max(0f, value); }
+        }
+    }
+
+    public static class Debug
+    {
+        private static readonly object s_lock = new object();
+        private static string s_lastException;
+        private static int s_repeats;
+
+        private static void Write(string level, object message)
+        {
+            lock (s_lock)
+            {
+                Console.Out.WriteLine(level + (message == null ? "Null" : message.ToString()));
+                Console.Out.Flush();
+            }
+        }
+
+        public static void Log(object message) { Write("", message); }
+        public static void Log(object message, Object context) { Write("", message); }
+        public static void LogWarning(object message) { Write("Warning: ", message); }
+        public static void LogWarning(object message, Object context) { Write("Warning: ", message); }
+        public static void LogError(object message) { Write("Error: ", message); }
+        public static void LogError(object message, Object context) { Write("Error: ", message); }
+        /// <summary>Prints the exception; the same exception again and again (a failing Update) is counted, not reprinted.</summary>
+        public static void LogException(Exception exception)
+        {
+            string text = exception == null ? "Null" : exception.ToString();
+            lock (s_lock)
+            {
+                if (text == s_lastException)
+                {
+                    s_repeats++;
+                    return;
+                }
+                if (s_repeats > 0)
+                {
+                    Console.Out.WriteLine("(the exception above repeated " + s_repeats + " more times)");
+                }
+                s_lastException = text;
+                s_repeats = 0;
+            }
+            Write("Exception: ", text);
+        }
+
+        public static void LogException(Exception exception, Object context) { LogException(exception); }
+
+        public static void DrawLine(Vector3 start, Vector3 end) { }
+        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
+        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
+        public static void DrawRay(Vector3 start, Vector3 dir) { }
+        public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
+        public static void Break() { }
+
+        public static bool isDebugBuild { get { return true; } }
+    }
+
+    /// <summary>The one data folder: FT_DATA_DIR, or ./data under the current directory.</summary>
+    internal static class DataFolder
+    {
+        private static string s_root;
+
+        internal static string Root
+        {
+            get
+            {
+                if (s_root == null)
+                {
+                    string dir = Environment.GetEnvironmentVariable("FT_DATA_DIR");
+                    if (string.IsNullOrEmpty(dir))
+                    {
+                        dir = Path.Combine(Directory.GetCurrentDirectory(), "data");
+                    }
+                    s_root = Path.GetFullPath(dir).Replace('\\', '/').TrimEnd('/');
+                }
+                return s_root;
+            }
+        }
+
+        internal static string Sub(string name, bool create)
+        {
+            string path = Root + "/" + name;
+            if (create)
+            {
+                Directory.CreateDirectory(path);
+            }
+            return path;
+        }
+    }
+
+    public static class Application
+    {
+        private static bool s_quitRequested;
+
+        /// <summary>A desktop player: the Windows standalone value the game's platform switches know.</summary>
+        public static RuntimePlatform platform { get { return RuntimePlatform.WindowsPlayer; } }
+
+        /// <summary>&lt;data&gt;/Data, like a standalone player's _Data folder, so "dataPath/.." is the data folder.</summary>
+        public static string dataPath { get { return DataFolder.Sub("Data", true); } }
+        public static string persistentDataPath { get { return DataFolder.Sub("persistent", true); } }
+        public static string streamingAssetsPath { get { return DataFolder.Sub("Data/StreamingAssets", false); } }
+        public static string temporaryCachePath { get { return DataFolder.Sub("cache", true); } }
+
+        public static bool isPlaying { get { return true; } }
+        public static bool isEditor { get { return false; } }
+        public static bool isMobilePlatform { get { return false; } }
+        public static string loadedLevelName { get { return string.Empty; } }
+        public static int loadedLevel { get { return 0; } }
+        public static string unityVersion { get { return "4.6.0"; } }
+        public static int targetFrameRate { get; set; } = -1;
+        public static bool runInBackground { get; set; }
+        public static ThreadPriority backgroundLoadingPriority { get; set; }
+
+        /// <summary>True once Quit was called; the player program stops its loop.</summary>
+        public static bool quitRequested { get { return s_quitRequested; } }
+
+        public static void Quit()
+        {
+            Debug.Log("Application.Quit");
+            s_quitRequested = true;
+        }
+
+        public static void OpenURL(string url)
+        {
+            Debug.Log("Application.OpenURL: " + url);
+        }
+
+        public static void CaptureScreenshot(string filename)
+        {
+            Debug.Log("Application.CaptureScreenshot: " + filename + " (nothing is drawn)");
+        }
+
+        public static void LoadLevel(string name)
+        {
+            Debug.Log("Application.LoadLevel: " + name + " (one scene only)");
+        }
+
+        public static void LoadLevel(int index)
+        {
+            Debug.Log("Application.LoadLevel: " + index + " (one scene only)");
+        }
+    }
+
+    public enum ThreadPriority
+    {
+        Low = 0,
+        BelowNormal = 1,
+        Normal = 2,
+        High = 4
+    }
+
+    public static class Screen
+    {
+        private static int s_width = Setting("FT_SCREEN_WIDTH", 1280);
+        private static int s_height = Setting("FT_SCREEN_HEIGHT", 720);
+
+        private static int Setting(string name, int fallback)
+        {
+            int v;
+            return int.TryParse(Environment.GetEnvironmentVariable(name), out v) && v > 0 ? v : fallback;
+        }
+
+        public static int width { get { return s_width; } }
+        public static int height { get { return s_height; } }
+        public static float dpi { get { return 96f; } }
+        public static bool fullScreen { get; set; }
+        public static int sleepTimeout { get; set; }
+        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
+
+        public static void SetResolution(int width, int height, bool fullscreen)
+        {
+            s_width = width;
+            s_height = height;
+            fullScreen = fullscreen;
+        }
+    }
+
+    public enum ScreenOrientation
+    {
+        Unknown = 0,
+        Portrait = 1,
+        PortraitUpsideDown = 2,
+        LandscapeLeft = 3,
+        LandscapeRight = 4,
+        AutoRotation = 5
+    }
+
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+        public const int SystemSetting = -2;
+    }
+
+    public static class PlayerPrefs
+    {
+        private static Dictionary<string, string> s_values;
+
+        private static string FilePath
+        {
+            get { return DataFolder.Sub("persistent", true) + "/PlayerPrefs.txt"; }
+        }
+
+        private static Dictionary<string, string> Values
+        {
+            get
+            {
+                if (s_values == null)
+                {
+                    s_values = new Dictionary<string, string>();
+                    if (File.Exists(FilePath))
+                    {
+                        foreach (string line in File.ReadAllLines(FilePath, Encoding.UTF8))
+                        {
+                            int tab = line.IndexOf('\t');
+                            if (tab > 0)
+                            {
+                                s_values[Unescape(line.Substring(0, tab))] = Unescape(line.Substring(tab + 1));
+                            }
+                        }
+                    }
+                }
+                return s_values;
+            }
+        }
+
+        private static string Escape(string s)
+        {
+            return s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n").Replace("\r", "\\r");
+        }
+
+        private static string Unescape(string s)
+        {
+            StringBuilder sb = new StringBuilder();
+            for (int i = 0; i < s.Length; i++)
+            {
+                if (s[i] == '\\' && i + 1 < s.Length)
+                {
+                    char c = s[++i];
+                    sb.Append(c == 't' ? '\t' : c == 'n' ? '\n' : c == 'r' ? '\r' : c);
+                }
+                else
+                {
+                    sb.Append(s[i]);
+                }
+            }
+            return sb.ToString();
+        }
+
+        public static void Save()
+        {
+            List<string> lines = new List<string>();
+            foreach (KeyValuePair<string, string> p in Values)
+            {
+                lines.Add(Escape(p.Key) + "\t" + Escape(p.Value));
+            }
+            File.WriteAllLines(FilePath, lines, new UTF8Encoding(false));
+        }
+
+        private static void Set(string key, string value)
+        {
+            Values[key] = value;
+            Save();
+        }
+
+        public static void SetString(string key, string value) { Set(key, "s" + (value ?? string.Empty)); }
+        public static void SetInt(string key, int value) { Set(key, "i" + value.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
+        public static void SetFloat(string key, float value) { Set(key, "f" + value.ToString("R", System.Globalization.CultureInfo.InvariantCulture)); }
+
+        private static string Get(string key, char kind)
+        {
+            string v;
+            if (key != null && Values.TryGetValue(key, out v) && v.Length > 0 && v[0] == kind)
+            {
+                return v.Substring(1);
+            }
+            return null;
+        }
+
+        public static string GetString(string key) { return GetString(key, string.Empty); }
+        public static string GetString(string key, string defaultValue) { return Get(key, 's') ?? defaultValue; }
+        public static int GetInt(string key) { return GetInt(key, 0); }
+
+        public static int GetInt(string key, int defaultValue)
+        {
+            int v;
+            return int.TryParse(Get(key, 'i'), System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out v) ? v : defaultValue;
+        }
+
+        public static float GetFloat(string key) { return GetFloat(key, 0f); }
+
+        public static float GetFloat(string key, float defaultValue)
+        {
+            float v;
+            return float.TryParse(Get(key, 'f'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out v) ? v : defaultValue;
+        }
+
+        public static bool HasKey(string key) { return key != null && Values.ContainsKey(key); }
+
+        public static void DeleteKey(string key)
+        {
+            if (key != null && Values.Remove(key))
+            {
+                Save();
+            }
+        }
+
+        public static void DeleteAll()
+        {
+            Values.Clear();
+            Save();
+        }
+    }
+
+    public enum KeyCode
+    {
+        None = 0,
+        Backspace = 8,
+        Tab = 9,
+        Return = 13,
+        Escape = 27,
+        Space = 32,
+        Mouse0 = 323,
+        Mouse1 = 324,
+        Mouse2 = 325
+    }
+
+    public enum TouchPhase
+    {
+        Began = 0,
+        Moved = 1,
+        Stationary = 2,
+        Ended = 3,
+        Canceled = 4
+    }
+
+    public struct Touch
+    {
+        internal int m_FingerId;
+        internal Vector2 m_Position;
+        internal Vector2 m_PositionDelta;
+        internal TouchPhase m_Phase;
+        internal int m_TapCount;
+
+        public int fingerId { get { return m_FingerId; } }
+        public Vector2 position { get { return m_Position; } }
+        public Vector2 deltaPosition { get { return m_PositionDelta; } }
+        public TouchPhase phase { get { return m_Phase; } }
+        public int tapCount { get { return m_TapCount; } }
+    }
+
+    /// <summary>Input state. Nothing is read from a device: the player program sets what its typed commands mean.</summary>
+    public static class Input
+    {
+        private static readonly HashSet<KeyCode> s_held = new HashSet<KeyCode>();
+        private static readonly HashSet<KeyCode> s_down = new HashSet<KeyCode>();
+        private static readonly HashSet<KeyCode> s_up = new HashSet<KeyCode>();
+        private static string s_inputString = string.Empty;
+
+        public static Vector3 mousePosition { get; set; }
+        public static bool multiTouchEnabled { get; set; }
+        public static Vector3 acceleration { get { return Vector3.zero; } }
+        public static Touch[] touches { get { return new Touch[0]; } }
+        public static int touchCount { get { return 0; } }
+        public static string inputString { get { return s_inputString; } }
+        public static bool anyKey { get { return s_held.Count > 0; } }
+        public static bool anyKeyDown { get { return s_down.Count > 0; } }
+
+        public static Touch GetTouch(int index)
+        {
+            throw new ArgumentOutOfRangeException("index", "no touches");
+        }
+
+        public static bool GetKey(KeyCode key) { return s_held.Contains(key); }
+        public static bool GetKeyDown(KeyCode key) { return s_down.Contains(key); }
+        public static bool GetKeyUp(KeyCode key) { return s_up.Contains(key); }
+        public static bool GetMouseButton(int button) { return s_held.Contains(KeyCode.Mouse0 + button); }
+        public static bool GetMouseButtonDown(int button) { return s_down.Contains(KeyCode.Mouse0 + button); }
+        public static bool GetMouseButtonUp(int button) { return s_up.Contains(KeyCode.Mouse0 + button); }
+        public static float GetAxis(string axisName) { return 0f; }
+
+        /// <summary>Presses a key or mouse button for one frame (down this frame, up the next).</summary>
+        public static void PressKey(KeyCode key)
+        {
+            s_down.Add(key);
+            s_held.Add(key);
+            if (key >= KeyCode.Space && key < KeyCode.Mouse0)
+            {
+                s_inputString += (char)key;
+            }
+        }
+
+        internal static void EndFrame()
+        {
+            s_up.Clear();
+            foreach (KeyCode k in s_down)
+            {
+                s_held.Remove(k);
+                s_up.Add(k);
+            }
+            s_down.Clear();
+            s_inputString = string.Empty;
+        }
+    }
+
+    public class TextAsset : Object
+    {
+        private readonly byte[] m_bytes;
+
+        public TextAsset()
+        {
+            m_bytes = new byte[0];
+        }
+
+        internal TextAsset(string name, byte[] bytes)
+        {
+            this.name = name;
+            m_bytes = bytes;
+        }
+
+        public byte[] bytes { get { return m_bytes; } }
+
+        public string text
+        {
+            get
+            {
+                Encoding utf8 = new UTF8Encoding(false);
+                string s = utf8.GetString(m_bytes);
+                return s.Length > 0 && s[0] == '\uFEFF' ? s.Substring(1) : s;
+            }
+        }
+
+        public override string ToString()
+        {
+            return text;
+        }
+    }
+
+    /// <summary>Assets under &lt;data&gt;/Resources: text files become TextAssets; missing art becomes a blank placeholder.</summary>
+    public static class Resources
+    {
+        private static readonly string[] s_textExtensions = { ".txt", ".xml", ".bytes", ".json", ".csv", ".html", ".htm", ".yaml", "" };
+        private static readonly Dictionary<string, Object> s_loaded = new Dictionary<string, Object>();
+
+        private static string FindFile(string path)
+        {
+            string root = DataFolder.Root + "/Resources/";
+            foreach (string ext in s_textExtensions)
+            {
+                string file = root + path + ext;
+                if (File.Exists(file))
+                {
+                    return file;
+                }
+            }
+            return null;
+        }
+
+        public static Object Load(string path)
+        {
+            return Load(path, typeof(Object));
+        }
+
+        public static T Load<T>(string path) where T : Object
+        {
+            return Load(path, typeof(T)) as T;
+        }
+
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            if (path == null)
+            {
+                return null;
+            }
+            Type type = systemTypeInstance ?? typeof(Object);
+            string key = type.FullName + "|" + path;
+            Object found;
+            if (s_loaded.TryGetValue(key, out found) && found != null)
+            {
+                return found;
+            }
+            found = LoadUncached(path, type);
+            if (found != null)
+            {
+                s_loaded[key] = found;
+            }
+            return found;
+        }
+
+        private static Object LoadUncached(string path, Type type)
+        {
+            string shortName = path.Substring(path.LastIndexOf('/') + 1);
+            if (type == typeof(Object) || type == typeof(TextAsset))
+            {
+                string file = FindFile(path);
+                if (file != null)
+                {
+                    return new TextAsset(shortName, File.ReadAllBytes(file));
+                }
+                if (type == typeof(TextAsset))
+                {
+                    return null;
+                }
+            }
+            if (type == typeof(Object) || type == typeof(GameObject))
+            {
+                return PlaceholderAsset(path);
+            }
+            if (typeof(Component).IsAssignableFrom(type))
+            {
+                return PlaceholderAsset(path).GetComponent(type);
+            }
+            if (!typeof(Object).IsAssignableFrom(type) || type.IsAbstract)
+            {
+                return null;
+            }
+            try
+            {
+                Object blank = (Object)Activator.CreateInstance(type, true);
+                blank.name = shortName;
+                return blank;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        private static GameObject PlaceholderAsset(string path)
+        {
+            string key = typeof(GameObject).FullName + "|" + path;
+            Object found;
+            if (s_loaded.TryGetValue(key, out found) && found != null)
+            {
+                return (GameObject)found;
+            }
+            GameObject go = Placeholders.MakeAsset(path);
+            s_loaded[key] = go;
+            return go;
+        }
+
+        public static Object[] LoadAll(string path)
+        {
+            return LoadAll(path, typeof(Object));
+        }
+
+        public static Object[] LoadAll(string path, Type systemTypeInstance)
+        {
+            List<Object> list = new List<Object>();
+            string dir = DataFolder.Root + "/Resources/" + path;
+            if (Directory.Exists(dir) && (systemTypeInstance == typeof(Object) || systemTypeInstance == typeof(TextAsset)))
+            {
+                foreach (string file in Directory.GetFiles(dir))
+                {
+                    list.Add(new TextAsset(Path.GetFileNameWithoutExtension(file), File.ReadAllBytes(file)));
+                }
+            }
+            return list.ToArray();
+        }
+
+        public static Object[] FindObjectsOfTypeAll(Type type)
+        {
+            List<Object> list = new List<Object>();
+            foreach (GameObject go in EngineLoop.AllGameObjects(true))
+            {
+                if (type.IsInstanceOfType(go))
+                {
+                    list.Add(go);
+                }
+                foreach (Component c in go.m_components)
+                {
+                    if (type.IsInstanceOfType(c))
+                    {
+                        list.Add(c);
+                    }
+                }
+            }
+            return list.ToArray();
+        }
+
+        public static AsyncOperation UnloadUnusedAssets()
+        {
+            return new AsyncOperation();
+        }
+
+        public static void UnloadAsset(Object assetToUnload)
+        {
+        }
+    }
+
+    /// <summary>A download over HTTP(S) or from a file:// address, started at construction.</summary>
+    public class WWW : IDisposable
+    {
+        private static readonly HttpClient s_client = new HttpClient();
+        private readonly string m_url;
+        private readonly Task m_task;
+        private byte[] m_bytes;
+        private string m_error;
+        private bool m_disposed;
+
+        public WWW(string url) : this(url, null, null)
+        {
+        }
+
+        public WWW(string url, byte[] postData) : this(url, postData, null)
+        {
+        }
+
+        public WWW(string url, byte[] postData, Hashtable headers)
+        {
+            m_url = url;
+            m_task = Task.Run(() => Fetch(url, postData, headers));
+        }
+
+        public WWW(string url, WWWForm form) : this(url, form.data, null)
+        {
+        }
+
+        private async Task Fetch(string url, byte[] postData, Hashtable headers)
+        {
+            try
+            {
+                if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
+                {
+                    string path = Uri.UnescapeDataString(url.Substring("file://".Length));
+                    m_bytes = File.ReadAllBytes(path);
+                    return;
+                }
+                if (!url.Contains("://") && File.Exists(url))
+                {
+                    m_bytes = File.ReadAllBytes(url);
+                    return;
+                }
+                HttpRequestMessage request = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, url);
+                if (postData != null)
+                {
+                    request.Content = new ByteArrayContent(postData);
+                    request.Content.Headers.TryAddWithoutValidation("Content-Type", "application/x-www-form-urlencoded");
+                }
+                if (headers != null)
+                {
+                    foreach (DictionaryEntry h in headers)
+                    {
+                        if (!request.Headers.TryAddWithoutValidation(h.Key.ToString(), h.Value.ToString()) && request.Content != null)
+                        {
+                            request.Content.Headers.Remove(h.Key.ToString());
+                            request.Content.Headers.TryAddWithoutValidation(h.Key.ToString(), h.Value.ToString());
+                        }
+                    }
+                }
+                using (HttpResponseMessage response = await s_client.SendAsync(request).ConfigureAwait(false))
+                {
+                    m_bytes = await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
+                    if (!response.IsSuccessStatusCode)
+                    {
+                        m_error = (int)response.StatusCode + " " + response.ReasonPhrase;
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                m_error = e.GetBaseException().Message;
+                m_bytes = new byte[0];
+            }
+        }
+
+        public string url { get { return m_url; } }
+        public bool isDone { get { return m_task.IsCompleted; } }
+        public float progress { get { return isDone ? 1f : 0f; } }
+        public float uploadProgress { get { return isDone ? 1f : 0f; } }
+
+        public string error
+        {
+            get { return isDone ? m_error : null; }
+        }
+
+        public byte[] bytes
+        {
+            get { return isDone && m_bytes != null ? m_bytes : new byte[0]; }
+        }
+
+        public int bytesDownloaded { get { return bytes.Length; } }
+
+        public string text
+        {
+            get
+            {
+                string s = new UTF8Encoding(false).GetString(bytes);
+                return s.Length > 0 && s[0] == '\uFEFF' ? s.Substring(1) : s;
+            }
+        }
+
+        public Texture2D texture
+        {
+            get { return new Texture2D(2, 2); }
+        }
+
+        public AssetBundle assetBundle
+        {
+            get { return isDone && m_error == null ? AssetBundle.CreateFromMemoryImmediate(bytes) : null; }
+        }
+
+        public void Dispose()
+        {
+            m_disposed = true;
+        }
+
+        public static string EscapeURL(string s)
+        {
+            return Uri.EscapeDataString(s);
+        }
+
+        public static string UnEscapeURL(string s)
+        {
+            return Uri.UnescapeDataString(s);
+        }
+
+        public static WWW LoadFromCacheOrDownload(string url, int version)
+        {
+            return new WWW(url);
+        }
+    }
+
+    public sealed class WWWForm
+    {
+        private readonly List<string> m_fields = new List<string>();
+
+        public void AddField(string fieldName, string value)
+        {
+            m_fields.Add(Uri.EscapeDataString(fieldName) + "=" + Uri.EscapeDataString(value ?? string.Empty));
+        }
+
+        public void AddField(string fieldName, int i)
+        {
+            AddField(fieldName, i.ToString());
+        }
+
+        public byte[] data
+        {
+            get { return Encoding.UTF8.GetBytes(string.Join("&", m_fields)); }
+        }
+    }
+}

@@ -1,0 +1,480 @@
+// Stands in for the Unity engine: physics (colliders, Rigidbody, CharacterController, Physics queries) and audio.
+// There is no physics world: colliders and bodies hold their values, ray casts hit nothing.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum RigidbodyConstraints
+    {
+        None = 0,
+        FreezePositionX = 2,
+        FreezePositionY = 4,
+        FreezePositionZ = 8,
+        FreezeRotationX = 16,
+        FreezeRotationY = 32,
+        FreezeRotationZ = 64,
+        FreezePosition = 14,
+        FreezeRotation = 112,
+        FreezeAll = 126
+    }
+
+    public enum CollisionDetectionMode
+    {
+        Discrete = 0,
+        Continuous = 1,
+        ContinuousDynamic = 2
+    }
+
+    [Flags]
+    public enum CollisionFlags
+    {
+        None = 0,
+        Sides = 1,
+        Above = 2,
+        Below = 4
+    }
+
+    public struct RaycastHit
+    {
+        internal Vector3 m_Point;
+        internal Vector3 m_Normal;
+        internal float m_Distance;
+        internal Collider m_Collider;
+
+        public Vector3 point { get { return m_Point; } set { m_Point = value; } }
+        public Vector3 normal { get { return m_Normal; } set { m_Normal = value; } }
+        public float distance { get { return m_Distance; } set { m_Distance = value; } }
+        public Collider collider { get { return m_Collider; } }
+        public Transform transform { get { return m_Collider == null ? null : m_Collider.transform; } }
+        public Rigidbody rigidbody { get { return m_Collider == null ? null : m_Collider.attachedRigidbody; } }
+    }
+
+    public class Collider : Component
+    {
+        public bool enabled = true;
+        public bool isTrigger;
+        public PhysicMaterial material;
+        public PhysicMaterial sharedMaterial;
+
+        public Rigidbody attachedRigidbody
+        {
+            get { return gameObject.GetComponentInParent<Rigidbody>(); }
+        }
+
+        /// <summary>World-space box around the collider's shape.</summary>
+        public Bounds bounds
+        {
+            get
+            {
+                Bounds local = LocalBounds();
+                Vector3 c = transform.TransformPoint(local.center);
+                Vector3 s = Vector3.Scale(local.size, Abs(transform.lossyScale));
+                return new Bounds(c, s);
+            }
+        }
+
+        private static Vector3 Abs(Vector3 v)
+        {
+            return new Vector3(Math.Abs(v.x), Math.Abs(v.y), Math.Abs(v.z));
+        }
+
+        internal virtual Bounds LocalBounds()
+        {
+            return new Bounds(Vector3.zero, Vector3.zero);
+        }
+
+        /// <summary>Intersects the ray with the collider's world bounds (slab test).</summary>
+        public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
+        {
+            hitInfo = new RaycastHit();
+            if (!enabled || !gameObject.activeInHierarchy)
+            {
+                return false;
+            }
+            Bounds b = bounds;
+            Vector3 lo = b.min, hi = b.max, o = ray.origin, d = ray.direction;
+            float tmin = 0f, tmax = maxDistance;
+            for (int i = 0; i < 3; i++)
+            {
+                if (Math.Abs(d[i]) < 1e-8f)
+                {
+                    if (o[i] < lo[i] || o[i] > hi[i])
+                    {
+                        return false;
+                    }
+                    continue;
+                }
+                float t1 = (lo[i] - o[i]) / d[i];
+                float t2 = (hi[i] - o[i]) / d[i];
+                if (t1 > t2)
+                {
+                    float tmp = t1;
+                    t1 = t2;
+                    t2 = tmp;
+                }
+                tmin = Math.Max(tmin, t1);
+                tmax = Math.Min(tmax, t2);
+                if (tmin > tmax)
+                {
+                    return false;
+                }
+            }
+            hitInfo.m_Point = ray.GetPoint(tmin);
+            hitInfo.m_Distance = tmin;
+            hitInfo.m_Collider = this;
+            hitInfo.m_Normal = -d;
+            return true;
+        }
+
+        public Vector3 ClosestPointOnBounds(Vector3 position)
+        {
+            return bounds.ClosestPoint(position);
+        }
+    }
+
+    public class BoxCollider : Collider
+    {
+        public Vector3 center = Vector3.zero;
+        public Vector3 size = Vector3.one;
+
+        internal override Bounds LocalBounds()
+        {
+            return new Bounds(center, size);
+        }
+    }
+
+    public class SphereCollider : Collider
+    {
+        public Vector3 center = Vector3.zero;
+        public float radius = 0.5f;
+
+        internal override Bounds LocalBounds()
+        {
+            return new Bounds(center, Vector3.one * radius * 2f);
+        }
+    }
+
+    public class CapsuleCollider : Collider
+    {
+        public Vector3 center = Vector3.zero;
+        public float radius = 0.5f;
+        public float height = 2f;
+        public int direction = 1;
+
+        internal override Bounds LocalBounds()
+        {
+            return new Bounds(center, new Vector3(radius * 2f, height, radius * 2f));
+        }
+    }
+
+    public class MeshCollider : Collider
+    {
+        public Mesh sharedMesh;
+    }
+
+    public class CharacterController : Collider
+    {
+        public float radius = 0.5f;
+        public float height = 2f;
+        public Vector3 center = Vector3.zero;
+        public float slopeLimit = 45f;
+        public float stepOffset = 0.3f;
+        private bool m_grounded;
+        private Vector3 m_velocity;
+
+        public bool isGrounded { get { return m_grounded; } }
+        public Vector3 velocity { get { return m_velocity; } }
+
+        /// <summary>Moves by the motion (nothing to collide with); grounded when the last move went down.</summary>
+        public CollisionFlags Move(Vector3 motion)
+        {
+            transform.position += motion;
+            m_velocity = Time.deltaTime > 0f ? motion / Time.deltaTime : Vector3.zero;
+            m_grounded = motion.y < 0f;
+            return m_grounded ? CollisionFlags.Below : CollisionFlags.None;
+        }
+
+        public bool SimpleMove(Vector3 speed)
+        {
+            Move(new Vector3(speed.x, 0f, speed.z) * Time.deltaTime);
+            m_grounded = true;
+            return true;
+        }
+
+        internal override Bounds LocalBounds()
+        {
+            return new Bounds(center, new Vector3(radius * 2f, height, radius * 2f));
+        }
+    }
+
+    public class PhysicMaterial : Object
+    {
+    }
+
+    public class Rigidbody : Component
+    {
+        public bool isKinematic;
+        public bool useGravity = true;
+        public bool detectCollisions = true;
+        public float mass = 1f;
+        public float drag;
+        public float angularDrag = 0.05f;
+        public Vector3 velocity;
+        public Vector3 angularVelocity;
+        public RigidbodyConstraints constraints;
+        public CollisionDetectionMode collisionDetectionMode;
+        public bool freezeRotation;
+
+        public void AddForce(Vector3 force) { }
+        public void AddForce(Vector3 force, ForceMode mode) { }
+        public void MovePosition(Vector3 position) { transform.position = position; }
+        public void MoveRotation(Quaternion rot) { transform.rotation = rot; }
+        public void Sleep() { }
+        public void WakeUp() { }
+    }
+
+    public enum ForceMode
+    {
+        Force = 0,
+        Acceleration = 5,
+        Impulse = 1,
+        VelocityChange = 2
+    }
+
+    public static class Physics
+    {
+        public const int DefaultRaycastLayers = -5;
+        public const int AllLayers = -1;
+        public const int IgnoreRaycastLayer = 4;
+        public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
+
+        public static bool Raycast(Vector3 origin, Vector3 direction)
+        {
+            RaycastHit hit;
+            return Raycast(new Ray(origin, direction), out hit, float.PositiveInfinity, DefaultRaycastLayers);
+        }
+
+        public static bool Raycast(Vector3 origin, Vector3 direction, float distance)
+        {
+            RaycastHit hit;
+            return Raycast(new Ray(origin, direction), out hit, distance, DefaultRaycastLayers);
+        }
+
+        public static bool Raycast(Vector3 origin, Vector3 direction, float distance, int layerMask)
+        {
+            RaycastHit hit;
+            return Raycast(new Ray(origin, direction), out hit, distance, layerMask);
+        }
+
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo)
+        {
+            return Raycast(new Ray(origin, direction), out hitInfo, float.PositiveInfinity, DefaultRaycastLayers);
+        }
+
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance)
+        {
+            return Raycast(new Ray(origin, direction), out hitInfo, distance, DefaultRaycastLayers);
+        }
+
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask)
+        {
+            return Raycast(new Ray(origin, direction), out hitInfo, distance, layerMask);
+        }
+
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo)
+        {
+            return Raycast(ray, out hitInfo, float.PositiveInfinity, DefaultRaycastLayers);
+        }
+
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
+        {
+            return Raycast(ray, out hitInfo, distance, DefaultRaycastLayers);
+        }
+
+        public static bool Raycast(Ray ray, float distance, int layerMask)
+        {
+            RaycastHit hit;
+            return Raycast(ray, out hit, distance, layerMask);
+        }
+
+        /// <summary>No physics world: nothing is hit.</summary>
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask)
+        {
+            hitInfo = new RaycastHit();
+            return false;
+        }
+
+        public static RaycastHit[] RaycastAll(Ray ray)
+        {
+            return new RaycastHit[0];
+        }
+
+        public static RaycastHit[] RaycastAll(Ray ray, float distance)
+        {
+            return new RaycastHit[0];
+        }
+
+        public static RaycastHit[] RaycastAll(Ray ray, float distance, int layerMask)
+        {
+            return new RaycastHit[0];
+        }
+
+        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float distance, int layerMask)
+        {
+            return new RaycastHit[0];
+        }
+
+        public static Collider[] OverlapSphere(Vector3 position, float radius)
+        {
+            return new Collider[0];
+        }
+
+        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask)
+        {
+            return new Collider[0];
+        }
+
+        public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore)
+        {
+        }
+    }
+
+    public enum AudioRolloffMode
+    {
+        Logarithmic = 0,
+        Linear = 1,
+        Custom = 2
+    }
+
+    public sealed class AudioClip : Object
+    {
+        private float[] m_data = new float[0];
+        private int m_samples;
+        private int m_channels = 1;
+        private int m_frequency = 44100;
+
+        public int samples { get { return m_samples; } }
+        public int channels { get { return m_channels; } }
+        public int frequency { get { return m_frequency; } }
+        public float length { get { return m_frequency > 0 ? (float)m_samples / m_frequency : 0f; } }
+        public bool isReadyToPlay { get { return true; } }
+
+        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool _3D, bool stream)
+        {
+            AudioClip clip = new AudioClip();
+            clip.name = name;
+            clip.m_samples = lengthSamples;
+            clip.m_channels = Math.Max(1, channels);
+            clip.m_frequency = frequency;
+            clip.m_data = new float[lengthSamples * clip.m_channels];
+            return clip;
+        }
+
+        public bool GetData(float[] data, int offsetSamples)
+        {
+            int start = offsetSamples * m_channels;
+            for (int i = 0; i < data.Length; i++)
+            {
+                int j = start + i;
+                data[i] = j >= 0 && j < m_data.Length ? m_data[j] : 0f;
+            }
+            return true;
+        }
+
+        public bool SetData(float[] data, int offsetSamples)
+        {
+            int start = offsetSamples * m_channels;
+            for (int i = 0; i < data.Length; i++)
+            {
+                int j = start + i;
+                if (j >= 0 && j < m_data.Length)
+                {
+                    m_data[j] = data[i];
+                }
+            }
+            return true;
+        }
+    }
+
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public float volume = 1f;
+        public float pitch = 1f;
+        public bool loop;
+        public bool mute;
+        public bool playOnAwake = true;
+        public int priority = 128;
+        public float minDistance = 1f;
+        public float maxDistance = 500f;
+        public float panLevel = 1f;
+        public float pan;
+        public AudioRolloffMode rolloffMode;
+        public bool ignoreListenerVolume;
+        private bool m_playing;
+        private float m_startTime;
+
+        /// <summary>Playing from Play until Stop, or until the clip's length has passed when not looping.</summary>
+        public bool isPlaying
+        {
+            get
+            {
+                if (!m_playing)
+                {
+                    return false;
+                }
+                if (!loop && (clip == null || Time.realtimeSinceStartup - m_startTime >= clip.length))
+                {
+                    m_playing = false;
+                }
+                return m_playing;
+            }
+        }
+
+        public float time
+        {
+            get { return m_playing ? Time.realtimeSinceStartup - m_startTime : 0f; }
+            set { m_startTime = Time.realtimeSinceStartup - value; }
+        }
+
+        public void Play()
+        {
+            m_playing = true;
+            m_startTime = Time.realtimeSinceStartup;
+        }
+
+        public void Play(ulong delay)
+        {
+            Play();
+        }
+
+        public void PlayOneShot(AudioClip clip)
+        {
+        }
+
+        public void PlayOneShot(AudioClip clip, float volumeScale)
+        {
+        }
+
+        public void Stop()
+        {
+            m_playing = false;
+        }
+
+        public void Pause()
+        {
+            m_playing = false;
+        }
+
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+        {
+        }
+    }
+
+    public class AudioListener : Behaviour
+    {
+        public static float volume = 1f;
+        public static bool pause;
+    }
+}

@@ -1,0 +1,983 @@
+// Stands in for the Unity engine: rendering, camera, light, material, shader, texture, mesh, font classes.
+// Nothing is drawn: these hold the values set on them. Camera projections are computed from the transform.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum CameraClearFlags
+    {
+        Skybox = 1,
+        Color = 2,
+        SolidColor = 2,
+        Depth = 3,
+        Nothing = 4
+    }
+
+    public enum LightType
+    {
+        Spot = 0,
+        Directional = 1,
+        Point = 2,
+        Area = 3
+    }
+
+    public enum LightRenderMode
+    {
+        Auto = 0,
+        ForcePixel = 1,
+        ForceVertex = 2
+    }
+
+    public enum LightShadows
+    {
+        None = 0,
+        Hard = 1,
+        Soft = 2
+    }
+
+    public enum RenderTextureFormat
+    {
+        ARGB32 = 0,
+        Depth = 1,
+        ARGBHalf = 2,
+        RGB565 = 4,
+        ARGB4444 = 5,
+        Default = 7
+    }
+
+    public enum TextureFormat
+    {
+        Alpha8 = 1,
+        ARGB4444 = 2,
+        RGB24 = 3,
+        RGBA32 = 4,
+        ARGB32 = 5
+    }
+
+    public enum FilterMode
+    {
+        Point = 0,
+        Bilinear = 1,
+        Trilinear = 2
+    }
+
+    public enum TextureWrapMode
+    {
+        Repeat = 0,
+        Clamp = 1
+    }
+
+    public enum ColorSpace
+    {
+        Uninitialized = -1,
+        Gamma = 0,
+        Linear = 1
+    }
+
+    public enum LightmapsMode
+    {
+        Single = 0,
+        NonDirectional = 0,
+        Dual = 1,
+        Directional = 2
+    }
+
+    public enum FogMode
+    {
+        Linear = 1,
+        Exponential = 2,
+        ExponentialSquared = 3
+    }
+
+    public enum FontStyle
+    {
+        Normal = 0,
+        Bold = 1,
+        Italic = 2,
+        BoldAndItalic = 3
+    }
+
+    public enum ParticleSystemSimulationSpace
+    {
+        Local = 0,
+        World = 1
+    }
+
+    public class Camera : Behaviour
+    {
+        public float fieldOfView = 60f;
+        public float nearClipPlane = 0.3f;
+        public float farClipPlane = 1000f;
+        public float orthographicSize = 5f;
+        public bool orthographic;
+        public float depth;
+        public int cullingMask = -1;
+        public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
+        public Color backgroundColor = new Color(0.19f, 0.3f, 0.47f, 0f);
+        public RenderTexture targetTexture;
+        public Rect rect = new Rect(0f, 0f, 1f, 1f);
+        public bool useOcclusionCulling = true;
+        private float m_aspect = -1f;
+
+        public static Camera main
+        {
+            get
+            {
+                foreach (Camera c in allCameras)
+                {
+                    if (c.gameObject.CompareTag("MainCamera"))
+                    {
+                        return c;
+                    }
+                }
+                return null;
+            }
+        }
+
+        public static Camera current
+        {
+            get { return null; }
+        }
+
+        public static Camera[] allCameras
+        {
+            get
+            {
+                List<Camera> list = new List<Camera>();
+                foreach (GameObject go in EngineLoop.AllGameObjects(false))
+                {
+                    if (!go.activeInHierarchy)
+                    {
+                        continue;
+                    }
+                    foreach (Component c in go.m_components)
+                    {
+                        Camera cam = c as Camera;
+                        if (cam != null && cam.enabled)
+                        {
+                            list.Add(cam);
+                        }
+                    }
+                }
+                return list.ToArray();
+            }
+        }
+
+        public float aspect
+        {
+            get { return m_aspect > 0f ? m_aspect : pixelWidth / Math.Max(1f, pixelHeight); }
+            set { m_aspect = value; }
+        }
+
+        public Rect pixelRect
+        {
+            get { return new Rect(rect.x * Screen.width, rect.y * Screen.height, rect.width * Screen.width, rect.height * Screen.height); }
+        }
+
+        public float pixelWidth { get { return pixelRect.width; } }
+        public float pixelHeight { get { return pixelRect.height; } }
+
+        public void Render()
+        {
+        }
+
+        public void ResetAspect()
+        {
+            m_aspect = -1f;
+        }
+
+        /// <summary>Half the view's height and width at distance 1 (perspective) or in world units (orthographic).</summary>
+        private Vector2 HalfExtent()
+        {
+            float h = orthographic ? orthographicSize : (float)Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+            return new Vector2(h * aspect, h);
+        }
+
+        public Vector3 WorldToViewportPoint(Vector3 position)
+        {
+            Transform t = transform;
+            Vector3 local = Quaternion.Inverse(t.rotation) * (position - t.position);
+            Vector2 half = HalfExtent();
+            float div = orthographic ? 1f : (local.z == 0f ? 1e-6f : local.z);
+            return new Vector3(local.x / div / half.x * 0.5f + 0.5f, local.y / div / half.y * 0.5f + 0.5f, local.z);
+        }
+
+        public Vector3 ViewportToWorldPoint(Vector3 position)
+        {
+            Transform t = transform;
+            Vector2 half = HalfExtent();
+            float mul = orthographic ? 1f : position.z;
+            Vector3 local = new Vector3((position.x - 0.5f) * 2f * half.x * mul, (position.y - 0.5f) * 2f * half.y * mul, position.z);
+            return t.position + t.rotation * local;
+        }
+
+        public Vector3 WorldToScreenPoint(Vector3 position)
+        {
+            return ViewportToScreenPoint(WorldToViewportPoint(position));
+        }
+
+        public Vector3 ScreenToWorldPoint(Vector3 position)
+        {
+            return ViewportToWorldPoint(ScreenToViewportPoint(position));
+        }
+
+        public Vector3 ViewportToScreenPoint(Vector3 position)
+        {
+            Rect r = pixelRect;
+            return new Vector3(r.x + position.x * r.width, r.y + position.y * r.height, position.z);
+        }
+
+        public Vector3 ScreenToViewportPoint(Vector3 position)
+        {
+            Rect r = pixelRect;
+            return new Vector3((position.x - r.x) / Math.Max(1f, r.width), (position.y - r.y) / Math.Max(1f, r.height), position.z);
+        }
+
+        public Ray ScreenPointToRay(Vector3 position)
+        {
+            Vector3 vp = ScreenToViewportPoint(position);
+            Vector3 near = ViewportToWorldPoint(new Vector3(vp.x, vp.y, nearClipPlane));
+            Vector3 far = ViewportToWorldPoint(new Vector3(vp.x, vp.y, farClipPlane));
+            return new Ray(near, far - near);
+        }
+
+        public Ray ViewportPointToRay(Vector3 position)
+        {
+            return ScreenPointToRay(ViewportToScreenPoint(position));
+        }
+    }
+
+    public class Light : Behaviour
+    {
+        public LightType type = LightType.Point;
+        public Color color = Color.white;
+        public float intensity = 1f;
+        public float range = 10f;
+        public float spotAngle = 30f;
+        public int cullingMask = -1;
+        public LightRenderMode renderMode;
+        public LightShadows shadows;
+        public float shadowStrength = 1f;
+    }
+
+    public class Renderer : Component
+    {
+        private Material[] m_materials = new Material[0];
+        public bool enabled = true;
+        public bool castShadows = true;
+        public bool receiveShadows = true;
+        public int lightmapIndex = -1;
+        public Vector4 lightmapTilingOffset = new Vector4(1f, 1f, 0f, 0f);
+        public bool useLightProbes;
+        public Transform lightProbeAnchor;
+        public int sortingOrder;
+
+        public Material sharedMaterial
+        {
+            get { return m_materials.Length > 0 ? m_materials[0] : null; }
+            set
+            {
+                if (m_materials.Length == 0)
+                {
+                    m_materials = new Material[1];
+                }
+                m_materials[0] = value;
+            }
+        }
+
+        /// <summary>The first material; like Unity, reading it gives this renderer its own copy.</summary>
+        public Material material
+        {
+            get
+            {
+                if (m_materials.Length == 0)
+                {
+                    m_materials = new Material[] { new Material((Shader)null) };
+                }
+                else if (m_materials[0] != null && !m_materials[0].m_instance)
+                {
+                    m_materials[0] = new Material(m_materials[0]) { m_instance = true };
+                }
+                return m_materials[0];
+            }
+            set { sharedMaterial = value; }
+        }
+
+        public Material[] sharedMaterials
+        {
+            get { return (Material[])m_materials.Clone(); }
+            set { m_materials = value == null ? new Material[0] : (Material[])value.Clone(); }
+        }
+
+        public Material[] materials
+        {
+            get
+            {
+                for (int i = 0; i < m_materials.Length; i++)
+                {
+                    if (m_materials[i] != null && !m_materials[i].m_instance)
+                    {
+                        m_materials[i] = new Material(m_materials[i]) { m_instance = true };
+                    }
+                }
+                return (Material[])m_materials.Clone();
+            }
+            set { sharedMaterials = value; }
+        }
+
+        public Bounds bounds
+        {
+            get { return new Bounds(transform.position, Vector3.zero); }
+        }
+
+        public bool isVisible
+        {
+            get { return enabled && gameObject.activeInHierarchy; }
+        }
+    }
+
+    public class MeshRenderer : Renderer
+    {
+    }
+
+    public class SkinnedMeshRenderer : Renderer
+    {
+        public Transform[] bones = new Transform[0];
+        public Mesh sharedMesh;
+        public bool updateWhenOffscreen;
+        public Bounds localBounds;
+    }
+
+    public class TrailRenderer : Renderer
+    {
+        public float time = 5f;
+        public float startWidth = 1f;
+        public float endWidth = 1f;
+    }
+
+    public class ParticleRenderer : Renderer
+    {
+    }
+
+    public class LineRenderer : Renderer
+    {
+    }
+
+    public class ParticleSystem : Component
+    {
+        public float startSize = 1f;
+        public float startSpeed = 5f;
+        public float startLifetime = 5f;
+        public Color startColor = Color.white;
+        public ParticleSystemSimulationSpace simulationSpace;
+        public float playbackSpeed = 1f;
+        public bool loop = true;
+        public bool playOnAwake = true;
+        public bool enableEmission = true;
+        public float emissionRate = 10f;
+        private bool m_playing;
+
+        public bool isPlaying { get { return m_playing; } }
+        public bool isStopped { get { return !m_playing; } }
+        public int particleCount { get { return 0; } }
+
+        public void Play() { m_playing = true; }
+        public void Play(bool withChildren) { m_playing = true; }
+        public void Stop() { m_playing = false; }
+        public void Stop(bool withChildren) { m_playing = false; }
+        public void Pause() { m_playing = false; }
+        public void Clear() { }
+        public void Clear(bool withChildren) { }
+        public void Simulate(float t) { }
+    }
+
+    public class MeshFilter : Component
+    {
+        private Mesh m_mesh;
+        public Mesh sharedMesh;
+
+        /// <summary>Like Unity, reading the mesh gives this filter its own copy of the shared one.</summary>
+        public Mesh mesh
+        {
+            get
+            {
+                if (m_mesh == null)
+                {
+                    m_mesh = sharedMesh == null ? new Mesh() : (Mesh)Instantiate(sharedMesh);
+                    sharedMesh = m_mesh;
+                }
+                return m_mesh;
+            }
+            set
+            {
+                m_mesh = value;
+                sharedMesh = value;
+            }
+        }
+    }
+
+    public struct BoneWeight
+    {
+        public int boneIndex0;
+        public int boneIndex1;
+        public int boneIndex2;
+        public int boneIndex3;
+        public float weight0;
+        public float weight1;
+        public float weight2;
+        public float weight3;
+    }
+
+    public struct CombineInstance
+    {
+        public Mesh mesh;
+        public int subMeshIndex;
+        public Matrix4x4 transform;
+    }
+
+    public sealed class Mesh : Object
+    {
+        public Vector3[] vertices = new Vector3[0];
+        public Vector3[] normals = new Vector3[0];
+        public Vector4[] tangents = new Vector4[0];
+        public Vector2[] uv = new Vector2[0];
+        public Vector2[] uv2 = new Vector2[0];
+        public Color[] colors = new Color[0];
+        public int[] triangles = new int[0];
+        public BoneWeight[] boneWeights = new BoneWeight[0];
+        public Matrix4x4[] bindposes = new Matrix4x4[0];
+        public Bounds bounds;
+        public int subMeshCount = 1;
+
+        public int vertexCount { get { return vertices.Length; } }
+
+        public void Clear()
+        {
+            vertices = new Vector3[0];
+            normals = new Vector3[0];
+            uv = new Vector2[0];
+            uv2 = new Vector2[0];
+            colors = new Color[0];
+            triangles = new int[0];
+            boneWeights = new BoneWeight[0];
+        }
+
+        public void RecalculateBounds()
+        {
+            if (vertices.Length == 0)
+            {
+                bounds = new Bounds(Vector3.zero, Vector3.zero);
+                return;
+            }
+            Bounds b = new Bounds(vertices[0], Vector3.zero);
+            foreach (Vector3 v in vertices)
+            {
+                b.Encapsulate(v);
+            }
+            bounds = b;
+        }
+
+        public void RecalculateNormals()
+        {
+            Vector3[] n = new Vector3[vertices.Length];
+            for (int i = 0; i + 2 < triangles.Length; i += 3)
+            {
+                int a = triangles[i], b = triangles[i + 1], c = triangles[i + 2];
+                Vector3 face = Vector3.Cross(vertices[b] - vertices[a], vertices[c] - vertices[a]);
+                n[a] += face;
+                n[b] += face;
+                n[c] += face;
+            }
+            for (int i = 0; i < n.Length; i++)
+            {
+                n[i] = n[i].normalized;
+            }
+            normals = n;
+        }
+
+        /// <summary>Joins the meshes' vertices (moved by each instance's matrix) and triangles into this one.</summary>
+        public void CombineMeshes(CombineInstance[] combine)
+        {
+            CombineMeshes(combine, true, true);
+        }
+
+        public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes)
+        {
+            CombineMeshes(combine, mergeSubMeshes, true);
+        }
+
+        public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes, bool useMatrices)
+        {
+            List<Vector3> verts = new List<Vector3>();
+            List<Vector2> uvs = new List<Vector2>();
+            List<int> tris = new List<int>();
+            foreach (CombineInstance ci in combine)
+            {
+                if (ci.mesh == null)
+                {
+                    continue;
+                }
+                int offset = verts.Count;
+                foreach (Vector3 v in ci.mesh.vertices)
+                {
+                    verts.Add(useMatrices ? ci.transform.MultiplyPoint3x4(v) : v);
+                }
+                uvs.AddRange(ci.mesh.uv);
+                foreach (int t in ci.mesh.triangles)
+                {
+                    tris.Add(t + offset);
+                }
+            }
+            vertices = verts.ToArray();
+            uv = uvs.Count == verts.Count ? uvs.ToArray() : new Vector2[verts.Count];
+            triangles = tris.ToArray();
+            RecalculateBounds();
+        }
+    }
+
+    public class Shader : Object
+    {
+        private static readonly Dictionary<string, Shader> s_shaders = new Dictionary<string, Shader>();
+
+        public bool isSupported { get { return true; } }
+        public int renderQueue { get { return 2000; } }
+
+        /// <summary>A shader object per name (no shader code runs).</summary>
+        public static Shader Find(string name)
+        {
+            if (name == null)
+            {
+                return null;
+            }
+            Shader s;
+            if (!s_shaders.TryGetValue(name, out s))
+            {
+                s = new Shader();
+                s.name = name;
+                s_shaders[name] = s;
+            }
+            return s;
+        }
+
+        public static int PropertyToID(string name)
+        {
+            return name.GetHashCode();
+        }
+    }
+
+    public class Material : Object
+    {
+        internal bool m_instance;
+        private readonly Dictionary<string, object> m_properties = new Dictionary<string, object>();
+        public Shader shader;
+        public int renderQueue = -1;
+        public Vector2 mainTextureOffset;
+        public Vector2 mainTextureScale = Vector2.one;
+
+        public Material(Shader shader)
+        {
+            this.shader = shader;
+            name = shader == null ? "Default-Material" : shader.name;
+        }
+
+        public Material(Material source)
+        {
+            shader = source.shader;
+            renderQueue = source.renderQueue;
+            mainTextureOffset = source.mainTextureOffset;
+            mainTextureScale = source.mainTextureScale;
+            foreach (KeyValuePair<string, object> p in source.m_properties)
+            {
+                m_properties[p.Key] = p.Value;
+            }
+            name = source.name;
+        }
+
+        public Material(string contents)
+        {
+            name = "Material";
+        }
+
+        private Material() : this((Shader)null)
+        {
+        }
+
+        public Color color
+        {
+            get { return GetColor("_Color"); }
+            set { SetColor("_Color", value); }
+        }
+
+        public Texture mainTexture
+        {
+            get { return GetTexture("_MainTex"); }
+            set { SetTexture("_MainTex", value); }
+        }
+
+        public bool HasProperty(string propertyName)
+        {
+            return m_properties.ContainsKey(propertyName);
+        }
+
+        public void SetColor(string propertyName, Color color) { m_properties[propertyName] = color; }
+        public void SetFloat(string propertyName, float value) { m_properties[propertyName] = value; }
+        public void SetInt(string propertyName, int value) { m_properties[propertyName] = (float)value; }
+        public void SetVector(string propertyName, Vector4 vector) { m_properties[propertyName] = vector; }
+        public void SetTexture(string propertyName, Texture texture) { m_properties[propertyName] = texture; }
+
+        public Color GetColor(string propertyName)
+        {
+            object v;
+            return m_properties.TryGetValue(propertyName, out v) && v is Color ? (Color)v : Color.white;
+        }
+
+        public float GetFloat(string propertyName)
+        {
+            object v;
+            return m_properties.TryGetValue(propertyName, out v) && v is float ? (float)v : 0f;
+        }
+
+        public Vector4 GetVector(string propertyName)
+        {
+            object v;
+            return m_properties.TryGetValue(propertyName, out v) && v is Vector4 ? (Vector4)v : Vector4.zero;
+        }
+
+        public Texture GetTexture(string propertyName)
+        {
+            object v;
+            return m_properties.TryGetValue(propertyName, out v) ? v as Texture : null;
+        }
+
+        public void CopyPropertiesFromMaterial(Material mat)
+        {
+            foreach (KeyValuePair<string, object> p in mat.m_properties)
+            {
+                m_properties[p.Key] = p.Value;
+            }
+        }
+    }
+
+    public class Texture : Object
+    {
+        internal int m_width;
+        internal int m_height;
+        public FilterMode filterMode = FilterMode.Bilinear;
+        public TextureWrapMode wrapMode;
+        public int anisoLevel = 1;
+
+        public virtual int width { get { return m_width; } set { m_width = value; } }
+        public virtual int height { get { return m_height; } set { m_height = value; } }
+    }
+
+    public class Texture2D : Texture
+    {
+        private Color[] m_pixels;
+        public TextureFormat format = TextureFormat.ARGB32;
+
+        public Texture2D(int width, int height) : this(width, height, TextureFormat.ARGB32, true)
+        {
+        }
+
+        public Texture2D(int width, int height, TextureFormat format, bool mipmap)
+        {
+            m_width = width;
+            m_height = height;
+            this.format = format;
+            m_pixels = new Color[Math.Max(0, width * height)];
+        }
+
+        private Texture2D() : this(2, 2)
+        {
+        }
+
+        public Color GetPixel(int x, int y)
+        {
+            return InRange(x, y) ? m_pixels[y * m_width + x] : Color.clear;
+        }
+
+        public void SetPixel(int x, int y, Color color)
+        {
+            if (InRange(x, y))
+            {
+                m_pixels[y * m_width + x] = color;
+            }
+        }
+
+        private bool InRange(int x, int y)
+        {
+            return x >= 0 && y >= 0 && x < m_width && y < m_height;
+        }
+
+        public Color[] GetPixels() { return (Color[])m_pixels.Clone(); }
+
+        public void SetPixels(Color[] colors)
+        {
+            if (colors != null && colors.Length == m_pixels.Length)
+            {
+                m_pixels = (Color[])colors.Clone();
+            }
+        }
+
+        public void Apply() { }
+        public void Apply(bool updateMipmaps) { }
+        public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
+        public void Compress(bool highQuality) { }
+
+        public bool Resize(int width, int height)
+        {
+            m_width = width;
+            m_height = height;
+            m_pixels = new Color[width * height];
+            return true;
+        }
+
+        /// <summary>Nothing is on screen: the read area stays blank.</summary>
+        public void ReadPixels(Rect source, int destX, int destY) { }
+        public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps) { }
+
+        public bool LoadImage(byte[] data)
+        {
+            return data != null && data.Length > 0;
+        }
+
+        /// <summary>A real PNG of the pixels (8-bit RGBA, stored deflate blocks).</summary>
+        public byte[] EncodeToPNG()
+        {
+            return PngWriter.Encode(m_width, m_height, m_pixels);
+        }
+
+        /// <summary>Lays the textures out in a row (no pixels are copied) and returns each one's rectangle in UV space.</summary>
+        public Rect[] PackTextures(Texture2D[] textures, int padding)
+        {
+            return PackTextures(textures, padding, 2048, false);
+        }
+
+        public Rect[] PackTextures(Texture2D[] textures, int padding, int maximumAtlasSize)
+        {
+            return PackTextures(textures, padding, maximumAtlasSize, false);
+        }
+
+        public Rect[] PackTextures(Texture2D[] textures, int padding, int maximumAtlasSize, bool makeNoLongerReadable)
+        {
+            int total = 0;
+            int tallest = 1;
+            foreach (Texture2D t in textures)
+            {
+                total += (t == null ? 0 : t.width) + padding;
+                tallest = Math.Max(tallest, t == null ? 0 : t.height);
+            }
+            total = Math.Max(1, Math.Min(total, maximumAtlasSize));
+            Resize(total, Math.Min(tallest, maximumAtlasSize));
+            Rect[] rects = new Rect[textures.Length];
+            int x = 0;
+            for (int i = 0; i < textures.Length; i++)
+            {
+                int w = textures[i] == null ? 0 : textures[i].width;
+                int h = textures[i] == null ? 0 : textures[i].height;
+                rects[i] = new Rect((float)x / m_width, 0f, (float)w / m_width, (float)h / m_height);
+                x += w + padding;
+            }
+            return rects;
+        }
+    }
+
+    public class RenderTexture : Texture
+    {
+        public int depth;
+        public RenderTextureFormat format;
+        public bool isPowerOfTwo;
+        public static RenderTexture active;
+
+        public RenderTexture(int width, int height, int depth) : this(width, height, depth, RenderTextureFormat.Default)
+        {
+        }
+
+        public RenderTexture(int width, int height, int depth, RenderTextureFormat format)
+        {
+            m_width = width;
+            m_height = height;
+            this.depth = depth;
+            this.format = format;
+        }
+
+        public bool Create() { return true; }
+        public void Release() { }
+        public bool IsCreated() { return true; }
+
+        public static RenderTexture GetTemporary(int width, int height)
+        {
+            return new RenderTexture(width, height, 0);
+        }
+
+        public static RenderTexture GetTemporary(int width, int height, int depthBuffer)
+        {
+            return new RenderTexture(width, height, depthBuffer);
+        }
+
+        public static RenderTexture GetTemporary(int width, int height, int depthBuffer, RenderTextureFormat format)
+        {
+            return new RenderTexture(width, height, depthBuffer, format);
+        }
+
+        public static void ReleaseTemporary(RenderTexture temp)
+        {
+        }
+    }
+
+    public sealed class Font : Object
+    {
+        public Material material;
+
+        public Font()
+        {
+        }
+
+        public Font(string name)
+        {
+            this.name = name;
+        }
+    }
+
+    public sealed class LightProbes : Object
+    {
+    }
+
+    public sealed class LightmapData
+    {
+        public Texture2D lightmapFar;
+        public Texture2D lightmapNear;
+    }
+
+    public static class LightmapSettings
+    {
+        public static LightmapData[] lightmaps = new LightmapData[0];
+        public static LightmapsMode lightmapsMode;
+        public static ColorSpace bakedColorSpace;
+        public static LightProbes lightProbes;
+    }
+
+    public static class RenderSettings
+    {
+        public static Color ambientLight = new Color(0.2f, 0.2f, 0.2f, 1f);
+        public static bool fog;
+        public static Color fogColor = Color.gray;
+        public static float fogDensity = 0.01f;
+        public static float fogStartDistance;
+        public static float fogEndDistance = 300f;
+        public static FogMode fogMode = FogMode.ExponentialSquared;
+        public static Material skybox;
+    }
+
+    public static class Gizmos
+    {
+        public static Color color = Color.white;
+        public static Matrix4x4 matrix = Matrix4x4.identity;
+
+        public static void DrawWireCube(Vector3 center, Vector3 size) { }
+        public static void DrawCube(Vector3 center, Vector3 size) { }
+        public static void DrawWireSphere(Vector3 center, float radius) { }
+        public static void DrawLine(Vector3 from, Vector3 to) { }
+    }
+
+    public class GUIUtility
+    {
+        /// <summary>The clipboard; the game reads this non-public property by reflection.</summary>
+        internal static string systemCopyBuffer { get; set; } = string.Empty;
+    }
+
+    public class GUILayer : Behaviour
+    {
+    }
+
+    public class Flare : Object
+    {
+    }
+
+    /// <summary>Minimal PNG writer for Texture2D.EncodeToPNG.</summary>
+    internal static class PngWriter
+    {
+        private static uint[] s_crcTable;
+
+        internal static byte[] Encode(int width, int height, Color[] pixels)
+        {
+            System.IO.MemoryStream raw = new System.IO.MemoryStream();
+            for (int y = height - 1; y >= 0; y--)
+            {
+                raw.WriteByte(0);
+                for (int x = 0; x < width; x++)
+                {
+                    Color32 c = pixels[y * width + x];
+                    raw.WriteByte(c.r);
+                    raw.WriteByte(c.g);
+                    raw.WriteByte(c.b);
+                    raw.WriteByte(c.a);
+                }
+            }
+            System.IO.MemoryStream z = new System.IO.MemoryStream();
+            using (System.IO.Compression.ZLibStream zs = new System.IO.Compression.ZLibStream(z, System.IO.Compression.CompressionLevel.Optimal, true))
+            {
+                raw.Position = 0;
+                raw.CopyTo(zs);
+            }
+            System.IO.MemoryStream png = new System.IO.MemoryStream();
+            png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 }, 0, 8);
+            byte[] ihdr = new byte[13];
+            WriteBE(ihdr, 0, (uint)width);
+            WriteBE(ihdr, 4, (uint)height);
+            ihdr[8] = 8;
+            ihdr[9] = 6;
+            Chunk(png, "IHDR", ihdr);
+            Chunk(png, "IDAT", z.ToArray());
+            Chunk(png, "IEND", new byte[0]);
+            return png.ToArray();
+        }
+
+        private static void WriteBE(byte[] b, int at, uint v)
+        {
+            b[at] = (byte)(v >> 24);
+            b[at + 1] = (byte)(v >> 16);
+            b[at + 2] = (byte)(v >> 8);
+            b[at + 3] = (byte)v;
+        }
+
+        private static void Chunk(System.IO.MemoryStream png, string type, byte[] data)
+        {
+            byte[] len = new byte[4];
+            WriteBE(len, 0, (uint)data.Length);
+            png.Write(len, 0, 4);
+            byte[] body = new byte[4 + data.Length];
+            System.Text.Encoding.ASCII.GetBytes(type, 0, 4, body, 0);
+            Buffer.BlockCopy(data, 0, body, 4, data.Length);
+            png.Write(body, 0, body.Length);
+            byte[] crc = new byte[4];
+            WriteBE(crc, 0, Crc(body));
+            png.Write(crc, 0, 4);
+        }
+
+        private static uint Crc(byte[] data)
+        {
+            if (s_crcTable == null)
+            {
+                uint[] table = new uint[256];
+                for (uint n = 0; n < 256; n++)
+                {
+                    uint c = n;
+                    for (int k = 0; k < 8; k++)
+                    {
+                        c = (c & 1) != 0 ? 0xEDB88320u ^ (c >> 1) : c >> 1;
+                    }
+                    table[n] = c;
+                }
+                s_crcTable = table;
+            }
+            uint crc = 0xFFFFFFFFu;
+            foreach (byte b in data)
+            {
+                crc = s_crcTable[(crc ^ b) & 0xFF] ^ (crc >> 8);
+            }
+            return crc ^ 0xFFFFFFFFu;
+        }
+    }
+}
