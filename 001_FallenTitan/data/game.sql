@@ -18,7 +18,7 @@ CREATE TABLE type_copyscore (copyid INTEGER, level INTEGER, scoretype INTEGER, m
 CREATE TABLE type_equip (id INTEGER, profession INTEGER, equipplace INTEGER, equiptype INTEGER, equipvariety INTEGER, equipgrade INTEGER, maxstar INTEGER, inlaycount INTEGER, maxdurability INTEGER, fightvalue INTEGER, reserve1 INTEGER, reserve2 INTEGER, reserve3 INTEGER, hp INTEGER, mp INTEGER, strength INTEGER, intellect INTEGER, stamina INTEGER, spirit INTEGER, phyattack INTEGER, magattack INTEGER, phydefense INTEGER, magdefense INTEGER, hit INTEGER, attspeed INTEGER, reserve4 INTEGER);
 CREATE TABLE type_equipfacade (id INTEGER, module TEXT, motion_group TEXT);
 CREATE TABLE type_fashion (id INTEGER, equipplace INTEGER, fashiongrade INTEGER, profession INTEGER, inlaycount INTEGER, propertytype INTEGER, propertyvalue INTEGER, propertyid INTEGER);
-CREATE TABLE type_fashionfacade (id INTEGER, module TEXT, fashionid INTEGER, motion_group TEXT, material TEXT);
+CREATE TABLE type_fashionfacade (id INTEGER, motion_group TEXT, module TEXT, fashionid INTEGER, material TEXT);
 CREATE TABLE type_fashionproperty (id INTEGER, equipplace INTEGER, fashiongrade INTEGER, propertytype INTEGER, propertyid INTEGER, propertyvalue INTEGER, valuetype INTEGER, profession INTEGER);
 CREATE TABLE type_fashionsuit (id INTEGER, fashionsuitid INTEGER, strength INTEGER, intellect INTEGER, stamina INTEGER, spirit INTEGER);
 CREATE TABLE type_fashionsuitobject (suitid INTEGER, fashionid INTEGER);
@@ -46,9 +46,9 @@ CREATE TABLE type_objectcomposeguide (objectid INTEGER, guideid INTEGER, guidety
 CREATE TABLE type_objectdropmodle (subkind INTEGER, dropmodle TEXT);
 CREATE TABLE type_objectexp (id INTEGER, equipexp INTEGER);
 CREATE TABLE type_objectguid (objectid INTEGER, guidename TEXT, guideid INTEGER, guidetype INTEGER, guidelevel INTEGER);
-CREATE TABLE type_objectusedaccess (id INTEGER, copyaccess INTEGER, townaccess INTEGER);
+CREATE TABLE type_objectusedaccess (objectid INTEGER, copyaccess INTEGER, townaccess INTEGER);
 CREATE TABLE type_objectuseguid (objectid INTEGER, useid INTEGER);
-CREATE TABLE type_openpackage (id INTEGER, cost INTEGER, costtype INTEGER);
+CREATE TABLE type_openpackage (rows INTEGER, cost INTEGER, costtype INTEGER);
 CREATE TABLE type_pet (id INTEGER, pettype INTEGER, level INTEGER, prestige INTEGER, hp INTEGER, mp INTEGER, strength INTEGER, intellect INTEGER, stamina INTEGER, spirit INTEGER, phyattack INTEGER, magattack INTEGER, phydefense INTEGER, magdefense INTEGER, indattack INTEGER);
 CREATE TABLE type_petskill (petid INTEGER, petskillid INTEGER, description TEXT, skillname TEXT);
 CREATE TABLE type_playerupgrade (id INTEGER, totalexp INTEGER, exp INTEGER);
@@ -56,7 +56,7 @@ CREATE TABLE type_playerupgradetest (id INTEGER, level INTEGER, profession INTEG
 CREATE TABLE type_profession (id INTEGER, professiontype TEXT, headicon TEXT);
 CREATE TABLE type_professionskill (skillid INTEGER, skillpos INTEGER, skilltype INTEGER, professionid INTEGER);
 CREATE TABLE type_role_module_collider (module_id TEXT, node_name TEXT, size TEXT, center TEXT, offset TEXT, rotation TEXT, name TEXT);
-CREATE TABLE type_role_module_info (id INTEGER, height REAL, width REAL);
+CREATE TABLE type_role_module_info (id TEXT, height REAL, width REAL);
 CREATE TABLE type_role_show (id INTEGER, name TEXT, type TEXT, module_id INTEGER, texture TEXT, ai_id INTEGER, scale INTEGER, toilet INTEGER, unmatched INTEGER, collider INTEGER);
 CREATE TABLE type_skill (id INTEGER, description TEXT, profession INTEGER, skillaction TEXT, skillpos INTEGER, cdtime INTEGER, skilltype INTEGER, skillname TEXT, upgradelevel INTEGER, skillcostcount INTEGER, parentid INTEGER);
 CREATE TABLE type_skill_attribute (skill_id INTEGER, skill_lv INTEGER, skillremark TEXT, part_id INTEGER, percent INTEGER, fixed INTEGER, damage_type INTEGER, hit_motion TEXT, tmp_init_velocity TEXT, buff_id TEXT, keep_time TEXT, trigger_chance TEXT, back_away REAL, type TEXT, costmp INTEGER);
@@ -75,7 +75,7 @@ CREATE TABLE type_vip (id INTEGER, viplevel INTEGER, exp INTEGER, totalexp INTEG
 CREATE TABLE type_vipaccess (viplevel INTEGER, propertytype INTEGER, propertyvalue INTEGER);
 CREATE TABLE type_vowgold (vowtime INTEGER, gold INTEGER);
 CREATE TABLE type_vowsilver (level INTEGER, silver INTEGER);
-CREATE TABLE type_weapon_strengthening_eff (id INTEGER, profession INTEGER, weapon_type INTEGER, node_name TEXT, offset TEXT, rorate TEXT, scale TEXT, res_name TEXT);
+CREATE TABLE type_weapon_strengthening_eff (id INTEGER, weapon_type TEXT, profession INTEGER, min_lv INTEGER, max_lv INTEGER, node_name TEXT, offset TEXT, rorate TEXT, scale TEXT, res_name TEXT);
 CREATE TABLE type_wish (id INTEGER, wishcolor INTEGER, wishexp INTEGER, propertyindex INTEGER);
 CREATE TABLE type_wishangel (activesilver INTEGER, angeltype INTEGER);
 CREATE TABLE type_wishhole (minlevel INTEGER, wishhole INTEGER);

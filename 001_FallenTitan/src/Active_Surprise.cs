@@ -281,7 +281,7 @@ public class Active_Surprise : MonoBehaviour
                 GameObject gameObjectIcon = PublicFunc.FindParentChildByName( gameobjectList, "ico_" + GetAwardDay );
                 if( null != gameObjectIcon )
                 {
-                    Utility.MoveToBag( gameObjectIcon.transform );
+                    UI_Active.MoveToBag( gameObjectIcon.transform );
                 }
             }
 

@@ -63,7 +63,7 @@ class AiSkill : AiStateBase
         // Only players look up a skill id, from the local skill table by action name and
         // profession; other characters keep 0, so begin skips the skill check and the server
         // report for them.
-        if (m_Owner.type == CharacterType.CT_PLAYER)
+        if (m_Owner.type == CharacterType.CT_Player)
         {
             Player player = m_Owner as Player;
 
@@ -80,7 +80,7 @@ class AiSkill : AiStateBase
     {
         if (m_SkillId != 0)
         {
-            if (m_Owner.type == CharacterType.CT_PLAYER)
+            if (m_Owner.type == CharacterType.CT_Player)
             {
                 // A player who lacks this skill leaves the state at once, before any motion or
                 // event is set up.

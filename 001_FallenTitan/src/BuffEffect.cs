@@ -7,6 +7,7 @@ using UnityEngine;
 class BuffEffect {
 	public enum DamageType
 	{
+		DT_None = -1,	// no special type; 0 is DT_All, which matches all
 		DT_All = 0,
 		DT_Block = 1,
 		DT_Dodge = 2,

@@ -1725,7 +1725,7 @@ public class Character : MonoBehaviour
       // A steel body, a blocked hit or a missing hit motion plays no reaction. If the special hit
       // motion fails, a plain CC_BeAttack is tried, but only a successful special motion sets
       // besend for knockback.
-      if (!hasBodyState(BodyState.BS_Steel) && attachInfo.hitMotion != RoleMotionType.RMT_None && !isBlock)
+      if (!hasBodyState(BodyState.BS_Steel) && attachInfo.hitMotion != CharacterCommand.CC_None && !isBlock)
       {
           hitType = exeCommand(attachInfo.hitMotion);
           if (hitType == RoleMotionType.RMT_None)
@@ -2264,7 +2264,7 @@ public class Character : MonoBehaviour
   public bool hasBodyState(BodyState state)
   {
       // BS_None means no state at all. It is true only when the dictionary is empty.
-      if (state == BodyState.BS_None)
+      if (state == BodyState.BS_Normal)
       {
           if (m_BodyState.Count == 0)
           {
@@ -2398,7 +2398,7 @@ public class Character : MonoBehaviour
   /// </summary>
   private void refreshMotionSpeed(RoleMotion motion)
   {
-      if (motion.getType() >= (int)RoleMotionType.RMT_MoveStart && motion.getType() <= (int)RoleMotionType.RMT_MoveEnd)
+      if (motion.getType() >= (int)RoleMotionType.RMT_MoveBegin && motion.getType() <= (int)RoleMotionType.RMT_MoveEnd)
       {
           return;
       }
@@ -2407,7 +2407,7 @@ public class Character : MonoBehaviour
 
   private void refreshMoveSpeed(RoleMotion motion)
   {
-      if (motion.getType() < (int)RoleMotionType.RMT_MoveStart || motion.getType() > (int)RoleMotionType.RMT_MoveEnd)
+      if (motion.getType() < (int)RoleMotionType.RMT_MoveBegin || motion.getType() > (int)RoleMotionType.RMT_MoveEnd)
       {
           return;
       }

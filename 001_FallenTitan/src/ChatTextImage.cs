@@ -1143,7 +1143,7 @@ public class ChatTextImage : MonoBehaviour
         }
         str = rest;
 
-        FBDetail detail = FBManage.getInitialize().getNowChooseFBDetail(10, 1, (uint)fbId);
+        FBDetail detail = FBManage.getInitialize().getNowChooseFBDetail(10, 1, fbId);
         string name = Localization.Localize("goodsBorder 0") + detail.name + Localization.Localize("goodsBorder 1");
         string names = fbcolor[hardLv] + name + Localization.Localize("hard " + hardLv.ToString());
         names += Localization.Localize("fb team go");

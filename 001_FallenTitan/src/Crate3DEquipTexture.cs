@@ -178,7 +178,7 @@ public class Crate3DEquipTexture : MonoBehaviour {
         if (holder.obj == null)
         {
             string defaultResName = fbxPath() + Me.getAssertName() + "/fashion/" + getWeaponModel(0) + ".prefab";
-            yield return FTSceneManager.GetManager().StartCoroutine(GTResourceManager.CreateGameObjectAsync(holder, defaultResName));
+            yield return FTSceneManager.GetManager().StartCoroutine(GTResourceManager.CreateGameObjectAsync(holder, defaultResName, false));
             if (holder.obj == null)
             {
                 yield break;

@@ -196,11 +196,11 @@ public class DamageViewer
 		FTSceneMain scene = FTSceneManager.GetManager().getMainScene();
 		// Hidden in scene types at or below hometown, shown above it; only flips on a change of
 		// state.
-		if (scene.type <= SceneType.ST_HomeTown && m_Object.activeSelf)
+		if (scene.type <= SceneType.ST_City && m_Object.activeSelf)
 		{
 			m_Object.SetActive(false);
 		}
-		if (scene.type > SceneType.ST_HomeTown && false == m_Object.activeSelf)
+		if (scene.type > SceneType.ST_City && false == m_Object.activeSelf)
 		{
 			m_Object.SetActive(true);
 		}

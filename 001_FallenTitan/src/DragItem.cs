@@ -298,7 +298,7 @@ public class DragItem : MonoBehaviour
         m_view.OnRelease(this);
 
         //物体 返回 scrollview
-        xSpringPanel.Begin(this.gameObject, m_BeginDragPos, 13, new xSpringPanel.OnFinished(onSpringPanelFinsh));
+        zSpringPanel.Begin(this.gameObject, m_BeginDragPos, 13, new zSpringPanel.OnFinished(onSpringPanelFinsh));
         //容器中
         this.transform.parent = m_ScrollPanel.transform;
         NGUITools.MarkParentAsChanged(m_ScrollPanel.gameObject);
@@ -324,7 +324,7 @@ public class DragItem : MonoBehaviour
     void onSpringPanelFinsh()
     {
         //还原
-        xSpringPanel s = this.GetComponent<xSpringPanel>();
+        zSpringPanel s = this.GetComponent<zSpringPanel>();
         if (s != null)
         {
             Destroy(s);

@@ -83,7 +83,7 @@ public class FTCharacterController : MonoBehaviour
 							{
 								mCharacterController.Move(move.speed*move.dir*Time.deltaTime);
 							}
-							else if( move.useDir == FallenTitan.FTSkillConfig.ActionMove.Dir.Forword )
+							else if( move.useDir == FallenTitan.FTSkillConfig.ActionMove.Dir.Forward )
 							{
 								mCharacterController.Move(move.speed*transform.forward.normalized*Time.deltaTime);
 							}

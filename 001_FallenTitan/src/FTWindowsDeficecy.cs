@@ -92,7 +92,7 @@ public class FTWindowsDeficecy : GTWindow
                     break;
                 }
             case 2: {
-                    UnLockSystem unLock = Guide_Model.m_unLock.GetNowTypeSystem(SYSTEM_UNLOCK_LIST.NPG_TOPDUEL);
+                    UnLockSystem unLock = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_TOPDUEL);
                     if(!unLock.is_open) {
                         PromptMessage.GetInterface().notifyOneEvent(Vector3.zero,Localization.Localize("system lock"));
                         return;
@@ -101,7 +101,7 @@ public class FTWindowsDeficecy : GTWindow
                     break;
                 }
             case 3: {
-                    UnLockSystem unLock = Guide_Model.m_unLock.GetNowTypeSystem(SYSTEM_UNLOCK_LIST.NPG_3V3);
+                    UnLockSystem unLock = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_3V3);
                     if(!unLock.is_open) {
                         PromptMessage.GetInterface().notifyOneEvent(Vector3.zero,Localization.Localize("system lock"));
                         return;

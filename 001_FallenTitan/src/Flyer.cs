@@ -115,7 +115,7 @@ public class Flyer : MonoBehaviour
 			FlyerPlug plug = m_Plugs[i];
 			// Only plugs with no trigger moment start on their timer; the others wait for
 			// onMomentTrigger.
-			if( plug.beginTime >= 0 && plug.state == PlugState.SPS_UnActioned && plug.triggerMoment == FlyerMoment.FM_None &&  m_Time >= plug.beginTime )
+			if( plug.beginTime >= 0 && plug.state == PlugState.SPS_UnAction && plug.triggerMoment == FlyerMoment.FM_None &&  m_Time >= plug.beginTime )
 			{
 				// A plug that cannot begin is marked as actioned, so it is never tried again.
 				if( plug.beginAble() )
@@ -281,7 +281,7 @@ public class Flyer : MonoBehaviour
 			for( int i = 0; i < FlyerPlugData.Count; i++ )
 			{
 				FlyerPlug plug = FlyerPlugData[i];
-				if( plug.state != PlugState.SPS_UnActioned || plug.triggerMoment != moment )
+				if( plug.state != PlugState.SPS_UnAction || plug.triggerMoment != moment )
 					continue;
 				// A beginTime of 0 fires on any trigger; an endTime of 0 leaves the window open
 				// once beginTime has passed.

@@ -65,6 +65,7 @@ public enum GangActiveInfo
 public enum NPC_Result//NPC返回处理
 {
     NPC_Data_Error = -100,       //数据错误
+    Success = 0,                 //成功 (0 as ModuleResult.E_SUCESS: BuyOrSellGoodsResult shares the int range)
     NPC_NO_Npc_Object = 9,       //没有兑换物品
     NPC_NO_Exit_Object = 10,     //兑换物品已经达到上限
     NPC_NO_Gold = 11,            //没有钱
@@ -383,6 +384,7 @@ public enum NetMotionState
 /// </summary>
 public enum NewGuidelines
 {
+    NG_None = 0,                        //无 (steps start at 1; UI_Promote.oneGuide starts here)
     NG_Task = 1, 						//任务
     NG_EquipRepair, 					//装备修理
     NG_MagicDeblocking, 				//魔法解卡

@@ -86,7 +86,7 @@ public class GemstoneHoleBtn : MonoBehaviour {
         ShowInfoToUI();//根据开孔信息调图标
     }
 
-    public void SetGemStInfo(TypeObj_Gemstone curStuffGemObj, int _chooseNum) {
+    public void SetGemStInfo(TypeObj_Gemstone curStuffGemObj, int _chooseNum = -1) {
         bInitData = true;
 
         chooseNum = _chooseNum;

@@ -168,7 +168,7 @@ public class GoodsUse_infomodel : BaseModel
         }
         // Effects only play on success; GetObj is not null-checked here, so an unknown typeId
         // throws before the effect starts.
-        if (ackUsedResult.m_Result == (int)ModuleResult.kSuccessed)
+        if (ackUsedResult.m_Result == (int)ModuleResult.E_SUCESS)
         {
             Local_Type_Object localTypeObject = Local_Type_Object.getInstance();
             Type_Object obj = localTypeObject.GetObj((uint)ackUsedResult.typeId);
@@ -286,7 +286,7 @@ public class GoodsUse_infomodel : BaseModel
         // Result 3 is another success-like path: it shows a prompt, still refreshes the pot view,
         // and refreshes consumables instead of equipment. -1 means the open count is at its
         // maximum.
-        if (ackUsedResult.m_Result == (int)ModuleResult.kSuccessed)
+        if (ackUsedResult.m_Result == (int)ModuleResult.E_SUCESS)
         {
             updateView("ProcessPocketPotinfo", ackUsedResult.second_result);
             updateviewbag(BagType.BT_Equip);
@@ -373,7 +373,7 @@ public class GoodsUse_infomodel : BaseModel
     {
         PBMessage.GM_UseGiftBagResult ackGiftBoxResult = FTGameClient.DeserializeProtoBuf<PBMessage.GM_UseGiftBagResult>(packet);
         // On failure the window is closed, but the goods update and bag refresh below still run.
-        if (ackGiftBoxResult.m_result != (int)ModuleResult.kSuccessed)
+        if (ackGiftBoxResult.m_result != (int)ModuleResult.E_SUCESS)
         {
             ShowUsingResult(ackGiftBoxResult.m_result);
             updateView("CloseWishGiftBoxWindow", null);
@@ -400,7 +400,7 @@ public class GoodsUse_infomodel : BaseModel
     void ProcessUseRoleNameCard(GTNetPacket packet)
     {
         PBMessage.GM_UseNameCardReturn info = FTGameClient.DeserializeProtoBuf<PBMessage.GM_UseNameCardReturn>(packet);
-        if (info.result == (int)ModuleResult.kSuccessed)
+        if (info.result == (int)ModuleResult.E_SUCESS)
         {
             updateView("updatenewname", null);
             updateviewbag(BagType.BT_Consumable);
@@ -436,7 +436,7 @@ public class GoodsUse_infomodel : BaseModel
     void ProcessGemCompose(GTNetPacket packet)
     {
         PBMessage.GM_GemComposeReturn info = FTGameClient.DeserializeProtoBuf<PBMessage.GM_GemComposeReturn>(packet);
-        if (info.result == (int)ModuleResult.kSuccessed)
+        if (info.result == (int)ModuleResult.E_SUCESS)
         {
             updateView("Showfuseinfo", info.newgem);
             updateviewbag(BagType.BT_Consumable);
@@ -533,7 +533,7 @@ public class GoodsUse_infomodel : BaseModel
     void processForgetWateruse(GTNetPacket packet)
     {
         PBMessage.GM_Result ackSealEquipResult = FTGameClient.DeserializeProtoBuf<PBMessage.GM_Result>(packet);
-        if (ackSealEquipResult.m_Result == (int)ModuleResult.kSuccessed)
+        if (ackSealEquipResult.m_Result == (int)ModuleResult.E_SUCESS)
         {
             string content = Localization.Localize("forgetwater_use_success");
             PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, content);
@@ -601,7 +601,7 @@ public class GoodsUse_infomodel : BaseModel
     void ProcessGiftboxReturn(GTNetPacket packet)
     {
         PBMessage.GM_UseGiftBagResult ackGiftBoxResult = FTGameClient.DeserializeProtoBuf<PBMessage.GM_UseGiftBagResult>(packet);
-        if (ackGiftBoxResult.m_result != (int)ModuleResult.kSuccessed)
+        if (ackGiftBoxResult.m_result != (int)ModuleResult.E_SUCESS)
         {
             ShowUsingResult(ackGiftBoxResult.m_result);
             updateView("CloseWishGiftBoxWindow", null);
@@ -667,7 +667,7 @@ public class GoodsUse_infomodel : BaseModel
     void ProcessGemPocketReturn(GTNetPacket packet)
     {
         PBMessage.GM_UseGiftBagResult ackGiftBoxResult = FTGameClient.DeserializeProtoBuf<PBMessage.GM_UseGiftBagResult>(packet);
-        if (ackGiftBoxResult.m_result == (int)ModuleResult.kSuccessed)
+        if (ackGiftBoxResult.m_result == (int)ModuleResult.E_SUCESS)
         {
             updateView("updategiftboxgoods", ackGiftBoxResult.objects);
             updateviewbag(BagType.BT_Consumable);
@@ -721,8 +721,8 @@ public class GoodsUse_infomodel : BaseModel
     //显示使用结果
     private void ShowUsingResult(int result )
     {
-        // The result name becomes the localization key, e.g. kSuccessed becomes
-        // "ModuleResult.kSuccessed". A value not in the enum turns into its digits.
+        // The result name becomes the localization key, e.g. E_SUCESS becomes
+        // "ModuleResult.E_SUCESS". A value not in the enum turns into its digits.
         string res_str = ((ModuleResult)result).ToString();
         string content = Localization.Localize("ModuleResult." + res_str);
         PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, content);

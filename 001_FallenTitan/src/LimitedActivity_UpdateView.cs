@@ -86,7 +86,7 @@ public class LimitedAcitvity_UpdateView : MonoBehaviour {
 	{
 		// When this guide is pending, the manager's selected id is set to the guide activity so
 		// the list scrolls to it on first build.
-		HaveGuide = Guide_Model.guide_num[(int)SYSTEM_UNLOCK_LIST.NPG_LOVE];
+		HaveGuide = Guide_Model.guide_num[(int)NewGuidelines.NG_Lover];
 		if (HaveGuide) 
 		{
 			LimitedActivityManager.GetManager().ActivityID=Guidid;
@@ -526,7 +526,7 @@ public class LimitedAcitvity_UpdateView : MonoBehaviour {
 		} else if (pdata.Btn_type == ActivityButton.AB_null)
 		{
 			button_join.SetActive(false);
-		} else if (pdata.Btn_type == ActivityButton.AB_join) 
+		} else if (pdata.Btn_type == ActivityButton.AB_enter) 
 		{
 			if(!ChangeSpriteName(transform , "Camera/Anchor/panel_detail/button_join/words" , "jiaru"))
 				Helper.LogError("error");

@@ -12,6 +12,7 @@ using FallenTitan;
 // 主要UI所有按钮事件监听
 public class Main_Listen : MonoBehaviour
 {
+	public enum BTN_INDEX { PACKAGE = 4 }	// right_menu_4 is the bag (Utility.MoveToBag flies to icon 4)
 	private const int HP_TYPEID = 1305620011;
 	private const int MP_TYPEID = 1305720010;
 

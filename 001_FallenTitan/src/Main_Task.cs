@@ -262,7 +262,7 @@ public class Main_Task : MonoBehaviour
     private bool HandHasAcceptTask()
     {
         GuideEnum gType = (GuideEnum)task.m_guidetype;
-        if (gType == GuideEnum.VERSION_TARGET || Utility.IsFbByGuide(gType))
+        if (gType == GuideEnum.findNpc || Utility.IsFbByGuide(gType))
         {
             return true;
         }

@@ -540,7 +540,7 @@ public class Material_bag : MonoBehaviour
                 {
                     foreach (GTWindow window in array)
                     {
-                        if (Convert.ToInt32(window.winLayer) < curlayer && window.winLayer != GTWindow.WinLayer.UI)
+                        if (Convert.ToInt32(window.winLayer) < curlayer && window.winLayer != GTWindow.WindowLayer.Base)
                         {
                             Transform obj = window.transform.Find("Camera");
                             if (obj != null)

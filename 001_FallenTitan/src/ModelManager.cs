@@ -11,8 +11,7 @@ public class ModelManager
     private static ModelManager m_instance = null;
 
     /// <summary>
-    /// The model class of each module. Model_MoTa, Model_PlayerBuff and Model_Trigger have none here
-    /// until their classes derive from BaseModel.
+    /// The model class of each module (Model_MoTa has none).
     /// </summary>
     private static readonly Dictionary<Model_Type, Type> m_model_classes = new Dictionary<Model_Type, Type>()
     {
@@ -77,6 +76,8 @@ public class ModelManager
         { Model_Type.Model_Activeness, typeof(ActivenessModel) },
         { Model_Type.Model_ShengHen, typeof(ShengHenModel) },
         { Model_Type.Model_GoldFB, typeof(GoldFBModel) },
+        { Model_Type.Model_PlayerBuff, typeof(PlayerBuffModel) },
+        { Model_Type.Model_Trigger, typeof(TriggerModel) },
     };
 
     private Dictionary<Model_Type, BaseModel> m_models = new Dictionary<Model_Type, BaseModel>();

@@ -20,7 +20,7 @@ class MotionChange : SkillPlug
     public override void begin()
     {
         base.begin();
-        if (m_Motion != RoleMotionType.NULL)
+        if (m_Motion != RoleMotionType.RMT_None)
         {
             int rp = UnityEngine.Random.Range(0, 100);
             // Range gives 0–99 and the check is <=, so 0 still fires 1% of the time.

@@ -240,7 +240,7 @@ public class MotionMachine : StateMachine
 	{
 		if ( m_Pause )
 		{
-			if ( type != ( int )RoleMotionType.RMT_Average )
+			if ( type != ( int )RoleMotionType.RMT_Relive )
 			{
 				return false;
 			}

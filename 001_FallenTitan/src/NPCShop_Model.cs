@@ -262,13 +262,13 @@ public class NPCShop_Model:BaseModel {
 			updateView("Show_bag_change", null);
 			NpcShop_Buy_ResultTips(data);
 		}
-		else if(data.m_result ==(int)ModuleResult.BagCollect_FULL)//重新规整合并
+		else if(data.m_result ==(int)ModuleResult.E_BAGFULL)//重新规整合并
 		{
 			GTScene scene = GTSceneManager.GetManager().GetCurrentScene();
 			string info = Localization.Localize("npc_shop_buy_result 12");
 			GTWindowManager.DialogBox(scene,info,GTDialog.DialogStyle.OK,null);
 		}
-		else if(data.m_result ==(int)ModuleResult.Error_BagNotEnoughSpace)//背包空间不足；
+		else if(data.m_result ==(int)ModuleResult.E_FREE_GRID_NOT_ENOUGH)//背包空间不足；
 		{
 			GTScene scene = GTSceneManager.GetManager().GetCurrentScene();
 			string info = Localization.Localize("npc_shop_buy_result 14");

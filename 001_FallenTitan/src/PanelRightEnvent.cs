@@ -252,7 +252,7 @@ public class PanelRightEnvent : MonoBehaviour
 
         // Only the button group whose index equals the task state is shown; a missing Btn_i is
         // skipped.
-        for (int i = 0; i < (int)Task_State.Length; i++)
+        for (int i = 0; i < System.Enum.GetValues(typeof(Task_State)).Length; i++)
         {
             string tag = "Group/Btn/Btn_" + i;
             t = transform.Find(tag);

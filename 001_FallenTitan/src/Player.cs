@@ -523,7 +523,7 @@ public class Player : Character
         entry.typeId = petId;
         entry.sceneID = FTSceneManager.GetManager().getMainScene().id;
 
-        entry.type = (int)CharacterType.CT_PET;
+        entry.type = (int)CharacterType.CT_Pet;
         entry.summonerId = id;
         entry.summonerType = 0;
         entry.posX = serverPos.x;

@@ -19,12 +19,12 @@ public class RecordChat_Model : BaseModel {
 	/// </summary>
 	private static int[] COMMANDS = {(int)GameMessage.GM_SEND_AUDIO_RETURN, (int)GameMessage.GM_READ_AUDIO_RETURN};
 
-	public RecordChat_Model():base(ModelManager.Model_Type.Model_RecordChat) {
+	public RecordChat_Model():base(Model_Type.Model_RecordChat) {
 		
 	}
 	void Start() {
 		base.Start ();
-		ModelID =  ModelManager.Model_Type.Model_RecordChat;
+		ModelID =  Model_Type.Model_RecordChat;
 	}
 
 	public void RegisterChatMessageHandler()

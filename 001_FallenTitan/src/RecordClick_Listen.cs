@@ -36,7 +36,7 @@ public class RecordClick_Listen : MonoBehaviour {
 			Helper.LogError("VoiceChat_Listen.cs brack is null...");
 			return;
 		}
-		model = ModelManager.GetModelManager().GetModelByName(ModelManager.Model_Type.Model_RecordChat);
+		model = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_RecordChat);
 		if(model == null)
 		{
 			Helper.LogError("VoiceChat_Listen.cs model is null...");

@@ -50,9 +50,9 @@ class RoleBeAttackEff
 		}
 		// The container is hidden for scene types up to Type_Launch and shown above it; it is
 		// toggled only when the state actually differs.
-		if (FTSceneManager.GetManager ().getMainScene ().type <= FTSceneMain.SceneType.Type_Launch && m_Object.activeSelf) {
+		if (FTSceneManager.GetManager ().getMainScene ().type <= SceneType.ST_Loading && m_Object.activeSelf) {
 			m_Object.SetActive (false);
-		} else if (FTSceneManager.GetManager ().getMainScene ().type > FTSceneMain.SceneType.Type_Launch && !m_Object.activeSelf) {
+		} else if (FTSceneManager.GetManager ().getMainScene ().type > SceneType.ST_Loading && !m_Object.activeSelf) {
 			m_Object.SetActive (true);
 		}
 	}

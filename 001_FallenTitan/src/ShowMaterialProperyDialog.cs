@@ -37,7 +37,7 @@ public class ShowMaterialProperyDialog : UtilityDialogController
     /// If the popup is already open it is refreshed in place; otherwise the item is kept in m_Obj
     /// and applied by InitTypeObject once the window has loaded.
     /// </summary>
-    public void Show(Local_Type_Object.Type_Object to,System.Collections.Generic.Dictionary<FunctionButton, EventHandler> dicBtn,bool if_stop)
+    public void Show(Local_Type_Object.Type_Object to,System.Collections.Generic.Dictionary<FunctionButton, EventHandler> dicBtn = null,bool if_stop = false)
     {
         if (to == null)
             return;

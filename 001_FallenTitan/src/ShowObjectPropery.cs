@@ -431,13 +431,13 @@ public class ShowObjectPropery : UtilityDialog
         localmodel.notifyfunction("SetIfSealOpen", true);
 
         //封印解除引导
-        int index = (int)LocalGuidelines.LG_MagicDeblocking;
+        int index = (int)LocalGuidelines.NG_MagicDeblocking;
         // The guide flag is only read when the guide array is long enough for this index.
         if (Guide_Model.guide_num != null && Guide_Model.guide_num.Length > index && Guide_Model.guide_num[index])
         {
             Guidance guidancelocal = Guidance.getinstance();
             NewGuidanceManage.GetInterface().nofityFinishGuide(NewGuidelines.NG_MagicDeblocking);
-            guidancelocal.UnRegisterViewObjectForComplete(LocalGuidelines.LG_MagicDeblocking, 1);
+            guidancelocal.UnRegisterViewObjectForComplete(LocalGuidelines.NG_MagicDeblocking, 1);
         }
 
         GTScene scene = GTSceneManager.GetManager().GetCurrentScene();

@@ -151,7 +151,7 @@ public class Skill : MonoBehaviour
     /// </summary>
     private void onMomentTrigger(FlyerMoment moment, Character ch)
     {
-        if (moment == FlyerMoment.Null)
+        if (moment == FlyerMoment.FM_None)
             return;
         List<delSkillPlugCallBack> callBackList = null;
         m_SkillPlugsData.TryGetValue(moment, out callBackList);
@@ -259,7 +259,7 @@ public class Skill : MonoBehaviour
             //2.开始的指令到时间，先执行
             if (ins.beginTime >= 0
                 &&   ins.state==PlugState.SPS_UnAction
-                && ins.triggerMoment == FlyerMoment.Null
+                && ins.triggerMoment == FlyerMoment.FM_None
                 && m_Time >=ins.beginTime )
             {
                 if (ins.beginAble())

@@ -64,7 +64,7 @@ class SkillAudioPlug : SkillPlug
     {
         string filaPath = "audio/skilleffect/"+audioName+".mp3";
         GTResourceManager.ObjectHolder audioClipHolder = new GTResourceManager.ObjectHolder();
-        yield return FTSceneManager.GetManager().StartCoroutine(GTResourceManager.ResourcesLoadAsync(audioClipHolder, filaPath, typeof(AudioClip),true));
+        yield return FTSceneManager.GetManager().StartCoroutine(GTResourceManager.ResourcesLoadAsync(audioClipHolder, filaPath, typeof(AudioClip),true,null));
         if (audioClipHolder.obj == null)
         {
             Helper.LogError("SkillAudioPlug loadAudio error!load audio file failed,audioPath=" + filaPath);

@@ -72,7 +72,7 @@ public class TaskManageEnvent : MonoBehaviour
 
         switch (taskdata.msg_id)
         {
-            case (uint)(GameMessage.GM_ROLE_FINSH_TASK):
+            case (int)(GameMessage.GM_ROLE_FINSH_TASK):
                 Transform right_page = transform.parent.Find("Panel Right");
                 if (right_page != null)
                 {
@@ -81,7 +81,7 @@ public class TaskManageEnvent : MonoBehaviour
                 break;
             // After a successful accept, the detail panel is hidden and the lists are rebuilt so
             // the task moves to its new tab.
-            case (uint)(GameMessage.GM_ROLE_ACCEPT_TASK_RETURN):
+            case (int)(GameMessage.GM_ROLE_ACCEPT_TASK_RETURN):
                 if (m_data.m_task_result.m_byte == (uint)GMMessageErrorType.SEM_SUCCESS)
                 {
                     UICamera cameraObject = NGUITools.FindInParents<UICamera>(gameObject);

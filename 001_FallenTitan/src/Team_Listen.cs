@@ -154,7 +154,7 @@ public class Team_Listen : MonoBehaviour
      */
     private void OnHpChange(EventId eve, EventBase eveData)
     {
-        if ((int)(eveData.ch.type) != (int)CharacterType.PLAYER)
+        if ((int)(eveData.ch.type) != (int)CharacterType.CT_Player)
         {
             return;
         }
@@ -175,7 +175,7 @@ public class Team_Listen : MonoBehaviour
 
     private void OnMpChange(EventId eve, EventBase eveData)
     {
-        if ((int)(eveData.ch.type) != (int)CharacterType.PLAYER)
+        if ((int)(eveData.ch.type) != (int)CharacterType.CT_Player)
         {
             return;
         }
@@ -196,7 +196,7 @@ public class Team_Listen : MonoBehaviour
 
     private void OnRoleDestroy(EventId eve, EventBase eveData)
     {
-        if ((int)(eveData.ch.type) != (int)CharacterType.PLAYER)
+        if ((int)(eveData.ch.type) != (int)CharacterType.CT_Player)
         {
             return;
         }

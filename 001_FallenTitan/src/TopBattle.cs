@@ -83,7 +83,7 @@ class TopBattle : BattleBase
 	public override void onRoleCreate(Character ch)
 	{
 		// Only monsters are reported; player characters create no enemy update.
-		if(ch.type == CharacterType.Monster)
+		if(ch.type == CharacterType.CT_Monster)
 		{
 			GM_BattleRoleInfo info = ch.details;
 			roleEnemyTem = info;
@@ -97,7 +97,7 @@ class TopBattle : BattleBase
 	/// Buff
 	public override void onAddBuff(Character ch, int buffid, float buff_time)
 	{
-		if(ch.type == CharacterType.Monster)
+		if(ch.type == CharacterType.CT_Monster)
 		{
 			Buff_enemy buff_enemy = new Buff_enemy();
 			buff_enemy.buffid = buffid;
@@ -113,7 +113,7 @@ class TopBattle : BattleBase
 	{
 		Character ch = data.ch;
 		// Assumes every HpChange event carries a character; a null ch throws.
-		if(ch.type == CharacterType.Monster)
+		if(ch.type == CharacterType.CT_Monster)
 		{
 			GM_BattleRoleInfo info = ch.details;
 			roleEnemyTem = info;
@@ -127,7 +127,7 @@ class TopBattle : BattleBase
 	private void onMpChange(EventId eveId, EventBase data)
 	{
 		Character ch = data.ch;
-		if(ch.type == CharacterType.Monster)
+		if(ch.type == CharacterType.CT_Monster)
 		{
 			GM_BattleRoleInfo info = ch.details;
 			roleEnemyTem = info;

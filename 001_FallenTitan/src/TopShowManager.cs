@@ -288,7 +288,7 @@ class TopShowManager
 			SceneType sceneType = FTWorldInformation.Instance().getSceneTypeById( FTSceneManager.GetManager().getMainScene().id );
 			// In city-to-PVE scene types players get the health-bar label, except in 3v3 battles
 			// which use the plain label.
-			if( sceneType >= SceneType.ST_City && sceneType <= SceneType.ST_PVE )
+			if( sceneType >= SceneType.ST_City && sceneType <= SceneType.ST_PveDungeon )
 			{
 				if(BattleBase.singleton()!=null && BattleBase.singleton().NowType == BATTLETYPE.BATTLE_3V3)
 				{

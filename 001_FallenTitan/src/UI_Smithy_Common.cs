@@ -36,7 +36,7 @@ public class UI_Smithy_Common : MonoBehaviour {
         helpLayer = Help_Layer.Smithy;
         panelTrans = transform.Find("Camera/Anchor/Panel");
         // A model that asked for no particular tab falls back to the equipment upgrade tab.
-        if (smithyType == SmithyType.None) {
+        if (smithyType == SmithyType.none) {
             smithyType = SmithyType.equipUp;
         }
         proScript = panelTrans.Find("1").GetComponent<UI_Promote>();            //装备升品

@@ -242,7 +242,7 @@ public class UI_event_storage : MonoBehaviour
 												// Lower-layer windows, except those on the Self
 												// layer, get their UI camera event mask set to the
 												// UI layer on close.
-												if (Convert.ToInt32 (w.winLayer) < depth && w.winLayer != GTWindow.WindowLayer.Self) {
+												if (Convert.ToInt32 (w.winLayer) < depth && w.winLayer != GTWindow.WindowLayer.Base) {
 														Transform uitransform = w.transform.Find ("Camera");
 														UICamera uicamera = uitransform.GetComponent<UICamera> ();
 														uicamera.eventReceiverMask = ZalveFen.GTSceneManager.GetLayerMask (ZalveFen.GTSceneManager.LAYER.UI);

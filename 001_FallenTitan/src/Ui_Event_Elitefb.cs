@@ -480,7 +480,7 @@ public class Ui_Event_Elitefb : MonoBehaviour {
 			PBMessage.GM_BattlePVE_Request msg = new PBMessage.GM_BattlePVE_Request();
 			msg.roleid = (uint)FTPlayerLocal.roleInfo.m_RoleID;
 			msg.PVESceneID = m_fbtypeid;
-			msg.chapterid = (uint)FBCHAPTER.ELITEFB;
+			msg.chapterid = (int)FBCHAPTER.ELITEFB;
 			msg.hardlevel = 0;
 			ChooseFBModel model= ModelManager.GetModelManager().GetModelByName(Model_Type.Model_ChooseFB) as ChooseFBModel;
 			model.notifyfunction("SendEnterFbMsg",msg);

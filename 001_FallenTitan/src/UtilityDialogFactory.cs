@@ -129,7 +129,7 @@ public class UtilityDialogFactory
                 break;
         }
     }
-    public static void ShowGoodsDialog(long gmid, Dictionary<FunctionButton, EventHandler> dicBtn, bool if_stop) 
+    public static void ShowGoodsDialog(long gmid, Dictionary<FunctionButton, EventHandler> dicBtn, bool if_stop = false) 
     {
         if (gmid <= 0)
         {
@@ -171,7 +171,7 @@ public class UtilityDialogFactory
         ShowMaterialProperyDialog.getInstance().Show(to, dicBtn, if_stop);
 
     }
-    public static void ShowGoodsDialog(Type_Object to, int count, Dictionary<FunctionButton, EventHandler> dicBtn, bool if_stop) 
+    public static void ShowGoodsDialog(Type_Object to, int count, Dictionary<FunctionButton, EventHandler> dicBtn = null, bool if_stop = false) 
     {
         if (to == null)
         {
@@ -210,7 +210,7 @@ public class UtilityDialogFactory
         }
            
     }
-    public static void ShowGoodsDialog(uint typeId, int count, Dictionary<FunctionButton, EventHandler> dicBtn,bool if_stop) 
+    public static void ShowGoodsDialog(uint typeId, int count, Dictionary<FunctionButton, EventHandler> dicBtn = null,bool if_stop = false) 
     {
         Type_Object to = Local_Type_Object.getInstance().GetObj(typeId);
         ShowGoodsDialog(to, count, dicBtn,if_stop);

@@ -45,7 +45,7 @@ public class VoiceChat_Listen : MonoBehaviour {
 		}
 		count_down_label = record_obj.transform.Find("text").GetComponent<UILabel>();
 		
-		model = ModelManager.GetModelManager().GetModelByName(ModelManager.Model_Type.Model_RecordChat);
+		model = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_RecordChat);
 		if(model == null)
 		{
 			Helper.LogError("VoiceChat_Listen.cs model is null...");
@@ -54,7 +54,7 @@ public class VoiceChat_Listen : MonoBehaviour {
 		model.RegisterViewObject("playRecord",gameObject);
 		model.notifyfunction("RequestAudioIp",null);
 		
-		chat_logicMoel = ModelManager.GetModelManager().GetModelByName(ModelManager.Model_Type.Model_Chat);
+		chat_logicMoel = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_Chat);
 		if(chat_logicMoel == null)
 		{
 			Helper.LogError("VoiceChat_Listen.cs chat_logicMoel is null...");

@@ -231,8 +231,8 @@ public class xDragItem : MonoBehaviour
     void onReleaseDragItem() {
         // Springs back to the saved position. A successful drop removes this spring so the item
         // stays in its new cell.
-        xSpringPanel.Begin(this.gameObject, m_BeginDragPos
-			, 13f, new xSpringPanel.OnFinished(onSpringPanelFinsh));
+        zSpringPanel.Begin(this.gameObject, m_BeginDragPos
+			, 13f, new zSpringPanel.OnFinished(onSpringPanelFinsh));
        
          transform.parent =  m_ScrollPanel.transform ;
         NGUITools.MarkParentAsChanged(m_ScrollPanel.gameObject);
@@ -254,7 +254,7 @@ public class xDragItem : MonoBehaviour
     }
     void onSpringPanelFinsh() {
         // Removed so a later drag does not start with a leftover spring.
-        xSpringPanel sp = this.GetComponent<xSpringPanel>();
+        zSpringPanel sp = this.GetComponent<zSpringPanel>();
         if(sp != null) {
             UnityEngine.Object.Destroy(sp);
         }
@@ -300,7 +300,7 @@ public class xDragItem : MonoBehaviour
             return;
         }
         // Removing the spring keeps the dropped item from sliding back to its old position.
-        xSpringPanel sp = item.gameObject.GetComponent<xSpringPanel>();
+        zSpringPanel sp = item.gameObject.GetComponent<zSpringPanel>();
         if(sp != null) {
             sp.enabled = false;
             UnityEngine.Object.DestroyObject(sp);

@@ -156,7 +156,7 @@ public class xGrid : MonoBehaviour
 		}
 
         // Without removing the spring, the item would slide back to where the drag began.
-        xSpringPanel sp = obj.GetComponent<xSpringPanel>();
+        zSpringPanel sp = obj.GetComponent<zSpringPanel>();
         if(sp != null) {
             UnityEngine.Object.Destroy(sp);
         }

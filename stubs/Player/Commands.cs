@@ -7,7 +7,7 @@ using System.Text;
 using System.Threading;
 using UnityEngine;
 
-namespace Player
+namespace PlayerHost
 {
     /// <summary>Runs frames of the engine loop in real time, about 30 a second.</summary>
     public static class Frames
@@ -64,6 +64,19 @@ namespace Player
             int space = line.IndexOf(' ');
             string verb = (space < 0 ? line : line.Substring(0, space)).ToLowerInvariant();
             string rest = space < 0 ? string.Empty : line.Substring(space + 1).Trim();
+            try
+            {
+                return RunVerb(verb, rest);
+            }
+            catch (Exception e)
+            {
+                UnityEngine.Debug.LogException(e);
+                return verb + " failed: " + e.Message;
+            }
+        }
+
+        private static string RunVerb(string verb, string rest)
+        {
             switch (verb)
             {
                 case "click":

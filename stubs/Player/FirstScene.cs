@@ -4,7 +4,7 @@ using FallenTitan;
 using UnityEngine;
 using ZalveFen;
 
-namespace Player
+namespace PlayerHost
 {
     public static class FirstScene
     {

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Threading;
 
-namespace Player
+namespace PlayerHost
 {
     public static class Program
     {

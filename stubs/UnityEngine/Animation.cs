@@ -22,12 +22,6 @@ namespace UnityEngine
         StopAll = 4
     }
 
-    public enum QueueMode
-    {
-        CompleteOthers = 0,
-        PlayNow = 2
-    }
-
     public enum AnimationCullingType
     {
         AlwaysAnimate = 0,
@@ -69,9 +63,6 @@ namespace UnityEngine
     public class AnimationCurve
     {
         private Keyframe[] m_keys;
-        public WrapMode preWrapMode = WrapMode.ClampForever;
-        public WrapMode postWrapMode = WrapMode.ClampForever;
-
         public AnimationCurve(params Keyframe[] keys)
         {
             m_keys = keys == null ? new Keyframe[0] : (Keyframe[])keys.Clone();
@@ -90,28 +81,6 @@ namespace UnityEngine
                 m_keys = value == null ? new Keyframe[0] : (Keyframe[])value.Clone();
                 Array.Sort(m_keys, (a, b) => a.time.CompareTo(b.time));
             }
-        }
-
-        public int length { get { return m_keys.Length; } }
-
-        public Keyframe this[int index] { get { return m_keys[index]; } }
-
-        public int AddKey(float time, float value)
-        {
-            return AddKey(new Keyframe(time, value));
-        }
-
-        public int AddKey(Keyframe key)
-        {
-            List<Keyframe> list = new List<Keyframe>(m_keys);
-            int i = list.FindIndex(k => k.time > key.time);
-            if (i < 0)
-            {
-                i = list.Count;
-            }
-            list.Insert(i, key);
-            m_keys = list.ToArray();
-            return i;
         }
 
         /// <summary>The curve's value at <paramref name="time"/>: cubic Hermite between keys, from their tangents;
@@ -157,23 +126,11 @@ namespace UnityEngine
             return h00 * k0.value + h10 * dt * k0.outTangent + h01 * k1.value + h11 * dt * k1.inTangent;
         }
 
-        public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
-        {
-            float slope = timeEnd == timeStart ? 0f : (valueEnd - valueStart) / (timeEnd - timeStart);
-            return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, slope), new Keyframe(timeEnd, valueEnd, slope, 0f));
-        }
-
-        public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
-        {
-            return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, 0f), new Keyframe(timeEnd, valueEnd, 0f, 0f));
-        }
     }
 
     public sealed class AnimationEvent
     {
         public string functionName = string.Empty;
-        public string stringParameter = string.Empty;
-        public float floatParameter;
         public int intParameter;
         public Object objectReferenceParameter;
         public float time;
@@ -185,23 +142,11 @@ namespace UnityEngine
         private readonly List<AnimationEvent> m_events = new List<AnimationEvent>();
         public float length;
         public float frameRate = 30f;
-        public WrapMode wrapMode;
-        public bool legacy = true;
-
-        public AnimationEvent[] events
-        {
-            get { return m_events.ToArray(); }
-            set { m_events.Clear(); if (value != null) m_events.AddRange(value); }
-        }
-
         public void AddEvent(AnimationEvent evt)
         {
             m_events.Add(evt);
         }
 
-        public void SetCurve(string relativePath, Type type, string propertyName, AnimationCurve curve)
-        {
-        }
     }
 
     public sealed class AnimationState
@@ -213,7 +158,6 @@ namespace UnityEngine
         public float speed = 1f;
         public int layer;
         public WrapMode wrapMode;
-        public AnimationBlendMode blendMode;
         private float m_time;
 
         internal AnimationState(string name, AnimationClip clip)
@@ -257,21 +201,28 @@ namespace UnityEngine
         }
     }
 
-    public enum AnimationBlendMode
-    {
-        Blend = 0,
-        Additive = 1
-    }
-
     public sealed class Animation : Behaviour, IEnumerable
     {
         private readonly List<AnimationState> m_states = new List<AnimationState>();
         public AnimationClip clip;
-        public bool playAutomatically = true;
         public WrapMode wrapMode;
-        public bool animatePhysics;
         public AnimationCullingType cullingType;
-        public Bounds localBounds;
+        internal override void AfterClone()
+        {
+            // the copy plays on its own: its own states, stopped
+            List<AnimationState> copies = new List<AnimationState>();
+            foreach (AnimationState s in m_states)
+            {
+                AnimationState c = new AnimationState(s.name, s.clip);
+                c.wrapMode = s.wrapMode;
+                c.speed = s.speed;
+                c.layer = s.layer;
+                c.weight = s.weight;
+                copies.Add(c);
+            }
+            m_states.Clear();
+            m_states.AddRange(copies);
+        }
 
         public AnimationState this[string name]
         {
@@ -309,11 +260,6 @@ namespace UnityEngine
         public bool Play()
         {
             return clip != null && Play(clip.name);
-        }
-
-        public bool Play(PlayMode mode)
-        {
-            return Play();
         }
 
         public bool Play(string animation)
@@ -356,12 +302,6 @@ namespace UnityEngine
             Play(animation, mode);
         }
 
-        public AnimationState PlayQueued(string animation)
-        {
-            Play(animation);
-            return this[animation];
-        }
-
         public void Stop()
         {
             foreach (AnimationState s in m_states)
@@ -379,10 +319,6 @@ namespace UnityEngine
                 s.m_playing = false;
                 s.enabled = false;
             }
-        }
-
-        public void Sample()
-        {
         }
 
         public void AddClip(AnimationClip clip, string newName)

@@ -28,10 +28,6 @@ namespace UnityEngine
             }
         }
 
-        public bool isActiveAndEnabled
-        {
-            get { return m_enabled && gameObject != null && gameObject.activeInHierarchy; }
-        }
     }
 
     public class MonoBehaviour : Behaviour
@@ -39,13 +35,6 @@ namespace UnityEngine
         internal bool m_awoken;
         internal bool m_started;
         internal bool m_running;
-
-        public bool useGUILayout { get; set; }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
-        }
 
         // ---- coroutines ----
 
@@ -64,11 +53,6 @@ namespace UnityEngine
             Coroutine c = new Coroutine(this, routine, null);
             EngineLoop.StartCoroutine(c);
             return c;
-        }
-
-        public Coroutine StartCoroutine_Auto(IEnumerator routine)
-        {
-            return StartCoroutine(routine);
         }
 
         public Coroutine StartCoroutine(string methodName)
@@ -183,14 +167,6 @@ namespace UnityEngine
             get { return m_done; }
         }
 
-        public float progress
-        {
-            get { return m_done ? 1f : 0f; }
-        }
-
-        public int priority { get; set; }
-
-        public bool allowSceneActivation { get; set; }
     }
 
     /// <summary>A running coroutine: its routine, its owner, and what it waits for.</summary>
@@ -290,11 +266,6 @@ namespace UnityEngine
     }
 
     [AttributeUsage(AttributeTargets.Class)]
-    public sealed class ExecuteInEditMode : Attribute
-    {
-    }
-
-    [AttributeUsage(AttributeTargets.Class)]
     public sealed class AddComponentMenu : Attribute
     {
         public AddComponentMenu(string menuName)
@@ -306,54 +277,9 @@ namespace UnityEngine
         }
     }
 
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class DisallowMultipleComponent : Attribute
-    {
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class SerializeField : Attribute
-    {
-    }
-
     [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
     public sealed class HideInInspector : Attribute
     {
     }
 
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class RangeAttribute : Attribute
-    {
-        public readonly float min;
-        public readonly float max;
-
-        public RangeAttribute(float min, float max)
-        {
-            this.min = min;
-            this.max = max;
-        }
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class TooltipAttribute : Attribute
-    {
-        public readonly string tooltip;
-
-        public TooltipAttribute(string tooltip)
-        {
-            this.tooltip = tooltip;
-        }
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class MultilineAttribute : Attribute
-    {
-        public MultilineAttribute()
-        {
-        }
-
-        public MultilineAttribute(int lines)
-        {
-        }
-    }
 }

@@ -2,7 +2,6 @@
 // coroutines, Invoke, deferred Destroy), message sending by name, cloning for Instantiate, and blank placeholders.
 using System;
 using System.Collections;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -16,7 +15,6 @@ namespace UnityEngine
         private static readonly List<Coroutine> s_coroutines = new List<Coroutine>();
         private static readonly List<InvokeEntry> s_invokes = new List<InvokeEntry>();
         private static readonly List<KeyValuePair<Object, float>> s_destroys = new List<KeyValuePair<Object, float>>();
-        private static readonly ConcurrentQueue<Action> s_posted = new ConcurrentQueue<Action>();
 
         private sealed class InvokeEntry
         {
@@ -39,29 +37,10 @@ namespace UnityEngine
             LayerMask.Define(layer, name);
         }
 
-        /// <summary>Queues an action (from any thread) to run on the loop at the start of the next frame.</summary>
-        public static void Post(Action action)
-        {
-            s_posted.Enqueue(action);
-        }
-
-        /// <summary>Runs one frame: posted actions, Start, Update, Invoke, coroutines, LateUpdate, end of frame, Destroy.</summary>
+        /// <summary>Runs one frame: Start, Update, Invoke, coroutines, LateUpdate, end of frame, Destroy.</summary>
         public static void RunFrame(float deltaTime)
         {
             Time.Advance(deltaTime);
-
-            Action action;
-            while (s_posted.TryDequeue(out action))
-            {
-                try
-                {
-                    action();
-                }
-                catch (Exception e)
-                {
-                    Debug.LogException(e);
-                }
-            }
 
             RunStarts();
 
@@ -87,7 +66,6 @@ namespace UnityEngine
 
             RunCoroutines(true);
             RunDestroys();
-            Input.EndFrame();
         }
 
         private static void RunStarts()
@@ -640,6 +618,7 @@ namespace UnityEngine
                 if (from != null && !(from is Transform))
                 {
                     CopyFields(from, (Component)pair.Value, map);
+                    ((Component)pair.Value).AfterClone();
                 }
             }
             EngineLoop.RefreshActivation(root);

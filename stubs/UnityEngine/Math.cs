@@ -18,9 +18,6 @@ namespace UnityEngine
 
         public static Vector2 zero { get { return new Vector2(0f, 0f); } }
         public static Vector2 one { get { return new Vector2(1f, 1f); } }
-        public static Vector2 up { get { return new Vector2(0f, 1f); } }
-        public static Vector2 right { get { return new Vector2(1f, 0f); } }
-
         public float this[int index]
         {
             get { return index == 0 ? x : y; }
@@ -45,18 +42,7 @@ namespace UnityEngine
             }
         }
 
-        public void Normalize()
-        {
-            this = normalized;
-        }
-
         public static float Distance(Vector2 a, Vector2 b) { return (a - b).magnitude; }
-        public static float Dot(Vector2 a, Vector2 b) { return a.x * b.x + a.y * b.y; }
-        public static Vector2 Lerp(Vector2 a, Vector2 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
-        public static Vector2 Scale(Vector2 a, Vector2 b) { return new Vector2(a.x * b.x, a.y * b.y); }
-        public static Vector2 Min(Vector2 a, Vector2 b) { return new Vector2(Math.Min(a.x, b.x), Math.Min(a.y, b.y)); }
-        public static Vector2 Max(Vector2 a, Vector2 b) { return new Vector2(Math.Max(a.x, b.x), Math.Max(a.y, b.y)); }
-
         public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
         public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
         public static Vector2 operator -(Vector2 a) { return new Vector2(-a.x, -a.y); }
@@ -142,7 +128,6 @@ namespace UnityEngine
         }
 
         public static float Magnitude(Vector3 v) { return v.magnitude; }
-        public static float SqrMagnitude(Vector3 v) { return v.sqrMagnitude; }
         public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
         public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 
@@ -175,17 +160,6 @@ namespace UnityEngine
             return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
         }
 
-        public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
-        {
-            Vector3 d = target - current;
-            float m = d.magnitude;
-            if (m <= maxDistanceDelta || m == 0f)
-            {
-                return target;
-            }
-            return current + d / m * maxDistanceDelta;
-        }
-
         /// <summary>Turns the direction of a toward b along the arc, the length changing linearly.</summary>
         public static Vector3 Slerp(Vector3 a, Vector3 b, float t)
         {
@@ -212,12 +186,6 @@ namespace UnityEngine
             }
             Vector3 dir = Quaternion.AngleAxis(theta * t * Mathf.Rad2Deg, axis) * na;
             return dir * len;
-        }
-
-        public static Vector3 Project(Vector3 vector, Vector3 onNormal)
-        {
-            float sq = Dot(onNormal, onNormal);
-            return sq < 1e-15f ? zero : onNormal * Dot(vector, onNormal) / sq;
         }
 
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
@@ -268,8 +236,6 @@ namespace UnityEngine
         }
 
         public static Vector4 zero { get { return new Vector4(0f, 0f, 0f, 0f); } }
-        public static Vector4 one { get { return new Vector4(1f, 1f, 1f, 1f); } }
-
         public float this[int index]
         {
             get { return index == 0 ? x : (index == 1 ? y : (index == 2 ? z : w)); }
@@ -556,16 +522,6 @@ namespace UnityEngine
             return new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb).Normalized();
         }
 
-        public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
-        {
-            float angle = Angle(from, to);
-            if (angle == 0f)
-            {
-                return to;
-            }
-            return Slerp(from, to, Math.Min(1f, maxDegreesDelta / angle));
-        }
-
         public override bool Equals(object other)
         {
             if (!(other is Quaternion))
@@ -659,13 +615,6 @@ namespace UnityEngine
             return m;
         }
 
-        public Vector3 MultiplyPoint(Vector3 p)
-        {
-            float w = m30 * p.x + m31 * p.y + m32 * p.z + m33;
-            Vector3 v = MultiplyPoint3x4(p);
-            return w == 0f ? v : v / w;
-        }
-
         public Vector3 MultiplyPoint3x4(Vector3 p)
         {
             return new Vector3(
@@ -674,76 +623,6 @@ namespace UnityEngine
                 m20 * p.x + m21 * p.y + m22 * p.z + m23);
         }
 
-        public Vector3 MultiplyVector(Vector3 v)
-        {
-            return new Vector3(
-                m00 * v.x + m01 * v.y + m02 * v.z,
-                m10 * v.x + m11 * v.y + m12 * v.z,
-                m20 * v.x + m21 * v.y + m22 * v.z);
-        }
-
-        /// <summary>Gauss-Jordan inverse; zero when the matrix is singular.</summary>
-        public Matrix4x4 inverse
-        {
-            get
-            {
-                double[,] a = new double[4, 8];
-                for (int r = 0; r < 4; r++)
-                {
-                    for (int c = 0; c < 4; c++)
-                    {
-                        a[r, c] = this[r, c];
-                    }
-                    a[r, 4 + r] = 1.0;
-                }
-                for (int col = 0; col < 4; col++)
-                {
-                    int pivot = col;
-                    for (int r = col + 1; r < 4; r++)
-                    {
-                        if (Math.Abs(a[r, col]) > Math.Abs(a[pivot, col]))
-                        {
-                            pivot = r;
-                        }
-                    }
-                    if (Math.Abs(a[pivot, col]) < 1e-12)
-                    {
-                        return zero;
-                    }
-                    for (int c = 0; c < 8; c++)
-                    {
-                        double t = a[col, c];
-                        a[col, c] = a[pivot, c];
-                        a[pivot, c] = t;
-                    }
-                    double p = a[col, col];
-                    for (int c = 0; c < 8; c++)
-                    {
-                        a[col, c] /= p;
-                    }
-                    for (int r = 0; r < 4; r++)
-                    {
-                        if (r != col)
-                        {
-                            double f = a[r, col];
-                            for (int c = 0; c < 8; c++)
-                            {
-                                a[r, c] -= f * a[col, c];
-                            }
-                        }
-                    }
-                }
-                Matrix4x4 m = new Matrix4x4();
-                for (int r = 0; r < 4; r++)
-                {
-                    for (int c = 0; c < 4; c++)
-                    {
-                        m[r, c] = (float)a[r, 4 + c];
-                    }
-                }
-                return m;
-            }
-        }
     }
 
     public struct Color
@@ -773,12 +652,8 @@ namespace UnityEngine
         public static Color black { get { return new Color(0f, 0f, 0f, 1f); } }
         public static Color red { get { return new Color(1f, 0f, 0f, 1f); } }
         public static Color green { get { return new Color(0f, 1f, 0f, 1f); } }
-        public static Color blue { get { return new Color(0f, 0f, 1f, 1f); } }
-        public static Color yellow { get { return new Color(1f, 0.921568632f, 0.0156862754f, 1f); } }
         public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1f); } }
         public static Color grey { get { return gray; } }
-        public static Color clear { get { return new Color(0f, 0f, 0f, 0f); } }
-
         public float this[int index]
         {
             get { return index == 0 ? r : (index == 1 ? g : (index == 2 ? b : a)); }
@@ -937,12 +812,6 @@ namespace UnityEngine
             return point.x >= lo.x && point.x <= hi.x && point.y >= lo.y && point.y <= hi.y && point.z >= lo.z && point.z <= hi.z;
         }
 
-        public bool Intersects(Bounds bounds)
-        {
-            Vector3 a0 = min, a1 = max, b0 = bounds.min, b1 = bounds.max;
-            return a0.x <= b1.x && a1.x >= b0.x && a0.y <= b1.y && a1.y >= b0.y && a0.z <= b1.z && a1.z >= b0.z;
-        }
-
         public Vector3 ClosestPoint(Vector3 point)
         {
             Vector3 lo = min;
@@ -979,18 +848,14 @@ namespace UnityEngine
     {
         public const float PI = 3.14159274f;
         public const float Infinity = float.PositiveInfinity;
-        public const float NegativeInfinity = float.NegativeInfinity;
         public const float Deg2Rad = PI / 180f;
         public const float Rad2Deg = 180f / PI;
-        public static readonly float Epsilon = float.Epsilon;
 
         public static float Sin(float f) { return (float)Math.Sin(f); }
         public static float Cos(float f) { return (float)Math.Cos(f); }
         public static float Tan(float f) { return (float)Math.Tan(f); }
         public static float Asin(float f) { return (float)Math.Asin(f); }
         public static float Acos(float f) { return (float)Math.Acos(f); }
-        public static float Atan(float f) { return (float)Math.Atan(f); }
-        public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
         public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
         public static float Abs(float f) { return Math.Abs(f); }
         public static int Abs(int value) { return Math.Abs(value); }
@@ -999,21 +864,7 @@ namespace UnityEngine
         public static float Max(float a, float b) { return a > b ? a : b; }
         public static int Max(int a, int b) { return a > b ? a : b; }
 
-        public static float Max(params float[] values)
-        {
-            float m = values.Length > 0 ? values[0] : 0f;
-            foreach (float v in values)
-            {
-                m = v > m ? v : m;
-            }
-            return m;
-        }
-
         public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
-        public static float Exp(float power) { return (float)Math.Exp(power); }
-        public static float Log(float f) { return (float)Math.Log(f); }
-        public static float Log10(float f) { return (float)Math.Log10(f); }
-        public static float Ceil(float f) { return (float)Math.Ceiling(f); }
         public static float Floor(float f) { return (float)Math.Floor(f); }
         public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
         public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
@@ -1041,20 +892,9 @@ namespace UnityEngine
             return a + (b - a) * Clamp01(t);
         }
 
-        public static float InverseLerp(float a, float b, float value)
-        {
-            return a != b ? Clamp01((value - a) / (b - a)) : 0f;
-        }
-
-        public static float Repeat(float t, float length)
+        private static float Repeat(float t, float length)
         {
             return t - Floor(t / length) * length;
-        }
-
-        public static float PingPong(float t, float length)
-        {
-            t = Repeat(t, length * 2f);
-            return length - Abs(t - length);
         }
 
         public static float DeltaAngle(float current, float target)
@@ -1063,29 +903,9 @@ namespace UnityEngine
             return d > 180f ? d - 360f : d;
         }
 
-        public static float LerpAngle(float a, float b, float t)
-        {
-            return a + DeltaAngle(a, b) * Clamp01(t);
-        }
-
-        public static float MoveTowards(float current, float target, float maxDelta)
-        {
-            return Abs(target - current) <= maxDelta ? target : current + Sign(target - current) * maxDelta;
-        }
-
-        public static bool Approximately(float a, float b)
-        {
-            return Abs(b - a) < Max(1E-06f * Max(Abs(a), Abs(b)), 1.1754944E-38f * 8f);
-        }
-
         public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime)
         {
             return SmoothDamp(current, target, ref currentVelocity, smoothTime, Infinity, Time.deltaTime);
-        }
-
-        public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime, float maxSpeed)
-        {
-            return SmoothDamp(current, target, ref currentVelocity, smoothTime, maxSpeed, Time.deltaTime);
         }
 
         /// <summary>Critically damped spring toward the target (approximated with a rational exponential).</summary>
@@ -1116,11 +936,6 @@ namespace UnityEngine
     {
         private static System.Random s_random = new System.Random();
 
-        public static int seed
-        {
-            set { s_random = new System.Random(value); }
-        }
-
         /// <summary>An int in [min, max) (min when max is not above min).</summary>
         public static int Range(int min, int max)
         {
@@ -1145,20 +960,6 @@ namespace UnityEngine
                 double angle = s_random.NextDouble() * Math.PI * 2;
                 double radius = Math.Sqrt(s_random.NextDouble());
                 return new Vector2((float)(Math.Cos(angle) * radius), (float)(Math.Sin(angle) * radius));
-            }
-        }
-
-        public static Vector3 insideUnitSphere
-        {
-            get
-            {
-                Vector3 v;
-                do
-                {
-                    v = new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f));
-                }
-                while (v.sqrMagnitude > 1f);
-                return v;
             }
         }
 
@@ -1236,14 +1037,6 @@ namespace UnityEngine
                     }
                 }
                 return -1;
-            }
-        }
-
-        public static string LayerToName(int layer)
-        {
-            lock (s_names)
-            {
-                return layer >= 0 && layer < 32 ? s_names[layer] : "";
             }
         }
 

@@ -30,31 +30,21 @@ namespace UnityEngine
         private static readonly Stopwatch s_clock = Stopwatch.StartNew();
         private static float s_time;
         private static float s_deltaTime;
-        private static float s_unscaledTime;
-        private static float s_unscaledDeltaTime;
         private static float s_timeScale = 1f;
         private static int s_frameCount;
 
         internal static void Advance(float realDelta)
         {
             s_frameCount++;
-            s_unscaledDeltaTime = realDelta;
-            s_unscaledTime += realDelta;
             s_deltaTime = realDelta * s_timeScale;
             s_time += s_deltaTime;
         }
 
         public static float time { get { return s_time; } }
         public static float deltaTime { get { return s_deltaTime; } }
-        public static float smoothDeltaTime { get { return s_deltaTime; } }
-        public static float unscaledTime { get { return s_unscaledTime; } }
-        public static float unscaledDeltaTime { get { return s_unscaledDeltaTime; } }
-        public static float timeSinceLevelLoad { get { return s_time; } }
         public static int frameCount { get { return s_frameCount; } }
         public static float realtimeSinceStartup { get { return (float)s_clock.Elapsed.TotalSeconds; } }
         public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float maximumDeltaTime { get; set; } = 0.333333343f;
-
         public static float timeScale
         {
             get { return s_timeScale; }
@@ -106,14 +96,6 @@ namespace UnityEngine
 
         public static void LogException(Exception exception, Object context) { LogException(exception); }
 
-        public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
-        public static void DrawRay(Vector3 start, Vector3 dir) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-        public static void Break() { }
-
-        public static bool isDebugBuild { get { return true; } }
     }
 
     /// <summary>The one data folder: FT_DATA_DIR, or ./data under the current directory.</summary>
@@ -163,15 +145,6 @@ namespace UnityEngine
         public static string temporaryCachePath { get { return DataFolder.Sub("cache", true); } }
 
         public static bool isPlaying { get { return true; } }
-        public static bool isEditor { get { return false; } }
-        public static bool isMobilePlatform { get { return false; } }
-        public static string loadedLevelName { get { return string.Empty; } }
-        public static int loadedLevel { get { return 0; } }
-        public static string unityVersion { get { return "4.6.0"; } }
-        public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
-        public static ThreadPriority backgroundLoadingPriority { get; set; }
-
         /// <summary>True once Quit was called; the player program stops its loop.</summary>
         public static bool quitRequested { get { return s_quitRequested; } }
 
@@ -191,23 +164,6 @@ namespace UnityEngine
             Debug.Log("Application.CaptureScreenshot: " + filename + " (nothing is drawn)");
         }
 
-        public static void LoadLevel(string name)
-        {
-            Debug.Log("Application.LoadLevel: " + name + " (one scene only)");
-        }
-
-        public static void LoadLevel(int index)
-        {
-            Debug.Log("Application.LoadLevel: " + index + " (one scene only)");
-        }
-    }
-
-    public enum ThreadPriority
-    {
-        Low = 0,
-        BelowNormal = 1,
-        Normal = 2,
-        High = 4
     }
 
     public static class Screen
@@ -223,33 +179,6 @@ namespace UnityEngine
 
         public static int width { get { return s_width; } }
         public static int height { get { return s_height; } }
-        public static float dpi { get { return 96f; } }
-        public static bool fullScreen { get; set; }
-        public static int sleepTimeout { get; set; }
-        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
-
-        public static void SetResolution(int width, int height, bool fullscreen)
-        {
-            s_width = width;
-            s_height = height;
-            fullScreen = fullscreen;
-        }
-    }
-
-    public enum ScreenOrientation
-    {
-        Unknown = 0,
-        Portrait = 1,
-        PortraitUpsideDown = 2,
-        LandscapeLeft = 3,
-        LandscapeRight = 4,
-        AutoRotation = 5
-    }
-
-    public static class SleepTimeout
-    {
-        public const int NeverSleep = -1;
-        public const int SystemSetting = -2;
     }
 
     public static class PlayerPrefs
@@ -325,8 +254,6 @@ namespace UnityEngine
 
         public static void SetString(string key, string value) { Set(key, "s" + (value ?? string.Empty)); }
         public static void SetInt(string key, int value) { Set(key, "i" + value.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
-        public static void SetFloat(string key, float value) { Set(key, "f" + value.ToString("R", System.Globalization.CultureInfo.InvariantCulture)); }
-
         private static string Get(string key, char kind)
         {
             string v;
@@ -347,14 +274,6 @@ namespace UnityEngine
             return int.TryParse(Get(key, 'i'), System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out v) ? v : defaultValue;
         }
 
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
-
-        public static float GetFloat(string key, float defaultValue)
-        {
-            float v;
-            return float.TryParse(Get(key, 'f'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out v) ? v : defaultValue;
-        }
-
         public static bool HasKey(string key) { return key != null && Values.ContainsKey(key); }
 
         public static void DeleteKey(string key)
@@ -365,24 +284,12 @@ namespace UnityEngine
             }
         }
 
-        public static void DeleteAll()
-        {
-            Values.Clear();
-            Save();
-        }
     }
 
     public enum KeyCode
     {
         None = 0,
-        Backspace = 8,
-        Tab = 9,
-        Return = 13,
-        Escape = 27,
-        Space = 32,
-        Mouse0 = 323,
-        Mouse1 = 324,
-        Mouse2 = 325
+        Escape = 27
     }
 
     public enum TouchPhase
@@ -398,69 +305,26 @@ namespace UnityEngine
     {
         internal int m_FingerId;
         internal Vector2 m_Position;
-        internal Vector2 m_PositionDelta;
         internal TouchPhase m_Phase;
-        internal int m_TapCount;
 
         public int fingerId { get { return m_FingerId; } }
         public Vector2 position { get { return m_Position; } }
-        public Vector2 deltaPosition { get { return m_PositionDelta; } }
         public TouchPhase phase { get { return m_Phase; } }
-        public int tapCount { get { return m_TapCount; } }
     }
 
-    /// <summary>Input state. Nothing is read from a device: the player program sets what its typed commands mean.</summary>
+    /// <summary>Input state. There is no device: no key, button or touch is ever down. The player program delivers
+    /// clicks to UI objects directly (as NGUI's UICamera would) and may set the pointer position.</summary>
     public static class Input
     {
-        private static readonly HashSet<KeyCode> s_held = new HashSet<KeyCode>();
-        private static readonly HashSet<KeyCode> s_down = new HashSet<KeyCode>();
-        private static readonly HashSet<KeyCode> s_up = new HashSet<KeyCode>();
-        private static string s_inputString = string.Empty;
-
         public static Vector3 mousePosition { get; set; }
-        public static bool multiTouchEnabled { get; set; }
-        public static Vector3 acceleration { get { return Vector3.zero; } }
         public static Touch[] touches { get { return new Touch[0]; } }
         public static int touchCount { get { return 0; } }
-        public static string inputString { get { return s_inputString; } }
-        public static bool anyKey { get { return s_held.Count > 0; } }
-        public static bool anyKeyDown { get { return s_down.Count > 0; } }
-
-        public static Touch GetTouch(int index)
-        {
-            throw new ArgumentOutOfRangeException("index", "no touches");
-        }
-
-        public static bool GetKey(KeyCode key) { return s_held.Contains(key); }
-        public static bool GetKeyDown(KeyCode key) { return s_down.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { return s_up.Contains(key); }
-        public static bool GetMouseButton(int button) { return s_held.Contains(KeyCode.Mouse0 + button); }
-        public static bool GetMouseButtonDown(int button) { return s_down.Contains(KeyCode.Mouse0 + button); }
-        public static bool GetMouseButtonUp(int button) { return s_up.Contains(KeyCode.Mouse0 + button); }
-        public static float GetAxis(string axisName) { return 0f; }
-
-        /// <summary>Presses a key or mouse button for one frame (down this frame, up the next).</summary>
-        public static void PressKey(KeyCode key)
-        {
-            s_down.Add(key);
-            s_held.Add(key);
-            if (key >= KeyCode.Space && key < KeyCode.Mouse0)
-            {
-                s_inputString += (char)key;
-            }
-        }
-
-        internal static void EndFrame()
-        {
-            s_up.Clear();
-            foreach (KeyCode k in s_down)
-            {
-                s_held.Remove(k);
-                s_up.Add(k);
-            }
-            s_down.Clear();
-            s_inputString = string.Empty;
-        }
+        public static string inputString { get { return string.Empty; } }
+        public static bool anyKeyDown { get { return false; } }
+        public static bool GetKeyUp(KeyCode key) { return false; }
+        public static bool GetMouseButton(int button) { return false; }
+        public static bool GetMouseButtonDown(int button) { return false; }
+        public static bool GetMouseButtonUp(int button) { return false; }
     }
 
     public class TextAsset : Object
@@ -643,9 +507,6 @@ namespace UnityEngine
             return new AsyncOperation();
         }
 
-        public static void UnloadAsset(Object assetToUnload)
-        {
-        }
     }
 
     /// <summary>A download over HTTP(S) or from a file:// address, started at construction.</summary>
@@ -670,10 +531,6 @@ namespace UnityEngine
         {
             m_url = url;
             m_task = Task.Run(() => Fetch(url, postData, headers));
-        }
-
-        public WWW(string url, WWWForm form) : this(url, form.data, null)
-        {
         }
 
         private async Task Fetch(string url, byte[] postData, Hashtable headers)
@@ -727,8 +584,6 @@ namespace UnityEngine
         public string url { get { return m_url; } }
         public bool isDone { get { return m_task.IsCompleted; } }
         public float progress { get { return isDone ? 1f : 0f; } }
-        public float uploadProgress { get { return isDone ? 1f : 0f; } }
-
         public string error
         {
             get { return isDone ? m_error : null; }
@@ -738,8 +593,6 @@ namespace UnityEngine
         {
             get { return isDone && m_bytes != null ? m_bytes : new byte[0]; }
         }
-
-        public int bytesDownloaded { get { return bytes.Length; } }
 
         public string text
         {
@@ -765,39 +618,6 @@ namespace UnityEngine
             m_disposed = true;
         }
 
-        public static string EscapeURL(string s)
-        {
-            return Uri.EscapeDataString(s);
-        }
-
-        public static string UnEscapeURL(string s)
-        {
-            return Uri.UnescapeDataString(s);
-        }
-
-        public static WWW LoadFromCacheOrDownload(string url, int version)
-        {
-            return new WWW(url);
-        }
     }
 
-    public sealed class WWWForm
-    {
-        private readonly List<string> m_fields = new List<string>();
-
-        public void AddField(string fieldName, string value)
-        {
-            m_fields.Add(Uri.EscapeDataString(fieldName) + "=" + Uri.EscapeDataString(value ?? string.Empty));
-        }
-
-        public void AddField(string fieldName, int i)
-        {
-            AddField(fieldName, i.ToString());
-        }
-
-        public byte[] data
-        {
-            get { return Encoding.UTF8.GetBytes(string.Join("&", m_fields)); }
-        }
-    }
 }

@@ -43,11 +43,6 @@ namespace UnityEngine
             set { m_name = value ?? string.Empty; }
         }
 
-        public int GetInstanceID()
-        {
-            return m_instanceId;
-        }
-
         public override string ToString()
         {
             return name + " (" + GetType().FullName + ")";
@@ -102,6 +97,18 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original)
         {
+            return Clone(original, false, Vector3.zero, Quaternion.identity);
+        }
+
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        {
+            return Clone(original, true, position, rotation);
+        }
+
+        /// <summary>A GameObject (or a component's GameObject) is copied with its whole tree, placed at the root at the
+        /// original's world position and rotation unless given; other objects are copied field by field.</summary>
+        private static Object Clone(Object original, bool placed, Vector3 position, Quaternion rotation)
+        {
             if (IsNull(original))
             {
                 throw new ArgumentException("The Object you want to instantiate is null.");
@@ -115,7 +122,7 @@ namespace UnityEngine
             if (srcGo != null)
             {
                 Transform st = srcGo.transform;
-                GameObject clone = Cloner.CloneTree(srcGo, st.position, st.rotation);
+                GameObject clone = Cloner.CloneTree(srcGo, placed ? position : st.position, placed ? rotation : st.rotation);
                 if (srcComp != null)
                 {
                     int index = srcGo.m_components.IndexOf(srcComp);
@@ -123,24 +130,11 @@ namespace UnityEngine
                 }
                 return clone;
             }
-            Object copy = (Object)original.MemberwiseClone();
+            Material material = original as Material;
+            Object copy = material != null ? new Material(material) : (Object)original.MemberwiseClone();
             copy.m_destroyed = false;
             copy.m_destroyPending = false;
             copy.m_name = original.m_name + "(Clone)";
-            return copy;
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            Object copy = Instantiate(original);
-            GameObject go = copy as GameObject;
-            Component c = copy as Component;
-            Transform t = go != null ? go.transform : (c != null ? c.transform : null);
-            if (t != null)
-            {
-                t.position = position;
-                t.rotation = rotation;
-            }
             return copy;
         }
 
@@ -191,12 +185,6 @@ namespace UnityEngine
 
         // ---- finding ----
 
-        public static Object FindObjectOfType(Type type)
-        {
-            Object[] all = FindObjectsOfType(type);
-            return all.Length > 0 ? all[0] : null;
-        }
-
         public static Object[] FindObjectsOfType(Type type)
         {
             List<Object> found = new List<Object>();
@@ -221,35 +209,6 @@ namespace UnityEngine
             return found.ToArray();
         }
 
-        public static void DontDestroyOnLoad(Object target)
-        {
-        }
-    }
-
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-    public sealed class RequireComponent : Attribute
-    {
-        public Type m_Type0;
-        public Type m_Type1;
-        public Type m_Type2;
-
-        public RequireComponent(Type requiredComponent)
-        {
-            m_Type0 = requiredComponent;
-        }
-
-        public RequireComponent(Type requiredComponent, Type requiredComponent2)
-        {
-            m_Type0 = requiredComponent;
-            m_Type1 = requiredComponent2;
-        }
-
-        public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3)
-        {
-            m_Type0 = requiredComponent;
-            m_Type1 = requiredComponent2;
-            m_Type2 = requiredComponent3;
-        }
     }
 
     public sealed class GameObject : Object
@@ -396,15 +355,6 @@ namespace UnityEngine
             m_activeSelf = value;
         }
 
-        public void SetActiveRecursively(bool state)
-        {
-            foreach (Transform child in m_transform.ChildrenSnapshot())
-            {
-                child.gameObject.SetActiveRecursively(state);
-            }
-            SetActive(state);
-        }
-
         public int layer
         {
             get { return m_layer; }
@@ -416,13 +366,6 @@ namespace UnityEngine
             get { return m_tag; }
             set { m_tag = value; }
         }
-
-        public bool CompareTag(string tag)
-        {
-            return m_tag == tag;
-        }
-
-        public bool isStatic { get; set; }
 
         // ---- components ----
 
@@ -457,7 +400,6 @@ namespace UnityEngine
                 Debug.LogError("AddComponent: cannot add abstract class " + componentType.Name);
                 return null;
             }
-            AddRequired(componentType);
             Component c = CreateComponentInstance(componentType);
             m_components.Add(c);
             MonoBehaviour mb = c as MonoBehaviour;
@@ -470,20 +412,6 @@ namespace UnityEngine
                 }
             }
             return c;
-        }
-
-        private void AddRequired(Type componentType)
-        {
-            foreach (RequireComponent rc in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-            {
-                foreach (Type req in new Type[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-                {
-                    if (req != null && FindComponent(req) == null && !req.IsAbstract)
-                    {
-                        AddComponent(req);
-                    }
-                }
-            }
         }
 
         internal Component FindComponent(Type type)
@@ -663,27 +591,6 @@ namespace UnityEngine
             return result;
         }
 
-        public Component GetComponentInParent(Type type)
-        {
-            for (Transform t = m_transform; t != null; t = t.parent)
-            {
-                if (t.gameObject.activeInHierarchy)
-                {
-                    Component c = t.gameObject.FindComponent(type);
-                    if (c != null)
-                    {
-                        return c;
-                    }
-                }
-            }
-            return null;
-        }
-
-        public T GetComponentInParent<T>()
-        {
-            return (T)(object)GetComponentInParent(typeof(T));
-        }
-
         // ---- messages ----
 
         public void SendMessage(string methodName)
@@ -747,29 +654,6 @@ namespace UnityEngine
             return received;
         }
 
-        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-        {
-            bool received = false;
-            for (Transform t = m_transform; t != null; t = t.parent)
-            {
-                received |= Messenger.Send(t.gameObject, methodName, value);
-            }
-            if (!received && options == SendMessageOptions.RequireReceiver)
-            {
-                Debug.LogError("SendMessageUpwards " + methodName + " has no receiver!");
-            }
-        }
-
-        public void SendMessageUpwards(string methodName, object value)
-        {
-            SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver);
-        }
-
-        public void SendMessageUpwards(string methodName)
-        {
-            SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver);
-        }
-
         // ---- shortcuts (Unity 4) ----
 
         public Camera camera { get { return GetComponent<Camera>(); } }
@@ -779,8 +663,6 @@ namespace UnityEngine
         public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
         public AudioSource audio { get { return GetComponent<AudioSource>(); } }
         public Light light { get { return GetComponent<Light>(); } }
-        public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
-
         // ---- finding ----
 
         public static GameObject Find(string name)
@@ -821,26 +703,14 @@ namespace UnityEngine
 
         public static GameObject FindWithTag(string tag)
         {
-            return FindGameObjectWithTag(tag);
-        }
-
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            GameObject[] all = FindGameObjectsWithTag(tag);
-            return all.Length > 0 ? all[0] : null;
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            List<GameObject> list = new List<GameObject>();
             foreach (GameObject go in EngineLoop.AllGameObjects(false))
             {
                 if (go.activeInHierarchy && go.m_tag == tag)
                 {
-                    list.Add(go);
+                    return go;
                 }
             }
-            return list.ToArray();
+            return null;
         }
 
         public static GameObject CreatePrimitive(PrimitiveType type)
@@ -850,9 +720,6 @@ namespace UnityEngine
             go.AddComponent<MeshRenderer>();
             switch (type)
             {
-                case PrimitiveType.Sphere:
-                    go.AddComponent<SphereCollider>();
-                    break;
                 case PrimitiveType.Capsule:
                 case PrimitiveType.Cylinder:
                     go.AddComponent<CapsuleCollider>();
@@ -911,11 +778,6 @@ namespace UnityEngine
             set { m_gameObject.tag = value; }
         }
 
-        public bool CompareTag(string tag)
-        {
-            return m_gameObject.CompareTag(tag);
-        }
-
         public Component GetComponent(Type type) { return m_gameObject.GetComponent(type); }
         public T GetComponent<T>() { return m_gameObject.GetComponent<T>(); }
         public Component GetComponent(string type) { return m_gameObject.GetComponent(type); }
@@ -927,8 +789,6 @@ namespace UnityEngine
         public Component[] GetComponentsInChildren(Type type, bool includeInactive) { return m_gameObject.GetComponentsInChildren(type, includeInactive); }
         public T[] GetComponentsInChildren<T>() { return m_gameObject.GetComponentsInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_gameObject.GetComponentsInChildren<T>(includeInactive); }
-        public Component GetComponentInParent(Type type) { return m_gameObject.GetComponentInParent(type); }
-        public T GetComponentInParent<T>() { return m_gameObject.GetComponentInParent<T>(); }
 
         public void SendMessage(string methodName) { m_gameObject.SendMessage(methodName); }
         public void SendMessage(string methodName, object value) { m_gameObject.SendMessage(methodName, value); }
@@ -938,9 +798,6 @@ namespace UnityEngine
         public void BroadcastMessage(string methodName, object parameter) { m_gameObject.BroadcastMessage(methodName, parameter); }
         public void BroadcastMessage(string methodName, SendMessageOptions options) { m_gameObject.BroadcastMessage(methodName, options); }
         public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { m_gameObject.BroadcastMessage(methodName, parameter, options); }
-        public void SendMessageUpwards(string methodName) { m_gameObject.SendMessageUpwards(methodName); }
-        public void SendMessageUpwards(string methodName, object value) { m_gameObject.SendMessageUpwards(methodName, value); }
-        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) { m_gameObject.SendMessageUpwards(methodName, value, options); }
 
         public Camera camera { get { return m_gameObject.camera; } }
         public Collider collider { get { return m_gameObject.collider; } }
@@ -949,7 +806,10 @@ namespace UnityEngine
         public Rigidbody rigidbody { get { return m_gameObject.rigidbody; } }
         public AudioSource audio { get { return m_gameObject.audio; } }
         public Light light { get { return m_gameObject.light; } }
-        public ParticleSystem particleSystem { get { return m_gameObject.particleSystem; } }
+        /// <summary>Called on a fresh copy made by Instantiate, after its fields were copied.</summary>
+        internal virtual void AfterClone()
+        {
+        }
 
         internal override void DestroyNow()
         {

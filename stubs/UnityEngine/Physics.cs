@@ -39,29 +39,18 @@ namespace UnityEngine
     {
         internal Vector3 m_Point;
         internal Vector3 m_Normal;
-        internal float m_Distance;
         internal Collider m_Collider;
 
         public Vector3 point { get { return m_Point; } set { m_Point = value; } }
         public Vector3 normal { get { return m_Normal; } set { m_Normal = value; } }
-        public float distance { get { return m_Distance; } set { m_Distance = value; } }
         public Collider collider { get { return m_Collider; } }
         public Transform transform { get { return m_Collider == null ? null : m_Collider.transform; } }
-        public Rigidbody rigidbody { get { return m_Collider == null ? null : m_Collider.attachedRigidbody; } }
     }
 
     public class Collider : Component
     {
         public bool enabled = true;
         public bool isTrigger;
-        public PhysicMaterial material;
-        public PhysicMaterial sharedMaterial;
-
-        public Rigidbody attachedRigidbody
-        {
-            get { return gameObject.GetComponentInParent<Rigidbody>(); }
-        }
-
         /// <summary>World-space box around the collider's shape.</summary>
         public Bounds bounds
         {
@@ -121,7 +110,6 @@ namespace UnityEngine
                 }
             }
             hitInfo.m_Point = ray.GetPoint(tmin);
-            hitInfo.m_Distance = tmin;
             hitInfo.m_Collider = this;
             hitInfo.m_Normal = -d;
             return true;
@@ -144,17 +132,6 @@ namespace UnityEngine
         }
     }
 
-    public class SphereCollider : Collider
-    {
-        public Vector3 center = Vector3.zero;
-        public float radius = 0.5f;
-
-        internal override Bounds LocalBounds()
-        {
-            return new Bounds(center, Vector3.one * radius * 2f);
-        }
-    }
-
     public class CapsuleCollider : Collider
     {
         public Vector3 center = Vector3.zero;
@@ -168,48 +145,27 @@ namespace UnityEngine
         }
     }
 
-    public class MeshCollider : Collider
-    {
-        public Mesh sharedMesh;
-    }
-
     public class CharacterController : Collider
     {
         public float radius = 0.5f;
         public float height = 2f;
         public Vector3 center = Vector3.zero;
-        public float slopeLimit = 45f;
         public float stepOffset = 0.3f;
         private bool m_grounded;
-        private Vector3 m_velocity;
 
         public bool isGrounded { get { return m_grounded; } }
-        public Vector3 velocity { get { return m_velocity; } }
-
         /// <summary>Moves by the motion (nothing to collide with); grounded when the last move went down.</summary>
         public CollisionFlags Move(Vector3 motion)
         {
             transform.position += motion;
-            m_velocity = Time.deltaTime > 0f ? motion / Time.deltaTime : Vector3.zero;
             m_grounded = motion.y < 0f;
             return m_grounded ? CollisionFlags.Below : CollisionFlags.None;
-        }
-
-        public bool SimpleMove(Vector3 speed)
-        {
-            Move(new Vector3(speed.x, 0f, speed.z) * Time.deltaTime);
-            m_grounded = true;
-            return true;
         }
 
         internal override Bounds LocalBounds()
         {
             return new Bounds(center, new Vector3(radius * 2f, height, radius * 2f));
         }
-    }
-
-    public class PhysicMaterial : Object
-    {
     }
 
     public class Rigidbody : Component
@@ -219,36 +175,13 @@ namespace UnityEngine
         public bool detectCollisions = true;
         public float mass = 1f;
         public float drag;
-        public float angularDrag = 0.05f;
-        public Vector3 velocity;
-        public Vector3 angularVelocity;
         public RigidbodyConstraints constraints;
         public CollisionDetectionMode collisionDetectionMode;
-        public bool freezeRotation;
-
-        public void AddForce(Vector3 force) { }
-        public void AddForce(Vector3 force, ForceMode mode) { }
-        public void MovePosition(Vector3 position) { transform.position = position; }
-        public void MoveRotation(Quaternion rot) { transform.rotation = rot; }
-        public void Sleep() { }
-        public void WakeUp() { }
-    }
-
-    public enum ForceMode
-    {
-        Force = 0,
-        Acceleration = 5,
-        Impulse = 1,
-        VelocityChange = 2
     }
 
     public static class Physics
     {
         public const int DefaultRaycastLayers = -5;
-        public const int AllLayers = -1;
-        public const int IgnoreRaycastLayer = 4;
-        public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
-
         public static bool Raycast(Vector3 origin, Vector3 direction)
         {
             RaycastHit hit;
@@ -325,19 +258,6 @@ namespace UnityEngine
             return new RaycastHit[0];
         }
 
-        public static Collider[] OverlapSphere(Vector3 position, float radius)
-        {
-            return new Collider[0];
-        }
-
-        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask)
-        {
-            return new Collider[0];
-        }
-
-        public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore)
-        {
-        }
     }
 
     public enum AudioRolloffMode
@@ -356,9 +276,10 @@ namespace UnityEngine
 
         public int samples { get { return m_samples; } }
         public int channels { get { return m_channels; } }
-        public int frequency { get { return m_frequency; } }
-        public float length { get { return m_frequency > 0 ? (float)m_samples / m_frequency : 0f; } }
-        public bool isReadyToPlay { get { return true; } }
+        internal float Seconds
+        {
+            get { return m_frequency > 0 ? (float)m_samples / m_frequency : 0f; }
+        }
 
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool _3D, bool stream)
         {
@@ -401,7 +322,6 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1f;
-        public float pitch = 1f;
         public bool loop;
         public bool mute;
         public bool playOnAwake = true;
@@ -409,9 +329,7 @@ namespace UnityEngine
         public float minDistance = 1f;
         public float maxDistance = 500f;
         public float panLevel = 1f;
-        public float pan;
         public AudioRolloffMode rolloffMode;
-        public bool ignoreListenerVolume;
         private bool m_playing;
         private float m_startTime;
 
@@ -424,18 +342,12 @@ namespace UnityEngine
                 {
                     return false;
                 }
-                if (!loop && (clip == null || Time.realtimeSinceStartup - m_startTime >= clip.length))
+                if (!loop && (clip == null || Time.realtimeSinceStartup - m_startTime >= clip.Seconds))
                 {
                     m_playing = false;
                 }
                 return m_playing;
             }
-        }
-
-        public float time
-        {
-            get { return m_playing ? Time.realtimeSinceStartup - m_startTime : 0f; }
-            set { m_startTime = Time.realtimeSinceStartup - value; }
         }
 
         public void Play()
@@ -444,17 +356,11 @@ namespace UnityEngine
             m_startTime = Time.realtimeSinceStartup;
         }
 
+        /// <summary>Plays after the delay (in samples of 44.1 kHz).</summary>
         public void Play(ulong delay)
         {
             Play();
-        }
-
-        public void PlayOneShot(AudioClip clip)
-        {
-        }
-
-        public void PlayOneShot(AudioClip clip, float volumeScale)
-        {
+            m_startTime += delay / 44100f;
         }
 
         public void Stop()
@@ -467,14 +373,9 @@ namespace UnityEngine
             m_playing = false;
         }
 
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
-        {
-        }
     }
 
     public class AudioListener : Behaviour
     {
-        public static float volume = 1f;
-        public static bool pause;
     }
 }

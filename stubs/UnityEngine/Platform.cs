@@ -24,39 +24,9 @@ namespace UnityEngine
             return new AssetBundleCreateRequest(CreateFromMemoryImmediate(binary));
         }
 
-        public static AssetBundle CreateFromMemoryImmediate(byte[] binary)
+        internal static AssetBundle CreateFromMemoryImmediate(byte[] binary)
         {
             return binary == null || binary.Length == 0 ? null : new AssetBundle(binary);
-        }
-
-        public static AssetBundle CreateFromFile(string path)
-        {
-            return System.IO.File.Exists(path) ? CreateFromMemoryImmediate(System.IO.File.ReadAllBytes(path)) : null;
-        }
-
-        public bool Contains(string name)
-        {
-            return false;
-        }
-
-        public Object Load(string name)
-        {
-            return null;
-        }
-
-        public Object Load(string name, Type type)
-        {
-            return null;
-        }
-
-        public Object[] LoadAll()
-        {
-            return new Object[0];
-        }
-
-        public Object[] LoadAll(Type type)
-        {
-            return new Object[0];
         }
 
         public void Unload(bool unloadAllLoadedObjects)
@@ -99,23 +69,9 @@ namespace UnityEngine
         {
         }
 
-        public ReturnType CallStatic<ReturnType>(string methodName, params object[] args)
-        {
-            return default(ReturnType);
-        }
-
-        public FieldType Get<FieldType>(string fieldName)
-        {
-            return default(FieldType);
-        }
-
         public FieldType GetStatic<FieldType>(string fieldName)
         {
             return default(FieldType);
-        }
-
-        public void Set<FieldType>(string fieldName, FieldType val)
-        {
         }
 
         public void Dispose()

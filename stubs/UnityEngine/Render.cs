@@ -62,12 +62,6 @@ namespace UnityEngine
         Trilinear = 2
     }
 
-    public enum TextureWrapMode
-    {
-        Repeat = 0,
-        Clamp = 1
-    }
-
     public enum ColorSpace
     {
         Uninitialized = -1,
@@ -117,7 +111,6 @@ namespace UnityEngine
         public Color backgroundColor = new Color(0.19f, 0.3f, 0.47f, 0f);
         public RenderTexture targetTexture;
         public Rect rect = new Rect(0f, 0f, 1f, 1f);
-        public bool useOcclusionCulling = true;
         private float m_aspect = -1f;
 
         public static Camera main
@@ -126,7 +119,7 @@ namespace UnityEngine
             {
                 foreach (Camera c in allCameras)
                 {
-                    if (c.gameObject.CompareTag("MainCamera"))
+                    if (c.gameObject.tag == "MainCamera")
                     {
                         return c;
                     }
@@ -135,12 +128,7 @@ namespace UnityEngine
             }
         }
 
-        public static Camera current
-        {
-            get { return null; }
-        }
-
-        public static Camera[] allCameras
+        private static Camera[] allCameras
         {
             get
             {
@@ -170,22 +158,13 @@ namespace UnityEngine
             set { m_aspect = value; }
         }
 
-        public Rect pixelRect
+        private Rect pixelRect
         {
             get { return new Rect(rect.x * Screen.width, rect.y * Screen.height, rect.width * Screen.width, rect.height * Screen.height); }
         }
 
-        public float pixelWidth { get { return pixelRect.width; } }
-        public float pixelHeight { get { return pixelRect.height; } }
-
-        public void Render()
-        {
-        }
-
-        public void ResetAspect()
-        {
-            m_aspect = -1f;
-        }
+        private float pixelWidth { get { return pixelRect.width; } }
+        private float pixelHeight { get { return pixelRect.height; } }
 
         /// <summary>Half the view's height and width at distance 1 (perspective) or in world units (orthographic).</summary>
         private Vector2 HalfExtent()
@@ -242,10 +221,6 @@ namespace UnityEngine
             return new Ray(near, far - near);
         }
 
-        public Ray ViewportPointToRay(Vector3 position)
-        {
-            return ScreenPointToRay(ViewportToScreenPoint(position));
-        }
     }
 
     public class Light : Behaviour
@@ -254,7 +229,6 @@ namespace UnityEngine
         public Color color = Color.white;
         public float intensity = 1f;
         public float range = 10f;
-        public float spotAngle = 30f;
         public int cullingMask = -1;
         public LightRenderMode renderMode;
         public LightShadows shadows;
@@ -270,9 +244,6 @@ namespace UnityEngine
         public int lightmapIndex = -1;
         public Vector4 lightmapTilingOffset = new Vector4(1f, 1f, 0f, 0f);
         public bool useLightProbes;
-        public Transform lightProbeAnchor;
-        public int sortingOrder;
-
         public Material sharedMaterial
         {
             get { return m_materials.Length > 0 ? m_materials[0] : null; }
@@ -331,10 +302,6 @@ namespace UnityEngine
             get { return new Bounds(transform.position, Vector3.zero); }
         }
 
-        public bool isVisible
-        {
-            get { return enabled && gameObject.activeInHierarchy; }
-        }
     }
 
     public class MeshRenderer : Renderer
@@ -345,51 +312,28 @@ namespace UnityEngine
     {
         public Transform[] bones = new Transform[0];
         public Mesh sharedMesh;
-        public bool updateWhenOffscreen;
-        public Bounds localBounds;
     }
 
     public class TrailRenderer : Renderer
     {
-        public float time = 5f;
-        public float startWidth = 1f;
-        public float endWidth = 1f;
     }
 
     public class ParticleRenderer : Renderer
     {
     }
 
-    public class LineRenderer : Renderer
-    {
-    }
-
     public class ParticleSystem : Component
     {
         public float startSize = 1f;
-        public float startSpeed = 5f;
-        public float startLifetime = 5f;
-        public Color startColor = Color.white;
         public ParticleSystemSimulationSpace simulationSpace;
         public float playbackSpeed = 1f;
         public bool loop = true;
         public bool playOnAwake = true;
-        public bool enableEmission = true;
-        public float emissionRate = 10f;
         private bool m_playing;
 
         public bool isPlaying { get { return m_playing; } }
-        public bool isStopped { get { return !m_playing; } }
-        public int particleCount { get { return 0; } }
-
         public void Play() { m_playing = true; }
-        public void Play(bool withChildren) { m_playing = true; }
         public void Stop() { m_playing = false; }
-        public void Stop(bool withChildren) { m_playing = false; }
-        public void Pause() { m_playing = false; }
-        public void Clear() { }
-        public void Clear(bool withChildren) { }
-        public void Simulate(float t) { }
     }
 
     public class MeshFilter : Component
@@ -423,16 +367,11 @@ namespace UnityEngine
         public int boneIndex1;
         public int boneIndex2;
         public int boneIndex3;
-        public float weight0;
-        public float weight1;
-        public float weight2;
-        public float weight3;
     }
 
     public struct CombineInstance
     {
         public Mesh mesh;
-        public int subMeshIndex;
         public Matrix4x4 transform;
     }
 
@@ -440,25 +379,18 @@ namespace UnityEngine
     {
         public Vector3[] vertices = new Vector3[0];
         public Vector3[] normals = new Vector3[0];
-        public Vector4[] tangents = new Vector4[0];
         public Vector2[] uv = new Vector2[0];
         public Vector2[] uv2 = new Vector2[0];
-        public Color[] colors = new Color[0];
         public int[] triangles = new int[0];
         public BoneWeight[] boneWeights = new BoneWeight[0];
         public Matrix4x4[] bindposes = new Matrix4x4[0];
         public Bounds bounds;
-        public int subMeshCount = 1;
-
-        public int vertexCount { get { return vertices.Length; } }
-
         public void Clear()
         {
             vertices = new Vector3[0];
             normals = new Vector3[0];
             uv = new Vector2[0];
             uv2 = new Vector2[0];
-            colors = new Color[0];
             triangles = new int[0];
             boneWeights = new BoneWeight[0];
         }
@@ -541,8 +473,6 @@ namespace UnityEngine
         private static readonly Dictionary<string, Shader> s_shaders = new Dictionary<string, Shader>();
 
         public bool isSupported { get { return true; } }
-        public int renderQueue { get { return 2000; } }
-
         /// <summary>A shader object per name (no shader code runs).</summary>
         public static Shader Find(string name)
         {
@@ -560,10 +490,6 @@ namespace UnityEngine
             return s;
         }
 
-        public static int PropertyToID(string name)
-        {
-            return name.GetHashCode();
-        }
     }
 
     public class Material : Object
@@ -572,9 +498,6 @@ namespace UnityEngine
         private readonly Dictionary<string, object> m_properties = new Dictionary<string, object>();
         public Shader shader;
         public int renderQueue = -1;
-        public Vector2 mainTextureOffset;
-        public Vector2 mainTextureScale = Vector2.one;
-
         public Material(Shader shader)
         {
             this.shader = shader;
@@ -585,8 +508,6 @@ namespace UnityEngine
         {
             shader = source.shader;
             renderQueue = source.renderQueue;
-            mainTextureOffset = source.mainTextureOffset;
-            mainTextureScale = source.mainTextureScale;
             foreach (KeyValuePair<string, object> p in source.m_properties)
             {
                 m_properties[p.Key] = p.Value;
@@ -615,15 +536,8 @@ namespace UnityEngine
             set { SetTexture("_MainTex", value); }
         }
 
-        public bool HasProperty(string propertyName)
-        {
-            return m_properties.ContainsKey(propertyName);
-        }
-
         public void SetColor(string propertyName, Color color) { m_properties[propertyName] = color; }
         public void SetFloat(string propertyName, float value) { m_properties[propertyName] = value; }
-        public void SetInt(string propertyName, int value) { m_properties[propertyName] = (float)value; }
-        public void SetVector(string propertyName, Vector4 vector) { m_properties[propertyName] = vector; }
         public void SetTexture(string propertyName, Texture texture) { m_properties[propertyName] = texture; }
 
         public Color GetColor(string propertyName)
@@ -632,31 +546,12 @@ namespace UnityEngine
             return m_properties.TryGetValue(propertyName, out v) && v is Color ? (Color)v : Color.white;
         }
 
-        public float GetFloat(string propertyName)
-        {
-            object v;
-            return m_properties.TryGetValue(propertyName, out v) && v is float ? (float)v : 0f;
-        }
-
-        public Vector4 GetVector(string propertyName)
-        {
-            object v;
-            return m_properties.TryGetValue(propertyName, out v) && v is Vector4 ? (Vector4)v : Vector4.zero;
-        }
-
         public Texture GetTexture(string propertyName)
         {
             object v;
             return m_properties.TryGetValue(propertyName, out v) ? v as Texture : null;
         }
 
-        public void CopyPropertiesFromMaterial(Material mat)
-        {
-            foreach (KeyValuePair<string, object> p in mat.m_properties)
-            {
-                m_properties[p.Key] = p.Value;
-            }
-        }
     }
 
     public class Texture : Object
@@ -664,9 +559,6 @@ namespace UnityEngine
         internal int m_width;
         internal int m_height;
         public FilterMode filterMode = FilterMode.Bilinear;
-        public TextureWrapMode wrapMode;
-        public int anisoLevel = 1;
-
         public virtual int width { get { return m_width; } set { m_width = value; } }
         public virtual int height { get { return m_height; } set { m_height = value; } }
     }
@@ -692,37 +584,7 @@ namespace UnityEngine
         {
         }
 
-        public Color GetPixel(int x, int y)
-        {
-            return InRange(x, y) ? m_pixels[y * m_width + x] : Color.clear;
-        }
-
-        public void SetPixel(int x, int y, Color color)
-        {
-            if (InRange(x, y))
-            {
-                m_pixels[y * m_width + x] = color;
-            }
-        }
-
-        private bool InRange(int x, int y)
-        {
-            return x >= 0 && y >= 0 && x < m_width && y < m_height;
-        }
-
-        public Color[] GetPixels() { return (Color[])m_pixels.Clone(); }
-
-        public void SetPixels(Color[] colors)
-        {
-            if (colors != null && colors.Length == m_pixels.Length)
-            {
-                m_pixels = (Color[])colors.Clone();
-            }
-        }
-
         public void Apply() { }
-        public void Apply(bool updateMipmaps) { }
-        public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
         public void Compress(bool highQuality) { }
 
         public bool Resize(int width, int height)
@@ -734,13 +596,7 @@ namespace UnityEngine
         }
 
         /// <summary>Nothing is on screen: the read area stays blank.</summary>
-        public void ReadPixels(Rect source, int destX, int destY) { }
         public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps) { }
-
-        public bool LoadImage(byte[] data)
-        {
-            return data != null && data.Length > 0;
-        }
 
         /// <summary>A real PNG of the pixels (8-bit RGBA, stored deflate blocks).</summary>
         public byte[] EncodeToPNG()
@@ -787,9 +643,6 @@ namespace UnityEngine
     {
         public int depth;
         public RenderTextureFormat format;
-        public bool isPowerOfTwo;
-        public static RenderTexture active;
-
         public RenderTexture(int width, int height, int depth) : this(width, height, depth, RenderTextureFormat.Default)
         {
         }
@@ -804,8 +657,6 @@ namespace UnityEngine
 
         public bool Create() { return true; }
         public void Release() { }
-        public bool IsCreated() { return true; }
-
         public static RenderTexture GetTemporary(int width, int height)
         {
             return new RenderTexture(width, height, 0);
@@ -847,7 +698,6 @@ namespace UnityEngine
     public sealed class LightmapData
     {
         public Texture2D lightmapFar;
-        public Texture2D lightmapNear;
     }
 
     public static class LightmapSettings
@@ -867,32 +717,18 @@ namespace UnityEngine
         public static float fogStartDistance;
         public static float fogEndDistance = 300f;
         public static FogMode fogMode = FogMode.ExponentialSquared;
-        public static Material skybox;
     }
 
     public static class Gizmos
     {
         public static Color color = Color.white;
-        public static Matrix4x4 matrix = Matrix4x4.identity;
-
         public static void DrawWireCube(Vector3 center, Vector3 size) { }
-        public static void DrawCube(Vector3 center, Vector3 size) { }
-        public static void DrawWireSphere(Vector3 center, float radius) { }
-        public static void DrawLine(Vector3 from, Vector3 to) { }
     }
 
     public class GUIUtility
     {
         /// <summary>The clipboard; the game reads this non-public property by reflection.</summary>
         internal static string systemCopyBuffer { get; set; } = string.Empty;
-    }
-
-    public class GUILayer : Behaviour
-    {
-    }
-
-    public class Flare : Object
-    {
     }
 
     /// <summary>Minimal PNG writer for Texture2D.EncodeToPNG.</summary>

@@ -164,29 +164,6 @@ namespace UnityEngine
             return false;
         }
 
-        public int GetSiblingIndex()
-        {
-            return m_parent == null ? 0 : m_parent.m_children.IndexOf(this);
-        }
-
-        public void SetAsLastSibling()
-        {
-            if (m_parent != null)
-            {
-                m_parent.m_children.Remove(this);
-                m_parent.m_children.Add(this);
-            }
-        }
-
-        public void SetAsFirstSibling()
-        {
-            if (m_parent != null)
-            {
-                m_parent.m_children.Remove(this);
-                m_parent.m_children.Insert(0, this);
-            }
-        }
-
         /// <summary>Finds a child by path "a/b/c" (inactive children too). Under a placeholder, a missing path is made blank.</summary>
         public Transform Find(string name)
         {
@@ -323,11 +300,6 @@ namespace UnityEngine
             }
         }
 
-        public Matrix4x4 worldToLocalMatrix
-        {
-            get { return localToWorldMatrix.inverse; }
-        }
-
         public Vector3 TransformPoint(Vector3 p)
         {
             Vector3 v = m_localRotation * Vector3.Scale(m_localScale, p) + m_localPosition;
@@ -346,29 +318,14 @@ namespace UnityEngine
             return new Vector3(Div(v.x, m_localScale.x), Div(v.y, m_localScale.y), Div(v.z, m_localScale.z));
         }
 
-        public Vector3 InverseTransformPoint(float x, float y, float z)
-        {
-            return InverseTransformPoint(new Vector3(x, y, z));
-        }
-
         public Vector3 TransformDirection(Vector3 d)
         {
             return rotation * d;
         }
 
-        public Vector3 TransformDirection(float x, float y, float z)
-        {
-            return TransformDirection(new Vector3(x, y, z));
-        }
-
         public Vector3 InverseTransformDirection(Vector3 d)
         {
             return Quaternion.Inverse(rotation) * d;
-        }
-
-        public Vector3 InverseTransformDirection(float x, float y, float z)
-        {
-            return InverseTransformDirection(new Vector3(x, y, z));
         }
 
         // ---- movement ----
@@ -400,18 +357,6 @@ namespace UnityEngine
             Translate(new Vector3(x, y, z), relativeTo);
         }
 
-        public void Translate(Vector3 translation, Transform relativeTo)
-        {
-            if (relativeTo == null)
-            {
-                position += translation;
-            }
-            else
-            {
-                position += relativeTo.TransformDirection(translation);
-            }
-        }
-
         public void Rotate(Vector3 eulerAngles)
         {
             Rotate(eulerAngles, Space.Self);
@@ -433,11 +378,6 @@ namespace UnityEngine
         public void Rotate(float xAngle, float yAngle, float zAngle)
         {
             Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self);
-        }
-
-        public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo)
-        {
-            Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo);
         }
 
         public void Rotate(Vector3 axis, float angle)
@@ -467,11 +407,6 @@ namespace UnityEngine
         public void LookAt(Transform target)
         {
             LookAt(target.position, Vector3.up);
-        }
-
-        public void LookAt(Transform target, Vector3 worldUp)
-        {
-            LookAt(target.position, worldUp);
         }
 
         public void LookAt(Vector3 worldPosition)

@@ -99,11 +99,12 @@ public enum SYSTEM_UNLOCK_LIST : int
     NPG_BOSS = 66,
     NPG_EQUIPCOMPOSE = 67,
     NPG_GUILDFIGHT = 68,
+    NPG_COLLECT = 69, // next free value (only Hall_Listen names it)
     /// <summary>
-    /// NPG_COUNT is 69 while the real entries run 1..68, so an array indexed directly by value
-    /// needs 69 slots with slot 0 unused; a new feature goes before this member and moves it up.
+    /// NPG_COUNT is 70 while the real entries run 1..69, so an array indexed directly by value
+    /// needs 70 slots with slot 0 unused; a new feature goes before this member and moves it up.
     /// </summary>
-    NPG_COUNT = 69,
+    NPG_COUNT = 70,
 }
 
 public enum SagecraftResult : int
@@ -185,6 +186,7 @@ public enum ShopType : int
     Tools = 10,
     Comprehensive = 11,
     HotShop = 12,
+    KIND_ST = Fashion_Head, // first fashion-piece kind: ShopCart puts KIND_ST in goods_1 and skips lower kinds
     /// <summary>
     /// type_count is 13 with real values 1..12, so a table indexed by value needs 13 slots with
     /// index 0 left empty.

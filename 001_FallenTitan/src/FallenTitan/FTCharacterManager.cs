@@ -572,7 +572,7 @@ namespace FallenTitan
 			foreach (Character character in m_Charaters.Values)
 			{
 				if (character != FTPlayerLocal.Instance()
-					&& character.type == CharacterType.CT_Normal
+					&& character.type == CharacterType.CT_Player
 					&& !character.hasBodyState(BodyState.BS_Die))
 				{
 					num++;
@@ -596,7 +596,7 @@ namespace FallenTitan
                 {
                     continue;
                 }
-                if (null == character || character.type != CharacterType.CT_Normal || character.hasBodyState(BodyState.BS_Die))
+                if (null == character || character.type != CharacterType.CT_Player || character.hasBodyState(BodyState.BS_Die))
                 {
                     continue;
                 }
@@ -883,7 +883,7 @@ namespace FallenTitan
             GM_PetChange pack = FTGameClient.DeserializeProtoBuf<GM_PetChange>(packet);
 			CharacterKey ck = new CharacterKey(pack.id, pack.type);
 			Character ch = getCharacter(ck);
-			if (ch != null && ch.type == CharacterType.CT_Normal)
+			if (ch != null && ch.type == CharacterType.CT_Player)
 			{
 				FTSceneManager.GetManager().StartCoroutine(((Player)ch).changePet(pack.petType));
 			}
@@ -983,7 +983,7 @@ namespace FallenTitan
                 {
                     return;
                 }
-                if (ch.type != CharacterType.CT_Normal)
+                if (ch.type != CharacterType.CT_Player)
                 {
                     return;
                 }
@@ -1007,7 +1007,7 @@ namespace FallenTitan
                     {
                         continue;
                     }
-                    if (ch.type != CharacterType.CT_Normal)
+                    if (ch.type != CharacterType.CT_Player)
                     {
                         continue;
                     }
@@ -1034,7 +1034,7 @@ namespace FallenTitan
                     {
                         continue;
                     }
-                    if (ch.type != CharacterType.CT_Normal)
+                    if (ch.type != CharacterType.CT_Player)
                     {
                         continue;
                     }
@@ -1061,7 +1061,7 @@ namespace FallenTitan
                     {
                         continue;
                     }
-                    if (ch.type != CharacterType.CT_Normal)
+                    if (ch.type != CharacterType.CT_Player)
                     {
                         continue;
                     }
@@ -1088,7 +1088,7 @@ namespace FallenTitan
                     {
                         continue;
                     }
-                    if (ch.type != CharacterType.CT_Normal)
+                    if (ch.type != CharacterType.CT_Player)
                     {
                         continue;
                     }
@@ -1186,7 +1186,7 @@ namespace FallenTitan
 				}
 				if (entryInfo.type == (int)CharacterType.CT_SelfFakePlayer && entryInfo.id == FTPlayerLocal.Instance().battleId)
 				{
-					entryInfo.type = (int)CharacterType.CT_Normal;
+					entryInfo.type = (int)CharacterType.CT_Player;
 				}
 				CharacterKey key = new CharacterKey(entryInfo.id, entryInfo.type);
 				// Entries for another scene, or arriving before any scene is set, are held with

@@ -1105,7 +1105,7 @@ namespace FallenTitan
                         {
                             // Only chapters 1, 3 and 4 map to a jump point type. Dungeons in any
                             // other chapter produce no movement.
-                            if ((chapter.id == 1 && point.type == OutPosType.OPT_CELESTIAL)
+                            if ((chapter.id == 1 && point.type == OutPosType.OPT_NORMALFB)
                                 || (chapter.id == 3 && point.type == OutPosType.OPT_DEATHTOWER)
                                 || (chapter.id == 4 && point.type == OutPosType.OPT_Elite))
                             {
@@ -1150,7 +1150,7 @@ namespace FallenTitan
                             foreach (var point in cityPoints)
                             {
                                 // Unlike FindPathDungeon, chapter 4 (elite) is not matched here.
-                                if ((chapter.id == 1 && point.type == OutPosType.OPT_CELESTIAL)
+                                if ((chapter.id == 1 && point.type == OutPosType.OPT_NORMALFB)
                                     || (chapter.id == 3 && point.type == OutPosType.OPT_DEATHTOWER))
                                 {
                                     m_FindingCache = new FindPathNode();
@@ -1197,20 +1197,20 @@ namespace FallenTitan
         {
             m_select_task = quest;
             m_FindingNpc = null;
-            // QS_Inited and QS_Commited both lead back to the accept NPC. Accepted quests follow
+            // No_Accept and Failed both lead back to the accept NPC. Accepted quests follow
             // their guide, and negative guide type or id means no guidance.
             switch (quest.m_State)
             {
-                case (int)QuestState.QS_Inited:
+                case (int)Task_State.No_Accept:
                     FTSceneManager.GetManager().StartCoroutine(FindPathNpc((int)quest.m_AcceptNPC));
                     break;
-                case (int)QuestState.QS_Accepted:
+                case (int)Task_State.Has_Accepted:
                     int type = quest.m_guidetype;
                     int id = quest.m_guideid;
                     if (type >= 0 && id >= 0)
                     {
                         GuideEnum guide = (GuideEnum)type;
-                        if (guide == GuideEnum.GUIDE_NPC)
+                        if (guide == GuideEnum.findNpc)
                         {
                             FTSceneManager.GetManager().StartCoroutine(FindPathNpc(id));
                         }
@@ -1220,10 +1220,10 @@ namespace FallenTitan
                         }
                     }
                     break;
-                case (int)QuestState.QS_Completed:
+                case (int)Task_State.Accomplished:
                     FTSceneManager.GetManager().StartCoroutine(FindPathNpc((int)quest.m_CommitNPC));
                     break;
-                case (int)QuestState.QS_Commited:
+                case (int)Task_State.Failed:
                     FTSceneManager.GetManager().StartCoroutine(FindPathNpc((int)quest.m_AcceptNPC));
                     break;
             }

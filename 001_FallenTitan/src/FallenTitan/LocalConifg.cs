@@ -3,7 +3,6 @@ using System.Globalization;
 using System.IO;
 using System.Reflection;
 using Microsoft.Data.Sqlite;
-using UnityEngine;
 
 namespace FallenTitan
 {
@@ -30,11 +29,12 @@ namespace FallenTitan
         }
 
         /// <summary>
-        /// Full path of a local table file.
+        /// Full path of a local table file: in the folder the game's files are kept in (where the
+        /// update check puts them).
         /// </summary>
         public static string GetDbPath(string db_name)
         {
-            return Path.Combine(Application.persistentDataPath, db_name);
+            return Path.GetFullPath(Path.Combine(ZalveFen.GTResourceManager.GetSavePath(), db_name));
         }
 
         /// <summary>
@@ -160,6 +160,14 @@ namespace FallenTitan
         public bool getLocalItem(string table, int id, out localItem local_item)
         {
             return Query("select * from " + table + " where id = $id", (long)id, out local_item);
+        }
+
+        /// <summary>
+        /// The rows of table whose column holds that value.
+        /// </summary>
+        public bool getLocalItem(string table, uint value, string column, out localItem local_item)
+        {
+            return Query("select * from " + table + " where " + column + " = $id", (long)value, out local_item);
         }
 
         private bool Query(string sql, object id, out localItem local_item)

@@ -196,5 +196,11 @@ namespace ZalveFen
         {
             GTSceneManager.SetLayerRecursively(obj, layer);
         }
+
+        // tran.ChangeLabeText(path, txt), as UI_event_pet calls it.
+        public static UILabel ChangeLabeText(this Transform root, string path, string txt)
+        {
+            return FTFunctionClass.ChangeLabeText(root, path, txt);
+        }
     }
 }

@@ -1000,7 +1000,7 @@ namespace ZalveFen
 			type_list.Add(newwin);
 		}
 
-		public static void DialogBox(GTScene scene, string text, GTDialog.DialogStyle style, GTDialog.Callback callback)
+		public static void DialogBox(GTScene scene, string text, GTDialog.DialogStyle style, GTDialog.Callback callback = null)
 		{
 			//Info类型的dialog不需要停止后面事件的消耗，弱网下点击事件消耗不了的情况，会把点击事件传到场景，造成程序出错。
 			//比如在城内频繁点击ok，弱网下，就会把消息传到场景，因为玩家下线，场景没有了，就会空指针。
