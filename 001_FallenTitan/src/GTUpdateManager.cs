@@ -814,7 +814,7 @@ public class GTUpdateManager : MonoBehaviour {
        //获得服务器组ID
 		int globalGameID = GameApplicationInformation.getInstance().GameID();
 
-        string url = "http://update.example:8089/interface/readApi.php?gameid=";
+        string url = FTClientManager.UpdateServerUrl + "/interface/readApi.php?gameid=";
 
 		url += globalGameID;
 

@@ -278,7 +278,7 @@ public class SystemSet_Model : BaseModel {
 		string platform = GameApplicationInformation.getRunTimePlatform().ToString();
 		string channel = GameApplicationInformation.getInstance().Channel();
 		
-		string url = "http://notice-api.example:56000/ttnotice/noticeapi.php?appid={0}&platform={1}&channel={2}&language={3}&type={4}&servernum={5}";
+		string url = FTClientManager.NoticeServerUrl + "/ttnotice/noticeapi.php?appid={0}&platform={1}&channel={2}&language={3}&type={4}&servernum={5}";
 		url = string.Format(url, 5, platform, channel, 1, 1, 0);
 		return url;
 	}

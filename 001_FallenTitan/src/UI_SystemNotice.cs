@@ -49,7 +49,7 @@ public class UI_SystemNotice : MonoBehaviour {
 			string platform = GameApplicationInformation.getRunTimePlatform().ToString();
 			string channel = GameApplicationInformation.getInstance().Channel();
 			
-			URL = "http://notice-api.example:56000/ttnoticebeat2/noticeapi.php?appid={0}&platform={1}&channel={2}&language={3}&type={4}&servernum={5}&width={6}&height={7}";
+			URL = FTClientManager.NoticeServerUrl + "/ttnoticebeat2/noticeapi.php?appid={0}&platform={1}&channel={2}&language={3}&type={4}&servernum={5}&width={6}&height={7}";
 			URL = string.Format(URL, 5, platform, channel, 1, 1, 0, Screen.width, Screen.height);
 		}
 		return URL;

@@ -27,6 +27,13 @@ namespace FallenTitan
         public static string LoginServerHost = ReadSetting("FT_LOGIN_HOST", "127.0.0.1");
         public static int LoginServerPort = int.Parse(ReadSetting("FT_LOGIN_PORT", "9001"));
 
+        /// <summary>
+        /// The HTTP servers of the update check and of the notices (FT_UPDATE_URL, FT_NOTICE_URL);
+        /// this machine by default.
+        /// </summary>
+        public static string UpdateServerUrl = ReadSetting("FT_UPDATE_URL", "http://127.0.0.1:8089");
+        public static string NoticeServerUrl = ReadSetting("FT_NOTICE_URL", "http://127.0.0.1:56000");
+
         private static string ReadSetting(string name, string defaultValue)
         {
             string value = Environment.GetEnvironmentVariable(name);
