@@ -33,7 +33,8 @@ namespace FallenTitan.Tests.Game
             try
             {
                 Assert.True(manager.Connect(FTClientManager.ClientId.Login, "127.0.0.1", server.LoginPort, new LoginServerListen()));
-                LoginModel model = (LoginModel)ModelManager.GetModelManager().CreateModel(Model_Type.Model_Login);
+                ModelManager.GetModelManager().InitModel();
+                LoginModel model = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_Login) as LoginModel;
                 AccountView view = new GameObject("view").AddComponent<AccountView>();
                 model.RegisterViewObject("ReceiveAccountResult", view.gameObject);
 
@@ -49,7 +50,7 @@ namespace FallenTitan.Tests.Game
             }
             finally
             {
-                ModelManager.GetModelManager().removeModelByName(Model_Type.Model_Login);
+                ModelManager.GetModelManager().ClearModels();
                 manager.Disconnect(FTClientManager.ClientId.Login);
                 server.Stop();
             }
