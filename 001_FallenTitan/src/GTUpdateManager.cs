@@ -587,6 +587,10 @@ public class GTUpdateManager : MonoBehaviour {
                 mExist.webRoot = mGame.webRoot;
                 mExist.WriteXml(mDataPath);
             }
+            else
+            {
+                mGame.WriteXml(mDataPath);
+            }
 
             mComplete = true;
         }

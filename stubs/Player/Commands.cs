@@ -47,7 +47,8 @@ namespace PlayerHost
     }
 
     /// <summary>
-    /// The typed commands: click &lt;path or name&gt;, type &lt;path or name&gt; &lt;text&gt;, screen, wait &lt;seconds&gt;, quit.
+    /// The typed commands: click &lt;path or name&gt;, type &lt;path or name&gt; [&lt;text&gt;] (no text empties the input),
+    /// screen, wait &lt;seconds&gt;, quit.
     /// Run them on the loop's thread (between frames).
     /// </summary>
     public static class Commands
@@ -91,7 +92,7 @@ namespace PlayerHost
                     QuitRequested = true;
                     return "bye";
                 default:
-                    return "unknown command '" + verb + "' (click <path or name>, type <path or name> <text>, screen, wait <seconds>, quit)";
+                    return "unknown command '" + verb + "' (click <path or name>, type <path or name> [<text>], screen, wait <seconds>, quit)";
             }
         }
 
@@ -213,19 +214,33 @@ namespace PlayerHost
 
         private static string TypeText(string rest)
         {
-            int space = rest.IndexOf(' ');
-            if (space < 0)
+            // Paths may hold spaces ("Input (Account)"): the longest leading part that names an object is the path.
+            GameObject go = null;
+            string spec = null;
+            string text = null;
+            for (int space = rest.IndexOf(' '); space > 0; space = rest.IndexOf(' ', space + 1))
             {
-                return "usage: type <path or name> <text>";
+                GameObject found = Find(rest.Substring(0, space));
+                if (found != null)
+                {
+                    go = found;
+                    spec = rest.Substring(0, space);
+                    text = rest.Substring(space + 1);
+                }
             }
-            string spec = rest.Substring(0, space);
-            string text = rest.Substring(space + 1);
-            GameObject go = Find(spec);
-            if (go == null)
+            // A path alone empties the input.
+            if (rest.Length > 0 && Find(rest) != null)
             {
-                return "no active object '" + spec + "'";
+                go = Find(rest);
+                spec = rest;
+                text = string.Empty;
             }
-            UIInput input = First<UIInput>(go);
+            if (spec == null)
+            {
+                return rest.Length == 0 ? "usage: type <path or name> [<text>]" : "no active object at the start of '" + rest + "'";
+            }
+            // GetComponent, as the game reads inputs (Helper.GetInputTxt): on a placeholder it gives the one input.
+            UIInput input = go.GetComponent<UIInput>();
             if (input == null)
             {
                 UIInput[] inChildren = go.GetComponentsInChildren<UIInput>();

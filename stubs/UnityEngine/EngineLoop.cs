@@ -545,7 +545,12 @@ namespace UnityEngine
                     continue;
                 }
                 received = true;
-                Invoke(mb, m, value);
+                // A receiver that is a coroutine runs as one, as Unity starts it.
+                IEnumerator routine = Invoke(mb, m, value) as IEnumerator;
+                if (routine != null && !mb.m_destroyed && mb.gameObject.activeInHierarchy)
+                {
+                    EngineLoop.StartCoroutine(new Coroutine(mb, routine, methodName));
+                }
             }
             return received;
         }

@@ -1,5 +1,6 @@
 // Stands in for the Unity engine: Time, Debug, PlayerPrefs, Application, Screen, Input, Resources, TextAsset, WWW.
-// Everything lives under one data folder: environment variable FT_DATA_DIR, default ./data under the current directory.
+// Everything lives under one data folder: environment variable FT_DATA_DIR, default ./data under the current directory;
+// Resources are also read from the Resources folder beside the program (the game's own, copied there by the build).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -360,21 +361,32 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Assets under &lt;data&gt;/Resources: text files become TextAssets; missing art becomes a blank placeholder.</summary>
+    /// <summary>
+    /// Assets under &lt;data&gt;/Resources, then under the Resources folder that the build puts beside the program
+    /// (the game's own, as Unity packs Resources folders into the player): text files become TextAssets, a
+    /// "&lt;path&gt;.prefab.txt" gives the prefab's wiring (see Prefabs); missing art becomes a blank placeholder.
+    /// </summary>
     public static class Resources
     {
         private static readonly string[] s_textExtensions = { ".txt", ".xml", ".bytes", ".json", ".csv", ".html", ".htm", ".yaml", "" };
         private static readonly Dictionary<string, Object> s_loaded = new Dictionary<string, Object>();
 
-        private static string FindFile(string path)
+        private static string[] Roots
         {
-            string root = DataFolder.Root + "/Resources/";
-            foreach (string ext in s_textExtensions)
+            get { return new[] { DataFolder.Root + "/Resources/", AppContext.BaseDirectory.Replace('\\', '/').TrimEnd('/') + "/Resources/" }; }
+        }
+
+        private static string FindFile(string path, params string[] extensions)
+        {
+            foreach (string root in Roots)
             {
-                string file = root + path + ext;
-                if (File.Exists(file))
+                foreach (string ext in extensions)
                 {
-                    return file;
+                    string file = root + path + ext;
+                    if (File.Exists(file))
+                    {
+                        return file;
+                    }
                 }
             }
             return null;
@@ -416,7 +428,7 @@ namespace UnityEngine
             string shortName = path.Substring(path.LastIndexOf('/') + 1);
             if (type == typeof(Object) || type == typeof(TextAsset))
             {
-                string file = FindFile(path);
+                string file = FindFile(path, s_textExtensions);
                 if (file != null)
                 {
                     return new TextAsset(shortName, File.ReadAllBytes(file));
@@ -458,7 +470,8 @@ namespace UnityEngine
             {
                 return (GameObject)found;
             }
-            GameObject go = Placeholders.MakeAsset(path);
+            string prefab = FindFile(path, Prefabs.Extension);
+            GameObject go = prefab != null ? Prefabs.Load(path, prefab) : Placeholders.MakeAsset(path);
             s_loaded[key] = go;
             return go;
         }
@@ -471,12 +484,15 @@ namespace UnityEngine
         public static Object[] LoadAll(string path, Type systemTypeInstance)
         {
             List<Object> list = new List<Object>();
-            string dir = DataFolder.Root + "/Resources/" + path;
-            if (Directory.Exists(dir) && (systemTypeInstance == typeof(Object) || systemTypeInstance == typeof(TextAsset)))
+            foreach (string root in Roots)
             {
-                foreach (string file in Directory.GetFiles(dir))
+                string dir = root + path;
+                if (list.Count == 0 && Directory.Exists(dir) && (systemTypeInstance == typeof(Object) || systemTypeInstance == typeof(TextAsset)))
                 {
-                    list.Add(new TextAsset(Path.GetFileNameWithoutExtension(file), File.ReadAllBytes(file)));
+                    foreach (string file in Directory.GetFiles(dir))
+                    {
+                        list.Add(new TextAsset(Path.GetFileNameWithoutExtension(file), File.ReadAllBytes(file)));
+                    }
                 }
             }
             return list.ToArray();

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using ZalveFen;
@@ -60,10 +61,13 @@ namespace FallenTitan
         }
 
         /// <summary>
-        /// Starts the login scene; a null intent gives the start splash (LoadingStart).
+        /// Reads the world map and the skill table (FTWorldInformation and FTSkillConfig, which the
+        /// scenes look up), then starts the login scene; a null intent gives the start splash (LoadingStart).
         /// </summary>
-        void Start()
+        IEnumerator Start()
         {
+            yield return StartCoroutine(FTWorldInformation.Instance().LoadXml());
+            yield return StartCoroutine(FTSkillConfig.Instance().LoadXml());
             StartCoroutine(GTSceneManager.GetManager().LoadAndGoSceneWithLoading(typeof(FTSceneNewLogin), null, null));
         }
 

@@ -51,6 +51,9 @@ namespace FallenTitan.Tests.Game
             finally
             {
                 ModelManager.GetModelManager().ClearModels();
+                PlayerPrefs.DeleteKey(LoginNormal.m_login_account_key);
+                PlayerPrefs.DeleteKey(LoginNormal.m_login_password_key);
+                PlayerPrefs.DeleteKey(LoginNormal.m_login_account_id);
                 manager.Disconnect(FTClientManager.ClientId.Login);
                 server.Stop();
             }

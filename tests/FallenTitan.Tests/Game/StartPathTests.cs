@@ -1,0 +1,111 @@
+using System;
+using System.IO;
+using FallenTitan;
+using GameServer;
+using PlayerHost;
+using UnityEngine;
+using Xunit;
+
+namespace FallenTitan.Tests.Game
+{
+    // The program as the player starts it (stubs/Player's first scene) against the stand-in server with the
+    // example rules (stubs/GameServer/login.rules) and HTTP folder: update check, login, roles, the city.
+    public class StartPathFixture : IDisposable
+    {
+        public readonly StringWriter ServerLog = new StringWriter();
+        public readonly StandInServer Server;
+
+        public StartPathFixture()
+        {
+            string root = Path.Combine(AppContext.BaseDirectory, "ServerFiles");
+            Server = new StandInServer { Log = ServerLog };
+            Server.Start(File.ReadAllText(Path.Combine(root, "login.rules")), FTClientManager.LoginServerPort);
+            Server.StartHttp(Path.Combine(root, "http"), 8089);
+            FirstScene.Build();
+            Frames.Run(8f);
+        }
+
+        public void Dispose()
+        {
+            Server.Stop();
+        }
+    }
+
+    [TestCaseOrderer("FallenTitan.Tests.Game.StepOrderer", "FallenTitan.Tests")]
+    public class StartPathTests : IClassFixture<StartPathFixture>
+    {
+        readonly StartPathFixture m_fixture;
+
+        public StartPathTests(StartPathFixture fixture)
+        {
+            m_fixture = fixture;
+        }
+
+        string Do(params string[] steps)
+        {
+            string shown = "";
+            foreach (string step in steps)
+            {
+                shown += Commands.Run(step) + "\n";
+                Frames.Run(1.5f);
+            }
+            return shown + Commands.Run("screen");
+        }
+
+        [Fact]
+        public void Step1_FirstStartDownloadsTheResourcesAndShowsTheLoginScreen()
+        {
+            string manifest = File.ReadAllText(Path.Combine(TestSetup.DataDir, "GTGamePackage.xml"));
+            Assert.Contains("res.zip", manifest);
+            Assert.True(Directory.Exists(Path.Combine(TestSetup.DataDir, "res")));
+            Assert.Contains("GET /res.zip -> 200", m_fixture.ServerLog.ToString());
+            Assert.Contains("Btn_Start", Commands.Run("screen"));
+        }
+
+        [Fact]
+        public void Step2_EmptyAccountIsRefusedAndNothingIsSent()
+        {
+            string screen = Do("click Button (Register)");
+            Assert.Contains("account create error 15", screen);
+            Assert.DoesNotContain("GM_ACCOUNT_CREATE", m_fixture.ServerLog.ToString());
+            Do("click Image Button ok");
+        }
+
+        [Fact]
+        public void Step3_LoginListsTheRolesOfTheChosenServer()
+        {
+            string screen = Do("type Input (Account) tester", "type Input (PasswordFirst) secret1", "type Input (PasswordConfirm) secret1",
+                "click Button (Register)", "click Btn_Start", "click Button (Login)", "click Btn_Start", "wait 3");
+            string log = m_fixture.ServerLog.ToString();
+            Assert.Contains("\"m_AccountName\":\"tester\"", log);
+            Assert.Contains("GM_CHOOSE_AREA", log);
+            Assert.Contains("[9002", log);
+            Assert.Contains("Row_0  \"Tester\\nLV1\"", screen);
+            Assert.Contains("Row_1  \"Second\\nLV3\"", screen);
+        }
+
+        [Fact]
+        public void Step4_DeletedRoleLeavesTheList()
+        {
+            string screen = Do("click Row_1", "click Button_delete", "click Image Button ok");
+            Assert.Contains("\"roleID\":5002", m_fixture.ServerLog.ToString());
+            Assert.DoesNotContain("Second", screen);
+            Assert.Contains("Tester", screen);
+        }
+
+        [Fact]
+        public void Step5_EnteringTheRoleLoadsTheCityWithThePlayerWhereTheReplyPutsIt()
+        {
+            Do("click Button_enter", "wait 8");
+            FTSceneMain city = FTSceneManager.GetManager().getMainScene();
+            Assert.NotNull(city);
+            Assert.Equal(1, city.id);
+            Assert.True(city.IsLoaded);
+            Assert.Equal("Tester", FTPlayerLocal.roleInfo.m_Name);
+            Vector3 position = FTPlayerLocal.Instance().obj.transform.position;
+            Assert.Equal(-40f, position.x, 1);
+            Assert.Equal(-30f, position.z, 1);
+            Assert.NotNull(UIMain.getInstance());
+        }
+    }
+}
