@@ -85,7 +85,21 @@ namespace FallenTitan.Tests.Game
         }
 
         [Fact]
-        public void Step4_DeletedRoleLeavesTheList()
+        public void Step4_NewRoleGetsTheSuggestedNameAndAnEmptyNameIsNotSent()
+        {
+            const string input = "Camera/Role/PanelName/name/Input";
+            string screen = Do("click Button_create", "wait 2");
+            Assert.Contains("name/Input  \"Tester\"", screen);
+
+            Do("type " + input, "click Button_create");
+            Assert.DoesNotContain("GM_ROLE_CREATE", m_fixture.ServerLog.ToString());
+
+            Do("type " + input + " Hero", "click Button_create", "click Button_Create_return", "wait 2");
+            Assert.Contains("\"m_RoleName\":\"Hero\"", m_fixture.ServerLog.ToString());
+        }
+
+        [Fact]
+        public void Step5_DeletedRoleLeavesTheList()
         {
             string screen = Do("click Row_1", "click Button_delete", "click Image Button ok");
             Assert.Contains("\"roleID\":5002", m_fixture.ServerLog.ToString());
@@ -94,7 +108,7 @@ namespace FallenTitan.Tests.Game
         }
 
         [Fact]
-        public void Step5_EnteringTheRoleLoadsTheCityWithThePlayerWhereTheReplyPutsIt()
+        public void Step6_EnteringTheRoleLoadsTheCityWithThePlayerWhereTheReplyPutsIt()
         {
             Do("click Button_enter", "wait 8");
             FTSceneMain city = FTSceneManager.GetManager().getMainScene();
