@@ -121,5 +121,12 @@ namespace FallenTitan.Tests.Game
             Assert.Equal(-30f, position.z, 1);
             Assert.NotNull(UIMain.getInstance());
         }
+
+        [Fact]
+        public void Step7_ServerHeartbeatIsAnsweredOnTheLogicConnection()
+        {
+            Assert.Equal(1, m_fixture.Server.Send("GM_ROLE_HEARTBEAT_MESSAGE -"));
+            Assert.True(TestSetup.RunUntil(() => m_fixture.ServerLog.ToString().Contains("<- GM_ROLE_HEARTBEAT_MESSAGE (1307)")), m_fixture.ServerLog.ToString());
+        }
     }
 }
