@@ -4,11 +4,17 @@ using UnityEngine;
 public static class NGUITools
 {
     /// <summary>
-    /// The first T on the object or on one of its parents, or null.
+    /// The first T on the object or on one of its parents, or null. A T that is there is found before
+    /// a blank placeholder gets one made on lookup.
     /// </summary>
     public static T FindInParents<T>(GameObject go) where T : Component
     {
         if (go == null) return null;
+        for (Transform p = go.transform; p != null; p = p.parent)
+        {
+            T[] found = p.gameObject.GetComponents<T>();
+            if (found.Length > 0) return found[0];
+        }
         Transform t = go.transform;
         while (t != null)
         {
