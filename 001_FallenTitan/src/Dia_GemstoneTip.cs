@@ -21,7 +21,7 @@ public class Dia_GemstoneTip : GTDialog
         string text = Localization.Localize("gemstone_tip_openhole") + " "
             + ItemName(obj.needItemType) + " x" + obj.needItemCount
             + " (" + obj.BagItemCount + "/" + obj.needItemCount + ")";
-        SetText(AddGold(text, obj.needGold));
+        Helper.ChangeLabeText(transform, LABEL_TEXT, AddGold(text, obj.needGold));
     }
 
     /// <summary>
@@ -35,7 +35,7 @@ public class Dia_GemstoneTip : GTDialog
         }
         string text = Localization.Localize("gemstone_tip_compose") + " "
             + ItemName(obj.stuffGemID) + " x" + obj.chooseNum;
-        SetText(AddGold(text, obj.needGold));
+        Helper.ChangeLabeText(transform, LABEL_TEXT, AddGold(text, obj.needGold));
     }
 
     /// <summary>
@@ -49,7 +49,7 @@ public class Dia_GemstoneTip : GTDialog
         }
         string text = Localization.Localize("gemstone_tip_change") + " "
             + ItemName(obj.stuffGemID) + " x" + obj.chooseNum + " -> " + ItemName(obj.targetGemID);
-        SetText(text);
+        Helper.ChangeLabeText(transform, LABEL_TEXT, text);
     }
 
     private static string AddGold(string text, int needGold)
@@ -65,19 +65,5 @@ public class Dia_GemstoneTip : GTDialog
     {
         Type_Object type = Local_Type_Object.getInstance().GetObj((uint)typeId);
         return type != null ? type.m_name : typeId.ToString();
-    }
-
-    private void SetText(string text)
-    {
-        Transform trans = transform.Find(LABEL_TEXT);
-        if (trans == null)
-        {
-            return;
-        }
-        UILabel label = trans.GetComponent<UILabel>();
-        if (label != null)
-        {
-            label.text = text;
-        }
     }
 }

@@ -60,14 +60,6 @@ public class UiEvent_Seal : MonoBehaviour
 
     public void CloseWindow()
     {
-        GTWindow win = NGUITools.FindInParents<GTWindow>(gameObject);
-        if (win != null)
-        {
-            GTWindowManager.CloseWindow(ref win);
-        }
-        else
-        {
-            Destroy(gameObject);
-        }
+        GTWindowManager.closeWindow(gameObject);
     }
 }

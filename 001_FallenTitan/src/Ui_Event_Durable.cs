@@ -48,22 +48,8 @@ public class Ui_Event_Durable : MonoBehaviour
         m_max = max;
         m_money = money;
         m_type = type;
-        SetLabel(LABEL_DURABLE, m_current + "/" + m_max);
-        SetLabel(LABEL_MONEY, m_money.ToString());
-    }
-
-    private void SetLabel(string path, string text)
-    {
-        Transform trans = transform.Find(path);
-        if (trans == null)
-        {
-            return;
-        }
-        UILabel label = trans.GetComponent<UILabel>();
-        if (label != null)
-        {
-            label.text = text;
-        }
+        Helper.ChangeLabeText(transform, LABEL_DURABLE, m_current + "/" + m_max);
+        Helper.ChangeLabeText(transform, LABEL_MONEY, m_money.ToString());
     }
 
     void OnClickOK()
@@ -103,24 +89,11 @@ public class Ui_Event_Durable : MonoBehaviour
                 }
                 break;
         }
-        CloseWindow();
+        GTWindowManager.closeWindow(gameObject);
     }
 
     void OnClickCancel()
     {
-        CloseWindow();
-    }
-
-    public void CloseWindow()
-    {
-        GTWindow win = NGUITools.FindInParents<GTWindow>(gameObject);
-        if (win != null)
-        {
-            GTWindowManager.CloseWindow(ref win);
-        }
-        else
-        {
-            Destroy(gameObject);
-        }
+        GTWindowManager.closeWindow(gameObject);
     }
 }

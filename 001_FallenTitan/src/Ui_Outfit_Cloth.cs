@@ -167,15 +167,7 @@ public class Ui_Outfit_Cloth : MonoBehaviour
 
     public void CloseWindow()
     {
-        GTWindow win = NGUITools.FindInParents<GTWindow>(gameObject);
-        if (win != null)
-        {
-            GTWindowManager.CloseWindow(ref win);
-        }
-        else
-        {
-            Destroy(gameObject);
-        }
+        GTWindowManager.closeWindow(gameObject);
     }
 
     /// <summary>

@@ -83,7 +83,7 @@ namespace FallenTitan
         private int m_generation;
         private readonly Queue<NetEvent> m_events = new Queue<NetEvent>();
 
-        private readonly Dictionary<int, List<OnRecvMessageDelegate>> m_handlers = new Dictionary<int, List<OnRecvMessageDelegate>>();
+        private readonly MessageHandlers m_handlers = new MessageHandlers();
 
         /// <summary>
         /// Set to close the connection on the next frame; the listener is then told it was lost.
@@ -317,16 +317,7 @@ namespace FallenTitan
         /// </summary>
         private void Dispatch(GTNetPacket packet)
         {
-            bool handled = false;
-            List<OnRecvMessageDelegate> handlers;
-            if (m_handlers.TryGetValue(packet.command, out handlers) && handlers.Count > 0)
-            {
-                handled = true;
-                foreach (OnRecvMessageDelegate handler in handlers.ToArray())
-                {
-                    Invoke(handler, packet);
-                }
-            }
+            bool handled = m_handlers.Dispatch(this, packet);
             if (m_id == FTClientManager.ClientId.Logic || m_id == FTClientManager.ClientId.BattleAcross)
             {
                 handled |= MessageRecieveHandle.singleton().Dispatch(this, packet);
@@ -352,16 +343,7 @@ namespace FallenTitan
         #region handlers
         public void RegisterMessageHandler(int command, OnRecvMessageDelegate handler)
         {
-            List<OnRecvMessageDelegate> handlers;
-            if (!m_handlers.TryGetValue(command, out handlers))
-            {
-                handlers = new List<OnRecvMessageDelegate>();
-                m_handlers.Add(command, handlers);
-            }
-            if (!handlers.Contains(handler))
-            {
-                handlers.Add(handler);
-            }
+            m_handlers.Register(command, handler);
         }
 
         public void RegisterMessageHandler(int[] commands, OnRecvMessageDelegate handler)
@@ -374,11 +356,7 @@ namespace FallenTitan
 
         public void UnRegisterMessageHandler(int command, OnRecvMessageDelegate handler)
         {
-            List<OnRecvMessageDelegate> handlers;
-            if (m_handlers.TryGetValue(command, out handlers))
-            {
-                handlers.Remove(handler);
-            }
+            m_handlers.UnRegister(command, handler);
         }
 
         public void UnRegisterMessageHandler(int[] commands, OnRecvMessageDelegate handler)

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using ZalveFen;
 
 namespace FallenTitan
@@ -20,29 +19,16 @@ namespace FallenTitan
             return s_Singleton;
         }
 
-        private readonly Dictionary<GameMessage, List<OnRecvMessageDelegate>> m_handlers = new Dictionary<GameMessage, List<OnRecvMessageDelegate>>();
+        private readonly MessageHandlers m_handlers = new MessageHandlers();
 
         public void RegisterMessageHandler(GameMessage command, OnRecvMessageDelegate handler)
         {
-            List<OnRecvMessageDelegate> handlers;
-            if (!m_handlers.TryGetValue(command, out handlers))
-            {
-                handlers = new List<OnRecvMessageDelegate>();
-                m_handlers.Add(command, handlers);
-            }
-            if (!handlers.Contains(handler))
-            {
-                handlers.Add(handler);
-            }
+            m_handlers.Register((int)command, handler);
         }
 
         public void UnRegisterMessageHandler(GameMessage command, OnRecvMessageDelegate handler)
         {
-            List<OnRecvMessageDelegate> handlers;
-            if (m_handlers.TryGetValue(command, out handlers))
-            {
-                handlers.Remove(handler);
-            }
+            m_handlers.UnRegister((int)command, handler);
         }
 
         /// <summary>
@@ -50,16 +36,7 @@ namespace FallenTitan
         /// </summary>
         internal bool Dispatch(FTGameClient client, GTNetPacket packet)
         {
-            List<OnRecvMessageDelegate> handlers;
-            if (!m_handlers.TryGetValue((GameMessage)packet.command, out handlers) || handlers.Count == 0)
-            {
-                return false;
-            }
-            foreach (OnRecvMessageDelegate handler in handlers.ToArray())
-            {
-                client.Invoke(handler, packet);
-            }
-            return true;
+            return m_handlers.Dispatch(client, packet);
         }
     }
 }
