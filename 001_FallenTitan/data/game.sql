@@ -116,3 +116,30 @@ INSERT INTO type_systemfunction (id, name, parentid, gradeposition, gradetier) V
  (61, 'NPG_PROPERTYINSTENSIFY', -1, 61, 0), (62, 'NPG_BOXCOPY', -1, 62, 0), (63, 'NPG_ELITECOPY', -1, 63, 0), (64, 'NPG_MAGICCOPY', -1, 64, 0),
  (65, 'NPG_3V3', -1, 65, 0), (66, 'NPG_BOSS', -1, 66, 0), (67, 'NPG_EQUIPCOMPOSE', -1, 67, 0), (68, 'NPG_GUILDFIGHT', -1, 68, 0),
  (69, 'NPG_COLLECT', -1, 69, 0);
+
+-- ==== city: the rows that the jobs of rules/city.rules read ====
+-- ==== end of city ====
+
+-- ==== items: the rows that the jobs of rules/items.rules read ====
+-- ==== end of items ====
+
+-- ==== growth: the rows that the jobs of rules/growth.rules read ====
+-- ==== end of growth ====
+
+-- ==== pve: the rows that the jobs of rules/pve.rules read ====
+-- ==== end of pve ====
+
+-- ==== special: the rows that the jobs of rules/special.rules read ====
+-- ==== end of special ====
+
+-- ==== pvp: the rows that the jobs of rules/pvp.rules read ====
+-- ==== end of pvp ====
+
+-- ==== social: the rows that the jobs of rules/social.rules read ====
+-- ==== end of social ====
+
+-- ==== shops: the rows that the jobs of rules/shops.rules read ====
+-- ==== end of shops ====
+
+-- ==== rewards: the rows that the jobs of rules/rewards.rules read ====
+-- ==== end of rewards ====

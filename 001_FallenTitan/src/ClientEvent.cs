@@ -256,7 +256,7 @@ class ClientEvent
 
             if (m_TmpBuff.Count != 0)
             {
-                foreach (EventDelegate bd in m_TmpBuff)
+                foreach (EventDelegate bd in m_TmpBuff.ToArray())
                 {
                     bd(eve, eveData);
                 }

@@ -9,7 +9,7 @@ namespace GameServer
     public static class Program
     {
         private const string Usage =
-            "usage: GameServer <rules file> [--login-port N] [--listen N]... [--http-port N --http-root DIR]\n" +
+            "usage: GameServer <rules file or folder> [--login-port N] [--listen N]... [--http-port N --http-root DIR]\n" +
             "  rules: 'listen <port>', 'on <request> [<class>] [reply <message> [<class>|-] [<JSON>]]', '#' comments\n" +
             "  typed: 'send <message> [<class>|-] [<JSON>]' (to every connected client), 'quit'";
 
@@ -49,7 +49,7 @@ namespace GameServer
                 }
             }
 
-            string rulesText = rulesFile == null ? "" : File.ReadAllText(rulesFile);
+            string rulesText = rulesFile == null ? "" : Rules.ReadText(rulesFile);
             rulesText += "\n" + string.Join("\n", extraListens);
 
             StandInServer server = new StandInServer();

@@ -52,6 +52,25 @@ namespace GameServer
         private readonly Dictionary<int, List<Reply>> m_replies = new Dictionary<int, List<Reply>>();
         private readonly Dictionary<int, Type> m_requestClasses = new Dictionary<int, Type>();
 
+        /// <summary>
+        /// The text of a rules file, or of every *.rules file of a folder (by name) as one text.
+        /// </summary>
+        public static string ReadText(string fileOrFolder)
+        {
+            if (!Directory.Exists(fileOrFolder))
+            {
+                return File.ReadAllText(fileOrFolder);
+            }
+            string[] files = Directory.GetFiles(fileOrFolder, "*.rules");
+            Array.Sort(files, StringComparer.Ordinal);
+            List<string> texts = new List<string>();
+            foreach (string file in files)
+            {
+                texts.Add(File.ReadAllText(file));
+            }
+            return string.Join("\n", texts);
+        }
+
         public static Rules Parse(string text)
         {
             Rules rules = new Rules();

@@ -9,25 +9,16 @@ using Xunit;
 namespace FallenTitan.Tests.Game
 {
     // The program as the player starts it (stubs/Player's first scene) against the stand-in server with the
-    // example rules (stubs/GameServer/login.rules) and HTTP folder: update check, login, roles, the city.
-    public class StartPathFixture : IDisposable
+    // example rules (stubs/GameServer/rules) and HTTP folder: update check, login, roles, the city.
+    public class StartPathFixture
     {
-        public readonly StringWriter ServerLog = new StringWriter();
+        public readonly StringWriter ServerLog = GameSession.ServerLog;
         public readonly StandInServer Server;
 
         public StartPathFixture()
         {
-            string root = Path.Combine(AppContext.BaseDirectory, "ServerFiles");
-            Server = new StandInServer { Log = ServerLog };
-            Server.Start(File.ReadAllText(Path.Combine(root, "login.rules")), FTClientManager.LoginServerPort);
-            Server.StartHttp(Path.Combine(root, "http"), 8089);
-            FirstScene.Build();
-            Frames.Run(8f);
-        }
-
-        public void Dispose()
-        {
-            Server.Stop();
+            GameSession.Start();
+            Server = GameSession.Server;
         }
     }
 
@@ -79,7 +70,7 @@ namespace FallenTitan.Tests.Game
             string log = m_fixture.ServerLog.ToString();
             Assert.Contains("\"m_AccountName\":\"tester\"", log);
             Assert.Contains("GM_CHOOSE_AREA", log);
-            Assert.Contains("[9002", log);
+            Assert.Contains("[" + m_fixture.Server.Ports[1] + " #", log);
             Assert.Contains("Row_0  \"Tester\\nLV1\"", screen);
             Assert.Contains("Row_1  \"Second\\nLV3\"", screen);
         }
