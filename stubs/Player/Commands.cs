@@ -1,4 +1,5 @@
-// Stands in for the Unity player's screen and touch: typed commands that click, type, list what is on screen and wait.
+// Stands in for the Unity player's screen and touch: typed commands that click, type, tap the scene, list what is on
+// screen and wait.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -48,7 +49,7 @@ namespace PlayerHost
 
     /// <summary>
     /// The typed commands: click &lt;path or name&gt;, type &lt;path or name&gt; [&lt;text&gt;] (no text empties the input),
-    /// screen, wait &lt;seconds&gt;, quit.
+    /// tap &lt;path or name | x z&gt;, screen, wait &lt;seconds&gt;, quit.
     /// Run them on the loop's thread (between frames).
     /// </summary>
     public static class Commands
@@ -84,6 +85,8 @@ namespace PlayerHost
                     return Click(rest);
                 case "type":
                     return TypeText(rest);
+                case "tap":
+                    return Tap(rest);
                 case "screen":
                     return ListScreen();
                 case "wait":
@@ -92,7 +95,7 @@ namespace PlayerHost
                     QuitRequested = true;
                     return "bye";
                 default:
-                    return "unknown command '" + verb + "' (click <path or name>, type <path or name> [<text>], screen, wait <seconds>, quit)";
+                    return "unknown command '" + verb + "' (click <path or name>, type <path or name> [<text>], tap <path or name | x z>, screen, wait <seconds>, quit)";
             }
         }
 
@@ -210,6 +213,59 @@ namespace PlayerHost
                 UICamera.currentTouch = null;
             }
             return "clicked " + PathOf(go);
+        }
+
+        /// <summary>
+        /// Touches the scene as a finger does: the left button goes down, for one frame, at the screen point where the
+        /// scene camera (Camera.main) sees the object (the middle of its collider, else its position) or the ground
+        /// point x z (world units), and up in the next frame. The game's own touch code casts its rays from there.
+        /// </summary>
+        private static string Tap(string rest)
+        {
+            if (rest.Length == 0)
+            {
+                return "usage: tap <path or name | x z>";
+            }
+            Camera camera = Camera.main;
+            if (camera == null)
+            {
+                return "no scene camera";
+            }
+            Vector3 world;
+            string what;
+            string[] parts = rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            float x, z;
+            if (parts.Length == 2 && float.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out x)
+                && float.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out z))
+            {
+                // The ground: the lowest surface straight below the point.
+                RaycastHit[] below = Physics.RaycastAll(new Ray(new Vector3(x, 10000f, z), Vector3.down), float.PositiveInfinity);
+                world = new Vector3(x, below.Length > 0 ? below[below.Length - 1].point.y : 0f, z);
+                what = "the ground at " + world;
+            }
+            else
+            {
+                GameObject go = Find(rest);
+                if (go == null)
+                {
+                    return "no active object '" + rest + "'";
+                }
+                Collider[] colliders = go.GetComponentsInChildren<Collider>();
+                world = colliders.Length > 0 ? colliders[0].bounds.center : go.transform.position;
+                what = PathOf(go);
+            }
+            Vector3 screen = camera.WorldToScreenPoint(world);
+            if (screen.z <= 0f || screen.x < 0f || screen.y < 0f || screen.x > Screen.width || screen.y > Screen.height)
+            {
+                return what + " is not in the scene camera's view (screen point " + screen + ")";
+            }
+            UnityEngine.Input.mousePosition = new Vector3(screen.x, screen.y, 0f);
+            UnityEngine.Input.SetMouseButton(true);
+            Frames.Step();
+            UnityEngine.Input.SetMouseButton(false);
+            Frames.Step();
+            return "tapped " + what + " at screen (" + screen.x.ToString("0", CultureInfo.InvariantCulture) + ", "
+                + screen.y.ToString("0", CultureInfo.InvariantCulture) + ")";
         }
 
         private static string TypeText(string rest)

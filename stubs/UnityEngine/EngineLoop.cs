@@ -66,6 +66,7 @@ namespace UnityEngine
 
             RunCoroutines(true);
             RunDestroys();
+            Input.EndFrame();
         }
 
         private static void RunStarts()

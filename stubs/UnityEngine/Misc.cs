@@ -323,9 +323,28 @@ namespace UnityEngine
         public static string inputString { get { return string.Empty; } }
         public static bool anyKeyDown { get { return false; } }
         public static bool GetKeyUp(KeyCode key) { return false; }
-        public static bool GetMouseButton(int button) { return false; }
-        public static bool GetMouseButtonDown(int button) { return false; }
-        public static bool GetMouseButtonUp(int button) { return false; }
+        private static bool s_mouseHeld;
+        private static bool s_mouseDown;
+        private static bool s_mouseUp;
+        /// <summary>The left button (the one touch): held, pressed this frame, released this frame.</summary>
+        public static bool GetMouseButton(int button) { return button == 0 && s_mouseHeld; }
+        public static bool GetMouseButtonDown(int button) { return button == 0 && s_mouseDown; }
+        public static bool GetMouseButtonUp(int button) { return button == 0 && s_mouseUp; }
+
+        /// <summary>The player's touch: presses or releases the left button at mousePosition, for the next frame.</summary>
+        public static void SetMouseButton(bool pressed)
+        {
+            s_mouseDown = pressed && !s_mouseHeld;
+            s_mouseUp = !pressed && s_mouseHeld;
+            s_mouseHeld = pressed;
+        }
+
+        /// <summary>After a frame: a press or release is reported in one frame only.</summary>
+        internal static void EndFrame()
+        {
+            s_mouseDown = false;
+            s_mouseUp = false;
+        }
     }
 
     public class TextAsset : Object

@@ -1,5 +1,6 @@
 // Stands in for the Unity engine: physics (colliders, Rigidbody, CharacterController, Physics queries) and audio.
-// There is no physics world: colliders and bodies hold their values, ray casts hit nothing.
+// There is no physics simulation: colliders and bodies hold their values; ray casts meet the world boxes of the active
+// colliders on the mask's layers (as a tap on the scene finds the ground, an NPC or a mine node).
 using System;
 using System.Collections.Generic;
 
@@ -231,33 +232,57 @@ namespace UnityEngine
             return Raycast(ray, out hit, distance, layerMask);
         }
 
-        /// <summary>No physics world: nothing is hit.</summary>
+        /// <summary>The nearest collider that the ray meets within the distance, of active objects on the mask's layers.</summary>
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask)
         {
-            hitInfo = new RaycastHit();
-            return false;
+            List<RaycastHit> hits = Hits(ray, distance, layerMask);
+            hitInfo = hits.Count > 0 ? hits[0] : new RaycastHit();
+            return hits.Count > 0;
         }
 
         public static RaycastHit[] RaycastAll(Ray ray)
         {
-            return new RaycastHit[0];
+            return RaycastAll(ray, float.PositiveInfinity, DefaultRaycastLayers);
         }
 
         public static RaycastHit[] RaycastAll(Ray ray, float distance)
         {
-            return new RaycastHit[0];
+            return RaycastAll(ray, distance, DefaultRaycastLayers);
         }
 
         public static RaycastHit[] RaycastAll(Ray ray, float distance, int layerMask)
         {
-            return new RaycastHit[0];
+            return Hits(ray, distance, layerMask).ToArray();
         }
 
         public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float distance, int layerMask)
         {
-            return new RaycastHit[0];
+            return RaycastAll(new Ray(origin, direction), distance, layerMask);
         }
 
+        /// <summary>Every hit, nearest first.</summary>
+        private static List<RaycastHit> Hits(Ray ray, float distance, int layerMask)
+        {
+            List<RaycastHit> hits = new List<RaycastHit>();
+            foreach (GameObject go in EngineLoop.AllGameObjects(false))
+            {
+                if ((layerMask & (1 << go.layer)) == 0 || !go.activeInHierarchy)
+                {
+                    continue;
+                }
+                foreach (Component c in go.m_components.ToArray())
+                {
+                    Collider collider = c as Collider;
+                    RaycastHit hit;
+                    if (collider != null && collider.Raycast(ray, out hit, distance))
+                    {
+                        hits.Add(hit);
+                    }
+                }
+            }
+            hits.Sort((a, b) => (a.point - ray.origin).sqrMagnitude.CompareTo((b.point - ray.origin).sqrMagnitude));
+            return hits;
+        }
     }
 
     public enum AudioRolloffMode
