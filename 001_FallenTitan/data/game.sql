@@ -120,6 +120,25 @@ INSERT INTO type_systemfunction (id, name, parentid, gradeposition, gradetier) V
 -- ==== city: the rows that the jobs of rules/city.rules read ====
 -- ==== end of city ====
 
+-- ==== world: the rows that the jobs of rules/world.rules read (moving, NPCs, portals, mining) ====
+-- The city's NPCs (City01.txt; their dialog NPCChartUIEvent reads the row by npcid): npc_type 1 shows the store panel
+-- with its buttons (btn-weapon, btn-defense; ShowDifferentNpcStore sets what they open by npc id), any other value the
+-- chat panel; npcname and npc_chart are the dialog's name and text, npcicon its picture; NpcTopShow reads
+-- functionicon and name_icon. 1105018 keeps storage (btn-weapon) and a shop (btn-defense), 1105012 sells consumables
+-- (btn-weapon), 1105017 is the VIP vending machine (Npc.OpenNpcWindow opens its window instead of the dialog).
+ALTER TABLE type_npc ADD COLUMN npcicon TEXT;
+ALTER TABLE type_npc ADD COLUMN npc_chart TEXT;
+ALTER TABLE type_npc ADD COLUMN functin_desc TEXT;
+ALTER TABLE type_npc ADD COLUMN operation TEXT;
+INSERT INTO type_npc (npcid, npc_type, npcname, npc_chart, npcicon, functionicon, name_icon, functin_desc, operation) VALUES
+ (1105001, 0, 'Guide', 'Welcome to the city. The keeper minds your goods, the grocer sells potions.', 'npc_1105001.png', '', 'name_1105001', '', ''),
+ (1105018, 1, 'Keeper', 'Leave your goods with me, or buy some armour.', 'npc_1105018.png', 'function_storage', 'name_1105018', '', ''),
+ (1105012, 1, 'Grocer', 'Potions, food, all you need on the road.', 'npc_1105012.png', 'function_shop', 'name_1105012', '', ''),
+ (1105017, 1, 'Vending machine', 'VIP goods.', 'npc_1105017.png', 'function_vip', 'name_1105017', '', '');
+-- The shop that an NPC's store button opens (NPCChartUIEvent.GetNpcTypeIntable, handed to the NPC shop model).
+INSERT INTO type_npcshop (npcid, shoptype) VALUES (1105018, 2), (1105012, 1);
+-- ==== end of world ====
+
 -- ==== items: the rows that the jobs of rules/items.rules read ====
 -- ==== end of items ====
 

@@ -462,10 +462,11 @@ public class FTSceneMain : GTScene
                                 ))
             {
                 GameObject obj = hit.transform.gameObject;
-                // A ground hit is taken in but does nothing. Including ground in the mask still
-                // lets it block NPCs, items and mines that lie behind it.
+                // A ground hit walks the player there. Including ground in the mask also lets it
+                // block NPCs, items and mines that lie behind it.
                 if (obj.layer == GTSceneManager.GetLayer(GTSceneManager.LAYER.GROUND))
                 {
+                    FTCharacterManager.GetManager().TouchGround(hit);
                 }
                 else if (obj.layer == GTSceneManager.GetLayer(GTSceneManager.LAYER.NPC))
                 {

@@ -259,11 +259,19 @@ namespace PlayerHost
             {
                 return what + " is not in the scene camera's view (screen point " + screen + ")";
             }
-            UnityEngine.Input.mousePosition = new Vector3(screen.x, screen.y, 0f);
-            UnityEngine.Input.SetMouseButton(true);
-            Frames.Step();
-            UnityEngine.Input.SetMouseButton(false);
-            Frames.Step();
+            // The finger stays on the point while the camera moves in the frame.
+            UnityEngine.Input.SetMouseFollows(() => camera.WorldToScreenPoint(world));
+            try
+            {
+                UnityEngine.Input.SetMouseButton(true);
+                Frames.Step();
+                UnityEngine.Input.SetMouseButton(false);
+                Frames.Step();
+            }
+            finally
+            {
+                UnityEngine.Input.SetMouseFollows(null);
+            }
             return "tapped " + what + " at screen (" + screen.x.ToString("0", CultureInfo.InvariantCulture) + ", "
                 + screen.y.ToString("0", CultureInfo.InvariantCulture) + ")";
         }

@@ -180,6 +180,8 @@ namespace UnityEngine
         internal int m_readyFrame;
         internal float m_readyTime;
         internal Func<bool> m_until;
+        /// <summary>The coroutine that yielded this one: it goes on as soon as this one ends, in the same frame.</summary>
+        internal Coroutine m_waiter;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
         {
@@ -205,6 +207,16 @@ namespace UnityEngine
             return m_until == null || m_until();
         }
 
+        private void ResumeWaiter()
+        {
+            Coroutine waiter = m_waiter;
+            m_waiter = null;
+            if (waiter != null && waiter.m_until != null && !waiter.m_done && !waiter.m_endOfFrame && waiter.m_until())
+            {
+                waiter.Step();
+            }
+        }
+
         /// <summary>Runs the routine to its next yield and records what it waits for.</summary>
         internal void Step()
         {
@@ -214,6 +226,7 @@ namespace UnityEngine
                 if (!m_routine.MoveNext())
                 {
                     m_done = true;
+                    ResumeWaiter();
                     return;
                 }
                 current = m_routine.Current;
@@ -222,6 +235,7 @@ namespace UnityEngine
             {
                 m_done = true;
                 Debug.LogException(e);
+                ResumeWaiter();
                 return;
             }
             m_endOfFrame = false;
@@ -242,6 +256,7 @@ namespace UnityEngine
                 Coroutine inner = (Coroutine)current;
                 m_until = () => inner.m_done;
                 m_readyFrame = Time.frameCount;
+                inner.m_waiter = this;
             }
             else if (current is IEnumerator)
             {
@@ -250,6 +265,7 @@ namespace UnityEngine
                 {
                     m_until = () => inner.m_done;
                     m_readyFrame = Time.frameCount;
+                    inner.m_waiter = this;
                 }
             }
             else if (current is WWW)

@@ -812,6 +812,12 @@ namespace UnityEngine
             return point.x >= lo.x && point.x <= hi.x && point.y >= lo.y && point.y <= hi.y && point.z >= lo.z && point.z <= hi.z;
         }
 
+        public bool Intersects(Bounds bounds)
+        {
+            Vector3 a0 = min, a1 = max, b0 = bounds.min, b1 = bounds.max;
+            return a0.x <= b1.x && a1.x >= b0.x && a0.y <= b1.y && a1.y >= b0.y && a0.z <= b1.z && a1.z >= b0.z;
+        }
+
         public Vector3 ClosestPoint(Vector3 point)
         {
             Vector3 lo = min;

@@ -317,7 +317,25 @@ namespace UnityEngine
     /// clicks to UI objects directly (as NGUI's UICamera would) and may set the pointer position.</summary>
     public static class Input
     {
-        public static Vector3 mousePosition { get; set; }
+        private static Vector3 s_mousePosition;
+        private static Func<Vector3> s_mouseFollows;
+        /// <summary>Where the touch is: set, or while the player's touch follows a point of the scene, where the camera
+        /// sees that point now.</summary>
+        public static Vector3 mousePosition
+        {
+            get { return s_mouseFollows != null ? s_mouseFollows() : s_mousePosition; }
+            set { s_mousePosition = value; }
+        }
+
+        /// <summary>The player's touch: mousePosition follows the screen point that the function gives (null: stays).</summary>
+        public static void SetMouseFollows(Func<Vector3> screenPoint)
+        {
+            if (s_mouseFollows != null)
+            {
+                s_mousePosition = s_mouseFollows();
+            }
+            s_mouseFollows = screenPoint;
+        }
         public static Touch[] touches { get { return new Touch[0]; } }
         public static int touchCount { get { return 0; } }
         public static string inputString { get { return string.Empty; } }

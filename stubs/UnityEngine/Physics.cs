@@ -153,14 +153,73 @@ namespace UnityEngine
         public Vector3 center = Vector3.zero;
         public float stepOffset = 0.3f;
         private bool m_grounded;
+        private readonly List<Collider> m_triggers = new List<Collider>();
 
         public bool isGrounded { get { return m_grounded; } }
-        /// <summary>Moves by the motion (nothing to collide with); grounded when the last move went down.</summary>
+
+        /// <summary>
+        /// Moves by the motion; a move down stops on the top of a solid collider under the feet. Grounded when the last
+        /// move went down. Entering or leaving a trigger collider sends OnTriggerEnter / OnTriggerExit to both objects.
+        /// </summary>
         public CollisionFlags Move(Vector3 motion)
         {
-            transform.position += motion;
+            Vector3 target = transform.position + motion;
             m_grounded = motion.y < 0f;
+            if (m_grounded)
+            {
+                float feet = center.y - height * 0.5f;
+                Ray down = new Ray(new Vector3(target.x, transform.position.y + feet + 0.01f, target.z), Vector3.down);
+                RaycastHit hit;
+                if (Physics.RaycastSolid(down, out hit, 0.01f - motion.y, this))
+                {
+                    target.y = hit.point.y - feet;
+                }
+            }
+            transform.position = target;
+            NotifyTriggers();
             return m_grounded ? CollisionFlags.Below : CollisionFlags.None;
+        }
+
+        private void NotifyTriggers()
+        {
+            Bounds mine = bounds;
+            List<Collider> now = new List<Collider>();
+            foreach (GameObject go in EngineLoop.AllGameObjects(false))
+            {
+                if (!go.activeInHierarchy || go == gameObject)
+                {
+                    continue;
+                }
+                foreach (Component c in go.m_components.ToArray())
+                {
+                    Collider trigger = c as Collider;
+                    if (trigger != null && trigger.isTrigger && trigger.enabled && trigger.bounds.Intersects(mine))
+                    {
+                        now.Add(trigger);
+                    }
+                }
+            }
+            foreach (Collider left in m_triggers.ToArray())
+            {
+                if (!now.Contains(left))
+                {
+                    m_triggers.Remove(left);
+                    if (left != null && !left.m_destroyed)
+                    {
+                        left.gameObject.SendMessage("OnTriggerExit", this, SendMessageOptions.DontRequireReceiver);
+                    }
+                    gameObject.SendMessage("OnTriggerExit", left, SendMessageOptions.DontRequireReceiver);
+                }
+            }
+            foreach (Collider entered in now)
+            {
+                if (!m_triggers.Contains(entered))
+                {
+                    m_triggers.Add(entered);
+                    entered.gameObject.SendMessage("OnTriggerEnter", this, SendMessageOptions.DontRequireReceiver);
+                    gameObject.SendMessage("OnTriggerEnter", entered, SendMessageOptions.DontRequireReceiver);
+                }
+            }
         }
 
         internal override Bounds LocalBounds()
@@ -258,6 +317,21 @@ namespace UnityEngine
         public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float distance, int layerMask)
         {
             return RaycastAll(new Ray(origin, direction), distance, layerMask);
+        }
+
+        /// <summary>The nearest solid (not trigger) collider that the ray meets, other than the mover's own.</summary>
+        internal static bool RaycastSolid(Ray ray, out RaycastHit hitInfo, float distance, Collider mover)
+        {
+            foreach (RaycastHit hit in Hits(ray, distance, DefaultRaycastLayers))
+            {
+                if (!hit.collider.isTrigger && hit.collider.gameObject != mover.gameObject)
+                {
+                    hitInfo = hit;
+                    return true;
+                }
+            }
+            hitInfo = new RaycastHit();
+            return false;
         }
 
         /// <summary>Every hit, nearest first.</summary>

@@ -811,6 +811,7 @@ namespace FallenTitan
 
 				// Direction is flattened to XZ, so slopes do not tilt the player.
 				FTPlayerLocal.Instance().setDirection(new Vector3(direction.x, 0, direction.z));
+				FTPlayerLocal.Instance().toPos(newPos);
 			}
 		}
 
