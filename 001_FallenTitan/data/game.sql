@@ -94,28 +94,30 @@ INSERT INTO type_playerupgrade (id, exp, totalexp)
  WITH RECURSIVE lv(n) AS (SELECT 1 UNION ALL SELECT n + 1 FROM lv WHERE n < 90)
  SELECT n, 100 * n, 50 * n * (n + 1) FROM lv;
 
--- The systems behind the main screen's buttons and marks (SYSTEM_UNLOCK_LIST, named as there), all at the top of the
--- unlock tree (parentid -1), gradeposition their number: Guide_Model.FindAllFuntionId builds the tree from them and
--- the server's GM_UNLOCKSYSTEMLIST_RETURN says which are open.
+-- The systems behind the main screen's buttons and marks (SYSTEM_UNLOCK_LIST, named as there). Guide_Model.FindAllFuntionId
+-- builds the unlock tree from them (a parent's row before its children's) and the server's GM_UNLOCKSYSTEMLIST_RETURN says
+-- which are open. The right menu (RightMenu_Listen) shows 13, 6, 7, 2, 3 as right_menu_<gradeposition + 1>, the bag as
+-- right_menu_4 (Main_Listen.BTN_INDEX.PACKAGE); the hall (Hall_Listen) shows the open children of 13 as
+-- hall_<gradeposition + 1>, here hall_<id>; the others are top-level (parentid -1), gradeposition id - 1.
 INSERT INTO type_systemfunction (id, name, parentid, gradeposition, gradetier) VALUES
- (1, 'NPG_PLAYERPROPERTY', -1, 1, 0), (2, 'NPG_BACKPACK', -1, 2, 0), (3, 'NPG_SYSTEM', -1, 3, 0), (4, 'NPG_MAP', -1, 4, 0),
- (5, 'NPG_PAY', -1, 5, 0), (6, 'NPG_WELFAREACTIVITY', -1, 6, 0), (7, 'NPG_MARKET', -1, 7, 0), (8, 'NPG_COPY', -1, 8, 0),
- (9, 'NPG_CHAT', -1, 9, 0), (10, 'NPG_NPCSTORE', -1, 10, 0), (11, 'NPG_VIPVENDINGMACHINE', -1, 11, 0), (12, 'NPG_WAREHOUSE', -1, 12, 0),
- (13, 'NPG_HALL', -1, 13, 0), (14, 'NPG_EQUIP', -1, 14, 0), (15, 'NPG_FASHION', -1, 15, 0), (16, 'NPG_PROPERTY', -1, 16, 0),
- (17, 'NPG_CONSUMABLES', -1, 17, 0), (18, 'NPG_FASTSELL', -1, 18, 0), (19, 'NPG_FRISTBAG', -1, 19, 0), (20, 'NPG_LINGBAG', -1, 20, 0),
- (21, 'NPG_DAYCARD', -1, 21, 0), (22, 'NPG_MOREACTIVITY', -1, 22, 0), (23, 'NPG_VIP', -1, 23, 0), (24, 'NPG_COPYTEAM', -1, 24, 0),
- (25, 'NPG_DURABLEREPAIR', -1, 25, 0), (26, 'NPG_SKILL', -1, 26, 0), (27, 'NPG_INTENSIFY', -1, 27, 0), (28, 'NPG_ACHIEVEMENT', -1, 28, 0),
- (29, 'NPG_EMAIL', -1, 29, 0), (30, 'NPG_TASK', -1, 30, 0), (31, 'NPG_AUCTION', -1, 31, 0), (32, 'NPG_LEADERBROAD', -1, 32, 0),
- (33, 'NPG_HANDBOOK', -1, 33, 0), (34, 'NPG_TOPDUEL', -1, 34, 0), (35, 'NPG_ACTIVITY', -1, 35, 0), (36, 'NPG_STORY', -1, 36, 0),
- (37, 'NPG_GUILD', -1, 37, 0), (38, 'NPG_FRIEND', -1, 38, 0), (39, 'NPG_SECRETARY', -1, 39, 0), (40, 'NPG_TITLE', -1, 40, 0),
- (41, 'NPG_SMITHINTENSIFY', -1, 41, 0), (42, 'NPG_SMITHADDTION', -1, 42, 0), (43, 'NPG_SMITHINLAY', -1, 43, 0), (44, 'NPG_GUARDRAFFIL', -1, 44, 0),
- (45, 'NPG_COLOSSEUM', -1, 45, 0), (46, 'NPG_DOOMTOWER', -1, 46, 0), (47, 'NPG_DEOUBLEEXP', -1, 47, 0), (48, 'NPG_FREETRIED', -1, 48, 0),
- (49, 'NPG_GUARDRAFFILTEAM', -1, 49, 0), (50, 'NPG_DAILYTASK', -1, 50, 0), (51, 'NPG_TITLETASK', -1, 51, 0), (52, 'NPG_GOLBINSHOP', -1, 52, 0),
- (53, 'NPG_YuXBao', -1, 53, 0), (54, 'NPG_ACTIVE', -1, 54, 0), (55, 'NPG_GEM', -1, 55, 0), (56, 'NPG_VOW', -1, 56, 0),
- (57, 'NPG_PET', -1, 57, 0), (58, 'NPG_WISH', -1, 58, 0), (59, 'NPG_LADDER', -1, 59, 0), (60, 'NPG_EQUIPUPDATE', -1, 60, 0),
- (61, 'NPG_PROPERTYINSTENSIFY', -1, 61, 0), (62, 'NPG_BOXCOPY', -1, 62, 0), (63, 'NPG_ELITECOPY', -1, 63, 0), (64, 'NPG_MAGICCOPY', -1, 64, 0),
- (65, 'NPG_3V3', -1, 65, 0), (66, 'NPG_BOSS', -1, 66, 0), (67, 'NPG_EQUIPCOMPOSE', -1, 67, 0), (68, 'NPG_GUILDFIGHT', -1, 68, 0),
- (69, 'NPG_COLLECT', -1, 69, 0);
+ (1, 'NPG_PLAYERPROPERTY', -1, 0, 0), (2, 'NPG_BACKPACK', -1, 3, 0), (3, 'NPG_SYSTEM', -1, 4, 0), (4, 'NPG_MAP', -1, 3, 0),
+ (5, 'NPG_PAY', -1, 4, 0), (6, 'NPG_WELFAREACTIVITY', -1, 1, 0), (7, 'NPG_MARKET', -1, 2, 0), (8, 'NPG_COPY', -1, 7, 0),
+ (9, 'NPG_CHAT', -1, 8, 0), (10, 'NPG_NPCSTORE', -1, 9, 0), (11, 'NPG_VIPVENDINGMACHINE', -1, 10, 0), (12, 'NPG_WAREHOUSE', -1, 11, 0),
+ (13, 'NPG_HALL', -1, 0, 0), (14, 'NPG_EQUIP', -1, 13, 0), (15, 'NPG_FASHION', -1, 14, 0), (16, 'NPG_PROPERTY', -1, 15, 0),
+ (17, 'NPG_CONSUMABLES', -1, 16, 0), (18, 'NPG_FASTSELL', -1, 17, 0), (19, 'NPG_FRISTBAG', -1, 18, 0), (20, 'NPG_LINGBAG', -1, 19, 0),
+ (21, 'NPG_DAYCARD', 13, 20, 0), (22, 'NPG_MOREACTIVITY', -1, 21, 0), (23, 'NPG_VIP', -1, 22, 0), (24, 'NPG_COPYTEAM', -1, 23, 0),
+ (25, 'NPG_DURABLEREPAIR', -1, 24, 0), (26, 'NPG_SKILL', 13, 25, 0), (27, 'NPG_INTENSIFY', 13, 26, 0), (28, 'NPG_ACHIEVEMENT', 13, 27, 0),
+ (29, 'NPG_EMAIL', 13, 28, 0), (30, 'NPG_TASK', 13, 29, 0), (31, 'NPG_AUCTION', 13, 30, 0), (32, 'NPG_LEADERBROAD', 13, 31, 0),
+ (33, 'NPG_HANDBOOK', -1, 32, 0), (34, 'NPG_TOPDUEL', 13, 33, 0), (35, 'NPG_ACTIVITY', -1, 34, 0), (36, 'NPG_STORY', 13, 35, 0),
+ (37, 'NPG_GUILD', 13, 36, 0), (38, 'NPG_FRIEND', 13, 37, 0), (39, 'NPG_SECRETARY', 13, 38, 0), (40, 'NPG_TITLE', 13, 39, 0),
+ (41, 'NPG_SMITHINTENSIFY', -1, 40, 0), (42, 'NPG_SMITHADDTION', -1, 41, 0), (43, 'NPG_SMITHINLAY', -1, 42, 0), (44, 'NPG_GUARDRAFFIL', -1, 43, 0),
+ (45, 'NPG_COLOSSEUM', 13, 44, 0), (46, 'NPG_DOOMTOWER', 13, 45, 0), (47, 'NPG_DEOUBLEEXP', -1, 46, 0), (48, 'NPG_FREETRIED', -1, 47, 0),
+ (49, 'NPG_GUARDRAFFILTEAM', -1, 48, 0), (50, 'NPG_DAILYTASK', -1, 49, 0), (51, 'NPG_TITLETASK', -1, 50, 0), (52, 'NPG_GOLBINSHOP', -1, 51, 0),
+ (53, 'NPG_YuXBao', -1, 52, 0), (54, 'NPG_ACTIVE', 13, 53, 0), (55, 'NPG_GEM', 13, 54, 0), (56, 'NPG_VOW', 13, 55, 0),
+ (57, 'NPG_PET', 13, 56, 0), (58, 'NPG_WISH', 13, 57, 0), (59, 'NPG_LADDER', 13, 58, 0), (60, 'NPG_EQUIPUPDATE', -1, 59, 0),
+ (61, 'NPG_PROPERTYINSTENSIFY', -1, 60, 0), (62, 'NPG_BOXCOPY', -1, 61, 0), (63, 'NPG_ELITECOPY', -1, 62, 0), (64, 'NPG_MAGICCOPY', -1, 63, 0),
+ (65, 'NPG_3V3', -1, 64, 0), (66, 'NPG_BOSS', -1, 65, 0), (67, 'NPG_EQUIPCOMPOSE', 13, 66, 0), (68, 'NPG_GUILDFIGHT', -1, 67, 0),
+ (69, 'NPG_COLLECT', -1, 68, 0);
 
 -- ==== city: the rows that the jobs of rules/city.rules read ====
 -- ==== end of city ====
