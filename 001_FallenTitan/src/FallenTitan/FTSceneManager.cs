@@ -71,6 +71,14 @@ namespace FallenTitan
             StartCoroutine(GTSceneManager.GetManager().LoadAndGoSceneWithLoading(typeof(FTSceneNewLogin), null, null));
         }
 
+        /// <summary>
+        /// Applies the event registrations and unregistrations queued since the last frame (ClientEvent.update).
+        /// </summary>
+        void Update()
+        {
+            ClientEvent.singleton().update();
+        }
+
         public bool isRoleSee()
         {
             return !string.IsNullOrEmpty(roleName);
