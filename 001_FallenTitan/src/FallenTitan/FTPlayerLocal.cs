@@ -95,6 +95,8 @@ namespace FallenTitan
             base.initMono(GTSceneManager.LAYER.LOCAL_PLAYER, CharacterType.CT_Player);
 
             controling = true;
+            // The camera's arrival at an NPC that auto-path walked to opens its window and ends the search.
+            ClientEvent.singleton().registerEvent(EventId.ClickNpcEnd, ReceiveNpcCameraEnd);
 
             m_SkillCooling = new SkillCooling();
 
