@@ -142,4 +142,31 @@ INSERT INTO type_systemfunction (id, name, parentid, gradeposition, gradetier) V
 -- ==== end of shops ====
 
 -- ==== rewards: the rows that the jobs of rules/rewards.rules read ====
+-- Wishing well (UI_Wishwell): the gold a wish costs by its number (none for the first: free), the silver it gives by level.
+INSERT INTO type_vowgold (vowtime, gold) VALUES (2, 10), (3, 20), (4, 40);
+INSERT INTO type_vowsilver (level, silver) VALUES (1, 5000), (2, 5200), (3, 5400);
+-- Angel blessings (ShengHenPanelMain, ShengPanelLaoYing, ShengHenShopWindow): three blessings as objects of this
+-- area's own id range (5100001..), their colour, experience and attribute (type_wish), the attribute each gives by
+-- colour and level, the experience a level takes; the silver each of the five angels asks for (angeltype 0..4).
+INSERT INTO type_object (id, name, color) VALUES (5100001, 'Life Blessing', 2), (5100002, 'Attack Blessing', 3), (5100003, 'Guard Blessing', 1);
+INSERT INTO type_wish (id, wishcolor, wishexp, propertyindex) VALUES (5100001, 2, 20, 1), (5100002, 3, 40, 7), (5100003, 1, 10, 10);
+INSERT INTO type_wishproperty (propertyvalue, wishcolor, wishlevel, propertyindex) VALUES
+ (120, 2, 0, 1), (180, 2, 1, 1), (30, 3, 0, 7), (45, 3, 1, 7), (8, 1, 0, 10), (12, 1, 1, 10);
+INSERT INTO type_wishupdateexp (totalexp, wishcolor, wishlevel) VALUES
+ (0, 1, 0), (50, 1, 1), (0, 2, 0), (100, 2, 1), (0, 3, 0), (200, 3, 1);
+INSERT INTO type_wishangel (activesilver, angeltype) VALUES (1000, 0), (2000, 1), (4000, 2), (8000, 3), (16000, 4);
+-- Rewards that the achievements and welfare give: objects of this area's own id range (5200001..).
+INSERT INTO type_object (id, name, color) VALUES (5200001, 'Silver Pouch', 1), (5200002, 'Gold Chest', 3), (5200003, 'Stamina Potion', 2);
+-- Achievements (AchievementManager): two of the level tab (achive_type 1) and one of the normal tab (0), with the
+-- progress each asks for (oper_num) and its reward.
+INSERT INTO type_achievement (id, name, approach, oper_num, icon, achive_type, objectid, objectnum) VALUES
+ (10001, 'First Steps', 'Reach level 10', 10, 'ach_1.png', 1, 5200001, 2),
+ (10002, 'Seasoned', 'Reach level 20', 20, 'ach_2.png', 1, 5200002, 1),
+ (10003, 'Friendly', 'Make 5 friends', 5, 'ach_3.png', 0, 5200003, 3);
+-- Titles (TitleManager): two ordinary titles (type 1, subkind 0) and an advanced one (subkind 1), with what they give.
+INSERT INTO type_title (id, name, type, subkind, grade, getcondition, titleicon) VALUES
+ (5301, 'Newcomer', 1, 0, 1, 'Enter the city', 't_1.png'), (5302, 'Adventurer', 1, 0, 2, 'Finish 10 quests', 't_2.png'),
+ (5303, 'Champion', 1, 1, 3, 'Win the arena', 't_3.png');
+INSERT INTO type_titleproperty (titleid, propertytype, propertyindex, propertyvalue, valuetype) VALUES
+ (5301, 0, 1, 50, 0), (5302, 0, 7, 1550, 1), (5303, 0, 10, 30, 0);
 -- ==== end of rewards ====
