@@ -127,6 +127,18 @@ INSERT INTO type_systemfunction (id, name, parentid, gradeposition, gradetier) V
 -- ==== end of growth ====
 
 -- ==== pve: the rows that the jobs of rules/pve.rules read ====
+-- The damage of the warrior's attack (skill 100001) and skill 1 (100101), level 1, every part: DamageCalculate of
+-- text/roleCfg/warrior.xml reads them (HiteCalculater, NormalHitDamage): percent of the attack, fixed damage, damage type
+-- (1 physical), the motion of the one hit.
+INSERT INTO type_skill_attribute (skill_id, skill_lv, skillremark, part_id, percent, fixed, damage_type, hit_motion, tmp_init_velocity, buff_id, keep_time, trigger_chance, back_away, type, costmp) VALUES
+ (100001, 1, '', 0, 100, 0, 1, 'CC_BeAttack', '', '', '', '', 0, 'NormalHitDamage', 0),
+ (100101, 1, '', 0, 150, 10, 1, 'CC_BeAttack', '', '', '', '', 0, 'NormalHitDamage', 10);
+-- The warrior's skills (profession 0; PlayerSkillManager, Skill_Listen, Model_NewSkill.GetSkillCommandByID): skill 1
+-- (100101, skilltype 0, on the first skill slot, CC_Skill_1, 5 s cooldown: cdtime in ms) and its passive (100102,
+-- skilltype 1, under 100101). PlayerSkillManager takes the server's skill list only when both kinds exist.
+INSERT INTO type_skill (id, description, profession, skillaction, skillpos, cdtime, skilltype, skillname, upgradelevel, skillcostcount, parentid) VALUES
+ (100101, 'skill 1', 0, 'CC_Skill_1', 1, 5000, 0, 'Cleave', 1, 1, -1),
+ (100102, 'passive of skill 1', 0, '', 0, 0, 1, 'Sharp edge', 1, 1, 100101);
 -- ==== end of pve ====
 
 -- ==== special: the rows that the jobs of rules/special.rules read ====

@@ -345,6 +345,8 @@ public class FTSceneMain : GTScene
     protected override void OnUpdate()
     {
         base.OnUpdate();
+        // The listeners registered and unregistered since the last frame join or leave their events.
+        ClientEvent.singleton().update();
         FTCharacterManager.GetManager().Update();
         UpdateCamera();
         FightSceneUI.singleton().update();

@@ -18,7 +18,7 @@ namespace PlayerHost
         /// <summary>
         /// Names the project's user layers, then makes the scene's two roots: "GTUpdateManager" (active, holding
         /// GTUpdateManager, its ui children blank placeholders) and "FTSceneManager" (inactive until the update check
-        /// ends, holding FTSceneManager). Both are placeholder roots: the art they had in the scene is missing.
+        /// ends, holding FTSceneManager and the damage numbers' pools). Both are placeholder roots: the art they had in the scene is missing.
         /// </summary>
         public static void Build()
         {
@@ -31,6 +31,14 @@ namespace PlayerHost
             EngineLoop.MarkPlaceholder(sceneManager);
             sceneManager.SetActive(false);
             sceneManager.AddComponent<FTSceneManager>();
+            // The pools of the damage numbers that FightSceneUI shows in a battle (DamageHolderManager on
+            // "DamageShowHolder"): one DamageObjHolder a kind of number, holding the popup it copies (ui/damage/<kind>).
+            Transform damage = sceneManager.transform.Find("DamageShowHolder");
+            damage.gameObject.AddComponent<DamageHolderManager>();
+            foreach (string kind in new[] { "NormalNum", "CritNum", "ImageDamage" })
+            {
+                damage.Find(kind).gameObject.AddComponent<DamageObjHolder>().m_SourceObj = (GameObject)Resources.Load("ui/damage/" + kind);
+            }
 
             GameObject updateManager = new GameObject("GTUpdateManager");
             EngineLoop.MarkPlaceholder(updateManager);
