@@ -62,7 +62,7 @@ CREATE TABLE type_skill (id INTEGER, description TEXT, profession INTEGER, skill
 CREATE TABLE type_skill_attribute (skill_id INTEGER, skill_lv INTEGER, skillremark TEXT, part_id INTEGER, percent INTEGER, fixed INTEGER, damage_type INTEGER, hit_motion TEXT, tmp_init_velocity TEXT, buff_id TEXT, keep_time TEXT, trigger_chance TEXT, back_away REAL, type TEXT, costmp INTEGER);
 CREATE TABLE type_skill_cohesion (skill_id INTEGER, skill_need INTEGER, combo_skill INTEGER, combo_motion TEXT, keep_time INTEGER, click_count INTEGER);
 CREATE TABLE type_skillpassive_damage (skill_id INTEGER, part_id INTEGER, passiveskill_id INTEGER, percent REAL, fixed INTEGER, buff_id INTEGER, trigger_chance INTEGER, keep_time INTEGER);
-CREATE TABLE type_smallsecretarymapping (propertyname TEXT, propertyindex INTEGER);
+CREATE TABLE type_smallsecretarymapping (propertyname TEXT, propertyindex INTEGER, propertyvalue TEXT);
 CREATE TABLE type_success (id INTEGER);
 CREATE TABLE type_systemfunction (id INTEGER, name TEXT, parentid INTEGER, gradeposition INTEGER, gradetier INTEGER);
 CREATE TABLE type_systemremark (id INTEGER, name TEXT, remark TEXT);
@@ -120,6 +120,19 @@ INSERT INTO type_systemfunction (id, name, parentid, gradeposition, gradetier) V
  (69, 'NPG_COLLECT', -1, 68, 0);
 
 -- ==== city: the rows that the jobs of rules/city.rules read ====
+-- The secretary (UI_SystemSec): its menus and their entries (name: the index of the entry's name in the mapping table;
+-- direction: where the entry's button goes, here a system of SYSTEM_UNLOCK_LIST), and the mapping table's texts: a menu's
+-- icon ('menu') and text ('advertisement'), an entry's name ('name').
+CREATE TABLE type_smallsecretary (menu INTEGER, name INTEGER, description TEXT, star INTEGER, direction INTEGER);
+INSERT INTO type_smallsecretary (menu, name, description, star, direction) VALUES
+ (1, 1, 'Settings, the story and the notice are in the system menu.', 2, 3),
+ (1, 2, 'Learn and upgrade skills.', 3, 26),
+ (2, 3, 'Add friends and chat with them.', 1, 38),
+ (2, 4, 'Read mail and take its attachments.', 1, 29);
+INSERT INTO type_smallsecretarymapping (propertyname, propertyindex, propertyvalue) VALUES
+ ('menu', 1, 'sec_menu_1.png'), ('menu', 2, 'sec_menu_2.png'),
+ ('advertisement', 1, 'Getting started'), ('advertisement', 2, 'Every day'),
+ ('name', 1, 'System menu'), ('name', 2, 'Skills'), ('name', 3, 'Friends'), ('name', 4, 'Mail');
 -- ==== end of city ====
 
 -- ==== items: the rows that the jobs of rules/items.rules read ====

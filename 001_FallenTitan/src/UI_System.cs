@@ -88,7 +88,7 @@ public class UI_System : MonoBehaviour {
 	}
 	
 	void ClickNotice(GameObject go) { 
-		localModel.OpenNotice();
+		localModel.RequestHttpNotice();
 	}
 	
 	void ClickSet(GameObject go) { 

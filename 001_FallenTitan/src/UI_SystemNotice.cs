@@ -12,6 +12,7 @@ public class UI_SystemNotice : MonoBehaviour {
 	void Start () {
 		Transform center = transform.Find("Camera/Panel");
 		noticeContent = center.Find("center/noticeContent");
+		FTFunctionClass.ChangeLabeText(center, "center/noticeContent", ((SystemSet_Model)ModelManager.GetModelManager().GetModelByName(Model_Type.Model_SystemSet)).noticeContent);
 		Transform webView = center.Find("center/webView");
 		Camera cam = transform.Find("Camera").GetComponent<Camera>();
 		leftTop = cam.WorldToScreenPoint(webView.position);

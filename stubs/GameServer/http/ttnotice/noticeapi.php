@@ -1,0 +1,1 @@
+Welcome to the loopback server. The city is open; the stand-in answers from the rules folder.
