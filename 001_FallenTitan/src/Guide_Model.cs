@@ -308,7 +308,6 @@ public class Guide_Model : BaseModel
                     UnLockSystem unlockSys = m_unLock.GetNowTypeSystem(idex.systemindex);
                     if (unlockSys != null)
                     {
-                        unlockSys.is_showEffect = true;
                         NewGuidanceManage.GetInterface().notifyDisplayEffect((SYSTEM_UNLOCK_LIST)unlockSys.m_Id, true);
                     }
                     break;
