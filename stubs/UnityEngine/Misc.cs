@@ -317,15 +317,52 @@ namespace UnityEngine
     /// clicks to UI objects directly (as NGUI's UICamera would) and may set the pointer position.</summary>
     public static class Input
     {
-        public static Vector3 mousePosition { get; set; }
+        private static Vector3 s_mousePosition;
+        private static Func<Vector3> s_mouseFollows;
+        /// <summary>Where the touch is: set, or while the player's touch follows a point of the scene, where the camera
+        /// sees that point now.</summary>
+        public static Vector3 mousePosition
+        {
+            get { return s_mouseFollows != null ? s_mouseFollows() : s_mousePosition; }
+            set { s_mousePosition = value; }
+        }
+
+        /// <summary>The player's touch: mousePosition follows the screen point that the function gives (null: stays).</summary>
+        public static void SetMouseFollows(Func<Vector3> screenPoint)
+        {
+            if (s_mouseFollows != null)
+            {
+                s_mousePosition = s_mouseFollows();
+            }
+            s_mouseFollows = screenPoint;
+        }
         public static Touch[] touches { get { return new Touch[0]; } }
         public static int touchCount { get { return 0; } }
         public static string inputString { get { return string.Empty; } }
         public static bool anyKeyDown { get { return false; } }
         public static bool GetKeyUp(KeyCode key) { return false; }
-        public static bool GetMouseButton(int button) { return false; }
-        public static bool GetMouseButtonDown(int button) { return false; }
-        public static bool GetMouseButtonUp(int button) { return false; }
+        private static bool s_mouseHeld;
+        private static bool s_mouseDown;
+        private static bool s_mouseUp;
+        /// <summary>The left button (the one touch): held, pressed this frame, released this frame.</summary>
+        public static bool GetMouseButton(int button) { return button == 0 && s_mouseHeld; }
+        public static bool GetMouseButtonDown(int button) { return button == 0 && s_mouseDown; }
+        public static bool GetMouseButtonUp(int button) { return button == 0 && s_mouseUp; }
+
+        /// <summary>The player's touch: presses or releases the left button at mousePosition, for the next frame.</summary>
+        public static void SetMouseButton(bool pressed)
+        {
+            s_mouseDown = pressed && !s_mouseHeld;
+            s_mouseUp = !pressed && s_mouseHeld;
+            s_mouseHeld = pressed;
+        }
+
+        /// <summary>After a frame: a press or release is reported in one frame only.</summary>
+        internal static void EndFrame()
+        {
+            s_mouseDown = false;
+            s_mouseUp = false;
+        }
     }
 
     public class TextAsset : Object

@@ -1,5 +1,6 @@
 // Stands in for the Unity engine: physics (colliders, Rigidbody, CharacterController, Physics queries) and audio.
-// There is no physics world: colliders and bodies hold their values, ray casts hit nothing.
+// There is no physics simulation: colliders and bodies hold their values; ray casts meet the world boxes of the active
+// colliders on the mask's layers (as a tap on the scene finds the ground, an NPC or a mine node).
 using System;
 using System.Collections.Generic;
 
@@ -152,14 +153,73 @@ namespace UnityEngine
         public Vector3 center = Vector3.zero;
         public float stepOffset = 0.3f;
         private bool m_grounded;
+        private readonly List<Collider> m_triggers = new List<Collider>();
 
         public bool isGrounded { get { return m_grounded; } }
-        /// <summary>Moves by the motion (nothing to collide with); grounded when the last move went down.</summary>
+
+        /// <summary>
+        /// Moves by the motion; a move down stops on the top of a solid collider under the feet. Grounded when the last
+        /// move went down. Entering or leaving a trigger collider sends OnTriggerEnter / OnTriggerExit to both objects.
+        /// </summary>
         public CollisionFlags Move(Vector3 motion)
         {
-            transform.position += motion;
+            Vector3 target = transform.position + motion;
             m_grounded = motion.y < 0f;
+            if (m_grounded)
+            {
+                float feet = center.y - height * 0.5f;
+                Ray down = new Ray(new Vector3(target.x, transform.position.y + feet + 0.01f, target.z), Vector3.down);
+                RaycastHit hit;
+                if (Physics.RaycastSolid(down, out hit, 0.01f - motion.y, this))
+                {
+                    target.y = hit.point.y - feet;
+                }
+            }
+            transform.position = target;
+            NotifyTriggers();
             return m_grounded ? CollisionFlags.Below : CollisionFlags.None;
+        }
+
+        private void NotifyTriggers()
+        {
+            Bounds mine = bounds;
+            List<Collider> now = new List<Collider>();
+            foreach (GameObject go in EngineLoop.AllGameObjects(false))
+            {
+                if (!go.activeInHierarchy || go == gameObject)
+                {
+                    continue;
+                }
+                foreach (Component c in go.m_components.ToArray())
+                {
+                    Collider trigger = c as Collider;
+                    if (trigger != null && trigger.isTrigger && trigger.enabled && trigger.bounds.Intersects(mine))
+                    {
+                        now.Add(trigger);
+                    }
+                }
+            }
+            foreach (Collider left in m_triggers.ToArray())
+            {
+                if (!now.Contains(left))
+                {
+                    m_triggers.Remove(left);
+                    if (left != null && !left.m_destroyed)
+                    {
+                        left.gameObject.SendMessage("OnTriggerExit", this, SendMessageOptions.DontRequireReceiver);
+                    }
+                    gameObject.SendMessage("OnTriggerExit", left, SendMessageOptions.DontRequireReceiver);
+                }
+            }
+            foreach (Collider entered in now)
+            {
+                if (!m_triggers.Contains(entered))
+                {
+                    m_triggers.Add(entered);
+                    entered.gameObject.SendMessage("OnTriggerEnter", this, SendMessageOptions.DontRequireReceiver);
+                    gameObject.SendMessage("OnTriggerEnter", entered, SendMessageOptions.DontRequireReceiver);
+                }
+            }
         }
 
         internal override Bounds LocalBounds()
@@ -231,33 +291,72 @@ namespace UnityEngine
             return Raycast(ray, out hit, distance, layerMask);
         }
 
-        /// <summary>No physics world: nothing is hit.</summary>
+        /// <summary>The nearest collider that the ray meets within the distance, of active objects on the mask's layers.</summary>
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask)
         {
-            hitInfo = new RaycastHit();
-            return false;
+            List<RaycastHit> hits = Hits(ray, distance, layerMask);
+            hitInfo = hits.Count > 0 ? hits[0] : new RaycastHit();
+            return hits.Count > 0;
         }
 
         public static RaycastHit[] RaycastAll(Ray ray)
         {
-            return new RaycastHit[0];
+            return RaycastAll(ray, float.PositiveInfinity, DefaultRaycastLayers);
         }
 
         public static RaycastHit[] RaycastAll(Ray ray, float distance)
         {
-            return new RaycastHit[0];
+            return RaycastAll(ray, distance, DefaultRaycastLayers);
         }
 
         public static RaycastHit[] RaycastAll(Ray ray, float distance, int layerMask)
         {
-            return new RaycastHit[0];
+            return Hits(ray, distance, layerMask).ToArray();
         }
 
         public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float distance, int layerMask)
         {
-            return new RaycastHit[0];
+            return RaycastAll(new Ray(origin, direction), distance, layerMask);
         }
 
+        /// <summary>The nearest solid (not trigger) collider that the ray meets, other than the mover's own.</summary>
+        internal static bool RaycastSolid(Ray ray, out RaycastHit hitInfo, float distance, Collider mover)
+        {
+            foreach (RaycastHit hit in Hits(ray, distance, DefaultRaycastLayers))
+            {
+                if (!hit.collider.isTrigger && hit.collider.gameObject != mover.gameObject)
+                {
+                    hitInfo = hit;
+                    return true;
+                }
+            }
+            hitInfo = new RaycastHit();
+            return false;
+        }
+
+        /// <summary>Every hit, nearest first.</summary>
+        private static List<RaycastHit> Hits(Ray ray, float distance, int layerMask)
+        {
+            List<RaycastHit> hits = new List<RaycastHit>();
+            foreach (GameObject go in EngineLoop.AllGameObjects(false))
+            {
+                if ((layerMask & (1 << go.layer)) == 0 || !go.activeInHierarchy)
+                {
+                    continue;
+                }
+                foreach (Component c in go.m_components.ToArray())
+                {
+                    Collider collider = c as Collider;
+                    RaycastHit hit;
+                    if (collider != null && collider.Raycast(ray, out hit, distance))
+                    {
+                        hits.Add(hit);
+                    }
+                }
+            }
+            hits.Sort((a, b) => (a.point - ray.origin).sqrMagnitude.CompareTo((b.point - ray.origin).sqrMagnitude));
+            return hits;
+        }
     }
 
     public enum AudioRolloffMode
