@@ -203,12 +203,13 @@ INSERT INTO type_wishupdateexp (totalexp, wishcolor, wishlevel) VALUES
 INSERT INTO type_wishangel (activesilver, angeltype) VALUES (1000, 0), (2000, 1), (4000, 2), (8000, 3), (16000, 4);
 -- Rewards that the achievements and welfare give: objects of this area's own id range (5200001..).
 INSERT INTO type_object (id, name, color) VALUES (5200001, 'Silver Pouch', 1), (5200002, 'Gold Chest', 3), (5200003, 'Stamina Potion', 2);
--- Achievements (AchievementManager): two of the level tab (achive_type 1) and one of the normal tab (0), with the
+-- Achievements (AchievementManager): two of the level tab (achive_type 1) and two of the normal tab (0), with the
 -- progress each asks for (oper_num) and its reward.
 INSERT INTO type_achievement (id, name, approach, oper_num, icon, achive_type, objectid, objectnum) VALUES
  (10001, 'First Steps', 'Reach level 10', 10, 'ach_1.png', 1, 5200001, 2),
  (10002, 'Seasoned', 'Reach level 20', 20, 'ach_2.png', 1, 5200002, 1),
- (10003, 'Friendly', 'Make 5 friends', 5, 'ach_3.png', 0, 5200003, 3);
+ (10003, 'Friendly', 'Make 5 friends', 5, 'ach_3.png', 0, 5200003, 3),
+ (10004, 'Collector', 'Own 30 items', 30, 'ach_4.png', 0, 5200001, 5);
 -- Titles (TitleManager): two ordinary titles (type 1, subkind 0) and an advanced one (subkind 1), with what they give.
 INSERT INTO type_title (id, name, type, subkind, grade, getcondition, titleicon) VALUES
  (5301, 'Newcomer', 1, 0, 1, 'Enter the city', 't_1.png'), (5302, 'Adventurer', 1, 0, 2, 'Finish 10 quests', 't_2.png'),
