@@ -285,7 +285,7 @@ namespace FallenTitan.Tests.Game
         }
 
         // A tab lists the achievements to take first, then the taken ones, then the rest, and its badge counts the
-        // ones to take.
+        // ones to take; progress past the goal shows as the goal.
         [Fact]
         public void AchievementsToTakeComeFirstAndAreCounted()
         {
@@ -293,7 +293,7 @@ namespace FallenTitan.Tests.Game
             FromHall("hall_28");
             GameSession.WaitFor(mark, "GM_SUCCESS_RETURN");
             GameSession.Server.Send("GM_SUCCESS_RETURN GM_SuccessInfoPack {\"roleId\":5001,\"sucInfo\":[{\"successId\":10003,\"successTime\":1700000000,\"getReward\":0,\"degree\":5},"
-                + "{\"successId\":10004,\"successTime\":1700000000,\"getReward\":1,\"degree\":30}]}");
+                + "{\"successId\":10004,\"successTime\":1700000000,\"getReward\":1,\"degree\":45}]}");
             string shown = GameSession.Do("wait 0.5", "click Achieve_normal");
             Assert.Contains("item10004/info/progress_bar/proportion  \"30/30\"", shown);
             Assert.Equal(0f, Commands.Find("success_panel/table/item10004").transform.localPosition.y);
