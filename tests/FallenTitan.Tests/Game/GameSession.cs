@@ -37,7 +37,9 @@ namespace FallenTitan.Tests.Game
             string rules = Rules.ReadText(Path.Combine(root, "rules"));
             foreach (Match listen in Regex.Matches(rules, @"^listen (\d+)", RegexOptions.Multiline))
             {
-                rules = Regex.Replace(rules, @"\b" + listen.Groups[1].Value + @"\b", FreePort().ToString());
+                // The port in 'listen' lines and in the fields of the replies that name it ("m_PortNumber":9002).
+                string port = FreePort().ToString();
+                rules = Regex.Replace(rules, @"(^listen |""\w*[Pp]ort\w*"":)" + listen.Groups[1].Value + @"\b", "${1}" + port, RegexOptions.Multiline);
             }
             int httpPort = FreePort();
             string http = Path.Combine(TestSetup.DataDir + "-http");
