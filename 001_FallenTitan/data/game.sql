@@ -121,10 +121,10 @@ INSERT INTO type_systemfunction (id, name, parentid, gradeposition, gradetier) V
 -- ==== end of city ====
 
 -- ==== items: the rows that the jobs of rules/items.rules read ====
--- Item types (Local_Type_Object reads type_object by column name). kind 10 is equipment (subkind 0..46 by place),
--- kind 13 drug bottles (subkind 56 healing, 57 mana: the shortcut kinds), kind 14 usable goods, kind 15 fashion
--- (subkind 49..55), kind 16 materials. Other areas refer to these ids: 2100xx equipment, 2200xx consumables,
--- 2300xx special goods, 240001 the seal, 2500xx fashion, 2600xx materials.
+-- Item types (Local_Type_Object reads type_object by column name). kind (KIND_TYPE) 10 is equipment (subkind 0..46),
+-- 13 consumables (subkind 56 healing and 57 mana, the shortcut kinds; kind 13 is also the drug bottle), 12 fashion
+-- (subkind 49..55), 11 materials, 15 gems, 14 quest goods. Other areas refer to these ids: 2100xx equipment,
+-- 2200xx consumables, 2300xx special goods, 240001 the seal, 2500xx fashion, 2600xx materials, 2700xx quest goods.
 INSERT INTO type_object (id, name, usedlevel, actobject, kind, subkind, color, weight, stacklimit, baglimit, picktype, gettype, buygold, objecticon, sellgold, candecompose, describe, useremark, reserve1, reserve2, validtime) VALUES
  (210001, 'Iron Sword', 1, 0, 10, 0, 2, 1, 1, 0, 0, 1, 200, '210001', 50, 0, 'A plain iron sword.', '', 0, 0, ''),
  (210002, 'Leather Helm', 1, 0, 10, 8, 1, 1, 1, 0, 0, 1, 120, '210002', 30, 0, 'A helm of boiled leather.', '', 0, 0, ''),
@@ -132,17 +132,18 @@ INSERT INTO type_object (id, name, usedlevel, actobject, kind, subkind, color, w
  (210004, 'Old Sword', 1, 0, 10, 0, 1, 1, 1, 0, 0, 1, 100, '210004', 20, 0, 'A worn sword.', '', 0, 0, ''),
  (220001, 'Small Healing Potion', 1, 0, 13, 56, 1, 1, 99, 0, 0, 2, 10, '220001', 2, 0, 'Restores 100 HP.', 'You feel better.', 0, 0, ''),
  (220002, 'Small Mana Potion', 1, 0, 13, 57, 1, 1, 99, 0, 0, 2, 10, '220002', 2, 0, 'Restores 100 MP.', 'Your mind clears.', 0, 0, ''),
- (230001, 'Gift Box', 1, 0, 14, 60, 2, 1, 10, 0, 0, 3, 0, '230001', 0, 0, 'Open it to get its goods.', '', 0, 0, ''),
- (230002, 'Wish Box', 1, 0, 14, 61, 3, 1, 10, 0, 0, 3, 0, '230002', 0, 0, 'Make a wish and draw.', '', 0, 0, ''),
- (230003, 'Spirit Pot', 1, 0, 14, 62, 3, 1, 10, 0, 0, 3, 0, '230003', 0, 0, 'Gathers spirit into goods.', '', 0, 0, ''),
- (230004, 'Gem Furnace', 1, 0, 14, 63, 2, 1, 10, 0, 0, 3, 0, '230004', 0, 0, 'Merges two gems into one.', '', 0, 0, ''),
- (230005, 'Rename Card', 1, 0, 14, 64, 2, 1, 10, 0, 0, 3, 0, '230005', 0, 0, 'Gives the role a new name.', '', 0, 0, ''),
- (230006, 'Silver Pouch', 1, 0, 14, 65, 1, 1, 10, 0, 0, 3, 0, '230006', 0, 0, 'Holds 1000 silver.', '', 0, 0, ''),
- (240001, 'Seal Stone', 1, 0, 14, 66, 2, 1, 10, 0, 0, 3, 0, '240001', 0, 0, 'Seals a piece of equipment.', '', 0, 0, ''),
- (250001, 'Red Coat', 1, 0, 15, 49, 3, 1, 1, 0, 0, 3, 0, '250001', 100, 1, 'A red coat.', '', 0, 0, ''),
- (250002, 'Blue Hat', 1, 0, 15, 50, 2, 1, 1, 0, 0, 3, 0, '250002', 60, 1, 'A blue hat, out of date.', '', 0, 0, ''),
- (260001, 'Iron Ore', 1, 0, 16, 70, 1, 1, 99, 0, 0, 2, 5, '260001', 1, 0, 'Ore for the smithy.', '', 0, 0, ''),
- (260002, 'Ruby', 1, 0, 16, 73, 2, 1, 99, 0, 0, 2, 50, '260002', 10, 0, 'A red gem.', '', 0, 0, '');
+ (230001, 'Gift Box', 1, 0, 13, 60, 2, 1, 10, 0, 0, 3, 0, '230001', 0, 0, 'Open it to get its goods.', '', 0, 0, ''),
+ (230002, 'Wish Box', 1, 0, 13, 61, 3, 1, 10, 0, 0, 3, 0, '230002', 0, 0, 'Make a wish and draw.', '', 0, 0, ''),
+ (230003, 'Spirit Pot', 1, 0, 13, 62, 3, 1, 10, 0, 0, 3, 0, '230003', 0, 0, 'Gathers spirit into goods.', '', 0, 0, ''),
+ (230004, 'Gem Furnace', 1, 0, 13, 63, 2, 1, 10, 0, 0, 3, 0, '230004', 0, 0, 'Merges two gems into one.', '', 0, 0, ''),
+ (230005, 'Rename Card', 1, 0, 13, 64, 2, 1, 10, 0, 0, 3, 0, '230005', 0, 0, 'Gives the role a new name.', '', 0, 0, ''),
+ (230006, 'Silver Pouch', 1, 0, 13, 65, 1, 1, 10, 0, 0, 3, 0, '230006', 0, 0, 'Holds 1000 silver.', '', 0, 0, ''),
+ (240001, 'Seal Stone', 1, 0, 13, 66, 2, 1, 10, 0, 0, 3, 0, '240001', 0, 0, 'Seals a piece of equipment.', '', 0, 0, ''),
+ (250001, 'Red Coat', 1, 0, 12, 49, 3, 1, 1, 0, 0, 3, 0, '250001', 100, 1, 'A red coat.', '', 0, 0, ''),
+ (250002, 'Blue Hat', 1, 0, 12, 50, 2, 1, 1, 0, 0, 3, 0, '250002', 60, 1, 'A blue hat, out of date.', '', 0, 0, ''),
+ (260001, 'Iron Ore', 1, 0, 11, 70, 1, 1, 99, 0, 0, 2, 5, '260001', 1, 0, 'Ore for the smithy.', '', 0, 0, ''),
+ (260002, 'Ruby', 1, 0, 15, 73, 2, 1, 99, 0, 0, 2, 50, '260002', 10, 0, 'A red gem.', '', 0, 0, ''),
+ (270001, 'Wolf Pelt', 1, 0, 14, 80, 1, 1, 10, 0, 0, 4, 0, '270001', 0, 0, 'The hunter asks for these.', '', 0, 0, '');
 INSERT INTO type_equip (id, profession, equipplace, equiptype, equipvariety, equipgrade, maxstar, inlaycount, maxdurability, fightvalue, reserve1, reserve2, reserve3, hp, mp, strength, intellect, stamina, spirit, phyattack, magattack, phydefense, magdefense, hit, attspeed, reserve4) VALUES
  (210001, 0, 0, 1, 1, 1, 5, 2, 100, 120, 0, 0, 0, 0, 0, 5, 0, 0, 0, 30, 0, 0, 0, 5, 0, 0),
  (210002, -1, 1, 2, 1, 1, 5, 1, 80, 40, 0, 0, 0, 50, 0, 0, 0, 3, 0, 0, 0, 10, 5, 0, 0, 0),

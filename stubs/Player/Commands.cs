@@ -1,5 +1,5 @@
-// Stands in for the Unity player's screen and touch: typed commands that click, type, tap the scene, list what is on
-// screen and wait.
+// Stands in for the Unity player's screen and touch: typed commands that click, drag, type, tap the scene, list what is
+// on screen and wait.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -49,7 +49,7 @@ namespace PlayerHost
 
     /// <summary>
     /// The typed commands: click &lt;path or name&gt;, type &lt;path or name&gt; [&lt;text&gt;] (no text empties the input),
-    /// tap &lt;path or name | x z&gt;, screen, wait &lt;seconds&gt;, quit.
+    /// drag &lt;path or name&gt; &lt;path or name&gt;, tap &lt;path or name | x z&gt;, screen, wait &lt;seconds&gt;, quit.
     /// Run them on the loop's thread (between frames).
     /// </summary>
     public static class Commands
@@ -85,6 +85,8 @@ namespace PlayerHost
                     return Click(rest);
                 case "type":
                     return TypeText(rest);
+                case "drag":
+                    return Drag(rest);
                 case "tap":
                     return Tap(rest);
                 case "screen":
@@ -95,7 +97,7 @@ namespace PlayerHost
                     QuitRequested = true;
                     return "bye";
                 default:
-                    return "unknown command '" + verb + "' (click <path or name>, type <path or name> [<text>], tap <path or name | x z>, screen, wait <seconds>, quit)";
+                    return "unknown command '" + verb + "' (click <path or name>, drag <path or name> <path or name>, type <path or name> [<text>], tap <path or name | x z>, screen, wait <seconds>, quit)";
             }
         }
 
@@ -213,6 +215,50 @@ namespace PlayerHost
                 UICamera.currentTouch = null;
             }
             return "clicked " + PathOf(go);
+        }
+
+        /// <summary>
+        /// Drags one object onto another as NGUI's UICamera delivers it: OnPress(true) and OnDrag (a sideways move) on
+        /// the dragged object, OnDrop(dragged object) on the one under the finger, OnPress(false) on the dragged object.
+        /// Paths may hold spaces: the first split of the text into two parts that both name an active object is taken.
+        /// </summary>
+        private static string Drag(string rest)
+        {
+            GameObject from = null;
+            GameObject to = null;
+            for (int space = rest.IndexOf(' '); space > 0 && from == null; space = rest.IndexOf(' ', space + 1))
+            {
+                GameObject first = Find(rest.Substring(0, space));
+                GameObject second = first == null ? null : Find(rest.Substring(space + 1));
+                if (second != null)
+                {
+                    from = first;
+                    to = second;
+                }
+            }
+            if (from == null)
+            {
+                return rest.Length == 0 ? "usage: drag <path or name> <path or name>" : "no two active objects in '" + rest + "'";
+            }
+            UICamera.MouseOrTouch touch = new UICamera.MouseOrTouch();
+            Vector3 screen = UnityEngine.Input.mousePosition;
+            touch.pos = new Vector2(screen.x, screen.y);
+            touch.current = from;
+            touch.pressed = from;
+            UICamera.currentTouch = touch;
+            try
+            {
+                UICamera.Notify(from, "OnPress", true);
+                UICamera.Notify(from, "OnDrag", new Vector2(40f, 0f));
+                touch.current = to;
+                UICamera.Notify(to, "OnDrop", from);
+                UICamera.Notify(from, "OnPress", false);
+            }
+            finally
+            {
+                UICamera.currentTouch = null;
+            }
+            return "dragged " + PathOf(from) + " onto " + PathOf(to);
         }
 
         /// <summary>

@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Linq;
 using PlayerHost;
 using UnityEngine;
 using Xunit;
@@ -12,6 +14,19 @@ namespace FallenTitan.Tests.Game
     {
         const string Bag = "ui_scene_role_info_BAG/Camera/Anchor/";
         const string Page0 = Bag + "Panel bag_goods/Panel/ScrollViewControl/ScrollPanelParent/SampleScrollPanel 0/";
+
+        const string Store = "ui_scene_role_info_Storage/Camera/Anchor/";
+        const string StorePage0 = Store + "Panel storagegoods/ScrollViewControl/ScrollPanelParent/SampleScrollPanel 0/";
+
+        // The bags as the server gave them at login (the pack list of items.rules, sent again), so that each test starts
+        // from the same bags.
+        static void ResetBags()
+        {
+            string rules = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "ServerFiles", "rules", "items.rules"));
+            string line = rules.Split('\n').First(l => l.StartsWith("on GM_PACK_REQUEST "));
+            Assert.Equal(1, GameSession.Server.Send(line.Substring(line.IndexOf(" reply ") + 7)));
+            GameSession.Do("wait 0.5");
+        }
 
         // The bag as the main screen's bag button opens it.
         static string OpenBag()
@@ -27,15 +42,89 @@ namespace FallenTitan.Tests.Game
             Assert.True(TestSetup.RunUntil(() => GameObject.Find("ui_scene_role_info_BAG") == null, 5));
         }
 
+        // The warehouse as the storage NPC's button opens it (NPCChartUIEvent.ClickStorage).
+        static string OpenStorage()
+        {
+            BaseModel bagModel = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_Bag);
+            bagModel.notifyfunction("SetIfOpenOutfit", true);
+            GTScene scene = ZalveFen.GTSceneManager.GetManager().GetCurrentScene();
+            ZalveFen.GTWindowManager.OpenWindow(scene, "ui/scene_role_info/BAG", GTWindow.WindowLayer.SubWindow, typeof(FTwindowforopen),
+                w => ZalveFen.GTWindowManager.OpenWindow(scene, "ui/scene_role_info/Storage", GTWindow.WindowLayer.SubWindow, typeof(FTWindowNPCShop)));
+            Assert.True(TestSetup.RunUntil(() => GameObject.Find("ui_scene_role_info_Storage") != null, 5));
+            return GameSession.Do("wait 0.5");
+        }
+
         [Fact]
         public void Bag_ShowsTheServersListAndSplitsAStack()
         {
+            ResetBags();
             string screen = OpenBag();
+            screen = GameSession.Do("click Checkbox consum", "click " + Page0 + "dragobject 0", "click Button split");
             Console.WriteLine(screen);
-            screen = GameSession.Do("click Checkbox consum");
+            int mark = GameSession.Mark;
+            screen = GameSession.Do("click Button right", "click Button right", "click Button right", "click Button right");
             Console.WriteLine(screen);
-            screen = GameSession.Do("click " + Page0 + "dragobject 0");
+            screen = GameSession.Do("click Image Button ok");
+            Console.WriteLine(GameSession.Since(mark));
             Console.WriteLine(screen);
+            screen = GameSession.Do("click " + Page0 + "dragobject 1", "click Button use");
+            Console.WriteLine(screen);
+            screen = GameSession.Do("click Button tidy");
+            Console.WriteLine(screen);
+            screen = GameSession.Do("click Checkbox outfit", "click SampleScrollPanel 1/grid(Clone)_2_0");
+            Console.WriteLine(screen);
+            mark = GameSession.Mark;
+            screen = GameSession.Do("click Image Button ok");
+            Console.WriteLine(GameSession.Since(mark));
+            Console.WriteLine(screen);
+            CloseBag();
+        }
+
+        [Fact]
+        public void Warehouse_StoresAndTakesBack()
+        {
+            ResetBags();
+            string screen = OpenStorage();
+            Console.WriteLine(screen);
+            int mark = GameSession.Mark;
+            screen = GameSession.Do("click Checkbox consum", "drag " + Page0 + "dragobject 0 " + StorePage0 + "dragobject 0");
+            Console.WriteLine(GameSession.Since(mark));
+            Console.WriteLine(screen);
+            mark = GameSession.Mark;
+            screen = GameSession.Do("drag " + StorePage0 + "dragobject 0 " + Page0 + "dragobject 1");
+            Console.WriteLine(GameSession.Since(mark));
+            Console.WriteLine(screen);
+            screen = GameSession.Do("click " + StorePage0 + "dragobject 1");
+            Console.WriteLine(screen);
+            GameSession.Do("click " + Store + "Panel storagegoods/Button close");
+            CloseBag();
+        }
+
+        [Fact]
+        public void SpecialGoods_GiftBoxAndWishBox()
+        {
+            ResetBags();
+            OpenBag();
+            int mark = GameSession.Mark;
+            string screen = GameSession.Do("click Checkbox consum", "click " + Page0 + "dragobject 2", "click Button use");
+            GameSession.Server.Send("GM_USE_ITEM_REQUEST_RETURN GM_UseResult {\"m_Result\":10027,\"m_RoleID\":5001,\"m_PackID\":13,\"m_Grid\":2,\"m_GMID\":9303,\"typeId\":230001}");
+            screen = GameSession.Do("wait 1");
+            Console.WriteLine(screen);
+            GameSession.WaitFor(mark, "GM_OPEN_GIFTBAG_RETURN");
+            screen = GameSession.Do("wait 2");
+            Console.WriteLine(GameSession.Since(mark));
+            Console.WriteLine(screen);
+            GameSession.Do("click Btn_sure");
+            mark = GameSession.Mark;
+            screen = GameSession.Do("click " + Page0 + "dragobject 3", "click Button use");
+            GameSession.Server.Send("GM_USE_ITEM_REQUEST_RETURN GM_UseResult {\"m_Result\":10028,\"m_RoleID\":5001,\"m_PackID\":13,\"m_Grid\":3,\"m_GMID\":9304,\"typeId\":230002}");
+            screen = GameSession.Do("wait 1");
+            Console.WriteLine(screen);
+            GameSession.WaitFor(mark, "GM_USE_WISHGIFT_RETURN");
+            screen = GameSession.Do("wait 2");
+            Console.WriteLine(GameSession.Since(mark));
+            Console.WriteLine(screen);
+            GameSession.Do("click Btn_sure");
             CloseBag();
         }
     }
