@@ -293,7 +293,10 @@ public class ResultManager
         GTScene parenScene = GTSceneManager.GetManager().GetCurrentScene();
         GTWindowManager.OpenWindow(parenScene, path, GTWindow.WindowLayer.SubWindow, typeof(foropengoodswindow));
         pocketpotmanager.GetInstance().m_ObjInfo = info;
-        Ui_Outfit_Cloth.getinstance().CloseWindow();
+        if (Ui_Outfit_Cloth.getinstance() != null)
+        {
+            Ui_Outfit_Cloth.getinstance().CloseWindow();
+        }
         NPCShop_DataManager.GetInstance().CloseNpcWindow();
     }
     //打开改名卡的界面
@@ -303,7 +306,10 @@ public class ResultManager
         GTScene parenScene = GTSceneManager.GetManager().GetCurrentScene();
         GTWindowManager.OpenWindow(parenScene, path, GTWindow.WindowLayer.SubWindow, typeof(foropengoodswindow));
         //在弹出改名卡界面的时候，关闭服装和商店界面
-        Ui_Outfit_Cloth.getinstance().CloseWindow();
+        if (Ui_Outfit_Cloth.getinstance() != null)
+        {
+            Ui_Outfit_Cloth.getinstance().CloseWindow();
+        }
         NPCShop_DataManager.GetInstance().CloseNpcWindow();
     }
     //宝石合成炉界面的打开
@@ -311,7 +317,10 @@ public class ResultManager
     {
         gemcomposemanager.GetInstance().OpenGemComposeUI(info);
         UiEvent_Bag.getintance().close();
-        Ui_Outfit_Cloth.getinstance().CloseWindow();
+        if (Ui_Outfit_Cloth.getinstance() != null)
+        {
+            Ui_Outfit_Cloth.getinstance().CloseWindow();
+        }
         NPCShop_DataManager.GetInstance().CloseNpcWindow();
     }
     //需要覆盖一个buff消息提示
@@ -445,7 +454,10 @@ public class ResultManager
         GTWindowManager.OpenWindow(parenScene, path, GTWindow.WindowLayer.GrandsonWindow, typeof(foropengoodswindow));
         compoundinfomanager.GetInstance().m_ObjInfo = info;
         UiEvent_Bag.getintance().close();
-        Ui_Outfit_Cloth.getinstance().CloseWindow();
+        if (Ui_Outfit_Cloth.getinstance() != null)
+        {
+            Ui_Outfit_Cloth.getinstance().CloseWindow();
+        }
         NPCShop_DataManager.GetInstance().CloseNpcWindow();
     }
     //打开装备封印界面
@@ -456,7 +468,10 @@ public class ResultManager
         GTWindowManager.OpenWindow(parenScene, path, GTWindow.WindowLayer.GrandsonWindow, typeof(foropengoodswindow));
         sealmanager.GetInstance().m_ObjInfo = info;
         UiEvent_Bag.getintance().close();
-        Ui_Outfit_Cloth.getinstance().CloseWindow();
+        if (Ui_Outfit_Cloth.getinstance() != null)
+        {
+            Ui_Outfit_Cloth.getinstance().CloseWindow();
+        }
         NPCShop_DataManager.GetInstance().CloseNpcWindow();
     }
     

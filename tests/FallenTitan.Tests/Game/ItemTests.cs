@@ -127,5 +127,41 @@ namespace FallenTitan.Tests.Game
             GameSession.Do("click Btn_sure");
             CloseBag();
         }
+
+        static void UseAndAnswer(int grid, int code, int gmid, int type, string second = null)
+        {
+            GameSession.Do("click " + Page0 + "dragobject " + grid, "click Button use");
+            GameSession.Server.Send("GM_USE_ITEM_REQUEST_RETURN GM_UseResult {\"m_Result\":" + code + (second == null ? "" : ",\"second_result\":\"" + second + "\"")
+                + ",\"m_RoleID\":5001,\"m_PackID\":13,\"m_Grid\":" + grid + ",\"m_GMID\":" + gmid + ",\"typeId\":" + type + "}");
+        }
+
+        [Fact]
+        public void SpecialGoods_PotRenameSilver()
+        {
+            ResetBags();
+            OpenBag();
+            GameSession.Do("click Checkbox consum");
+            int mark = GameSession.Mark;
+            UseAndAnswer(4, 10029, 9305, 230003, " ");
+            GameSession.WaitFor(mark, "GM_USE_TANK_RETURN", 15);
+            string screen = GameSession.Do("wait 3");
+            Console.WriteLine(GameSession.Since(mark));
+            Console.WriteLine(screen);
+            GameSession.Do("click pot_finish2/Btn_sure", "click Checkbox consum");
+            mark = GameSession.Mark;
+            UseAndAnswer(6, 10033, 9307, 230005);
+            screen = GameSession.Do("wait 1", "type windows/Input Hero2", "click Button yes");
+            Console.WriteLine(GameSession.Since(mark));
+            Console.WriteLine(screen);
+            GameSession.Do("wait 2.5");
+            OpenBag();
+            GameSession.Do("click Checkbox consum");
+            mark = GameSession.Mark;
+            UseAndAnswer(7, 11024, 9308, 230006);
+            screen = GameSession.Do("wait 1");
+            Console.WriteLine(GameSession.Since(mark));
+            Console.WriteLine(screen);
+            CloseBag();
+        }
     }
 }
