@@ -165,7 +165,7 @@ public class ShowObjectPropery : UtilityDialog
 
 	/// <summary>
 	/// Which overload runs depends on what the dialog was asked to show. typeIdCount shows a table
-	/// entry with a count, and typeId shows one concrete item by gmid.
+	/// entry with a count, and gmid shows one concrete item by gmid.
 	/// </summary>
 	public override void ShowProperty()
 	{
@@ -176,7 +176,7 @@ public class ShowObjectPropery : UtilityDialog
 		{
 			ShowProperty(m_typeid, goodsNum);
 		}
-		else if (dot == DisplayObjectType.typeId)
+		else if (dot == DisplayObjectType.gmid)
 		{
 			ShowProperty(m_gmid);
 		}

@@ -111,7 +111,16 @@ public class Ui_Outfit_Cloth : MonoBehaviour
         }
         m_started = true;
         ShowPage(m_nowpackage == Package.clothed ? CLOTH_PANEL : EQUIP_PANEL);
-        ChangeModel();
+        ForShowOutfit dressed = GetComponentInChildren<ForShowOutfit>();
+        if (dressed != null)
+        {
+            // The equipment page draws the worn pieces, then dresses the model.
+            dressed.ShowDressedOutfit();
+        }
+        else
+        {
+            ChangeModel();
+        }
     }
 
     void OnDestroy()

@@ -219,7 +219,8 @@ namespace PlayerHost
 
         /// <summary>
         /// Drags one object onto another as NGUI's UICamera delivers it: OnPress(true) and OnDrag (a sideways move) on
-        /// the dragged object, OnDrop(dragged object) on the one under the finger, OnPress(false) on the dragged object.
+        /// the dragged object; at the release OnPress(false) on the dragged object, then OnDrop(dragged object) on the
+        /// one under the finger.
         /// Paths may hold spaces: the first split of the text into two parts that both name an active object is taken.
         /// </summary>
         private static string Drag(string rest)
@@ -238,7 +239,7 @@ namespace PlayerHost
             }
             if (from == null)
             {
-                return rest.Length == 0 ? "usage: drag <path or name> <path or name>" : "no two active objects in '" + rest + "'";
+                return rest.Length == 0 ? "usage: drag <path or name> <path or name>" : "no active objects '" + rest + "' (two paths or names)";
             }
             UICamera.MouseOrTouch touch = new UICamera.MouseOrTouch();
             Vector3 screen = UnityEngine.Input.mousePosition;
@@ -251,8 +252,8 @@ namespace PlayerHost
                 UICamera.Notify(from, "OnPress", true);
                 UICamera.Notify(from, "OnDrag", new Vector2(40f, 0f));
                 touch.current = to;
-                UICamera.Notify(to, "OnDrop", from);
                 UICamera.Notify(from, "OnPress", false);
+                UICamera.Notify(to, "OnDrop", from);
             }
             finally
             {

@@ -13,7 +13,7 @@ namespace FallenTitan.Tests.Game
     public class ItemTests
     {
         const string Bag = "ui_scene_role_info_BAG/Camera/Anchor/";
-        const string Page0 = Bag + "Panel bag_goods/Panel/ScrollViewControl/ScrollPanelParent/SampleScrollPanel 0/";
+        const string Page0 = "Panel bag_goods/Panel/ScrollViewControl/ScrollPanelParent/SampleScrollPanel 0/";
 
         const string Store = "ui_scene_role_info_Storage/Camera/Anchor/";
         const string StorePage0 = Store + "Panel storagegoods/ScrollViewControl/ScrollPanelParent/SampleScrollPanel 0/";
@@ -159,6 +159,26 @@ namespace FallenTitan.Tests.Game
             mark = GameSession.Mark;
             UseAndAnswer(7, 11024, 9308, 230006);
             screen = GameSession.Do("wait 1");
+            Console.WriteLine(GameSession.Since(mark));
+            Console.WriteLine(screen);
+            CloseBag();
+        }
+
+        [Fact]
+        public void Equip_PutOnAndTakeOff()
+        {
+            ResetBags();
+            UIMain.getInstance().notifyButtonClick(SYSTEM_UNLOCK_LIST.NPG_EQUIP);
+            int mark = GameSession.Mark;
+            string screen = GameSession.Do("wait 2");
+            Console.WriteLine("EQUIP OPENED " + screen);
+            screen = GameSession.Do("click " + Page0 + "dragobject 0", "wait 1");
+            Console.WriteLine(screen);
+            screen = GameSession.Do("click Button equip", "wait 1");
+            Console.WriteLine(GameSession.Since(mark));
+            Console.WriteLine(screen);
+            mark = GameSession.Mark;
+            screen = GameSession.Do("drag Image Button 0/dragitem " + Page0 + "dragobject 1", "wait 1");
             Console.WriteLine(GameSession.Since(mark));
             Console.WriteLine(screen);
             CloseBag();
