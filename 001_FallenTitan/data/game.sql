@@ -132,6 +132,7 @@ INSERT INTO type_object (id, name, usedlevel, actobject, kind, subkind, color, w
  (210002, 'Leather Helm', 1, 0, 10, 8, 1, 1, 1, 0, 0, 1, 120, '210002', 30, 0, 'A helm of boiled leather.', '', 0, 0, ''),
  (210003, 'Bronze Ring', 5, 0, 10, 20, 3, 1, 1, 0, 0, 1, 300, '210003', 80, 0, 'A ring with a sealed power.', '', 0, 0, ''),
  (210004, 'Old Sword', 1, 0, 10, 0, 1, 1, 1, 0, 0, 1, 100, '210004', 20, 0, 'A worn sword.', '', 0, 0, ''),
+ (210005, 'Old Boots', 1, 0, 10, 14, 1, 1, 1, 0, 0, 1, 60, '210005', 10, 0, 'Worn boots.', '', 0, 0, ''),
  (220001, 'Small Healing Potion', 1, 0, 13, 56, 1, 1, 99, 0, 0, 2, 10, '220001', 2, 0, 'Restores 100 HP.', 'You feel better.', 0, 0, ''),
  (220002, 'Small Mana Potion', 1, 0, 13, 57, 1, 1, 99, 0, 0, 2, 10, '220002', 2, 0, 'Restores 100 MP.', 'Your mind clears.', 0, 0, ''),
  (230001, 'Gift Box', 1, 0, 13, 60, 2, 1, 10, 0, 0, 3, 0, '230001', 0, 0, 'Open it to get its goods.', '', 0, 0, ''),
@@ -150,7 +151,8 @@ INSERT INTO type_equip (id, profession, equipplace, equiptype, equipvariety, equ
  (210001, 0, 0, 1, 1, 1, 5, 2, 100, 120, 0, 0, 0, 0, 0, 5, 0, 0, 0, 30, 0, 0, 0, 5, 0, 0),
  (210002, -1, 1, 2, 1, 1, 5, 1, 80, 40, 0, 0, 0, 50, 0, 0, 0, 3, 0, 0, 0, 10, 5, 0, 0, 0),
  (210003, -1, 5, 3, 1, 2, 5, 1, 60, 60, 0, 0, 0, 0, 20, 0, 4, 0, 4, 0, 0, 0, 0, 0, 0, 0),
- (210004, 0, 0, 1, 1, 1, 5, 1, 100, 80, 0, 0, 0, 0, 0, 3, 0, 0, 0, 20, 0, 0, 0, 2, 0, 0);
+ (210004, 0, 0, 1, 1, 1, 5, 1, 100, 80, 0, 0, 0, 0, 0, 3, 0, 0, 0, 20, 0, 0, 0, 2, 0, 0),
+ (210005, -1, 7, 2, 1, 1, 5, 0, 50, 20, 0, 0, 0, 20, 0, 0, 0, 2, 0, 0, 0, 5, 0, 0, 0, 0);
 INSERT INTO type_fashion (id, equipplace, fashiongrade, profession, inlaycount, propertytype, propertyvalue, propertyid) VALUES
  (250001, 0, 1, -1, 0, 1, 10, 1),
  (250002, 1, 1, -1, 0, 1, 5, 2);

@@ -583,11 +583,11 @@ public class ForShowOutfit : MonoBehaviour
         }
     }
 
-    private void RepairSuccess(GM_Result result)
+    private void RepairSuccess(int result)
     {
         // A result of 0 means the repair succeeded; the bar is then filled with no new durability
         // request.
-        if (result.m_Result == 0)
+        if (result == 0)
         {
             Transform find_repair = this.gameObject.transform.Find("Sprite durable1");
             Transform find_repairfor = this.gameObject.transform.Find("Sprite durable2");

@@ -2,9 +2,9 @@ using UnityEngine;
 using ZalveFen;
 
 /// <summary>
-/// The seal window that takes an equipment piece dragged from the bag (XSeal fills in its type id
-/// and gm id and shows the fee); OK seals it with the sealing item held in sealmanager, through
-/// the goods-use model.
+/// The unseal window (relieve_seal_ui) that takes a sealed equipment piece dragged from the bag
+/// (XSeal fills in its type id and gm id and shows the fee); OK unseals it: the bag model sends
+/// the piece's equipment bag grid.
 /// </summary>
 public class UiEvent_Seal : MonoBehaviour
 {
@@ -41,13 +41,11 @@ public class UiEvent_Seal : MonoBehaviour
             GTWindowManager.DialogBoxAutoClose(scene, Localization.Localize("please_putin_equip"));
             return;
         }
-        BaseModel model = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_GoodsUse);
-        if (model != null)
+        BaseModel model = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_Bag);
+        Bag bag = PlayerBagManager.getInstance().getBagByType(BagType.BT_Equip);
+        if (model != null && bag != null)
         {
-            sealEquipinfo info = new sealEquipinfo();
-            info.gmid = m_gmid;
-            info.sealtypeid = sealmanager.GetInstance().m_ObjInfo.typeid;
-            model.notifyfunction("SendSealEquipUseMsg", info);
+            model.notifyfunction("SendRelieveSeal", bag.getGridByGMID(m_gmid));
         }
         CloseWindow();
     }
