@@ -122,6 +122,25 @@ INSERT INTO type_systemfunction (id, name, parentid, gradeposition, gradetier) V
 -- ==== city: the rows that the jobs of rules/city.rules read ====
 -- ==== end of city ====
 
+-- ==== world: the rows that the jobs of rules/world.rules read (moving, NPCs, portals, mining) ====
+-- The city's NPCs (City01.txt; their dialog NPCChartUIEvent reads the row by npcid): npc_type 1 shows the store panel
+-- with its buttons (btn-weapon, btn-defense; ShowDifferentNpcStore sets what they open by npc id), any other value the
+-- chat panel; npcname and npc_chart are the dialog's name and text, npcicon its picture; NpcTopShow reads
+-- functionicon and name_icon. 1105018 keeps storage (btn-weapon) and a shop (btn-defense), 1105012 sells consumables
+-- (btn-weapon), 1105017 is the VIP vending machine (Npc.OpenNpcWindow opens its window instead of the dialog).
+ALTER TABLE type_npc ADD COLUMN npcicon TEXT;
+ALTER TABLE type_npc ADD COLUMN npc_chart TEXT;
+ALTER TABLE type_npc ADD COLUMN functin_desc TEXT;
+ALTER TABLE type_npc ADD COLUMN operation TEXT;
+INSERT INTO type_npc (npcid, npc_type, npcname, npc_chart, npcicon, functionicon, name_icon, functin_desc, operation) VALUES
+ (1105001, 0, 'Guide', 'Welcome to the city. The keeper minds your goods, the grocer sells potions.', 'npc_1105001.png', '', 'name_1105001', '', ''),
+ (1105018, 1, 'Keeper', 'Leave your goods with me, or buy some armour.', 'npc_1105018.png', 'function_storage', 'name_1105018', '', ''),
+ (1105012, 1, 'Grocer', 'Potions, food, all you need on the road.', 'npc_1105012.png', 'function_shop', 'name_1105012', '', ''),
+ (1105017, 1, 'Vending machine', 'VIP goods.', 'npc_1105017.png', 'function_vip', 'name_1105017', '', '');
+-- The shop that an NPC's store button opens (NPCChartUIEvent.GetNpcTypeIntable, handed to the NPC shop model).
+INSERT INTO type_npcshop (npcid, shoptype) VALUES (1105018, 2), (1105012, 1);
+-- ==== end of world ====
+
 -- ==== items: the rows that the jobs of rules/items.rules read ====
 -- Item types (Local_Type_Object reads type_object by column name). kind (KIND_TYPE) 10 is equipment (subkind 0..46),
 -- 13 consumables (subkind 56 healing and 57 mana, the shortcut kinds; kind 13 is also the drug bottle), 12 fashion
@@ -168,6 +187,18 @@ INSERT INTO type_openpackage (rows, cost, costtype) VALUES (1, 10, 1), (2, 20, 1
 -- ==== end of growth ====
 
 -- ==== pve: the rows that the jobs of rules/pve.rules read ====
+-- The damage of the warrior's attack (skill 100001) and skill 1 (100101), level 1, every part: DamageCalculate of
+-- text/roleCfg/warrior.xml reads them (HiteCalculater, NormalHitDamage): percent of the attack, fixed damage, damage type
+-- (1 physical), the motion of the one hit.
+INSERT INTO type_skill_attribute (skill_id, skill_lv, skillremark, part_id, percent, fixed, damage_type, hit_motion, tmp_init_velocity, buff_id, keep_time, trigger_chance, back_away, type, costmp) VALUES
+ (100001, 1, '', 0, 100, 0, 1, 'CC_BeAttack', '', '', '', '', 0, 'NormalHitDamage', 0),
+ (100101, 1, '', 0, 150, 10, 1, 'CC_BeAttack', '', '', '', '', 0, 'NormalHitDamage', 10);
+-- The warrior's skills (profession 0; PlayerSkillManager, Skill_Listen, Model_NewSkill.GetSkillCommandByID): skill 1
+-- (100101, skilltype 0, on the first skill slot, CC_Skill_1, 5 s cooldown: cdtime in ms) and its passive (100102,
+-- skilltype 1, under 100101). PlayerSkillManager takes the server's skill list only when both kinds exist.
+INSERT INTO type_skill (id, description, profession, skillaction, skillpos, cdtime, skilltype, skillname, upgradelevel, skillcostcount, parentid) VALUES
+ (100101, 'skill 1', 0, 'CC_Skill_1', 1, 5000, 0, 'Cleave', 1, 1, -1),
+ (100102, 'passive of skill 1', 0, '', 0, 0, 1, 'Sharp edge', 1, 1, 100101);
 -- ==== end of pve ====
 
 -- ==== special: the rows that the jobs of rules/special.rules read ====
