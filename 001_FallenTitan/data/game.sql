@@ -145,10 +145,10 @@ INSERT INTO type_npcshop (npcid, shoptype) VALUES (1105018, 2), (1105012, 1);
 -- Item types (Local_Type_Object reads type_object by column name). kind (KIND_TYPE) 10 is equipment (subkind 0..46),
 -- 13 consumables (subkind 56 healing and 57 mana, the shortcut kinds; kind 13 is also the drug bottle), 12 fashion
 -- (subkind 49..55), 11 materials, 15 gems, 14 quest goods. Other areas refer to these ids: 2100xx equipment,
--- 2200xx consumables, 2300xx special goods, 240001 the seal, 2500xx fashion, 2600xx materials, 2700xx quest goods.
+-- 2200xx consumables, 2300xx special goods, 240001 the seal, 2500xx fashion, 2600xx materials and gems, 2700xx quest goods.
 INSERT INTO type_object (id, name, usedlevel, actobject, kind, subkind, color, weight, stacklimit, baglimit, picktype, gettype, buygold, objecticon, sellgold, candecompose, describe, useremark, reserve1, reserve2, validtime) VALUES
  (210001, 'Iron Sword', 1, 0, 10, 0, 2, 1, 1, 0, 0, 1, 200, '210001', 50, 0, 'A plain iron sword.', '', 0, 0, ''),
- (210002, 'Leather Helm', 1, 0, 10, 8, 1, 1, 1, 0, 0, 1, 120, '210002', 30, 0, 'A helm of boiled leather.', '', 0, 0, ''),
+ (210002, 'Leather Helm', 1, 0, 10, 8, 1, 1, 1, 0, 1, 1, 120, '210002', 30, 0, 'A helm of boiled leather.', '', 0, 0, ''),
  (210003, 'Bronze Ring', 5, 0, 10, 20, 3, 1, 1, 0, 0, 1, 300, '210003', 80, 0, 'A ring with a sealed power.', '', 0, 0, ''),
  (210004, 'Old Sword', 1, 0, 10, 0, 1, 1, 1, 0, 0, 1, 100, '210004', 20, 0, 'A worn sword.', '', 0, 0, ''),
  (210005, 'Old Boots', 1, 0, 10, 14, 1, 1, 1, 0, 0, 1, 60, '210005', 10, 0, 'Worn boots.', '', 0, 0, ''),
@@ -163,8 +163,10 @@ INSERT INTO type_object (id, name, usedlevel, actobject, kind, subkind, color, w
  (240001, 'Seal Stone', 1, 0, 13, 66, 2, 1, 10, 0, 0, 3, 0, '240001', 0, 0, 'Seals a piece of equipment.', '', 0, 0, ''),
  (250001, 'Red Coat', 1, 0, 12, 49, 3, 1, 1, 0, 0, 3, 0, '250001', 100, 1, 'A red coat.', '', 0, 0, ''),
  (250002, 'Blue Hat', 1, 0, 12, 50, 2, 1, 1, 0, 0, 3, 0, '250002', 60, 1, 'A blue hat, out of date.', '', 0, 0, ''),
+ (250003, 'Green Coat', 1, 0, 12, 49, 2, 1, 1, 0, 0, 3, 0, '250003', 80, 1, 'A green coat.', '', 0, 0, ''),
  (260001, 'Iron Ore', 1, 0, 11, 70, 1, 1, 99, 0, 0, 2, 5, '260001', 1, 0, 'Ore for the smithy.', '', 0, 0, ''),
  (260002, 'Ruby', 1, 0, 15, 73, 2, 1, 99, 0, 0, 2, 50, '260002', 10, 0, 'A red gem.', '', 0, 0, ''),
+ (260003, 'Fine Ruby', 1, 0, 15, 73, 3, 1, 99, 0, 0, 2, 150, '260003', 30, 0, 'Two rubies made one.', '', 0, 0, ''),
  (270001, 'Wolf Pelt', 1, 0, 14, 80, 1, 1, 10, 0, 0, 4, 0, '270001', 0, 0, 'The hunter asks for these.', '', 0, 0, '');
 INSERT INTO type_equip (id, profession, equipplace, equiptype, equipvariety, equipgrade, maxstar, inlaycount, maxdurability, fightvalue, reserve1, reserve2, reserve3, hp, mp, strength, intellect, stamina, spirit, phyattack, magattack, phydefense, magdefense, hit, attspeed, reserve4) VALUES
  (210001, 0, 0, 1, 1, 1, 5, 2, 100, 120, 0, 0, 0, 0, 0, 5, 0, 0, 0, 30, 0, 0, 0, 5, 0, 0),
@@ -173,12 +175,16 @@ INSERT INTO type_equip (id, profession, equipplace, equiptype, equipvariety, equ
  (210004, 0, 0, 1, 1, 1, 5, 1, 100, 80, 0, 0, 0, 0, 0, 3, 0, 0, 0, 20, 0, 0, 0, 2, 0, 0),
  (210005, -1, 7, 2, 1, 1, 5, 0, 50, 20, 0, 0, 0, 20, 0, 0, 0, 2, 0, 0, 0, 5, 0, 0, 0, 0);
 INSERT INTO type_fashion (id, equipplace, fashiongrade, profession, inlaycount, propertytype, propertyvalue, propertyid) VALUES
- (250001, 0, 1, -1, 0, 1, 10, 1),
- (250002, 1, 1, -1, 0, 1, 5, 2);
+ (250001, 4, 1, -1, 0, 1, 10, 1),
+ (250002, 0, 1, -1, 0, 1, 5, 2),
+ (250003, 4, 1, -1, 0, 1, 8, 1);
 -- Where a good may be used (the material popup's use button): 1 in town, 1 in a dungeon.
 INSERT INTO type_objectusedaccess (objectid, copyaccess, townaccess) VALUES
  (220001, 1, 1), (220002, 1, 1), (230001, 0, 1), (230002, 0, 1), (230003, 0, 1), (230004, 0, 1), (230005, 0, 1),
  (230006, 0, 1), (240001, 0, 1);
+-- Gems (the gem furnace lists the consumable bag's subkind-73 goods that have a row here; gemtype is their level).
+INSERT INTO type_gem (id, gemcolor, gemtype, gemrank, colortype, gemicon, composedgemid) VALUES
+ (260002, 1, 1, 1, 1, '260002', 260003), (260003, 1, 2, 2, 1, '260003', 0);
 -- What a locked row of the bag costs to open, by its number after the first 24 grids (costtype 1: gold).
 INSERT INTO type_openpackage (rows, cost, costtype) VALUES (1, 10, 1), (2, 20, 1);
 -- ==== end of items ====

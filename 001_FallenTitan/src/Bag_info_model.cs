@@ -1541,7 +1541,7 @@ class bag_info_model : BaseModel
     {
         Bag bag = m_BagManager.getBagByType(BagType.BT_Clothed);
         if(bag != null)
-        updateView("UpdateAllClothes",null);
+        updateView("UpDateCloth",bag);
     }
 
     /// <summary>
