@@ -275,8 +275,21 @@ namespace FallenTitan.Tests.Game
             mark = GameSession.Mark;
             GameSession.Do("drag Image Button 0/dragitem " + Page0 + "dragobject 1");
             Assert.Contains("GM_StripObject {\"m_Place\":0,\"m_GMID\":9001}", GameSession.WaitFor(mark, "GM_PACK_STRIP_RETURN"));
-            GameSession.Do("wait 0.5", "click Panel outfit/Button close");
+            // The Iron Sword is back in the bag, in grid 3.
+            Assert.Contains(Page0 + "dragobject 3/Label score  \"[14BE02]120\"", GameSession.Do("wait 0.5"));
+            GameSession.Do("click Panel outfit/Button close");
             CloseBag();
+
+            // The server tells of a better piece: a pop-up on the main screen whose button puts it on.
+            GameSession.Server.Send("GM_NOTIFY_BETTER_EQUIP GM_NotifyBetterEquip {\"newgmid\":9001,\"newgrade\":120,\"equipgmid\":9010,\"equipgrade\":80}");
+            string popup = GameSession.Do("wait 0.5");
+            Assert.Contains("aquire_goods/table/0000099999/name  \"[7694FD]Iron Sword\"", popup);
+            mark = GameSession.Mark;
+            GameSession.Do("click equip_btn");
+            Assert.Contains("GMEquipObject {\"m_PackID\":10,\"m_Grid\":3,\"m_GMID\":9001}", GameSession.WaitFor(mark, "GM_PACK_EQUIP_RETURN"));
+            // The equip opens the role window on the worn page.
+            Assert.True(TestSetup.RunUntil(() => Open("ui_scene_role_info_outfit_cloth_ui"), 5));
+            GameSession.Do("wait 0.5", "click Panel outfit/Button close");
         }
 
         [Fact]
