@@ -139,6 +139,24 @@ INSERT INTO type_systemfunction (id, name, parentid, gradeposition, gradetier) V
 -- ==== end of social ====
 
 -- ==== shops: the rows that the jobs of rules/shops.rules read ====
+-- Goods of the shops (ids 4000001..4000099, until the items block has its own): two skill books (subkind 60/61, the
+-- only material-bag items that the auction's sale chooser lists), potions and a scroll for the mall, the NPC shop and
+-- the VIP vending machine.
+INSERT INTO type_object (id, name, usedlevel, actobject, kind, subkind, color, weight, stacklimit, baglimit, picktype, gettype, buygold, objecticon, sellgold, candecompose, describe, useremark, reserve1, reserve2, validtime) VALUES
+ (4000001, 'Fire Book', 1, 0, 6, 60, 2, 1, 99, 0, 0, 0, 100, 'book_fire', 20, 0, 'A skill book of fire.', '', 0, 0, ''),
+ (4000002, 'Ice Book', 1, 0, 6, 61, 3, 1, 99, 0, 0, 0, 150, 'book_ice', 30, 0, 'A skill book of ice.', '', 0, 0, ''),
+ (4000003, 'Health Potion', 1, 0, 3, 30, 1, 1, 99, 0, 0, 0, 10, 'potion_hp', 2, 0, 'Restores health.', '', 0, 0, ''),
+ (4000004, 'Mana Potion', 1, 0, 3, 31, 1, 1, 99, 0, 0, 0, 12, 'potion_mp', 3, 0, 'Restores mana.', '', 0, 0, ''),
+ (4000005, 'Town Scroll', 1, 0, 3, 32, 2, 1, 99, 0, 0, 0, 50, 'scroll_town', 10, 0, 'Returns to the city.', '', 0, 0, '');
+
+-- The consumables shopkeeper (NPCShop_Model opens the bag's shop on npc 1105012 with shop type 4).
+INSERT INTO type_npcshop (npcid, shoptype) VALUES (1105012, 4), (1106011, 4);
+
+-- VIP levels (VIP_UI.TotalExp reads the row of the next level, so ids run to 11): totalexp is what reaching the
+-- level takes.
+INSERT INTO type_vip (id, viplevel, exp, totalexp) VALUES
+ (1, 1, 100, 100), (2, 2, 200, 300), (3, 3, 300, 600), (4, 4, 400, 1000), (5, 5, 500, 1500), (6, 6, 600, 2100),
+ (7, 7, 700, 2800), (8, 8, 800, 3600), (9, 9, 900, 4500), (10, 10, 1000, 5500), (11, 11, 1100, 6600);
 -- ==== end of shops ====
 
 -- ==== rewards: the rows that the jobs of rules/rewards.rules read ====
