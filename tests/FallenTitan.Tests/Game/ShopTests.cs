@@ -99,5 +99,44 @@ namespace FallenTitan.Tests.Game
             Assert.False(Shown("ui_scene_shopmall_ui"));
             SetMoney(0);
         }
+
+        [Fact]
+        public void NpcShop_ListsTheGoodsByTab_BuysTheChosenCount_AndBuysBackASoldItem()
+        {
+            int mark = GameSession.Mark;
+            NPCShop_Model model = (NPCShop_Model)ModelManager.GetModelManager().GetModelByName(Model_Type.Model_NpcShop);
+            model.OpenNpcConsumeShop();
+            string log = GameSession.WaitFor(mark, "SM_SEND_NPC_OBJECTLIST_DATA_TO_CLIENT");
+            Assert.Contains("GM_NpcShopOLRequest {\"npcid\":1105012,\"shoptype\":4}", log);
+            string screen = Do("wait 0.5");
+            Assert.Contains("item0/label_name  \"[FFFFFF]Health Potion[-]\"", screen);
+            Assert.Contains("item1/label_price  \"12\"", screen);
+            Assert.True(Shown("shop_tag/tag30") && Shown("shop_tag/tag32") && Shown("shop_tag/tag44"), screen);
+
+            // The count dialog shows the unit price times the count.
+            screen = Do("click item0/btn_buy", "click Button (right)");
+            Assert.Contains("lb-para2-value  \"2\"", screen);
+            Assert.Contains("lb-para3-value  \"20\"", screen);
+            mark = GameSession.Mark;
+            Do("click Image Button ok");
+            log = GameSession.WaitFor(mark, "SM_GS_SEND_NPC_BUY_RETURN_TO_CLIENT");
+            Assert.Contains("GM_NpcShop_BuyObjectPack {\"typeid\":4000003,\"objectnum\":2,\"flag\":1,\"subkind\":3,\"npcid\":1105012}", log);
+
+            // Another tab, then the buy-back tab: the sold items, bought back by their gm id at once.
+            screen = Do("click tag32");
+            Assert.Contains("item0/label_name  \"[00F0FF]Town Scroll[-]\"", screen);
+            mark = GameSession.Mark;
+            Do("click tag44");
+            log = GameSession.WaitFor(mark, "SM_GS_SEND_NPC_SELL_LIST_DATA_TO_CLIENT");
+            screen = Do("wait 0.5");
+            Assert.Contains("item1/label_name  \"[C832FF]Ice Book[-]\"", screen);
+            mark = GameSession.Mark;
+            Do("click item1/btn_buy");
+            log = GameSession.WaitFor(mark, "SM_GS_SEND_NPC_BUY_RETURN_TO_CLIENT");
+            Assert.Contains("GM_NpcShop_BuyObjectPack {\"typeid\":8102,\"objectnum\":1,\"flag\":0", log);
+
+            Do("click button_return");
+            Assert.False(Shown("ui_scene_NPC_Shop_ui"));
+        }
     }
 }
