@@ -65,6 +65,54 @@ namespace FallenTitan.Tests.Game
         }
 
         [Fact]
+        public void AuctionHouse_ListsTheRolesLots_PutsABagItemUpForSale_AndTakesALotBack()
+        {
+            // A skill book in the material bag (pack 11), as the server puts it there.
+            GameSession.Server.Send("GM_PACK_NOTIFY GMObject {\"m_GMID\":8001,\"m_TypeID\":4000001,\"m_PackID\":11,\"m_Grid\":0,\"m_Count\":5}");
+            UIMain.getInstance().notifyButtonClick(SYSTEM_UNLOCK_LIST.NPG_AUCTION);
+            Assert.True(TestSetup.RunUntil(() => Shown("Checkbox (ground)"), 5));
+            int mark = GameSession.Mark;
+            Do("click Checkbox (ground)");
+            GameSession.WaitFor(mark, "GM_AUCTION_REQUEST_MINE_RETURN");
+            string screen = Do("wait 0.5");
+            Assert.Contains("Table/0/Label2  \"num : 3\"", screen);
+            Assert.Contains("Table/1/currency/Label  \"250\"", screen);
+
+            // Nothing chosen: the game's own prompt, nothing sent.
+            mark = GameSession.Mark;
+            Do("click Button (sale)");
+            Assert.DoesNotContain("GM_AUCTION_SALE", GameSession.Since(mark));
+
+            // The chooser lists the book with its stack; two of the five are chosen.
+            screen = Do("click Button (put in)", "wait 0.5");
+            Assert.Contains("table/0/Label3  \"num : 5\"", screen);
+            screen = Do("click offset/table/0", "click table/0/count/Button (add)");
+            Assert.Contains("Label (num)  \"5/5\"", screen);
+            Assert.Contains("count/Label  \"2\"", screen);
+            Do("click ui_scene_auction_saleUi/Camera/Panel/Button");
+            Assert.False(Shown("ui_scene_auction_saleUi"));
+
+            // A price of 0 is refused by the game; a price of 40 opens the confirmation, and the sale goes out.
+            Do("type Input (price) 0", "click Button (sale)");
+            Assert.False(Shown("ground/dialog/Label"));
+            Assert.DoesNotContain("GM_AUCTION_SALE", GameSession.Since(mark));
+            screen = Do("type Input (price) 40", "click Button (sale)");
+            Assert.Contains("ground/dialog/Label  \"sure sale good\"", screen);
+            Do("click ground/dialog/Button (sure)");
+            string log = GameSession.WaitFor(mark, "GM_AUCTION_SALE_MULTI_RETURN");
+            Assert.Contains("GM_AuctionSaleMulti {\"type\":4000001,\"count\":2,\"cost\":40,\"duration\":86400}", log);
+
+            mark = GameSession.Mark;
+            Do("click Table/0/Button (sold out)");
+            log = GameSession.WaitFor(mark, "GM_AUCTION_CANCEL_SALE_RETURN");
+            Assert.Contains("GM_AuctionCancelSale {\"gmid\":7101}", log);
+
+            Do("click Button (close)");
+            Assert.False(Shown("ui_scene_auction_ui"));
+            GameSession.Server.Send("GM_PACK_NOTIFY GMObject {\"m_GMID\":8001,\"m_TypeID\":4000001,\"m_PackID\":11,\"m_Grid\":0,\"m_Count\":0}");
+        }
+
+        [Fact]
         public void Mall_ListsTheHotGoods_BuysTheChosenCount_AndShowsTheNewGold()
         {
             SetMoney(1000);
