@@ -22,6 +22,24 @@ namespace FallenTitan.Tests.Game
             Assert.True(TestSetup.RunUntil(() => FTPlayerLocal.roleInfo.m_money == money, 5), "money not set");
         }
 
+        // The material bag's last grid and what it holds (GMObject fields, or null), read from the game's bag manager
+        // (an internal class) so that a test that lends the grid can put it back.
+        static string LastMaterialGrid(out int grid)
+        {
+            Type managerType = typeof(UIMain).Assembly.GetType("PlayerBagManager");
+            object manager = managerType.GetMethod("getInstance").Invoke(null, null);
+            object bag = managerType.GetMethod("getBagByType").Invoke(manager, new object[] { BagType.BT_Material });
+            grid = (int)(uint)bag.GetType().GetProperty("GridCount").GetValue(bag) - 1;
+            object held = bag.GetType().GetMethod("getGridByIndex").Invoke(bag, new object[] { grid });
+            if (held == null)
+            {
+                return null;
+            }
+            Type t = held.GetType();
+            return "\"m_GMID\":" + t.GetProperty("GMID").GetValue(held) + ",\"m_TypeID\":" + t.GetProperty("ObjetType").GetValue(held) +
+                ",\"m_Count\":" + t.GetProperty("Count").GetValue(held);
+        }
+
         static bool Shown(string path)
         {
             return Commands.Find(path) != null;
@@ -67,8 +85,11 @@ namespace FallenTitan.Tests.Game
         [Fact]
         public void AuctionHouse_ListsTheRolesLots_PutsABagItemUpForSale_AndTakesALotBack()
         {
-            // A skill book in the material bag (pack 11), as the server puts it there.
-            GameSession.Server.Send("GM_PACK_NOTIFY GMObject {\"m_GMID\":8001,\"m_TypeID\":4000001,\"m_PackID\":11,\"m_Grid\":0,\"m_Count\":5}");
+            // A skill book in the material bag's last grid (pack 11), as the server puts it there.
+            int grid;
+            string held = LastMaterialGrid(out grid);
+            string place = ",\"m_PackID\":11,\"m_Grid\":" + grid;
+            GameSession.Server.Send("GM_PACK_NOTIFY GMObject {\"m_GMID\":8001,\"m_TypeID\":4000001,\"m_Count\":5" + place + "}");
             UIMain.getInstance().notifyButtonClick(SYSTEM_UNLOCK_LIST.NPG_AUCTION);
             Assert.True(TestSetup.RunUntil(() => Shown("Checkbox (ground)"), 5));
             int mark = GameSession.Mark;
@@ -109,7 +130,7 @@ namespace FallenTitan.Tests.Game
 
             Do("click Button (close)");
             Assert.False(Shown("ui_scene_auction_ui"));
-            GameSession.Server.Send("GM_PACK_NOTIFY GMObject {\"m_GMID\":8001,\"m_TypeID\":4000001,\"m_PackID\":11,\"m_Grid\":0,\"m_Count\":0}");
+            GameSession.Server.Send("GM_PACK_NOTIFY GMObject {" + (held ?? "\"m_GMID\":8001,\"m_TypeID\":4000001,\"m_Count\":0") + place + "}");
         }
 
         [Fact]
@@ -145,6 +166,52 @@ namespace FallenTitan.Tests.Game
 
             Do("click return");
             Assert.False(Shown("ui_scene_shopmall_ui"));
+            SetMoney(0);
+        }
+
+        [Fact]
+        public void MallVipTab_ShowsTheRolesVipLevelAndTheWayToTheNext_AndEachLevelsDescription()
+        {
+            UIMain.getInstance().notifyButtonClick(SYSTEM_UNLOCK_LIST.NPG_MARKET);
+            // The hot goods first (asked, or shown from what the model keeps).
+            Assert.True(TestSetup.RunUntil(() => Shown("table/0000000000/name"), 5));
+            int mark = GameSession.Mark;
+            Do("click kind_7");
+            GameSession.WaitFor(mark, "GM_REQUEST_PLAYERVIP_RETURN");
+            string screen = Do("wait 0.5");
+            // Level 0 with 60 exp: level 1 takes 100 (type_vip), so 40 to go.
+            Assert.Contains("vip/right/bar/text  \"60/100\"", screen);
+            Assert.Contains("vip/right/inform/1/2 text  \"VIP_text1[D59B04]40[-]\"", screen);
+            Assert.Contains("vip/left/text/text  \"VIP_1\"", screen);
+            screen = Do("click vip/left/list/table/3");
+            Assert.Contains("vip/left/text/text  \"VIP_3\"", screen);
+            Do("click return");
+            Assert.False(Shown("ui_scene_shopmall_ui"));
+        }
+
+        [Fact]
+        public void Recharge_IsSwitchedOff_AndAPaymentOrderPaysNothingUntilTheServerSays()
+        {
+            // EffectFilter.hasRecharge is false: the pay button only prompts, and no window opens.
+            int mark = GameSession.Mark;
+            UIMain.getInstance().notifyButtonClick(SYSTEM_UNLOCK_LIST.NPG_PAY);
+            string screen = Do("wait 0.5");
+            Assert.Contains("prompt  \"no recharge\"", screen);
+            Assert.False(Shown("ui_scene_shopmall_recharge"));
+
+            // The order as a pack button makes it: 60 diamonds, twice. Even with large orders allowed, this
+            // platform is no app store, so the order goes out at once, and its return opens the platform's payment.
+            GameSession.Server.Send("GM_RECHARGE_BUTTON_NOTIFY GM_Result {\"m_Result\":1,\"userData\":\"\"}");
+            Do("wait 0.5");
+            RechargeModel model = (RechargeModel)ModelManager.GetModelManager().GetModelByName(Model_Type.Model_Recharge);
+            model.DealChargeOrder(new chargeOrder { m_Cost = 6, m_Gettted = 60, m_count = 2 });
+            string log = GameSession.WaitFor(mark, "GM_CREATE_PAYMENT_RETURN");
+            Assert.Matches("GM_CreatePayment \\{\"orderid\":\"[0-9a-f-]{36}\",\"platform\":[0-9]+,\"channel\":\"win32\",\"appid\":123456,\"gold\":120,\"roleid\":5001", log);
+            Do("wait 0.5");
+            Assert.False(Shown("ui_scene_shopmall_rechargeOrder"));
+            Assert.Equal(0, FTPlayerLocal.roleInfo.m_money);
+
+            SetMoney(120);
             SetMoney(0);
         }
 
