@@ -170,6 +170,47 @@ namespace FallenTitan.Tests.Game
         }
 
         [Fact]
+        public void MallCountDialog_PaysWithBoundGoldFirstAndGoldForTheRest()
+        {
+            SetMoney(1000);
+            GameSession.Server.Send("GM_NOTIFY_CHANGE_int32 GM_Commonint32ChangeNotify {\"property\":17,\"value\":100}");
+            Assert.True(TestSetup.RunUntil(() => FTPlayerLocal.roleInfo.m_score == 100, 5));
+            UIMain.getInstance().notifyButtonClick(SYSTEM_UNLOCK_LIST.NPG_MARKET);
+            Assert.True(TestSetup.RunUntil(() => Shown("table/0000000001/102"), 5));
+
+            // Goods 102 (not bound-only) cost 150: 100 of bound gold, 50 of gold; two cost 300: 100 and 200.
+            string screen = Do("click 0000000001/102");
+            Assert.Contains("binding/Label  \"100\"", screen);
+            Assert.Contains("gold/Label  \"50\"", screen);
+            screen = Do("click Button (right)");
+            Assert.Contains("goods/sum_price  \"300\"", screen);
+            Assert.Contains("binding/Label  \"100\"", screen);
+            Assert.Contains("gold/Label  \"200\"", screen);
+
+            int mark = GameSession.Mark;
+            Do("click Image Button cancel", "click return");
+            Assert.DoesNotContain("GM_REQUEST_BUY", GameSession.Since(mark));
+            Assert.False(Shown("ui_scene_shopmall_ui"));
+            GameSession.Server.Send("GM_NOTIFY_CHANGE_int32 GM_Commonint32ChangeNotify {\"property\":17,\"value\":0}");
+            SetMoney(0);
+        }
+
+        [Fact]
+        public void NpcShopResults_ShowTheirOwnRefusals()
+        {
+            // The server refuses a purchase for want of gold (NPC_Result 11), a sale for want of the item
+            // (ModuleResult 6): prompts; a purchase into a full bag (ModuleResult 3): a dialog.
+            GameSession.Server.Send("SM_GS_SEND_NPC_BUY_RETURN_TO_CLIENT GM_NpcShopReturn {\"m_result\":11}");
+            Assert.True(TestSetup.RunUntil(() => Do().Contains("prompt  \"NPC_Result.NPC_NO_Gold\""), 5));
+            GameSession.Server.Send("SM_GS_SEND_NPC_SELL_RETURN_TO_CLIENT GM_NpcShopReturn {\"m_result\":6}");
+            Assert.True(TestSetup.RunUntil(() => Do().Contains("prompt  \"ModuleResult.E_NOENOUGH_OBJ\""), 5));
+            GameSession.Server.Send("SM_GS_SEND_NPC_BUY_RETURN_TO_CLIENT GM_NpcShopReturn {\"m_result\":3}");
+            Assert.True(TestSetup.RunUntil(() => Do().Contains("npc_shop_buy_result 12"), 5));
+            Do("click Image Button ok");
+            Assert.DoesNotContain("npc_shop_buy_result 12", Do());
+        }
+
+        [Fact]
         public void MallVipTab_ShowsTheRolesVipLevelAndTheWayToTheNext_AndEachLevelsDescription()
         {
             UIMain.getInstance().notifyButtonClick(SYSTEM_UNLOCK_LIST.NPG_MARKET);
