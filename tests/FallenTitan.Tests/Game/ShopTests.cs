@@ -40,6 +40,13 @@ namespace FallenTitan.Tests.Game
                 ",\"m_Count\":" + t.GetProperty("Count").GetValue(held);
         }
 
+        // The auction house: the main screen's hall button, then its auction entry.
+        static void OpenAuction()
+        {
+            Do("click right_menu_1", "click hall_31");
+            Assert.True(TestSetup.RunUntil(() => Shown("ui_scene_auction_ui/Camera/Panel/Button (close)"), 5), "no auction window");
+        }
+
         static bool Shown(string path)
         {
             return Commands.Find(path) != null;
@@ -49,7 +56,7 @@ namespace FallenTitan.Tests.Game
         public void AuctionHouse_ListsTheLotsOfAKind_RefusesTooLittleMoney_AndBuysALot()
         {
             int mark = GameSession.Mark;
-            UIMain.getInstance().notifyButtonClick(SYSTEM_UNLOCK_LIST.NPG_AUCTION);
+            OpenAuction();
             string log = GameSession.WaitFor(mark, "GM_AUCTION_QUERY_PAGE_RETURN");
             Assert.Contains("GM_AuctionQueryKinds {\"kinds\":[60]", log);
             Assert.Contains("GM_AcutionQueryPage {\"page\":1", log);
@@ -90,8 +97,7 @@ namespace FallenTitan.Tests.Game
             string held = LastMaterialGrid(out grid);
             string place = ",\"m_PackID\":11,\"m_Grid\":" + grid;
             GameSession.Server.Send("GM_PACK_NOTIFY GMObject {\"m_GMID\":8001,\"m_TypeID\":4000001,\"m_Count\":5" + place + "}");
-            UIMain.getInstance().notifyButtonClick(SYSTEM_UNLOCK_LIST.NPG_AUCTION);
-            Assert.True(TestSetup.RunUntil(() => Shown("Checkbox (ground)"), 5));
+            OpenAuction();
             int mark = GameSession.Mark;
             Do("click Checkbox (ground)");
             GameSession.WaitFor(mark, "GM_AUCTION_REQUEST_MINE_RETURN");
@@ -137,10 +143,10 @@ namespace FallenTitan.Tests.Game
         public void Mall_ListsTheHotGoods_BuysTheChosenCount_AndShowsTheNewGold()
         {
             SetMoney(1000);
-            int mark = GameSession.Mark;
-            UIMain.getInstance().notifyButtonClick(SYSTEM_UNLOCK_LIST.NPG_MARKET);
-            string log = GameSession.WaitFor(mark, "GM_REQUEST_SHOPLIST_RETURN");
-            Assert.Contains("GM_RequestList {\"m_roleid\":5001,\"m_kindID\":12,\"m_start\":0,\"m_listcount\":20}", log);
+            Do("click right_menu_3");
+            // The model keeps a kind's goods: the first showing of the hot kind in this game asked for them.
+            Assert.True(TestSetup.RunUntil(() => Shown("table/0000000001/102"), 5), "no hot goods");
+            Assert.Contains("GM_RequestList {\"m_roleid\":5001,\"m_kindID\":12,\"m_start\":0,\"m_listcount\":20}", GameSession.Since(0));
             string screen = Do("wait 0.5");
             Assert.Contains("Health Potion\"", screen);
             Assert.Contains("0000000001/money/Label  \"150\"", screen);
@@ -152,9 +158,9 @@ namespace FallenTitan.Tests.Game
             screen = Do("click Button (right)");
             Assert.Contains("goods/num  \"2\"", screen);
             Assert.Contains("goods/sum_price  \"120\"", screen);
-            mark = GameSession.Mark;
+            int mark = GameSession.Mark;
             Do("click Image Button ok");
-            log = GameSession.WaitFor(mark, "GM_PACK_NOTIFY");
+            string log = GameSession.WaitFor(mark, "GM_PACK_NOTIFY");
             Assert.Contains("GM_Buy {\"m_roleID\":5001,\"m_buy\":[{\"exchangeobject\":0,\"id\":101,\"mount\":2,\"kindid\":12", log);
             screen = Do("wait 0.5");
             Assert.Contains("money/gold  \"880\"", screen);
@@ -175,7 +181,7 @@ namespace FallenTitan.Tests.Game
             SetMoney(1000);
             GameSession.Server.Send("GM_NOTIFY_CHANGE_int32 GM_Commonint32ChangeNotify {\"property\":17,\"value\":100}");
             Assert.True(TestSetup.RunUntil(() => FTPlayerLocal.roleInfo.m_score == 100, 5));
-            UIMain.getInstance().notifyButtonClick(SYSTEM_UNLOCK_LIST.NPG_MARKET);
+            Do("click right_menu_3");
             Assert.True(TestSetup.RunUntil(() => Shown("table/0000000001/102"), 5));
 
             // Goods 102 (not bound-only) cost 150: 100 of bound gold, 50 of gold; two cost 300: 100 and 200.
@@ -213,7 +219,7 @@ namespace FallenTitan.Tests.Game
         [Fact]
         public void MallVipTab_ShowsTheRolesVipLevelAndTheWayToTheNext_AndEachLevelsDescription()
         {
-            UIMain.getInstance().notifyButtonClick(SYSTEM_UNLOCK_LIST.NPG_MARKET);
+            Do("click right_menu_3");
             // The hot goods first (asked, or shown from what the model keeps).
             Assert.True(TestSetup.RunUntil(() => Shown("table/0000000000/name"), 5));
             int mark = GameSession.Mark;
@@ -233,12 +239,17 @@ namespace FallenTitan.Tests.Game
         [Fact]
         public void Recharge_IsSwitchedOff_AndAPaymentOrderPaysNothingUntilTheServerSays()
         {
-            // EffectFilter.hasRecharge is false: the pay button only prompts, and no window opens.
+            // EffectFilter.hasRecharge is false: the auction's "too little gold" dialog takes the player on to
+            // recharge, which only prompts; no recharge window opens and the auction stays.
+            SetMoney(0);
+            OpenAuction();
+            Assert.True(TestSetup.RunUntil(() => Shown("00000000/Table/0/Button (buy)"), 5));
             int mark = GameSession.Mark;
-            UIMain.getInstance().notifyButtonClick(SYSTEM_UNLOCK_LIST.NPG_PAY);
-            string screen = Do("wait 0.5");
+            string screen = Do("click 00000000/Table/0/Button (buy)", "click Image Button ok");
             Assert.Contains("prompt  \"no recharge\"", screen);
             Assert.False(Shown("ui_scene_shopmall_recharge"));
+            Do("click Button (close)");
+            Assert.False(Shown("ui_scene_auction_ui"));
 
             // The order as a pack button makes it: 60 diamonds, twice. Even with large orders allowed, this
             // platform is no app store, so the order goes out at once, and its return opens the platform's payment.
@@ -252,6 +263,7 @@ namespace FallenTitan.Tests.Game
             Assert.False(Shown("ui_scene_shopmall_rechargeOrder"));
             Assert.Equal(0, FTPlayerLocal.roleInfo.m_money);
 
+            // The diamonds change when the server says so.
             SetMoney(120);
             SetMoney(0);
         }
