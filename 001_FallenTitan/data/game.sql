@@ -182,9 +182,6 @@ INSERT INTO type_object (id, name, usedlevel, actobject, kind, subkind, color, w
  (4000004, 'Mana Potion', 1, 0, 3, 31, 1, 1, 99, 0, 0, 0, 12, 'potion_mp', 3, 0, 'Restores mana.', '', 0, 0, ''),
  (4000005, 'Town Scroll', 1, 0, 3, 32, 2, 1, 99, 0, 0, 0, 50, 'scroll_town', 10, 0, 'Returns to the city.', '', 0, 0, '');
 
--- The consumables shopkeeper (NPCShop_Model opens the bag's shop on npc 1105012 with shop type 4).
-INSERT INTO type_npcshop (npcid, shoptype) VALUES (1105012, 4), (1106011, 4);
-
 -- VIP levels (VIP_UI.TotalExp reads the row of the next level, so ids run to 11): totalexp is what reaching the
 -- level takes.
 INSERT INTO type_vip (id, viplevel, exp, totalexp) VALUES

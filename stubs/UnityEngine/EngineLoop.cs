@@ -271,8 +271,10 @@ namespace UnityEngine
                 foreach (Component c in g.m_components)
                 {
                     c.m_destroyed = true;
+                    // A reference test: the component already counts as destroyed (== null), and its coroutines and
+                    // invokes must still stop.
                     MonoBehaviour mb = c as MonoBehaviour;
-                    if (mb != null)
+                    if ((object)mb != null)
                     {
                         Forget(mb);
                     }

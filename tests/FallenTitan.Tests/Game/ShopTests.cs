@@ -269,13 +269,46 @@ namespace FallenTitan.Tests.Game
         }
 
         [Fact]
-        public void NpcShop_ListsTheGoodsByTab_BuysTheChosenCount_AndBuysBackASoldItem()
+        public void VipVendingMachine_ShowsItsGoodsAndRecord_RefusesANonVip_AndSpinsForAVip()
         {
             int mark = GameSession.Mark;
-            NPCShop_Model model = (NPCShop_Model)ModelManager.GetModelManager().GetModelByName(Model_Type.Model_NpcShop);
-            model.OpenNpcConsumeShop();
+            Do("tap 1105017");
+            GameSession.WaitFor(mark, "GM_OPEN_VIPVENDOR_RETURN");
+            string screen = Do("wait 0.5");
+            Assert.Contains("rest/Label  \"vip_machine 1  3\"", screen);
+            Assert.Contains("table/item0/record  \"Fire Book * 1\"", screen);
+            Assert.Contains("table/item1/record  \"Health Potion * 2\"", screen);
+
+            // Not a VIP: the game's own prompt, and no spin is asked for.
+            mark = GameSession.Mark;
+            screen = Do("click button_start");
+            Assert.Contains("prompt  \"vip_machine 3\"", screen);
+            Assert.DoesNotContain("GM_USE_VIPVENDOR_REQUEST", GameSession.Since(mark));
+
+            // The server says the role is a VIP (the same goods): a spin is asked for, and the tries left drop by one.
+            GameSession.Server.Send("GM_OPEN_VIPVENDOR_RETURN GM_VIPVendorOpen {\"isVIP\":1,\"coin\":3,\"record_count\":0,\"record\":[],\"object\":[{\"objectid\":4000003,\"count\":2},{\"objectid\":4000004,\"count\":3}," +
+                "{\"objectid\":4000001,\"count\":1},{\"objectid\":4000005,\"count\":1}]}");
+            Do("wait 0.5");
+            Do("click button_start");
+            GameSession.WaitFor(mark, "GM_USE_VIPVENDOR_RETURN");
+            screen = Do("wait 0.5");
+            Assert.Contains("rest/Label  \"vip_machine 1  2\"", screen);
+            Assert.Contains("prompt  \"vip_machine_tips 1\"", screen);
+
+            Do("click button_return");
+            Assert.False(Shown("ui_scene_vip_machine_ui"));
+        }
+
+        [Fact]
+        public void NpcShop_ListsTheGoodsByTab_BuysTheChosenCount_AndBuysBackASoldItem()
+        {
+            // The grocer's dialog: its store button opens the bag and the grocer's shop (type_npcshop: shop type 1).
+            int mark = GameSession.Mark;
+            Do("tap 1105012");
+            Assert.True(TestSetup.RunUntil(() => Shown("Panel-Store-btn/btn-weapon"), 5), "no dialog");
+            Do("click btn-weapon");
             string log = GameSession.WaitFor(mark, "SM_SEND_NPC_OBJECTLIST_DATA_TO_CLIENT");
-            Assert.Contains("GM_NpcShopOLRequest {\"npcid\":1105012,\"shoptype\":4}", log);
+            Assert.Contains("GM_NpcShopOLRequest {\"npcid\":1105012,\"shoptype\":1}", log);
             string screen = Do("wait 0.5");
             Assert.Contains("item0/label_name  \"[FFFFFF]Health Potion[-]\"", screen);
             Assert.Contains("item1/label_price  \"12\"", screen);
@@ -305,6 +338,10 @@ namespace FallenTitan.Tests.Game
 
             Do("click button_return");
             Assert.False(Shown("ui_scene_NPC_Shop_ui"));
+            // The bag that the store button opened under the shop (its close button is the bag window's own).
+            ZalveFen.GTWindowManager.closeWindow(GameObject.Find("ui_scene_role_info_BAG"));
+            Do("wait 0.5");
+            Assert.False(Shown("ui_scene_role_info_BAG"));
         }
     }
 }
