@@ -180,6 +180,7 @@ namespace UnityEngine
         internal int m_readyFrame;
         internal float m_readyTime;
         internal Func<bool> m_until;
+        internal Coroutine m_waitingOn;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
         {
@@ -205,7 +206,8 @@ namespace UnityEngine
             return m_until == null || m_until();
         }
 
-        /// <summary>Runs the routine to its next yield and records what it waits for.</summary>
+        /// <summary>Runs the routine to its next yield and records what it waits for. As in Unity, a routine that
+        /// waits for another one goes on at once when that one ends (or has ended already).</summary>
         internal void Step()
         {
             object current;
@@ -214,6 +216,7 @@ namespace UnityEngine
                 if (!m_routine.MoveNext())
                 {
                     m_done = true;
+                    EngineLoop.ResumeWaiters(this);
                     return;
                 }
                 current = m_routine.Current;
@@ -226,6 +229,7 @@ namespace UnityEngine
             }
             m_endOfFrame = false;
             m_until = null;
+            m_waitingOn = null;
             m_readyTime = 0f;
             m_readyFrame = Time.frameCount + 1;
             if (current is WaitForSeconds)
@@ -237,18 +241,18 @@ namespace UnityEngine
                 m_endOfFrame = true;
                 m_readyFrame = Time.frameCount;
             }
-            else if (current is Coroutine)
+            else if (current is Coroutine || current is IEnumerator)
             {
-                Coroutine inner = (Coroutine)current;
-                m_until = () => inner.m_done;
-                m_readyFrame = Time.frameCount;
-            }
-            else if (current is IEnumerator)
-            {
-                Coroutine inner = m_owner.StartCoroutine((IEnumerator)current);
+                Coroutine inner = current as Coroutine ?? m_owner.StartCoroutine((IEnumerator)current);
                 if (inner != null)
                 {
+                    if (inner.m_done)
+                    {
+                        Step();
+                        return;
+                    }
                     m_until = () => inner.m_done;
+                    m_waitingOn = inner;
                     m_readyFrame = Time.frameCount;
                 }
             }

@@ -327,6 +327,18 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>The routines that wait for one that has just ended go on now.</summary>
+        internal static void ResumeWaiters(Coroutine ended)
+        {
+            foreach (Coroutine c in s_coroutines.ToArray())
+            {
+                if (c.m_waitingOn == ended && !c.m_done)
+                {
+                    c.Step();
+                }
+            }
+        }
+
         internal static void StopCoroutines(MonoBehaviour owner, Predicate<Coroutine> match)
         {
             foreach (Coroutine c in s_coroutines.ToArray())
@@ -637,6 +649,7 @@ namespace UnityEngine
             dst.layer = src.layer;
             dst.tag = src.tag;
             dst.m_placeholder = src.m_placeholder;
+            dst.m_complete = src.m_complete;
             map[src] = dst;
             map[src.transform] = dst.transform;
             if (parent != null)

@@ -222,6 +222,9 @@ namespace UnityEngine
         /// <summary>Blank stand-in for missing art: missing children and components appear on first lookup.</summary>
         internal bool m_placeholder;
 
+        /// <summary>Its children are all listed (prefab "complete=true"): a missing child is not made blank.</summary>
+        internal bool m_complete;
+
         /// <summary>A loaded asset (prefab template): never active in the scene, never found by Find.</summary>
         internal bool m_asset;
 

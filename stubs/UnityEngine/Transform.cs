@@ -198,7 +198,7 @@ namespace UnityEngine
                 }
                 if (next == null)
                 {
-                    if (!(placeholder || t.gameObject.m_placeholder) || part == ".." || t.gameObject.m_destroyed)
+                    if (!(placeholder || t.gameObject.m_placeholder) || part == ".." || t.gameObject.m_destroyed || t.gameObject.m_complete)
                     {
                         return null;
                     }
