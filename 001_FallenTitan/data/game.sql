@@ -126,6 +126,102 @@ INSERT INTO type_systemfunction (id, name, parentid, gradeposition, gradetier) V
 -- ==== end of items ====
 
 -- ==== growth: the rows that the jobs of rules/growth.rules read ====
+-- Items of the growth jobs (ids of their own: equipment 31000xx, gems 32000xx, materials 33000xx, pets 34000xx; the
+-- drawing's materials 13990000xx, since uiEvent_Inherit takes an id under 1100000000 for equipment). kind 10 is
+-- equipment (UI_Smithy_Common.IsEquip), subkind 73 a gem (GemstoneListWindow), subkind 87 an upgrade stone (UI_Promote).
+-- The role's bags hold them (GM_PACK_REQUEST in rules/growth.rules).
+INSERT INTO type_object (id, name, usedlevel, kind, subkind, color, stacklimit, objecticon, describe) VALUES
+ (3100001, 'Iron Sword', 1, 10, 1, 2, 1, 'sword.png', 'A plain sword'),
+ (3100002, 'Leather Coat', 1, 10, 2, 2, 1, 'coat.png', 'A plain coat'),
+ (3100003, 'Old Sword', 1, 10, 1, 1, 1, 'old_sword.png', 'A worn sword'),
+ (3100011, 'Flame Sword', 1, 10, 1, 4, 1, 'flame_sword.png', 'Composed from an old sword and fire crystals'),
+ (3100012, 'Storm Blade', 10, 10, 1, 4, 1, 'storm_blade.png', 'Composed from storm crystals'),
+ (3100021, 'Heir Sword', 1, 10, 1, 3, 1, 'heir_sword.png', 'Crafted from a drawing'),
+ (3200001, 'Ruby', 1, 5, 73, 2, 99, 'ruby.png', 'A gem of attack'),
+ (3200002, 'Sapphire', 1, 5, 73, 2, 99, 'sapphire.png', 'A gem of defence'),
+ (3200003, 'Emerald', 1, 5, 73, 2, 99, 'emerald.png', 'A gem of life'),
+ (3200011, 'Great Ruby', 1, 5, 73, 3, 99, 'great_ruby.png', 'A gem of attack'),
+ (3300001, 'Fire Crystal', 1, 6, 1, 2, 99, 'fire_crystal.png', 'A compose material'),
+ (3300002, 'Storm Crystal', 1, 6, 1, 3, 99, 'storm_crystal.png', 'A compose material'),
+ (3300011, 'Engine Stone', 1, 5, 87, 2, 99, 'engine_stone.png', 'Feeds an equipment upgrade'),
+ (1307830001, 'Reinforce Stone', 1, 5, 88, 2, 99, 'reinforce_stone.png', 'Reinforces an attribute'),
+ (1399000001, 'Ancient Iron', 1, 6, 2, 2, 99, 'ancient_iron.png', 'A drawing material'),
+ (1399000002, 'Spirit Dust', 1, 6, 2, 3, 99, 'spirit_dust.png', 'A drawing material'),
+ (3400001, 'Fire Fox', 1, 7, 1, 3, 1, 'fire_fox.png', 'A pet'),
+ (3400002, 'Stone Turtle', 1, 7, 1, 2, 1, 'stone_turtle.png', 'A pet');
+
+-- The equipment's place, grade and base attributes (Smithy_LocalTable).
+INSERT INTO type_equip (id, profession, equipplace, equiptype, equipvariety, equipgrade, inlaycount, phyattack, phydefense) VALUES
+ (3100001, 0, 0, 0, 0, 1, 5, 20, 0), (3100002, 0, 1, 0, 0, 1, 5, 0, 15), (3100003, 0, 0, 0, 0, 1, 5, 10, 0),
+ (3100011, 0, 0, 0, 0, 2, 5, 40, 0), (3100012, 0, 0, 0, 0, 2, 5, 60, 0), (3100021, 0, 0, 0, 0, 2, 5, 30, 0);
+
+-- Equipment upgrade (UI_Promote): the experience that a fed item gives, the experience of each upgrade level
+-- (exp: this level, totalexp: up to its end), and the attributes that a level adds (ratio of the base values).
+INSERT INTO type_objectexp (id, equipexp) VALUES (3100003, 60), (3300011, 40);
+INSERT INTO type_intensifyexp (intensifylevel, totalexp, exp, level) VALUES
+ (1, 100, 100, 1), (2, 300, 200, 2), (3, 600, 300, 3), (4, 1000, 400, 4), (5, 1500, 500, 5);
+INSERT INTO type_intensifypropertyratio (intensifytype, intensifylevel, equipgrade, propertyratio) VALUES
+ (0, 0, 1, 0), (0, 1, 1, 0.5), (0, 2, 1, 1.0), (0, 3, 1, 1.5);
+INSERT INTO type_intensifyproperty (id, levelregion, intensifytype, equipplace, profession, hp, mp, strength, intellect, stamina, spirit, phyattack, magattack, phydefense, magdefense, hit, attspeed) VALUES
+ (1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 20, 0, 0, 0, 0, 0), (2, 0, 0, 1, 0, 40, 0, 0, 0, 0, 0, 0, 0, 10, 0, 0, 0);
+
+-- Attribute reinforce (UI_PropertyReinforce): by level, profession and attribute (FightAttribute), its value; the
+-- next level's row gives the success rate and the reinforce stones it costs.
+INSERT INTO type_updateproperty (updatelevel, profession, propertyindex, valuetype, propertyvalue, updateratio, updatestone) VALUES
+ (0, 0, 1, 0, 0, 1.0, 0), (1, 0, 1, 0, 50, 0.9, 2), (2, 0, 1, 0, 100, 0.8, 3), (3, 0, 1, 0, 150, 0.7, 4),
+ (0, 0, 7, 0, 0, 1.0, 0), (1, 0, 7, 0, 5, 0.9, 3), (2, 0, 7, 0, 10, 0.8, 4), (3, 0, 7, 0, 15, 0.7, 5);
+
+-- Equipment compose (EquipComposeManager): what the profession can compose, from what, at which level and cost.
+INSERT INTO type_objectcompose (profession, objectid, composelevel, cost_silver) VALUES
+ (0, 3100011, 1, 0), (0, 3100012, 10, 5000);
+INSERT INTO type_objectcomposedetail (objectid, detailid, detailnum) VALUES
+ (3100011, 3100003, 1), (3100011, 3300001, 3), (3100012, 3300002, 4);
+
+-- Gems (GemstoneSet): rank and kind, the attribute each adds, and what composing a rank takes (gempro: success in
+-- hundredths of a per cent, by the number of gems put in).
+INSERT INTO type_gem (id, gemcolor, gemtype, gemrank, colortype, gemicon, composedgemid) VALUES
+ (3200001, 0, 1, 1, 0, 'ruby.png', 3200011), (3200002, 3, 2, 1, 3, 'sapphire.png', 0),
+ (3200003, 1, 3, 1, 1, 'emerald.png', 0), (3200011, 0, 1, 2, 0, 'great_ruby.png', 0);
+INSERT INTO type_gemappend (id, objectid, propertytype, propertyindex, propertyvalue, valuetype) VALUES
+ (1, 3200001, 0, 7, 10, 0), (2, 3200002, 0, 10, 8, 0), (3, 3200003, 0, 1, 50, 0), (4, 3200011, 0, 7, 25, 0);
+INSERT INTO type_gemcompose (id, gemrank, composeid, gemnumber, gempro, costsilver, costgold) VALUES
+ (1, 1, 2, 2, 2500, 100, 0), (2, 1, 2, 3, 5000, 150, 0), (3, 1, 2, 4, 7500, 200, 0), (4, 1, 2, 5, 10000, 250, 0);
+
+-- Skills of the warrior (profession 0; Skill_Model, PlayerSkillManager): skilltype 0 the main skills by their place,
+-- 1 the passive ones under their main skill (parentid); upgradelevel is the role level a skill needs.
+INSERT INTO type_skill (id, description, profession, skillaction, skillpos, cdtime, skilltype, skillname, upgradelevel, skillcostcount, parentid) VALUES
+ (11002, 'Cuts the foes in front', 0, 'CC_None', 0, 2, 0, 'Slash', 1, 1, -1),
+ (11004, 'Spins with the blade', 0, 'CC_None', 1, 6, 0, 'Whirlwind', 5, 2, -1),
+ (11102, 'Slash cuts deeper', 0, 'CC_None', 0, 0, 1, 'Sharp Edge', 1, 1, 11002),
+ (11103, 'Slash knocks down', 0, 'CC_None', 0, 0, 1, 'Heavy Hand', 3, 1, 11002),
+ (34101, 'Breathes fire', -1, 'CC_None', 0, 0, 2, 'Fire Breath', 1, 0, -1),
+ (34102, 'Hides in its shell', -1, 'CC_None', 0, 0, 2, 'Shell', 1, 0, -1);
+
+-- Pets (UI_event_pet): the attributes and the prestige a level takes, by pet and level; its kind; its skills.
+INSERT INTO type_pet (id, pettype, level, prestige, hp, mp, strength, intellect, stamina, spirit, phyattack, magattack, phydefense, magdefense, indattack) VALUES
+ (3400001, 1, 1, 10, 100, 20, 5, 5, 5, 5, 20, 10, 8, 8, 0), (3400001, 1, 2, 20, 150, 30, 7, 7, 7, 7, 30, 15, 12, 12, 0),
+ (3400001, 1, 3, 40, 200, 40, 9, 9, 9, 9, 40, 20, 16, 16, 0),
+ (3400002, 2, 1, 10, 200, 10, 3, 3, 8, 3, 10, 5, 20, 20, 0), (3400002, 2, 2, 20, 300, 15, 4, 4, 10, 4, 15, 8, 30, 30, 0);
+CREATE TABLE type_petproperty (pettype INTEGER);
+INSERT INTO type_petproperty (pettype) VALUES (1), (2);
+INSERT INTO type_petskill (petid, petskillid, description, skillname) VALUES
+ (3400001, 34101, 'Breathes fire', 'Fire Breath'), (3400002, 34102, 'Hides in its shell', 'Shell');
+
+-- Job change (JobChangeUIEvent): one row a profession, in the order of its id (the window indexes the rows by it):
+-- the short description, the name, the cost shown and the long description.
+INSERT INTO type_jobchange (id, job_tye, job_change_type, job_chianese, money, job_desc_detail) VALUES
+ (0, 0, 'A fighter of the front line', 'Warrior', 0, 'Sword and shield'),
+ (1, 1, 'A caster of the elements', 'Mage', 0, 'Staff and spell'),
+ (2, 2, 'A hunter from afar', 'Archer', 0, 'Bow and arrow'),
+ (3, 3, 'A keeper of the light', 'Saint', 0, 'Mace and prayer'),
+ (4, 0, 'Strikes hard and stands firm', 'War God', 5000, 'The warrior who masters the blade'),
+ (5, 0, 'Trades defence for fury', 'Berserker', 6000, 'The warrior who fights in rage'),
+ (6, 1, 'Freezes the field', 'Frost Mage', 5000, 'The mage of ice'),
+ (7, 1, 'Burns the field', 'Flame Mage', 5000, 'The mage of fire'),
+ (8, 1, 'Calls the dead', 'Warlock', 5000, 'The mage of souls'),
+ (9, 2, 'Moves unseen', 'Ranger', 5000, 'The archer of the shadows'),
+ (10, 3, 'Shields the party', 'Holy Knight', 5000, 'The saint in armour'),
+ (11, 3, 'Strikes from the dark', 'Dark Knight', 5000, 'The saint who fell');
 -- ==== end of growth ====
 
 -- ==== pve: the rows that the jobs of rules/pve.rules read ====
