@@ -180,7 +180,8 @@ namespace UnityEngine
         internal int m_readyFrame;
         internal float m_readyTime;
         internal Func<bool> m_until;
-        internal Coroutine m_waitingOn;
+        /// <summary>The coroutine that yielded this one: it goes on as soon as this one ends, in the same frame.</summary>
+        internal Coroutine m_waiter;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
         {
@@ -206,8 +207,17 @@ namespace UnityEngine
             return m_until == null || m_until();
         }
 
-        /// <summary>Runs the routine to its next yield and records what it waits for. As in Unity, a routine that
-        /// waits for another one goes on at once when that one ends (or has ended already).</summary>
+        private void ResumeWaiter()
+        {
+            Coroutine waiter = m_waiter;
+            m_waiter = null;
+            if (waiter != null && waiter.m_until != null && !waiter.m_done && !waiter.m_endOfFrame && waiter.m_until())
+            {
+                waiter.Step();
+            }
+        }
+
+        /// <summary>Runs the routine to its next yield and records what it waits for.</summary>
         internal void Step()
         {
             object current;
@@ -216,7 +226,7 @@ namespace UnityEngine
                 if (!m_routine.MoveNext())
                 {
                     m_done = true;
-                    EngineLoop.ResumeWaiters(this);
+                    ResumeWaiter();
                     return;
                 }
                 current = m_routine.Current;
@@ -225,11 +235,11 @@ namespace UnityEngine
             {
                 m_done = true;
                 Debug.LogException(e);
+                ResumeWaiter();
                 return;
             }
             m_endOfFrame = false;
             m_until = null;
-            m_waitingOn = null;
             m_readyTime = 0f;
             m_readyFrame = Time.frameCount + 1;
             if (current is WaitForSeconds)
@@ -241,19 +251,21 @@ namespace UnityEngine
                 m_endOfFrame = true;
                 m_readyFrame = Time.frameCount;
             }
-            else if (current is Coroutine || current is IEnumerator)
+            else if (current is Coroutine)
             {
-                Coroutine inner = current as Coroutine ?? m_owner.StartCoroutine((IEnumerator)current);
+                Coroutine inner = (Coroutine)current;
+                m_until = () => inner.m_done;
+                m_readyFrame = Time.frameCount;
+                inner.m_waiter = this;
+            }
+            else if (current is IEnumerator)
+            {
+                Coroutine inner = m_owner.StartCoroutine((IEnumerator)current);
                 if (inner != null)
                 {
-                    if (inner.m_done)
-                    {
-                        Step();
-                        return;
-                    }
                     m_until = () => inner.m_done;
-                    m_waitingOn = inner;
                     m_readyFrame = Time.frameCount;
+                    inner.m_waiter = this;
                 }
             }
             else if (current is WWW)

@@ -328,18 +328,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>The routines that wait for one that has just ended go on now.</summary>
-        internal static void ResumeWaiters(Coroutine ended)
-        {
-            foreach (Coroutine c in s_coroutines.ToArray())
-            {
-                if (c.m_waitingOn == ended && !c.m_done)
-                {
-                    c.Step();
-                }
-            }
-        }
-
         internal static void StopCoroutines(MonoBehaviour owner, Predicate<Coroutine> match)
         {
             foreach (Coroutine c in s_coroutines.ToArray())
