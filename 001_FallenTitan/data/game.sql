@@ -150,16 +150,17 @@ INSERT INTO type_npcshop (npcid, shoptype) VALUES (1105018, 2), (1105012, 1);
 -- equipment (UI_Smithy_Common.IsEquip), subkind 73 a gem (GemstoneListWindow), subkind 87 an upgrade stone (UI_Promote).
 -- The role's bags hold them (GM_PACK_REQUEST in rules/growth.rules).
 INSERT INTO type_object (id, name, usedlevel, kind, subkind, color, stacklimit, objecticon, describe) VALUES
- (3100001, 'Iron Sword', 1, 10, 1, 2, 1, 'sword.png', 'A plain sword'),
- (3100002, 'Leather Coat', 1, 10, 2, 2, 1, 'coat.png', 'A plain coat'),
- (3100003, 'Old Sword', 1, 10, 1, 1, 1, 'old_sword.png', 'A worn sword'),
- (3100011, 'Flame Sword', 1, 10, 1, 4, 1, 'flame_sword.png', 'Composed from an old sword and fire crystals'),
+ (3100001, 'Knight Mail', 1, 10, 2, 2, 1, 'knight_mail.png', 'A plain mail'),
+ (3100002, 'Knight Greaves', 1, 10, 3, 2, 1, 'knight_greaves.png', 'Plain greaves'),
+ (3100003, 'Rusty Blade', 1, 10, 1, 1, 1, 'rusty_blade.png', 'A worn blade'),
+ (3100011, 'Flame Sword', 1, 10, 1, 4, 1, 'flame_sword.png', 'Composed from a rusty blade and fire crystals'),
  (3100012, 'Storm Blade', 10, 10, 1, 4, 1, 'storm_blade.png', 'Composed from storm crystals'),
+ (3100013, 'Frost Sword', 1, 10, 1, 4, 1, 'frost_sword.png', 'Composed from a fire crystal'),
  (3100021, 'Heir Sword', 1, 10, 1, 3, 1, 'heir_sword.png', 'Crafted from a drawing'),
- (3200001, 'Ruby', 1, 5, 73, 2, 99, 'ruby.png', 'A gem of attack'),
+ (3200001, 'Garnet', 1, 5, 73, 2, 99, 'garnet.png', 'A gem of attack'),
  (3200002, 'Sapphire', 1, 5, 73, 2, 99, 'sapphire.png', 'A gem of defence'),
  (3200003, 'Emerald', 1, 5, 73, 2, 99, 'emerald.png', 'A gem of life'),
- (3200011, 'Great Ruby', 1, 5, 73, 3, 99, 'great_ruby.png', 'A gem of attack'),
+ (3200011, 'Great Garnet', 1, 5, 73, 3, 99, 'great_garnet.png', 'A gem of attack'),
  (3300001, 'Fire Crystal', 1, 6, 1, 2, 99, 'fire_crystal.png', 'A compose material'),
  (3300002, 'Storm Crystal', 1, 6, 1, 3, 99, 'storm_crystal.png', 'A compose material'),
  (3300011, 'Engine Stone', 1, 5, 87, 2, 99, 'engine_stone.png', 'Feeds an equipment upgrade'),
@@ -171,8 +172,9 @@ INSERT INTO type_object (id, name, usedlevel, kind, subkind, color, stacklimit, 
 
 -- The equipment's place, grade and base attributes (Smithy_LocalTable).
 INSERT INTO type_equip (id, profession, equipplace, equiptype, equipvariety, equipgrade, inlaycount, phyattack, phydefense) VALUES
- (3100001, 0, 0, 0, 0, 1, 5, 20, 0), (3100002, 0, 1, 0, 0, 1, 5, 0, 15), (3100003, 0, 0, 0, 0, 1, 5, 10, 0),
- (3100011, 0, 0, 0, 0, 2, 5, 40, 0), (3100012, 0, 0, 0, 0, 2, 5, 60, 0), (3100021, 0, 0, 0, 0, 2, 5, 30, 0);
+ (3100001, 0, 1, 0, 0, 1, 5, 0, 15), (3100002, 0, 3, 0, 0, 1, 5, 0, 10), (3100003, 0, 0, 0, 0, 1, 5, 10, 0),
+ (3100011, 0, 0, 0, 0, 2, 5, 40, 0), (3100012, 0, 0, 0, 0, 2, 5, 60, 0), (3100013, 0, 0, 0, 0, 2, 5, 45, 0),
+ (3100021, 0, 0, 0, 0, 2, 5, 30, 0);
 
 -- Equipment upgrade (UI_Promote): the experience that a fed item gives, the experience of each upgrade level
 -- (exp: this level, totalexp: up to its end), and the attributes that a level adds (ratio of the base values).
@@ -190,17 +192,18 @@ INSERT INTO type_updateproperty (updatelevel, profession, propertyindex, valuety
  (0, 0, 1, 0, 0, 1.0, 0), (1, 0, 1, 0, 50, 0.9, 2), (2, 0, 1, 0, 100, 0.8, 3), (3, 0, 1, 0, 150, 0.7, 4),
  (0, 0, 7, 0, 0, 1.0, 0), (1, 0, 7, 0, 5, 0.9, 3), (2, 0, 7, 0, 10, 0.8, 4), (3, 0, 7, 0, 15, 0.7, 5);
 
--- Equipment compose (EquipComposeManager): what the profession can compose, from what, at which level and cost.
+-- Equipment compose (EquipComposeManager): what the profession can compose (the pink pieces, color 4), from what, at
+-- which role level and for how much silver.
 INSERT INTO type_objectcompose (profession, objectid, composelevel, cost_silver) VALUES
- (0, 3100011, 1, 0), (0, 3100012, 10, 5000);
+ (0, 3100011, 0, 0), (0, 3100013, 1, 800), (0, 3100012, 10, 5000);
 INSERT INTO type_objectcomposedetail (objectid, detailid, detailnum) VALUES
- (3100011, 3100003, 1), (3100011, 3300001, 3), (3100012, 3300002, 4);
+ (3100011, 3100003, 1), (3100011, 3300001, 3), (3100013, 3300001, 1), (3100012, 3300002, 4);
 
 -- Gems (GemstoneSet): rank and kind, the attribute each adds, and what composing a rank takes (gempro: success in
 -- hundredths of a per cent, by the number of gems put in).
 INSERT INTO type_gem (id, gemcolor, gemtype, gemrank, colortype, gemicon, composedgemid) VALUES
- (3200001, 0, 1, 1, 0, 'ruby.png', 3200011), (3200002, 3, 2, 1, 3, 'sapphire.png', 0),
- (3200003, 1, 3, 1, 1, 'emerald.png', 0), (3200011, 0, 1, 2, 0, 'great_ruby.png', 0);
+ (3200001, 0, 1, 1, 0, 'garnet.png', 3200011), (3200002, 3, 2, 1, 3, 'sapphire.png', 0),
+ (3200003, 1, 3, 1, 1, 'emerald.png', 0), (3200011, 0, 1, 2, 0, 'great_garnet.png', 0);
 INSERT INTO type_gemappend (id, objectid, propertytype, propertyindex, propertyvalue, valuetype) VALUES
  (1, 3200001, 0, 7, 10, 0), (2, 3200002, 0, 10, 8, 0), (3, 3200003, 0, 1, 50, 0), (4, 3200011, 0, 7, 25, 0);
 INSERT INTO type_gemcompose (id, gemrank, composeid, gemnumber, gempro, costsilver, costgold) VALUES
