@@ -226,10 +226,10 @@ INSERT INTO type_gemcompose (id, gemrank, composeid, gemnumber, gempro, costsilv
 -- passives of Cleave, one that the role's level allows and one that needs level 5 (upgradelevel). They stay off the
 -- battle bar's places (skillpos); the pets' skills (UI_event_pet joins type_petskill to type_skill) belong to no profession.
 INSERT INTO type_skill (id, description, profession, skillaction, skillpos, cdtime, skilltype, skillname, upgradelevel, skillcostcount, parentid) VALUES
- (100103, 'Cleave knocks down', 0, '', 9, 0, 1, 'Heavy hand', 1, 1, 100101),
- (100104, 'Cleave cuts twice', 0, '', 9, 0, 1, 'Double edge', 5, 2, 100101),
- (34101, 'Breathes fire', -1, '', 9, 0, 2, 'Fire Breath', 1, 0, -1),
- (34102, 'Hides in its shell', -1, '', 9, 0, 2, 'Shell', 1, 0, -1);
+ (100103, 'Cleave knocks down', 0, 'CC_None', 9, 0, 1, 'Heavy hand', 1, 1, 100101),
+ (100104, 'Cleave cuts twice', 0, 'CC_None', 9, 0, 1, 'Double edge', 5, 2, 100101),
+ (34101, 'Breathes fire', -1, 'CC_None', 9, 0, 2, 'Fire Breath', 1, 0, -1),
+ (34102, 'Hides in its shell', -1, 'CC_None', 9, 0, 2, 'Shell', 1, 0, -1);
 
 -- Pets (UI_event_pet): the attributes and the prestige a level takes, by pet and level; its kind; its skills.
 INSERT INTO type_pet (id, pettype, level, prestige, hp, mp, strength, intellect, stamina, spirit, phyattack, magattack, phydefense, magdefense, indattack) VALUES
