@@ -164,7 +164,8 @@ namespace UnityEngine
             return false;
         }
 
-        /// <summary>Finds a child by path "a/b/c" (inactive children too). Under a placeholder, a missing path is made blank.</summary>
+        /// <summary>Finds a child by path "a/b/c" (inactive children too). Under a placeholder, a missing path is made blank
+        /// (not under an object whose children are all listed).</summary>
         public Transform Find(string name)
         {
             if (name == null)
