@@ -640,6 +640,7 @@ namespace UnityEngine
             dst.layer = src.layer;
             dst.tag = src.tag;
             dst.m_placeholder = src.m_placeholder;
+            dst.m_complete = src.m_complete;
             map[src] = dst;
             map[src.transform] = dst.transform;
             if (parent != null)
