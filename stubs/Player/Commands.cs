@@ -185,7 +185,9 @@ namespace PlayerHost
 
         // ---- commands ----
 
-        /// <summary>Delivers a touch on the object as NGUI's UICamera does: OnPress(true), selection, OnPress(false), OnClick.</summary>
+        /// <summary>Delivers a touch on the object as NGUI's UICamera does: OnPress(true), selection, OnPress(false), OnClick.
+        /// The finger goes down and up on it, so the next frame reports the button released (as the game's
+        /// scene clears its "touch began on the UI" mark then).</summary>
         private static string Click(string spec)
         {
             if (spec.Length == 0)
@@ -205,6 +207,7 @@ namespace PlayerHost
             UICamera.currentTouch = touch;
             try
             {
+                UnityEngine.Input.SetMouseButton(true);
                 UICamera.Notify(go, "OnPress", true);
                 UICamera.selectedObject = go;
                 UICamera.Notify(go, "OnPress", false);
@@ -212,6 +215,7 @@ namespace PlayerHost
             }
             finally
             {
+                UnityEngine.Input.SetMouseButton(false);
                 UICamera.currentTouch = null;
             }
             return "clicked " + PathOf(go);

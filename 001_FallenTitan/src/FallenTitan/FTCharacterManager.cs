@@ -811,6 +811,8 @@ namespace FallenTitan
 
 				// Direction is flattened to XZ, so slopes do not tilt the player.
 				FTPlayerLocal.Instance().setDirection(new Vector3(direction.x, 0, direction.z));
+				// A walk by hand ends an auto-path: its NPC or dungeon is no longer sought.
+				FTPlayerLocal.Instance().stopFindPath();
 				FTPlayerLocal.Instance().toPos(newPos);
 			}
 		}

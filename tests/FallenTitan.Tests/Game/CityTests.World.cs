@@ -34,11 +34,21 @@ namespace FallenTitan.Tests.Game
             {
                 Vector3 from = PlayerPos;
                 Vector3 step = Flat(from, point) <= 3f ? point : from + (new Vector3(point.x - from.x, 0f, point.z - from.z)).normalized * 3f;
-                string tapped = Commands.Run(FormattableString.Invariant($"tap {step.x} {step.z}"));
-                Assert.True(tapped.StartsWith("tapped"), tapped + " player " + PlayerPos + " camera " + Camera.main.transform.position + " " + Camera.main.transform.eulerAngles);
+                Assert.StartsWith("tapped", Commands.Run(FormattableString.Invariant($"tap {step.x} {step.z}")));
                 Assert.True(TestSetup.RunUntil(() => Flat(PlayerPos, step) <= 1.2f && !FTPlayerLocal.Instance().isAutoFinding, 5),
-                    "the player did not walk to " + step + ", stands at " + PlayerPos);
+                    "the player did not walk to " + step + ", stands at " + PlayerPos + "; windows: " + OpenWindows());
             }
+        }
+
+        // The scene's windows (an open one above the main screen keeps taps from the scene).
+        static string OpenWindows()
+        {
+            List<string> names = new List<string>();
+            foreach (GTWindow window in FTSceneManager.GetManager().getMainScene().GetComponentsInChildren<GTWindow>())
+            {
+                names.Add(window.name + " (" + window.winLayer + ")");
+            }
+            return string.Join(", ", names);
         }
 
         static bool InScene(int id)
