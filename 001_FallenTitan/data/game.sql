@@ -179,6 +179,8 @@ INSERT INTO type_skill (id, description, profession, skillaction, skillpos, cdti
 -- ==== end of special ====
 
 -- ==== pvp: the rows that the jobs of rules/pvp.rules read ====
+-- The colosseum's banner (GM_QunpiSingleResult.objid: what the local player's row of the final ranking shows).
+INSERT INTO type_object (id, name, color, objecticon) VALUES (5300001, 'Arena Banner', 2, 'banner.png');
 -- ==== end of pvp ====
 
 -- ==== social: the rows that the jobs of rules/social.rules read ====
