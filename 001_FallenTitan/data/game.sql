@@ -155,9 +155,152 @@ INSERT INTO type_npcshop (npcid, shoptype) VALUES (1105018, 2), (1105012, 1);
 -- ==== end of world ====
 
 -- ==== items: the rows that the jobs of rules/items.rules read ====
+-- Item types (Local_Type_Object reads type_object by column name). kind (KIND_TYPE) 10 is equipment (subkind 0..46),
+-- 13 consumables (subkind 56 healing and 57 mana, the shortcut kinds; kind 13 is also the drug bottle), 12 fashion
+-- (subkind 49..55), 11 materials, 15 gems, 14 quest goods. Other areas refer to these ids: 2100xx equipment,
+-- 2200xx consumables, 2300xx special goods, 240001 the seal, 2500xx fashion, 2600xx materials and gems, 2700xx quest goods.
+INSERT INTO type_object (id, name, usedlevel, actobject, kind, subkind, color, weight, stacklimit, baglimit, picktype, gettype, buygold, objecticon, sellgold, candecompose, describe, useremark, reserve1, reserve2, validtime) VALUES
+ (210001, 'Iron Sword', 1, 0, 10, 0, 2, 1, 1, 0, 0, 1, 200, '210001', 50, 0, 'A plain iron sword.', '', 0, 0, ''),
+ (210002, 'Leather Helm', 1, 0, 10, 8, 1, 1, 1, 0, 1, 1, 120, '210002', 30, 0, 'A helm of boiled leather.', '', 0, 0, ''),
+ (210003, 'Bronze Ring', 5, 0, 10, 20, 3, 1, 1, 0, 0, 1, 300, '210003', 80, 0, 'A ring with a sealed power.', '', 0, 0, ''),
+ (210004, 'Old Sword', 1, 0, 10, 0, 1, 1, 1, 0, 0, 1, 100, '210004', 20, 0, 'A worn sword.', '', 0, 0, ''),
+ (210005, 'Old Boots', 1, 0, 10, 14, 1, 1, 1, 0, 0, 1, 60, '210005', 10, 0, 'Worn boots.', '', 0, 0, ''),
+ (220001, 'Small Healing Potion', 1, 0, 13, 56, 1, 1, 99, 0, 0, 2, 10, '220001', 2, 0, 'Restores 100 HP.', 'You feel better.', 0, 0, ''),
+ (220002, 'Small Mana Potion', 1, 0, 13, 57, 1, 1, 99, 0, 0, 2, 10, '220002', 2, 0, 'Restores 100 MP.', 'Your mind clears.', 0, 0, ''),
+ (230001, 'Gift Box', 1, 0, 13, 60, 2, 1, 10, 0, 0, 3, 0, '230001', 0, 0, 'Open it to get its goods.', '', 0, 0, ''),
+ (230002, 'Wish Box', 1, 0, 13, 61, 3, 1, 10, 0, 0, 3, 0, '230002', 0, 0, 'Make a wish and draw.', '', 0, 0, ''),
+ (230003, 'Spirit Pot', 1, 0, 13, 62, 3, 1, 10, 0, 0, 3, 0, '230003', 0, 0, 'Gathers spirit into goods.', '', 0, 0, ''),
+ (230004, 'Gem Furnace', 1, 0, 13, 63, 2, 1, 10, 0, 0, 3, 0, '230004', 0, 0, 'Merges two gems into one.', '', 0, 0, ''),
+ (230005, 'Rename Card', 1, 0, 13, 64, 2, 1, 10, 0, 0, 3, 0, '230005', 0, 0, 'Gives the role a new name.', '', 0, 0, ''),
+ (230006, 'Silver Pouch', 1, 0, 13, 65, 1, 1, 10, 0, 0, 3, 0, '230006', 0, 0, 'Holds 1000 silver.', '', 0, 0, ''),
+ (240001, 'Seal Stone', 1, 0, 13, 66, 2, 1, 10, 0, 0, 3, 0, '240001', 0, 0, 'Seals a piece of equipment.', '', 0, 0, ''),
+ (250001, 'Red Coat', 1, 0, 12, 49, 3, 1, 1, 0, 0, 3, 0, '250001', 100, 1, 'A red coat.', '', 0, 0, ''),
+ (250002, 'Blue Hat', 1, 0, 12, 50, 2, 1, 1, 0, 0, 3, 0, '250002', 60, 1, 'A blue hat, out of date.', '', 0, 0, ''),
+ (250003, 'Green Coat', 1, 0, 12, 49, 2, 1, 1, 0, 0, 3, 0, '250003', 80, 1, 'A green coat.', '', 0, 0, ''),
+ (260001, 'Iron Ore', 1, 0, 11, 70, 1, 1, 99, 0, 0, 2, 5, '260001', 1, 0, 'Ore for the smithy.', '', 0, 0, ''),
+ (260002, 'Ruby', 1, 0, 15, 73, 2, 1, 99, 0, 0, 2, 50, '260002', 10, 0, 'A red gem.', '', 0, 0, ''),
+ (260003, 'Fine Ruby', 1, 0, 15, 73, 3, 1, 99, 0, 0, 2, 150, '260003', 30, 0, 'Two rubies made one.', '', 0, 0, ''),
+ (270001, 'Wolf Pelt', 1, 0, 14, 80, 1, 1, 10, 0, 0, 4, 0, '270001', 0, 0, 'The hunter asks for these.', '', 0, 0, '');
+INSERT INTO type_equip (id, profession, equipplace, equiptype, equipvariety, equipgrade, maxstar, inlaycount, maxdurability, fightvalue, reserve1, reserve2, reserve3, hp, mp, strength, intellect, stamina, spirit, phyattack, magattack, phydefense, magdefense, hit, attspeed, reserve4) VALUES
+ (210001, 0, 0, 1, 1, 1, 5, 2, 100, 120, 0, 0, 0, 0, 0, 5, 0, 0, 0, 30, 0, 0, 0, 5, 0, 0),
+ (210002, -1, 1, 2, 1, 1, 5, 1, 80, 40, 0, 0, 0, 50, 0, 0, 0, 3, 0, 0, 0, 10, 5, 0, 0, 0),
+ (210003, -1, 5, 3, 1, 2, 5, 1, 60, 60, 0, 0, 0, 0, 20, 0, 4, 0, 4, 0, 0, 0, 0, 0, 0, 0),
+ (210004, 0, 0, 1, 1, 1, 5, 1, 100, 80, 0, 0, 0, 0, 0, 3, 0, 0, 0, 20, 0, 0, 0, 2, 0, 0),
+ (210005, -1, 7, 2, 1, 1, 5, 0, 50, 20, 0, 0, 0, 20, 0, 0, 0, 2, 0, 0, 0, 5, 0, 0, 0, 0);
+INSERT INTO type_fashion (id, equipplace, fashiongrade, profession, inlaycount, propertytype, propertyvalue, propertyid) VALUES
+ (250001, 4, 1, -1, 0, 1, 10, 1),
+ (250002, 0, 1, -1, 0, 1, 5, 2),
+ (250003, 4, 1, -1, 0, 1, 8, 1);
+-- Where a good may be used (the material popup's use button): 1 in town, 1 in a dungeon.
+INSERT INTO type_objectusedaccess (objectid, copyaccess, townaccess) VALUES
+ (220001, 1, 1), (220002, 1, 1), (230001, 0, 1), (230002, 0, 1), (230003, 0, 1), (230004, 0, 1), (230005, 0, 1),
+ (230006, 0, 1), (240001, 0, 1);
+-- Gems (the gem furnace lists the consumable bag's subkind-73 goods that have a row here; gemtype is their level).
+INSERT INTO type_gem (id, gemcolor, gemtype, gemrank, colortype, gemicon, composedgemid) VALUES
+ (260002, 1, 1, 1, 1, '260002', 260003), (260003, 1, 2, 2, 1, '260003', 0);
+-- What a locked row of the bag costs to open, by its number after the first 24 grids (costtype 1: gold).
+INSERT INTO type_openpackage (rows, cost, costtype) VALUES (1, 10, 1), (2, 20, 1);
 -- ==== end of items ====
 
 -- ==== growth: the rows that the jobs of rules/growth.rules read ====
+-- Items of the growth jobs (ids of their own: equipment 31000xx, gems 32000xx, materials 33000xx, pets 34000xx; the
+-- drawing's materials 13990000xx, since uiEvent_Inherit takes an id under 1100000000 for equipment). kind 10 is
+-- equipment (UI_Smithy_Common.IsEquip), subkind 73 a gem (GemstoneListWindow), subkind 87 an upgrade stone (UI_Promote).
+-- The role's bags hold them (GM_PACK_REQUEST in rules/growth.rules).
+INSERT INTO type_object (id, name, usedlevel, kind, subkind, color, stacklimit, objecticon, describe) VALUES
+ (3100001, 'Knight Mail', 1, 10, 2, 2, 1, 'knight_mail.png', 'A plain mail'),
+ (3100002, 'Knight Greaves', 1, 10, 3, 2, 1, 'knight_greaves.png', 'Plain greaves'),
+ (3100003, 'Rusty Blade', 1, 10, 1, 1, 1, 'rusty_blade.png', 'A worn blade'),
+ (3100011, 'Flame Sword', 1, 10, 1, 4, 1, 'flame_sword.png', 'Composed from a rusty blade and fire crystals'),
+ (3100012, 'Storm Blade', 10, 10, 1, 4, 1, 'storm_blade.png', 'Composed from storm crystals'),
+ (3100013, 'Frost Sword', 1, 10, 1, 4, 1, 'frost_sword.png', 'Composed from a fire crystal'),
+ (3100021, 'Heir Sword', 1, 10, 1, 3, 1, 'heir_sword.png', 'Crafted from a drawing'),
+ (3200001, 'Garnet', 1, 5, 73, 2, 99, 'garnet.png', 'A gem of attack'),
+ (3200002, 'Sapphire', 1, 5, 73, 2, 99, 'sapphire.png', 'A gem of defence'),
+ (3200003, 'Emerald', 1, 5, 73, 2, 99, 'emerald.png', 'A gem of life'),
+ (3200011, 'Great Garnet', 1, 5, 73, 3, 99, 'great_garnet.png', 'A gem of attack'),
+ (3300001, 'Fire Crystal', 1, 6, 1, 2, 99, 'fire_crystal.png', 'A compose material'),
+ (3300002, 'Storm Crystal', 1, 6, 1, 3, 99, 'storm_crystal.png', 'A compose material'),
+ (3300011, 'Engine Stone', 1, 5, 87, 2, 99, 'engine_stone.png', 'Feeds an equipment upgrade'),
+ (1307830001, 'Reinforce Stone', 1, 5, 88, 2, 99, 'reinforce_stone.png', 'Reinforces an attribute'),
+ (1399000001, 'Ancient Iron', 1, 6, 2, 2, 99, 'ancient_iron.png', 'A drawing material'),
+ (1399000002, 'Spirit Dust', 1, 6, 2, 3, 99, 'spirit_dust.png', 'A drawing material'),
+ (3400001, 'Fire Fox', 1, 7, 1, 3, 1, 'fire_fox.png', 'A pet'),
+ (3400002, 'Stone Turtle', 1, 7, 1, 2, 1, 'stone_turtle.png', 'A pet');
+
+-- The equipment's place, grade and base attributes (Smithy_LocalTable).
+INSERT INTO type_equip (id, profession, equipplace, equiptype, equipvariety, equipgrade, inlaycount, phyattack, phydefense) VALUES
+ (3100001, 0, 1, 0, 0, 1, 5, 0, 15), (3100002, 0, 3, 0, 0, 1, 5, 0, 10), (3100003, 0, 0, 0, 0, 1, 5, 10, 0),
+ (3100011, 0, 0, 0, 0, 2, 5, 40, 0), (3100012, 0, 0, 0, 0, 2, 5, 60, 0), (3100013, 0, 0, 0, 0, 2, 5, 45, 0),
+ (3100021, 0, 0, 0, 0, 2, 5, 30, 0);
+
+-- Equipment upgrade (UI_Promote): the experience that a fed item gives, the experience of each upgrade level
+-- (exp: this level, totalexp: up to its end), and the attributes that a level adds (ratio of the base values).
+INSERT INTO type_objectexp (id, equipexp) VALUES (3100003, 60), (3300011, 40);
+INSERT INTO type_intensifyexp (intensifylevel, totalexp, exp, level) VALUES
+ (1, 100, 100, 1), (2, 300, 200, 2), (3, 600, 300, 3), (4, 1000, 400, 4), (5, 1500, 500, 5);
+INSERT INTO type_intensifypropertyratio (intensifytype, intensifylevel, equipgrade, propertyratio) VALUES
+ (0, 0, 1, 0), (0, 1, 1, 0.5), (0, 2, 1, 1.0), (0, 3, 1, 1.5);
+INSERT INTO type_intensifyproperty (id, levelregion, intensifytype, equipplace, profession, hp, mp, strength, intellect, stamina, spirit, phyattack, magattack, phydefense, magdefense, hit, attspeed) VALUES
+ (1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 20, 0, 0, 0, 0, 0), (2, 0, 0, 1, 0, 40, 0, 0, 0, 0, 0, 0, 0, 10, 0, 0, 0);
+
+-- Attribute reinforce (UI_PropertyReinforce): by level, profession and attribute (FightAttribute), its value; the
+-- next level's row gives the success rate and the reinforce stones it costs.
+INSERT INTO type_updateproperty (updatelevel, profession, propertyindex, valuetype, propertyvalue, updateratio, updatestone) VALUES
+ (0, 0, 1, 0, 0, 1.0, 0), (1, 0, 1, 0, 50, 0.9, 2), (2, 0, 1, 0, 100, 0.8, 3), (3, 0, 1, 0, 150, 0.7, 4),
+ (0, 0, 7, 0, 0, 1.0, 0), (1, 0, 7, 0, 5, 0.9, 3), (2, 0, 7, 0, 10, 0.8, 4), (3, 0, 7, 0, 15, 0.7, 5);
+
+-- Equipment compose (EquipComposeManager): what the profession can compose (the pink pieces, color 4), from what, at
+-- which role level and for how much silver.
+INSERT INTO type_objectcompose (profession, objectid, composelevel, cost_silver) VALUES
+ (0, 3100011, 0, 0), (0, 3100013, 1, 800), (0, 3100012, 10, 5000);
+INSERT INTO type_objectcomposedetail (objectid, detailid, detailnum) VALUES
+ (3100011, 3100003, 1), (3100011, 3300001, 3), (3100013, 3300001, 1), (3100012, 3300002, 4);
+
+-- Gems (GemstoneSet): rank and kind, the attribute each adds, and what composing a rank takes (gempro: success in
+-- hundredths of a per cent, by the number of gems put in).
+INSERT INTO type_gem (id, gemcolor, gemtype, gemrank, colortype, gemicon, composedgemid) VALUES
+ (3200001, 0, 1, 1, 0, 'garnet.png', 3200011), (3200002, 3, 2, 1, 3, 'sapphire.png', 0),
+ (3200003, 1, 3, 1, 1, 'emerald.png', 0), (3200011, 0, 1, 2, 0, 'great_garnet.png', 0);
+INSERT INTO type_gemappend (id, objectid, propertytype, propertyindex, propertyvalue, valuetype) VALUES
+ (1, 3200001, 0, 7, 10, 0), (2, 3200002, 0, 10, 8, 0), (3, 3200003, 0, 1, 50, 0), (4, 3200011, 0, 7, 25, 0);
+INSERT INTO type_gemcompose (id, gemrank, composeid, gemnumber, gempro, costsilver, costgold) VALUES
+ (1, 1, 2, 2, 2500, 100, 0), (2, 1, 2, 3, 5000, 150, 0), (3, 1, 2, 4, 7500, 200, 0), (4, 1, 2, 5, 10000, 250, 0);
+
+-- Skills of the warrior beside the pve block's Cleave and Sharp edge (the skill list that the server sends): two more
+-- passives of Cleave, one that the role's level allows and one that needs level 5 (upgradelevel). They stay off the
+-- battle bar's places (skillpos); the pets' skills (UI_event_pet joins type_petskill to type_skill) belong to no profession.
+INSERT INTO type_skill (id, description, profession, skillaction, skillpos, cdtime, skilltype, skillname, upgradelevel, skillcostcount, parentid) VALUES
+ (100103, 'Cleave knocks down', 0, 'CC_None', 9, 0, 1, 'Heavy hand', 1, 1, 100101),
+ (100104, 'Cleave cuts twice', 0, 'CC_None', 9, 0, 1, 'Double edge', 5, 2, 100101),
+ (34101, 'Breathes fire', -1, 'CC_None', 9, 0, 2, 'Fire Breath', 1, 0, -1),
+ (34102, 'Hides in its shell', -1, 'CC_None', 9, 0, 2, 'Shell', 1, 0, -1);
+
+-- Pets (UI_event_pet): the attributes and the prestige a level takes, by pet and level; its kind; its skills.
+INSERT INTO type_pet (id, pettype, level, prestige, hp, mp, strength, intellect, stamina, spirit, phyattack, magattack, phydefense, magdefense, indattack) VALUES
+ (3400001, 1, 1, 10, 100, 20, 5, 5, 5, 5, 20, 10, 8, 8, 0), (3400001, 1, 2, 20, 150, 30, 7, 7, 7, 7, 30, 15, 12, 12, 0),
+ (3400001, 1, 3, 40, 200, 40, 9, 9, 9, 9, 40, 20, 16, 16, 0),
+ (3400002, 2, 1, 10, 200, 10, 3, 3, 8, 3, 10, 5, 20, 20, 0), (3400002, 2, 2, 20, 300, 15, 4, 4, 10, 4, 15, 8, 30, 30, 0);
+CREATE TABLE type_petproperty (pettype INTEGER);
+INSERT INTO type_petproperty (pettype) VALUES (1), (2);
+INSERT INTO type_petskill (petid, petskillid, description, skillname) VALUES
+ (3400001, 34101, 'Breathes fire', 'Fire Breath'), (3400002, 34102, 'Hides in its shell', 'Shell');
+
+-- Job change (JobChangeUIEvent): one row a profession, in the order of its id (the window indexes the rows by it):
+-- the short description, the name, the cost shown and the long description.
+INSERT INTO type_jobchange (id, job_tye, job_change_type, job_chianese, money, job_desc_detail) VALUES
+ (0, 0, 'A fighter of the front line', 'Warrior', 0, 'Sword and shield'),
+ (1, 1, 'A caster of the elements', 'Mage', 0, 'Staff and spell'),
+ (2, 2, 'A hunter from afar', 'Archer', 0, 'Bow and arrow'),
+ (3, 3, 'A keeper of the light', 'Saint', 0, 'Mace and prayer'),
+ (4, 0, 'Strikes hard and stands firm', 'War God', 5000, 'The warrior who masters the blade'),
+ (5, 0, 'Trades defence for fury', 'Berserker', 6000, 'The warrior who fights in rage'),
+ (6, 1, 'Freezes the field', 'Frost Mage', 5000, 'The mage of ice'),
+ (7, 1, 'Burns the field', 'Flame Mage', 5000, 'The mage of fire'),
+ (8, 1, 'Calls the dead', 'Warlock', 5000, 'The mage of souls'),
+ (9, 2, 'Moves unseen', 'Ranger', 5000, 'The archer of the shadows'),
+ (10, 3, 'Shields the party', 'Holy Knight', 5000, 'The saint in armour'),
+ (11, 3, 'Strikes from the dark', 'Dark Knight', 5000, 'The saint who fell');
 -- ==== end of growth ====
 
 -- ==== pve: the rows that the jobs of rules/pve.rules read ====
@@ -187,6 +330,21 @@ INSERT INTO type_object (id, name, color, objecticon) VALUES (5300001, 'Arena Ba
 -- ==== end of social ====
 
 -- ==== shops: the rows that the jobs of rules/shops.rules read ====
+-- Goods of the shops (ids 4000001..4000099, until the items block has its own): two skill books (subkind 60/61, the
+-- only material-bag items that the auction's sale chooser lists), potions and a scroll for the mall, the NPC shop and
+-- the VIP vending machine.
+INSERT INTO type_object (id, name, usedlevel, actobject, kind, subkind, color, weight, stacklimit, baglimit, picktype, gettype, buygold, objecticon, sellgold, candecompose, describe, useremark, reserve1, reserve2, validtime) VALUES
+ (4000001, 'Fire Book', 1, 0, 6, 60, 2, 1, 99, 0, 0, 0, 100, 'book_fire', 20, 0, 'A skill book of fire.', '', 0, 0, ''),
+ (4000002, 'Ice Book', 1, 0, 6, 61, 3, 1, 99, 0, 0, 0, 150, 'book_ice', 30, 0, 'A skill book of ice.', '', 0, 0, ''),
+ (4000003, 'Health Potion', 1, 0, 3, 30, 1, 1, 99, 0, 0, 0, 10, 'potion_hp', 2, 0, 'Restores health.', '', 0, 0, ''),
+ (4000004, 'Mana Potion', 1, 0, 3, 31, 1, 1, 99, 0, 0, 0, 12, 'potion_mp', 3, 0, 'Restores mana.', '', 0, 0, ''),
+ (4000005, 'Town Scroll', 1, 0, 3, 32, 2, 1, 99, 0, 0, 0, 50, 'scroll_town', 10, 0, 'Returns to the city.', '', 0, 0, '');
+
+-- VIP levels (VIP_UI.TotalExp reads the row of the next level, so ids run to 11): totalexp is what reaching the
+-- level takes.
+INSERT INTO type_vip (id, viplevel, exp, totalexp) VALUES
+ (1, 1, 100, 100), (2, 2, 200, 300), (3, 3, 300, 600), (4, 4, 400, 1000), (5, 5, 500, 1500), (6, 6, 600, 2100),
+ (7, 7, 700, 2800), (8, 8, 800, 3600), (9, 9, 900, 4500), (10, 10, 1000, 5500), (11, 11, 1100, 6600);
 -- ==== end of shops ====
 
 -- ==== rewards: the rows that the jobs of rules/rewards.rules read ====
