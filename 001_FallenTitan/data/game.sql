@@ -195,9 +195,13 @@ INSERT INTO type_fashion (id, equipplace, fashiongrade, profession, inlaycount, 
 INSERT INTO type_objectusedaccess (objectid, copyaccess, townaccess) VALUES
  (220001, 1, 1), (220002, 1, 1), (230001, 0, 1), (230002, 0, 1), (230003, 0, 1), (230004, 0, 1), (230005, 0, 1),
  (230006, 0, 1), (240001, 0, 1);
--- Gems (the gem furnace lists the consumable bag's subkind-73 goods that have a row here; gemtype is their level).
+-- Gems (the gem furnace lists the consumable bag's subkind-73 goods that have a row here; gemtype is their level;
+-- their ranks are not those of the gem window's gems, so that converting there keeps to its own).
 INSERT INTO type_gem (id, gemcolor, gemtype, gemrank, colortype, gemicon, composedgemid) VALUES
- (260002, 1, 1, 1, 1, '260002', 260003), (260003, 1, 2, 2, 1, '260003', 0);
+ (260002, 1, 1, 7, 1, '260002', 260003), (260003, 1, 2, 8, 1, '260003', 0);
+-- ... and the attribute each adds (the gem window's list, GemstoneSet, reads it for every gem of the bag).
+INSERT INTO type_gemappend (id, objectid, propertytype, propertyindex, propertyvalue, valuetype) VALUES
+ (260002, 260002, 0, 7, 5, 0), (260003, 260003, 0, 7, 12, 0);
 -- What a locked row of the bag costs to open, by its number after the first 24 grids (costtype 1: gold).
 INSERT INTO type_openpackage (rows, cost, costtype) VALUES (1, 10, 1), (2, 20, 1);
 -- ==== end of items ====

@@ -63,7 +63,9 @@ namespace FallenTitan.Tests.Game
             FTClientManager.UpdateServerUrl = "http://127.0.0.1:" + httpPort;
             FTClientManager.NoticeServerUrl = "http://127.0.0.1:" + httpPort;
             FirstScene.Build();
-            Frames.Run(8f);
+            // The update check, then the start screen with the register panel.
+            Assert.True(TestSetup.RunUntil(() => Commands.Find("Button (Register)") != null, 60), "no start screen:\n" + Commands.Run("screen"));
+            Frames.Run(1f);
         }
 
         static int FreePort()
@@ -90,6 +92,7 @@ namespace FallenTitan.Tests.Game
             Start();
             if (!InCity)
             {
+                Assert.True(TestSetup.RunUntil(() => Commands.Find("Input (PasswordConfirm)") != null, 20), "no register panel:\n" + Commands.Run("screen"));
                 Do("type Input (Account) tester", "type Input (PasswordFirst) secret1", "type Input (PasswordConfirm) secret1",
                     "click Button (Register)", "click Btn_Start", "wait 1", "click Button (Login)", "wait 1", "click Btn_Start", "wait 2",
                     "click Button_enter");
