@@ -176,6 +176,21 @@ INSERT INTO type_skill (id, description, profession, skillaction, skillpos, cdti
 -- ==== end of pve ====
 
 -- ==== special: the rows that the jobs of rules/special.rules read ====
+-- The day's activeness tasks (ActivenessModel.Read_type_activevalue; ids 1.. without a gap, GetTotalDegree sums
+-- activevalue over them: 60) and the points at which a treasure chest opens (type_activecopy, ascending).
+INSERT INTO type_activevalue (id, name, activecondition, activeenum, activevalue, activeremark, openlevel, openremark, guidetype, guideid, enumvalue) VALUES
+ (1, 'Normal dungeon', 'Clear a normal dungeon', 1, 10, 'Clear any normal dungeon once.', 1, 'All day', 0, 0, 1),
+ (2, 'Elite dungeon', 'Clear an elite dungeon twice', 2, 20, 'Clear elite dungeons twice.', 1, 'All day', 0, 0, 2),
+ (3, 'Death tower', 'Climb the death tower', 3, 20, 'Challenge the death tower once.', 1, 'All day', 0, 0, 1),
+ (4, 'Gold dungeon', 'Enter the gold dungeon three times', 4, 10, 'Enter the gold dungeon three times.', 1, 'All day', 0, 0, 3);
+INSERT INTO type_activecopy (activevalue) VALUES (20), (40), (60);
+-- The items that the special dungeons' windows name (Local_Type_Object): the gold dungeon's reward and result (gold
+-- coins, GoldFB_ResultWindow's 1308030013), the death tower's sheet (UI_Tower, 1306530034).
+INSERT INTO type_object (id, name, usedlevel, kind, subkind, color, objecticon, describe) VALUES
+ (1308030013, 'Gold coins', 1, 3, 1, 1, 'gold.png', 'Coins of the goblins.'),
+ (1306530034, 'Death tower sheet', 1, 3, 2, 2, 'sheet.png', 'A page of the death tower.');
+-- The stamina cap of VIP level 0 (type_vipaccess property 0; the gold and elite windows show stamina against it).
+INSERT INTO type_vipaccess (viplevel, propertytype, propertyvalue) VALUES (0, 0, 120);
 -- ==== end of special ====
 
 -- ==== pvp: the rows that the jobs of rules/pvp.rules read ====

@@ -23,7 +23,7 @@ class SceneObjPickEff
 	
 	private SceneObjPickEff()
 	{
-		
+		GameObjectCache.singleton().registerObj(s_ResName);
 	}
 	
 	public static SceneObjPickEff singleton()
