@@ -190,7 +190,14 @@ INSERT INTO type_object (id, name, usedlevel, kind, subkind, color, objecticon, 
  (1308030013, 'Gold coins', 1, 3, 1, 1, 'gold.png', 'Coins of the goblins.'),
  (1306530034, 'Death tower sheet', 1, 3, 2, 2, 'sheet.png', 'A page of the death tower.');
 -- The stamina cap of VIP level 0 (type_vipaccess property 0; the gold and elite windows show stamina against it).
-INSERT INTO type_vipaccess (viplevel, propertytype, propertyvalue) VALUES (0, 0, 120);
+INSERT INTO type_vipaccess (viplevel, propertytype, propertyvalue) VALUES (0, 0, 100);
+-- The elite dungeons (Ui_Event_Elitefb: a card a chapter-3 row, its name and picture; a dungeon that the server does not
+-- list names its parent, the dungeon to clear first) and the rewards shown for the elite (1301) and devil (1401) tabs.
+INSERT INTO type_copy (id, backicon, chapter, name, copyicon, copynameicon, parentid) VALUES
+ (1301, 'elite1301.png', 3, 'Goblin chief', '', '', 1011),
+ (1302, 'elite1302.png', 3, 'Orc warlord', '', '', 1301),
+ (1303, 'elite1303.png', 3, 'Troll king', '', '', 1302);
+INSERT INTO type_copyloot (copyid, position, objectid) VALUES (1301, 0, 1308030013), (1401, 0, 1306530034);
 -- ==== end of special ====
 
 -- ==== pvp: the rows that the jobs of rules/pvp.rules read ====

@@ -1,4 +1,4 @@
-// Stands in for the Unity engine: the player loop (Awake/OnEnable/Start/Update/LateUpdate/OnDisable/OnDestroy by name,
+// Stands in for the Unity engine: the player loop (Awake/OnEnable/Start/FixedUpdate/Update/LateUpdate/OnDisable/OnDestroy by name,
 // coroutines, Invoke, deferred Destroy), message sending by name, cloning for Instantiate, and blank placeholders.
 using System;
 using System.Collections;
@@ -37,12 +37,30 @@ namespace UnityEngine
             LayerMask.Define(layer, name);
         }
 
-        /// <summary>Runs one frame: Start, Update, Invoke, coroutines, LateUpdate, end of frame, Destroy.</summary>
+        private static float s_fixedTime;
+
+        /// <summary>Runs one frame: Start, FixedUpdate (once a fixed step of game time that the frame passed), Update,
+        /// Invoke, coroutines, LateUpdate, end of frame, Destroy.</summary>
         public static void RunFrame(float deltaTime)
         {
             Time.Advance(deltaTime);
 
             RunStarts();
+
+            s_fixedTime += Time.deltaTime;
+            while (Time.fixedDeltaTime > 0f && s_fixedTime >= Time.fixedDeltaTime)
+            {
+                s_fixedTime -= Time.fixedDeltaTime;
+                Time.inFixedStep = true;
+                foreach (MonoBehaviour mb in s_behaviours.ToArray())
+                {
+                    if (mb.m_running && mb.m_started && !mb.m_destroyed)
+                    {
+                        Call(mb, "FixedUpdate");
+                    }
+                }
+                Time.inFixedStep = false;
+            }
 
             foreach (MonoBehaviour mb in s_behaviours.ToArray())
             {

@@ -42,7 +42,9 @@ namespace UnityEngine
         }
 
         public static float time { get { return s_time; } }
-        public static float deltaTime { get { return s_deltaTime; } }
+        /// <summary>Inside FixedUpdate the time that passes is the fixed step.</summary>
+        internal static bool inFixedStep;
+        public static float deltaTime { get { return inFixedStep ? fixedDeltaTime : s_deltaTime; } }
         public static int frameCount { get { return s_frameCount; } }
         public static float realtimeSinceStartup { get { return (float)s_clock.Elapsed.TotalSeconds; } }
         public static float fixedDeltaTime { get; set; } = 0.02f;
