@@ -56,7 +56,9 @@ internal class Larfull_battle : BattleBase
 
 		GTScene tempScene = FTCharacterManager.GetManager().GetScene();
 		// 打开战斗UI
-		GTWindowManager.OpenWindow ( tempScene, "ui/scene_guard_lover/TestGuard", GTWindow.WindowLayer.SubWindow, typeof(openLarful));
+		// The battle screen lets touches through to the scene (tapping the statue opens its buy panel), as the
+		// treasure-box dungeon's screen does.
+		GTWindowManager.OpenWindow ( tempScene, "ui/scene_guard_lover/TestGuard", GTWindow.WindowLayer.SubWindow, typeof(openLarful), null, true, false);
 	}
 	
 	public override void onBigWaveEnd(int big_wave_num){
