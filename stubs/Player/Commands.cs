@@ -214,6 +214,10 @@ namespace PlayerHost
             {
                 UICamera.currentTouch = null;
             }
+            // The finger lifts: the next frame reports the button's release, as Unity's Input does after a touch (a
+            // scene whose UI took the touch, GTScene, takes scene touches again from then on).
+            UnityEngine.Input.SetMouseButton(true);
+            UnityEngine.Input.SetMouseButton(false);
             return "clicked " + PathOf(go);
         }
 
