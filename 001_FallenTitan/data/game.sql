@@ -36,7 +36,8 @@ CREATE TABLE type_intensifypropertyratio (intensifytype INTEGER, intensifylevel 
 CREATE TABLE type_item (id INTEGER, name TEXT, cd_time INTEGER);
 CREATE TABLE type_jobchange (id INTEGER, job_tye INTEGER, job_change_type TEXT, job_chianese TEXT, money INTEGER, job_desc_detail TEXT);
 CREATE TABLE type_monster (id INTEGER, name TEXT, level INTEGER, hp INTEGER, type INTEGER, mp INTEGER, magattack INTEGER, strength INTEGER, spirit INTEGER, intellect INTEGER, stamina INTEGER, blocking INTEGER, icereinforce INTEGER, iceresistance INTEGER, firereinforce INTEGER, fireresistance INTEGER, lightreinforce INTEGER, lightresistance INTEGER, darkreinforce INTEGER, darkresistance INTEGER, phyattack INTEGER, phydefense INTEGER, magdefense INTEGER, indattack INTEGER, copymovespeed INTEGER, phycritical INTEGER, magcritical INTEGER, magresistance INTEGER, dodge INTEGER, attspeed INTEGER, castspeed INTEGER, hprecover INTEGER, mprecover INTEGER, hit INTEGER, rigidity INTEGER);
-CREATE TABLE type_npc (functionicon TEXT, npcid INTEGER, name_icon TEXT, npc_type INTEGER, npcname TEXT);
+CREATE TABLE type_npc (functionicon TEXT, npcid INTEGER, name_icon TEXT, npc_type INTEGER, npcname TEXT, npcicon TEXT, npc_chart TEXT,
+    functin_desc TEXT, operation TEXT);
 CREATE TABLE type_npcshop (npcid INTEGER, shoptype INTEGER);
 -- column 20 is the valid time (read by index)
 CREATE TABLE type_object (id INTEGER, name TEXT, usedlevel INTEGER, actobject INTEGER, kind INTEGER, subkind INTEGER, color INTEGER, weight INTEGER, stacklimit INTEGER, baglimit INTEGER, picktype INTEGER, gettype INTEGER, buygold INTEGER, objecticon TEXT, sellgold INTEGER, candecompose INTEGER, describe TEXT, useremark TEXT, reserve1 INTEGER, reserve2 INTEGER, validtime TEXT);
@@ -141,10 +142,6 @@ INSERT INTO type_smallsecretarymapping (propertyname, propertyindex, propertyval
 -- chat panel; npcname and npc_chart are the dialog's name and text, npcicon its picture; NpcTopShow reads
 -- functionicon and name_icon. 1105018 keeps storage (btn-weapon) and a shop (btn-defense), 1105012 sells consumables
 -- (btn-weapon), 1105017 is the VIP vending machine (Npc.OpenNpcWindow opens its window instead of the dialog).
-ALTER TABLE type_npc ADD COLUMN npcicon TEXT;
-ALTER TABLE type_npc ADD COLUMN npc_chart TEXT;
-ALTER TABLE type_npc ADD COLUMN functin_desc TEXT;
-ALTER TABLE type_npc ADD COLUMN operation TEXT;
 INSERT INTO type_npc (npcid, npc_type, npcname, npc_chart, npcicon, functionicon, name_icon, functin_desc, operation) VALUES
  (1105001, 0, 'Guide', 'Welcome to the city. The keeper minds your goods, the grocer sells potions.', 'npc_1105001.png', '', 'name_1105001', '', ''),
  (1105018, 1, 'Keeper', 'Leave your goods with me, or buy some armour.', 'npc_1105018.png', 'function_storage', 'name_1105018', '', ''),

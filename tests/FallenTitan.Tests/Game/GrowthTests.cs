@@ -117,6 +117,9 @@ namespace FallenTitan.Tests.Game
             GameSession.Do("click composeBtn");
             Assert.Contains("GM_EquipCompose {\"dsttype\":3100011}", GameSession.WaitFor(mark, "GM_EQUIP_COMPOSE_RETURN"));
             ShowsSoon("prompt  \"EquipComposeResult 0\"");
+            // The composed piece shows in the received-goods window, which its sure button closes.
+            ShowsSoon("RecieveGoods/item0/GoodsName  \"[F47ABB]Flame Sword * 1\"");
+            GameSession.Do("click Btn_sure");
 
             GameSession.Do("click ui_scene_smithy_composeView/Camera/Anchor/Panel/Panel/btn/closeBtn");
             Close("ui_scene_smithy_equipCompose/Camera/Anchor/Panel/top/close", "scene_smithy");
