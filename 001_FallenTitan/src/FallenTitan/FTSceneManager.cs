@@ -72,11 +72,13 @@ namespace FallenTitan
         }
 
         /// <summary>
-        /// Applies the event registrations and unregistrations queued since the last frame (ClientEvent.update).
+        /// Applies the event registrations and unregistrations queued since the last frame (ClientEvent.update),
+        /// and advances the server clock and its timers (FTServerTimer.Update).
         /// </summary>
         void Update()
         {
             ClientEvent.singleton().update();
+            FTServerTimer.Instance().Update();
         }
 
         public bool isRoleSee()
