@@ -136,6 +136,9 @@ INSERT INTO type_systemfunction (id, name, parentid, gradeposition, gradetier) V
 -- ==== end of pvp ====
 
 -- ==== social: the rows that the jobs of rules/social.rules read ====
+-- A mail attachment known to the client (the welcome mail's other attachment, 31902, is not: the client asks for it).
+INSERT INTO type_object (id, name, usedlevel, actobject, kind, subkind, color, weight, stacklimit, baglimit, picktype, gettype, buygold, objecticon, sellgold, candecompose, describe, useremark, reserve1, reserve2, validtime) VALUES
+ (31901, 'Healing Potion', 1, 0, 3, 0, 1, 0, 99, 0, 0, 0, 10, 'potion.png', 5, 0, 'Restores health.', '', 0, 0, '0');
 -- ==== end of social ====
 
 -- ==== shops: the rows that the jobs of rules/shops.rules read ====

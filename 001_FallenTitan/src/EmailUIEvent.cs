@@ -1305,9 +1305,8 @@ public class EmailUIEvent : MonoBehaviour
             // Caches the fetched object on the selected mail under the queued slot number, so
             // reopening the mail finds it without a new request.
             EmailManager.GetInstance().AddItem(selectReMailid, showIndexList[0], to);
-            // The slot number is appended directly, giving a path like ".../appdix1", unlike
-            // InitAllItem which looks up ".../appdix/1".
-            Transform row = transform.Find(string.Join(string.Empty, new string[] { "Camera/Panel-Receive/Panel-R/appdix", showIndexList[0].ToString() }));
+            // The slot is the child named by its number under appdix, as InitAllItem looks it up.
+            Transform row = transform.Find(string.Join(string.Empty, new string[] { "Camera/Panel-Receive/Panel-R/appdix/", showIndexList[0].ToString() }));
             if (row != null)
             {
                 EmailItem item = row.GetComponent<EmailItem>();

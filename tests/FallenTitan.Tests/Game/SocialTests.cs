@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using PlayerHost;
 using UnityEngine;
 using Xunit;
@@ -16,12 +17,12 @@ namespace FallenTitan.Tests.Game
             return Commands.Run("screen");
         }
 
-        // Runs frames until the server has printed the request with these fields, and returns what it printed.
+        // Runs frames until the server has printed the request with these fields, then half a second for the reply;
+        // returns what is on screen.
         static string Sent(int mark, string request)
         {
-            string seen = GameSession.WaitFor(mark, request);
-            Assert.Contains(request, seen);
-            return seen;
+            Assert.Contains(request, GameSession.WaitFor(mark, request));
+            return GameSession.Do("wait 0.5");
         }
 
         [Fact]
@@ -39,27 +40,79 @@ namespace FallenTitan.Tests.Game
             Assert.DoesNotContain("GM_GET_PLAYER_ID_BY_NAME_REQUEST", GameSession.Since(mark));
 
             GameSession.Do("type panel_search/Input Carol", "click button_search");
-            Sent(mark, "GM_GET_PLAYER_ID_BY_NAME_REQUEST (11442) player 0 server 0 GM_GetPlayerID {\"name\":\"Carol\"}");
-            screen = GameSession.Do("click item5103", "click button_add_friend", "click myfriend");
+            screen = Sent(mark, "GM_GET_PLAYER_ID_BY_NAME_REQUEST (11442) player 0 server 0 GM_GetPlayerID {\"name\":\"Carol\"}");
+            Assert.Contains("item5103/name/value  \"Carol\"", screen);
+            GameSession.Do("click item5103", "click button_add_friend");
             Sent(mark, "GM_ADD_FRIEND_REQUEST (11410) player 0 server 0 GM_Request {\"request\":5103}");
+            screen = GameSession.Do("click myfriend");
             Assert.Contains("item5103/name/value  \"Carol\"", screen);
             Assert.Contains("MaxFriendTips/count  \"3/99\"", screen);
 
-            screen = GameSession.Do("click item5101", "click button_delete_friend");
-            Sent(mark, "GM_GS_GET_DELETE_FRIEND_REQUEST_FROM_CLIENT (11416) player 0 server 0 GM_Request {\"request\":5101}");
-            Assert.DoesNotContain("Alice", screen);
+            GameSession.Do("click item5101", "click button_delete_friend");
+            screen = Sent(mark, "GM_GS_GET_DELETE_FRIEND_REQUEST_FROM_CLIENT (11416) player 0 server 0 GM_Request {\"request\":5101}");
+            Assert.DoesNotContain("item5101", screen);
 
-            screen = GameSession.Do("click item5102", "click button_blacklist", "click blacklist");
+            GameSession.Do("click item5102", "click button_blacklist");
             Sent(mark, "GM_GS_GET_ADD_BLACKLIST_REQUEST_FROM_CLIENT (11418) player 0 server 0 GM_Request {\"request\":5102}");
+            screen = GameSession.Do("click blacklist");
             Assert.Contains("item5102/name/value  \"Bob\"", screen);
             Assert.Contains("item5105/name/value  \"Eve\"", screen);
 
-            screen = GameSession.Do("click item5105", "click button_delete_blacklist");
-            Sent(mark, "GM_GS_GET_DELETE_BLACKLIST_REQUEST_FROM_CLIENT (11421) player 0 server 0 GM_Request {\"request\":5105}");
-            Assert.DoesNotContain("Eve", screen);
+            GameSession.Do("click item5105", "click button_delete_blacklist");
+            screen = Sent(mark, "GM_GS_GET_DELETE_BLACKLIST_REQUEST_FROM_CLIENT (11421) player 0 server 0 GM_Request {\"request\":5105}");
+            Assert.DoesNotContain("item5105", screen);
 
             screen = GameSession.Do("click button_exit");
             Assert.DoesNotContain("ui_scene_friend_ui", screen);
+        }
+
+        [Fact]
+        public void MailListedReadTakenDeletedAndWritten()
+        {
+            string screen = Open(SYSTEM_UNLOCK_LIST.NPG_EMAIL);
+            Assert.Contains("UIGrid/item1/Label2  \"Hello\"", screen);
+            Assert.Contains("UIGrid/item2/Label2  \"Welcome\"", screen);
+            Assert.Contains("Panel-L/bottom/Label  \"2/99\"", screen);
+
+            // Reading the welcome mail: its text and its two attachments (the second one's type asked of the server).
+            int mark = GameSession.Mark;
+            GameSession.Do("click 6101");
+            Sent(mark, "GM_READ_MAIL_REQUEST (10205) player 0 server 0 GM_MailOperate {\"roleId\":5001,\"gmid\":6101,\"itemGmid\":0}");
+            screen = Sent(mark, "GM_GET_DYNAMIC_TYPEOBJECT_REQUEST (5450) player 0 server 0 GM_DynamicObjectTypeId {\"type_id\":31902}");
+            Assert.Contains("word/content/offset/Label  \"Gifts for a new hero.\"", screen);
+            Assert.Contains("appdix/1/Label  \"5\"", screen);
+            Assert.Contains("appdix/2/Label  \"2\"", screen);
+
+            GameSession.Do("click Button (getAll)");
+            screen = Sent(mark, "GM_GET_ALL_ITEM_REQUEST (10212) player 0 server 0 GM_MailOperate {\"roleId\":5001,\"gmid\":6101,\"itemGmid\":-1}");
+            Assert.Contains("\"email item error 0\"", screen);
+            Assert.DoesNotContain("appdix/1/Label  \"5\"", screen);
+
+            GameSession.Do("click 6102", "click Button (delete)");
+            GameSession.Do("click Image Button ok");
+            screen = Sent(mark, "GM_DELETE_MAIL_REQUEST (10202) player 0 server 0 GM_MailOperate {\"roleId\":5001,\"gmid\":6102,\"itemGmid\":0}");
+            Assert.Contains("\"email delete success\"", screen);
+            Assert.DoesNotContain("\"Hello\"", screen);
+            Assert.Contains("Panel-L/bottom/Label  \"1/99\"", screen);
+
+            // Writing: with no receiver the game refuses with its own prompt and sends nothing.
+            mark = GameSession.Mark;
+            screen = GameSession.Do("click btnSend", "type topicInput Party", "type contentInput Join us tonight.", "click Button (send)");
+            Assert.Contains("\"email send error -9\"", screen);
+            Assert.DoesNotContain("GM_SEND_MAIL_REQUEST", GameSession.Since(mark));
+
+            // The receiver is chosen from the friends listed in the receiver window.
+            screen = GameSession.Do("click Button (chooseReceiver)", "wait 0.5");
+            Match friend = Regex.Match(screen, "friend/Panel/grid/(\\d+)/Label1  \"(\\w+)\"");
+            Assert.True(friend.Success, screen);
+            GameSession.Do("click " + friend.Groups[1].Value, "click Button (sure)", "click Button (send)");
+            screen = Sent(mark, "GM_SEND_MAIL_REQUEST (10206) player 0 server 0 GM_PlayerMailPack {\"roleId\":5001,\"mails\":[{\"roleId\":5001,\"name\":\"" + friend.Groups[2].Value + "\",\"subject\":\"Party\",\"word\":\"Join us tonight.\"");
+            Assert.Contains("\"email send error 0\"", screen);
+            Assert.Contains("send-email/UIGrid/item1/Label1  \"Carol\"", screen);
+            Assert.Contains("Panel-Send/Panel-L/bottom/Label  \"2/20\"", screen);
+
+            screen = GameSession.Do("click Button (close)");
+            Assert.DoesNotContain("ui_scene_email_ui", screen);
         }
     }
 }
