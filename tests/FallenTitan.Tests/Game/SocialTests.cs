@@ -114,5 +114,49 @@ namespace FallenTitan.Tests.Game
             screen = GameSession.Do("click Button (close)");
             Assert.DoesNotContain("ui_scene_email_ui", screen);
         }
+
+        [Fact]
+        public void InboxListsRequestsAndAnswersThem()
+        {
+            // What the server pushes: two system notices and a trade request (the friend requests and the guild
+            // invitation were answered at login).
+            GameSession.Server.Send("GM_SEND_ALL_MESSAGE SM_MessageSourceAllRecord {\"record_count\":2,\"record\":[{\"id\":7401,\"content\":\"Server maintenance at noon.\",\"tag\":0,\"send_time\":\"2025-06-01 09:00\"},{\"id\":7402,\"content\":\"Double experience this weekend.\",\"tag\":0,\"send_time\":\"2025-06-02 09:00\"}]}");
+            GameSession.Server.Send("GM_REQUEST_TRADE GM_RequestTrade {\"peerid\":5104,\"peername\":\"Dave\"}");
+            Frames.Run(0.5f);
+            Information_Source_Manager.GetInstance().OpenInfoSourceWindow();
+            string screen = GameSession.Do("wait 0.5");
+            Assert.Contains("item5106/label_request/Label  \"[00FF00]Frank[-] information_source 0\"", screen);
+            Assert.Contains("item5107/label_request/Label  \"[00FF00]Grace[-] information_source 0\"", screen);
+            Assert.Contains("check_challenge/itemtips/num  \"1\"", screen);
+            Assert.Contains("check_system/itemtips/num  \"2\"", screen);
+
+            int mark = GameSession.Mark;
+            GameSession.Do("click item5106/button_accept");
+            screen = Sent(mark, "GM_ASK_ADD_FRIEND_REQUEST_ANSWER (11415) player 0 server 0 GM_ADDFriendPack {\"add_f_playerid\":5106,\"add_f_friendid\":5001,\"add_f_flag\":1");
+            Assert.DoesNotContain("item5106", screen);
+            GameSession.Do("click item5107/button_refuse");
+            screen = Sent(mark, "GM_ASK_ADD_FRIEND_REQUEST_ANSWER (11415) player 0 server 0 GM_ADDFriendPack {\"add_f_playerid\":5107,\"add_f_friendid\":5001,\"add_f_flag\":0");
+            Assert.DoesNotContain("item5107", screen);
+
+            screen = GameSession.Do("click check_challenge");
+            Assert.Contains("item5104/label_request/Label  \"Daveinformation_source 3\"", screen);
+            GameSession.Do("click item5104/button_refuse");
+            screen = Sent(mark, "GM_REQUEST_TRADE_RETURN (13101) player 0 server 0 GM_RequestTradeReturn {\"result\":1,\"peerid\":5104}");
+            Assert.DoesNotContain("item5104", screen);
+
+            screen = GameSession.Do("click check_union");
+            Assert.Contains("item5001/label_request/Label  \"[9900FF]Knights[-] information_source 2\"", screen);
+            GameSession.Do("click item5001/button_refuse");
+            Sent(mark, "GM_REFUSE_REQUEST (10985) player 0 server 0 GM_refuseRequest {\"roleId\":5001,\"gangGmid\":7301,\"flag\":1}");
+
+            // Showing the system notices removes them on the server.
+            screen = GameSession.Do("click check_system");
+            Assert.Contains("item7401/label_request/Label  \"Server maintenance at noon.\"", screen);
+            Assert.Contains("item7402/label_request/time  \"2025-06-02 09:00\"", screen);
+            Sent(mark, "GM_REMOVE_MESSAGE (13905) player 0 server 0 GM_RemoveMessage {\"id\":7401}");
+
+            screen = GameSession.Do("click button_return");
+            Assert.DoesNotContain("ui_scene_information_source_ui", screen);
+        }
     }
 }
