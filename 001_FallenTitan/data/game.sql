@@ -139,6 +139,10 @@ INSERT INTO type_systemfunction (id, name, parentid, gradeposition, gradetier) V
 -- A mail attachment known to the client (the welcome mail's other attachment, 31902, is not: the client asks for it).
 INSERT INTO type_object (id, name, usedlevel, actobject, kind, subkind, color, weight, stacklimit, baglimit, picktype, gettype, buygold, objecticon, sellgold, candecompose, describe, useremark, reserve1, reserve2, validtime) VALUES
  (31901, 'Healing Potion', 1, 0, 3, 0, 1, 0, 99, 0, 0, 0, 10, 'potion.png', 5, 0, 'Restores health.', '', 0, 0, '0');
+-- Another player's weapon and armour (the profile's equipment slots).
+INSERT INTO type_object (id, name, usedlevel, actobject, kind, subkind, color, weight, stacklimit, baglimit, picktype, gettype, buygold, objecticon, sellgold, candecompose, describe, useremark, reserve1, reserve2, validtime) VALUES
+ (31903, 'Iron Sword', 5, 0, 10, 0, 3, 0, 1, 0, 0, 0, 100, 'sword.png', 50, 1, 'A plain sword.', '', 0, 0, '0'),
+ (31904, 'Leather Armour', 5, 0, 10, 1, 2, 0, 1, 0, 0, 0, 80, 'armour.png', 40, 1, 'Light armour.', '', 0, 0, '0');
 -- ==== end of social ====
 
 -- ==== shops: the rows that the jobs of rules/shops.rules read ====

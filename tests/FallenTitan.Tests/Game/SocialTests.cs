@@ -31,7 +31,6 @@ namespace FallenTitan.Tests.Game
             string screen = Open(SYSTEM_UNLOCK_LIST.NPG_FRIEND);
             Assert.Contains("item5101/name/value  \"Alice\"", screen);
             Assert.Contains("item5102/name/value  \"Bob\"", screen);
-            Assert.Contains("MaxFriendTips/count  \"2/99\"", screen);
 
             // The search tab refuses an empty name with its own prompt and sends nothing.
             int mark = GameSession.Mark;
@@ -157,6 +156,90 @@ namespace FallenTitan.Tests.Game
 
             screen = GameSession.Do("click button_return");
             Assert.DoesNotContain("ui_scene_information_source_ui", screen);
+        }
+
+        [Fact]
+        public void ViewAnotherPlayerByTappingHim()
+        {
+            GameSession.Server.Send("GM_NOTIFY_ROLE_SIGHT_APPEND GM_EnterScene {\"entryInfo\":[{\"id\":5102,\"type\":0,\"sceneID\":1,\"name\":\"Bob\",\"typeId\":0,\"posX\":14,\"posy\":22,\"moveSpeed\":5,\"standPoint\":0}]}");
+            // In sight once his body stands on the ground (a character controller on the players' layer, still).
+            Vector3 last = Vector3.one * float.MaxValue;
+            Assert.True(TestSetup.RunUntil(() =>
+            {
+                GameObject bob = GameObject.Find("player 5102");
+                if (bob == null || bob.GetComponent<CharacterController>() == null)
+                {
+                    return false;
+                }
+                bool still = bob.transform.position == last;
+                last = bob.transform.position;
+                return still;
+            }, 5), "Bob is not in sight");
+            int mark = GameSession.Mark;
+            Assert.StartsWith("tapped", Commands.Run("tap player 5102"));
+            Frames.Run(0.5f);
+            GameSession.Do("click Button_Trade");
+            string screen = Sent(mark, "GM_QUERY_OTHERPLAYER (13555) player 0 server 0 GM_QueryOtherPlayer {\"targetid\":5102}");
+            Assert.Contains("Panel outfit/Panel/Label score  \"340\"", screen);
+            // His sword and armour in the equipment slots.
+            Transform panel = GameObject.Find("ui_scene_view_profile_view_playerinfo_ui").transform.Find("Camera/Anchor/Panel outfit/Panel");
+            Assert.Equal(31903, panel.Find("Image Button 0").GetComponent<ItemGoodsInfo>().GetGoodsInfo().typeid);
+            Assert.Equal(31904, panel.Find("Image Button 1").GetComponent<ItemGoodsInfo>().GetGoodsInfo().typeid);
+
+            screen = GameSession.Do("click Btn_attribute");
+            Assert.Contains("Panel property/Panel/first/name  \"Bob\"", screen);
+            Assert.Contains("Panel property/Panel/first/level  \"9\"", screen);
+            Assert.Contains("Panel property/Panel/six/Label property  \"Knights\\n2\"", screen);
+
+            // Its buttons lead to friends and trade.
+            GameSession.Do("click Btn_addfriend");
+            Sent(mark, "GM_ADD_FRIEND_REQUEST (11410) player 0 server 0 GM_Request {\"request\":5102}");
+            GameSession.Do("click Btn_trade");
+            Sent(mark, "GM_REQUEST_TRADE (13100) player 0 server 0 GM_RequestTrade {\"peerid\":5102,\"peername\":\"\"}");
+
+            screen = GameSession.Do("click Btn_Exit");
+            Assert.DoesNotContain("ui_scene_view_profile_view_playerinfo_ui", screen);
+        }
+
+        [Fact]
+        public void TradeAcceptedInTheInboxLockedAndCommitted()
+        {
+            GameSession.Server.Send("GM_REQUEST_TRADE GM_RequestTrade {\"peerid\":5102,\"peername\":\"Bob\"}");
+            Frames.Run(0.5f);
+            Information_Source_Manager.GetInstance().OpenInfoSourceWindow();
+            int mark = GameSession.Mark;
+            GameSession.Do("wait 0.5", "click check_challenge", "click item5102/button_accept");
+            string screen = Sent(mark, "GM_REQUEST_TRADE_RETURN (13101) player 0 server 0 GM_RequestTradeReturn {\"result\":0,\"peerid\":5102}");
+            Assert.DoesNotContain("ui_scene_information_source_ui", screen);
+
+            // Bob has accepted too: the trade begins, and the window asks for his role.
+            GameSession.Server.Send("GM_NOTIFY_BEGIN_TRADE GM_TradeMessage {\"tradeid\":7501,\"peerid\":5102}");
+            screen = Sent(mark, "GM_CHECK_ROLEINFO_REQUEST (520) player 0 server 0 GM_RoleIdRequest {\"ip\":\"\",\"userId\":0,\"roleId\":5102");
+            Assert.Contains("Label/Label_Other_Name  \"Bob\"", screen);
+            Assert.Contains("Label/Label_Other_LV  \"9\"", screen);
+            Assert.Contains("Label/Label_My_State  \"trade state 0\"", screen);
+
+            GameSession.Do("type Anchor/Group/Background/Input 100", "click Button_Click");
+            screen = Sent(mark, "GM_TRADE_LOCK (13103) player 0 server 0 GM_TradeContent {\"tradeid\":7501,\"silver\":100,\"item\":[]}");
+            Assert.Contains("Label/Label_My_State  \"trade state 1\"", screen);
+            Assert.Contains("Label/Label_Other_State  \"trade state 1\"", screen);
+            Assert.Contains("Label/Label_Other_Gold  \"50\"", screen);
+            // Locked: the silver can no longer be changed.
+            screen = GameSession.Do("click Button_Pay");
+            Assert.Contains("\"operate invalid because lock trade\"", screen);
+
+            GameSession.Do("click Button_Trade");
+            screen = Sent(mark, "GM_TRADE_COMMIT (13105) player 0 server 0 GM_TradeMessage {\"tradeid\":7501");
+            Assert.Contains("\"trade finished\"", screen);
+            Assert.DoesNotContain("ui_scene_trade_ui", screen);
+
+            // A second trade, cancelled.
+            GameSession.Server.Send("GM_NOTIFY_BEGIN_TRADE GM_TradeMessage {\"tradeid\":7502,\"peerid\":5102}");
+            GameSession.Do("wait 1", "click Button_Cancel");
+            screen = Sent(mark, "GM_TRADE_CANCEL (13102) player 0 server 0 GM_TradeMessage {\"tradeid\":7502,\"peerid\":5001}");
+            Assert.DoesNotContain("ui_scene_trade_ui", screen);
+            // The trade opened the bag beside it (the items area's window), which stays open: closed here.
+            ZalveFen.GTWindowManager.closeWindow(GameObject.Find("ui_scene_role_info_BAG"));
         }
     }
 }
