@@ -143,6 +143,12 @@ INSERT INTO type_object (id, name, usedlevel, actobject, kind, subkind, color, w
 INSERT INTO type_object (id, name, usedlevel, actobject, kind, subkind, color, weight, stacklimit, baglimit, picktype, gettype, buygold, objecticon, sellgold, candecompose, describe, useremark, reserve1, reserve2, validtime) VALUES
  (31903, 'Iron Sword', 5, 0, 10, 0, 3, 0, 1, 0, 0, 0, 100, 'sword.png', 50, 1, 'A plain sword.', '', 0, 0, '0'),
  (31904, 'Leather Armour', 5, 0, 10, 1, 2, 0, 1, 0, 0, 0, 80, 'armour.png', 40, 1, 'Light armour.', '', 0, 0, '0');
+-- The guild's next-level experience (donation), its two skills and what each level gives.
+INSERT INTO type_gang (ganglevel, exp) VALUES (2, 1000), (3, 3000);
+INSERT INTO type_gangskill (skill_name, skill_icon, skill_id) VALUES ('Might', 'might.png', 1), ('Guard', 'guard.png', 2);
+INSERT INTO type_gangskill_describe (skill_describe, skill_upgradecost, skill_id, skill_level) VALUES
+ ('Attack +1%', 100, 1, 1), ('Attack +2%', 200, 1, 2), ('Attack +3%', 300, 1, 3),
+ ('No bonus yet', 50, 2, 0), ('Defence +1%', 100, 2, 1);
 -- ==== end of social ====
 
 -- ==== shops: the rows that the jobs of rules/shops.rules read ====

@@ -241,5 +241,101 @@ namespace FallenTitan.Tests.Game
             // The trade opened the bag beside it (the items area's window), which stays open: closed here.
             ZalveFen.GTWindowManager.closeWindow(GameObject.Find("ui_scene_role_info_BAG"));
         }
+
+        [Fact]
+        public void GuildListedJoinedCreatedAndRun()
+        {
+            int mark = GameSession.Mark;
+            string screen = Open(SYSTEM_UNLOCK_LIST.NPG_GUILD);
+            Assert.Contains("grid/0000000001/name  \"Knights\"", screen);
+            Assert.Contains("grid/0000000002/name  \"Rangers\"", screen);
+            Assert.Contains("grid/0000000002/number  \"9/20\"", screen);
+
+            GameSession.Do("click apply_7301");
+            screen = Sent(mark, "GM_REQUEST_JOIN_GANG (10902) player 0 server 0 GM_GmidRequest {\"roleId\":5001,\"gmid\":7301}");
+            Assert.Contains("\"union apply error 1\"", screen);
+
+            // Creating: an empty name is refused, and so is a player with less than 500 gold; nothing is sent.
+            mark = GameSession.Mark;
+            screen = GameSession.Do("click btn-create", "click btn-create-ok");
+            Assert.Contains("\"union create error 8\"", screen);
+            screen = GameSession.Do("type Dialog/Input Heroes", "click btn-create-ok", "click Image Button ok");
+            Assert.Contains("ion create error 3\"", screen);
+            Assert.DoesNotContain("GM_REQUEST_CREATE_GANG", GameSession.Since(mark));
+            GameSession.Server.Send("GM_NOTIFY_CHANGE_LONG64 GM_CommonLONG64ChangeNotify {\"property\":16,\"value\":1000}");
+            GameSession.Do("wait 0.5", "click btn-create-ok", "click Image Button ok");
+            Sent(mark, "GM_REQUEST_CREATE_GANG (10905) player 0 server 0 GM_CreateGang {\"roleId\":5001,\"name\":\"Heroes\"}");
+
+            // The guild window: the guild and its members.
+            Assert.True(TestSetup.RunUntil(() => Commands.Run("screen").Contains("name_table/name  \"Heroes\""), 5), Commands.Run("screen"));
+            screen = Commands.Run("screen");
+            Assert.Contains("\"union create error 1\"", screen);
+            Assert.Contains("Table/5001/5001  \"Tester\"", screen);
+            Assert.Contains("Table/5103/5103  \"Carol\"", screen);
+            Assert.Contains("name_table/exp  \"100/1000\"", screen);
+
+            // Donating: nothing typed is refused; 50 is sent, and the guild's experience and the player's share change.
+            screen = GameSession.Do("click jianxian_btn", "click btn_ok");
+            Assert.Contains("\"union persent 4\"", screen);
+            GameSession.Do("click jianxian_btn", "type InputPanel/Input 50", "click btn_ok");
+            screen = Sent(mark, "GM_GANG_PRESENT_REQUEST (10930) player 0 server 0 GM_GangPresent {\"roleId\":5001,\"value\":50}");
+            Assert.Contains("name_table/exp  \"150/1000\"", screen);
+            Assert.Contains("my_honor_label  \"60\"", screen);
+
+            GameSession.Do("click skill_btn");
+            screen = Sent(mark, "GM_GANG_SKILL_REQUEST (10932)");
+            Assert.Contains("0000000000/name  \"Might\"", screen);
+            Assert.Contains("0000000001/detail  \"No bonus yet\"", screen);
+            GameSession.Do("click 1_1", "click upgrade_btn");
+            screen = Sent(mark, "GM_GANG_SKILL_LVUP_REQUEST (10934) player 0 server 0 GM_GangRoleOperate {\"roleId\":5001,\"operId\":1");
+            Assert.Contains("0000000000/lv  \"2\"", screen);
+            Assert.Contains("Skill_panel/next_detail  \"Might: Attack +3%\"", screen);
+
+            GameSession.Do("click log_btn");
+            screen = Sent(mark, "GM_REQUEST_GANG_APPLY (10916)");
+            screen = Sent(mark, "GM_GANG_LOG_REQUEST (10957)");
+            Assert.Contains("0000000000/text  \"Carol joined the guild.\"", screen);
+            Assert.Contains("Applay/Panel/Table/5104/name  \"Dave\"", screen);
+            GameSession.Do("click 0_5104");
+            screen = Sent(mark, "GM_HANDLE_GANG_APPLY (10918) player 0 server 0 GM_GangRoleOperate {\"roleId\":5001,\"operId\":5104,\"job\":0,\"isAgree\":0}");
+            Assert.Contains("\"union check pass error 5\"", screen);
+            // Dave is a member now.
+            screen = GameSession.Do("click index_btn");
+            Assert.Contains("Table/5104/5104  \"Dave\"", screen);
+
+            screen = GameSession.Do("click ui_scene_union_ui/Camera/Panel/return");
+            Assert.DoesNotContain("ui_scene_union_ui", screen);
+        }
+
+        [Fact]
+        public void GuildWarStateSignUpAndResult()
+        {
+            // The player is in a guild (the server says so), so the guild button opens the guild window.
+            GameSession.Server.Send("GM_MY_GANG_INFO_RETURN GM_MyGang {\"roleId\":5001,\"baseInfo\":{\"gmid\":7303,\"rank\":3,\"name\":\"Heroes\",\"leaderName\":\"Tester\",\"lv\":1,\"memberNum\":2,\"maxMember\":20}}");
+            Frames.Run(0.5f);
+            int mark = GameSession.Mark;
+            Open(SYSTEM_UNLOCK_LIST.NPG_GUILD);
+            GameSession.Do("click fight_btn");
+            string screen = Sent(mark, "GM_REQUEST_GANGFIGHT_INFO (5000)");
+            Assert.Contains("fight_apply/now_rank/value  \"3\"", screen);
+            Assert.Contains("fight_apply/fight_value/value  \"1200\"", screen);
+            Assert.Contains("all_apply_union/table/7301/Label  \"Knights\"", screen);
+            Assert.Contains("all_apply_union/table/7302/Label  \"Rangers\"", screen);
+
+            GameSession.Do("click apply_btn");
+            screen = Sent(mark, "GM_REQUEST_APPLY (5003)");
+            Assert.Contains("\"union fight error 0\"", screen);
+
+            // The war has been fought: its result opens over the guild window.
+            GameSession.Server.Send("GM_NOTIFY_FIGHT_RESULT GM_GangFightResult {\"result\":0,\"usetime\":95,\"ourname\":\"Heroes\",\"ourpeople\":2,\"othername\":\"Knights\",\"otherpeople\":3,\"ourteam\":[{\"name\":\"Tester\",\"kill\":3,\"die\":1,\"honor\":40,\"persent\":20},{\"name\":\"Carol\",\"kill\":2,\"die\":2,\"honor\":30,\"persent\":15}]}");
+            Assert.True(TestSetup.RunUntil(() => Commands.Run("screen").Contains("ui_scene_union_fight_result/used_time/Label"), 5), Commands.Run("screen"));
+            screen = Commands.Run("screen");
+            Assert.Contains("combat_gains/table/0/name  \"Tester\"", screen);
+            Assert.Contains("combat_gains/table/1/kill  \"2\"", screen);
+            Assert.Contains("used_time/Label  \"01:35\"", screen);
+
+            screen = GameSession.Do("click ui_scene_union_fight_result/return", "click ui_scene_union_ui/Camera/Panel/return");
+            Assert.DoesNotContain("ui_scene_union", screen);
+        }
     }
 }
