@@ -212,6 +212,10 @@ namespace PlayerHost
             {
                 UICamera.currentTouch = null;
             }
+            // The finger leaves the screen: the next frame reports the release, which a scene that saw the press on its
+            // buttons waits for before it takes touches again (GTScene.LateUpdate).
+            UnityEngine.Input.SetMouseButton(true);
+            UnityEngine.Input.SetMouseButton(false);
             return "clicked " + PathOf(go);
         }
 

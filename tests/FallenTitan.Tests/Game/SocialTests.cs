@@ -10,11 +10,11 @@ namespace FallenTitan.Tests.Game
     [Collection("City")]
     public class SocialTests
     {
-        static string Open(SYSTEM_UNLOCK_LIST button)
+        // Opens a system from the main screen's hall (right_menu_1, then hall_<system>).
+        static string Open(SYSTEM_UNLOCK_LIST system)
         {
-            UIMain.getInstance().notifyButtonClick(button);
-            Frames.Run(1f);
-            return Commands.Run("screen");
+            string screen = GameSession.Do("click right_menu_1", "wait 0.5", "click hall_" + (int)system, "wait 1");
+            return screen;
         }
 
         // Runs frames until the server has printed the request with these fields, then half a second for the reply;
@@ -177,7 +177,6 @@ namespace FallenTitan.Tests.Game
             }, 5), "Bob is not in sight");
             int mark = GameSession.Mark;
             Assert.StartsWith("tapped", Commands.Run("tap player 5102"));
-            Frames.Run(0.5f);
             GameSession.Do("click Button_Trade");
             string screen = Sent(mark, "GM_QUERY_OTHERPLAYER (13555) player 0 server 0 GM_QueryOtherPlayer {\"targetid\":5102}");
             Assert.Contains("Panel outfit/Panel/Label score  \"340\"", screen);
