@@ -49,7 +49,7 @@ namespace PlayerHost
 
     /// <summary>
     /// The typed commands: click &lt;path or name&gt;, type &lt;path or name&gt; [&lt;text&gt;] (no text empties the input),
-    /// tap &lt;path or name | x z&gt;, screen, wait &lt;seconds&gt;, quit.
+    /// tap &lt;path or name | x z&gt;, press &lt;path or name&gt; and release (a held button), screen, wait &lt;seconds&gt;, quit.
     /// Run them on the loop's thread (between frames).
     /// </summary>
     public static class Commands
@@ -87,6 +87,10 @@ namespace PlayerHost
                     return TypeText(rest);
                 case "tap":
                     return Tap(rest);
+                case "press":
+                    return Press(rest);
+                case "release":
+                    return Release();
                 case "screen":
                     return ListScreen();
                 case "wait":
@@ -95,7 +99,7 @@ namespace PlayerHost
                     QuitRequested = true;
                     return "bye";
                 default:
-                    return "unknown command '" + verb + "' (click <path or name>, type <path or name> [<text>], tap <path or name | x z>, screen, wait <seconds>, quit)";
+                    return "unknown command '" + verb + "' (click <path or name>, type <path or name> [<text>], tap <path or name | x z>, press <path or name>, release, screen, wait <seconds>, quit)";
             }
         }
 
@@ -195,6 +199,46 @@ namespace PlayerHost
             {
                 return "no active object '" + spec + "'";
             }
+            Touch(go, true);
+            Touch(go, false);
+            return "clicked " + PathOf(go);
+        }
+
+        /// <summary>The object held by "press" until "release".</summary>
+        private static GameObject s_pressed;
+
+        /// <summary>Puts the finger on the object and keeps it there (OnPress(true), selection), as a button that is held.</summary>
+        private static string Press(string spec)
+        {
+            if (spec.Length == 0)
+            {
+                return "usage: press <path or name>";
+            }
+            GameObject go = Find(spec);
+            if (go == null)
+            {
+                return "no active object '" + spec + "'";
+            }
+            s_pressed = go;
+            Touch(go, true);
+            return "pressed " + PathOf(go);
+        }
+
+        /// <summary>Lifts the finger from the object that "press" holds (OnPress(false), OnClick).</summary>
+        private static string Release()
+        {
+            GameObject go = s_pressed;
+            s_pressed = null;
+            if (go == null)
+            {
+                return "nothing is pressed";
+            }
+            Touch(go, false);
+            return "released " + PathOf(go);
+        }
+
+        private static void Touch(GameObject go, bool down)
+        {
             UICamera.MouseOrTouch touch = new UICamera.MouseOrTouch();
             Vector3 screen = UnityEngine.Input.mousePosition;
             touch.pos = new Vector2(screen.x, screen.y);
@@ -203,20 +247,28 @@ namespace PlayerHost
             UICamera.currentTouch = touch;
             try
             {
-                UICamera.Notify(go, "OnPress", true);
-                UICamera.selectedObject = go;
-                UICamera.Notify(go, "OnPress", false);
-                UICamera.Notify(go, "OnClick", null);
+                if (down)
+                {
+                    UICamera.Notify(go, "OnPress", true);
+                    UICamera.selectedObject = go;
+                }
+                else
+                {
+                    UICamera.Notify(go, "OnPress", false);
+                    UICamera.Notify(go, "OnClick", null);
+                }
             }
             finally
             {
                 UICamera.currentTouch = null;
             }
-            // The finger leaves the screen: the next frame reports the release, which a scene that saw the press on its
-            // buttons waits for before it takes touches again (GTScene.LateUpdate).
-            UnityEngine.Input.SetMouseButton(true);
-            UnityEngine.Input.SetMouseButton(false);
-            return "clicked " + PathOf(go);
+            if (!down)
+            {
+                // The finger leaves the screen: the next frame reports the release, which a scene that saw the press on
+                // its buttons waits for before it takes touches again (GTScene.LateUpdate).
+                UnityEngine.Input.SetMouseButton(true);
+                UnityEngine.Input.SetMouseButton(false);
+            }
         }
 
         /// <summary>

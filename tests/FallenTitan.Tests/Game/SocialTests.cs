@@ -17,6 +17,19 @@ namespace FallenTitan.Tests.Game
             return screen;
         }
 
+        // The game's voice codec (Codec.AudioClipConvert, internal to the game): a recording packed for sending, and back.
+        static readonly Type AudioClipConvert = typeof(ChatModel).Assembly.GetType("Codec.AudioClipConvert");
+
+        static byte[] Pack(AudioClip clip)
+        {
+            return (byte[])AudioClipConvert.GetMethod("CompressAudioClip").Invoke(null, new object[] { clip });
+        }
+
+        static AudioClip Unpack(byte[] data)
+        {
+            return (AudioClip)AudioClipConvert.GetMethod("DeCompressAudioClip").Invoke(null, new object[] { data, 1, false, MicroPhoneInput.FREQUENCY });
+        }
+
         // Runs frames until the server has printed the request with these fields, then half a second for the reply;
         // returns what is on screen.
         static string Sent(int mark, string request)
@@ -335,6 +348,74 @@ namespace FallenTitan.Tests.Game
 
             screen = GameSession.Do("click ui_scene_union_fight_result/return", "click ui_scene_union_ui/Camera/Panel/return");
             Assert.DoesNotContain("ui_scene_union", screen);
+        }
+
+        [Fact]
+        public void ChatSentAndReceived()
+        {
+            string screen = GameSession.Do("click openChatPanel", "wait 0.5");
+            Assert.Contains("ui_scene_chat_ui/Camera/Panel/Anchor Bottom/tool/chatInput", screen);
+
+            // An empty message is refused by the game and not sent.
+            int mark = GameSession.Mark;
+            screen = GameSession.Do("click send_button");
+            Assert.Contains("\"chat send error 8\"", screen);
+            Assert.DoesNotContain("GM_SEND_CHAT_WORD", GameSession.Since(mark));
+
+            GameSession.Do("type chatInput Hello all", "click send_button");
+            screen = Sent(mark, "GM_SEND_CHAT_WORD (1400) player 0 server 0 GM_GetChatInfo {\"roleId\":5001,\"channel\":6,\"name\":null,\"vip\":0,\"word\":\"Hello all\"");
+            Assert.Contains("ChatChannel_0/chat_", screen);
+            Assert.Contains("[FFFFFF]Tester:[-]Hello all\"", screen);
+            Assert.Contains("chatInput  \"\"", screen);
+
+            // Bob's message, and the server refusing one.
+            GameSession.Server.Send("GM_GET_CHAT_RETURN GM_GetChatInfo {\"roleId\":5102,\"name\":\"Bob\",\"channel\":1,\"word\":\"Hi there\",\"kind\":0}");
+            GameSession.Server.Send("GM_CHAT_ERROR GM_Result {\"m_Result\":-1}");
+            screen = GameSession.Do("wait 0.5");
+            Assert.Contains("[ffffff]channel comprehensive[-][FFFFFF]Bob\"", screen);
+            Assert.Contains("\":[-]Hi there\"", screen);
+            Assert.Contains("\"chat send error 1\"", screen);
+
+            screen = GameSession.Do("click close_button");
+            Assert.DoesNotContain("ui_scene_chat_ui", screen);
+        }
+
+        [Fact]
+        public void VoiceMessageRecordedEncodedSentAndFetched()
+        {
+            GameSession.Do("click openChatPanel", "wait 0.5");
+            // Below level 10 the game refuses to record, and nothing is sent.
+            int mark = GameSession.Mark;
+            string screen = GameSession.Do("press microphone_button");
+            Assert.Contains("\"chat send level\"", screen);
+            GameSession.Do("release");
+            Assert.DoesNotContain("GM_SEND_AUDIO_REQUEST", GameSession.Since(mark));
+
+            // At level 10: two seconds held; the clip goes to the voice server that the logic server named.
+            GameSession.Server.Send("GM_NOTIFY_CHANGE_int32 GM_Commonint32ChangeNotify {\"property\":2,\"value\":10}");
+            GameSession.Do("wait 0.5", "press microphone_button", "wait 2", "release");
+            string seen = GameSession.WaitFor(mark, "GM_SEND_AUDIO_REQUEST (750)");
+            Match sent = Regex.Match(seen, "GM_SEND_AUDIO_REQUEST \\(750\\) player 0 server 0 GM_SendAudio \\{\"roleId\":5001,.*\"audioSecond\":(\\d+),\"audioconnect\":\"([^\"]+)\"");
+            Assert.True(sent.Success, seen);
+            // Held about three seconds (each step above runs half a second of frames).
+            int seconds = int.Parse(sent.Groups[1].Value);
+            Assert.InRange(seconds, 2, 4);
+            // The clip is the game's codec's packing of the recording: it unpacks to the time held.
+            AudioClip clip = Unpack(Convert.FromBase64String(sent.Groups[2].Value));
+            Assert.InRange(clip.samples, (seconds - 1) * MicroPhoneInput.FREQUENCY, (seconds + 1) * MicroPhoneInput.FREQUENCY);
+            screen = GameSession.Do("wait 0.5");
+            Assert.Contains("sprite  \"" + seconds + " ''\"", screen);
+
+            // Bob's voice message: playing it asks the voice server for its clip.
+            GameSession.Server.Send("GM_SEND_AUDIO_RETURN GM_GetAudio {\"m_result\":0,\"channel\":6,\"sendname\":\"Bob\",\"sendid\":5102,\"audioGmid\":7602,\"audioSecond\":4}");
+            screen = GameSession.Do("wait 0.5");
+            Match bob = Regex.Match(screen, "button \\S+ Bottom/other/chat/Panel/ChatChannel_0/(chat_\\d+/chat_\\d+sprite)  \"4 ''\"");
+            Assert.True(bob.Success, screen);
+            GameSession.Do("click " + bob.Groups[1].Value);
+            Sent(mark, "GM_READ_AUDIO_REQUEST (752) player 0 server 0 GM_ReadAudio {\"aredId\":0,\"audioGmid\":7602");
+
+            screen = GameSession.Do("click close_button");
+            Assert.DoesNotContain("ui_scene_chat_ui", screen);
         }
     }
 }
