@@ -135,8 +135,7 @@ namespace FallenTitan.Tests.Game
             GameSession.Server.Send("GM_SEND_ALL_MESSAGE SM_MessageSourceAllRecord {\"record_count\":2,\"record\":[{\"id\":7401,\"content\":\"Server maintenance at noon.\",\"tag\":0,\"send_time\":\"2025-06-01 09:00\"},{\"id\":7402,\"content\":\"Double experience this weekend.\",\"tag\":0,\"send_time\":\"2025-06-02 09:00\"}]}");
             GameSession.Server.Send("GM_REQUEST_TRADE GM_RequestTrade {\"peerid\":5104,\"peername\":\"Dave\"}");
             Frames.Run(0.5f);
-            Information_Source_Manager.GetInstance().OpenInfoSourceWindow();
-            string screen = GameSession.Do("wait 0.5");
+            string screen = GameSession.Do("click Image Button (inform)", "wait 0.5");
             Assert.Contains("item5106/label_request/Label  \"[00FF00]Frank[-] information_source 0\"", screen);
             Assert.Contains("item5107/label_request/Label  \"[00FF00]Grace[-] information_source 0\"", screen);
             Assert.Contains("check_challenge/itemtips/num  \"1\"", screen);
@@ -218,9 +217,8 @@ namespace FallenTitan.Tests.Game
         {
             GameSession.Server.Send("GM_REQUEST_TRADE GM_RequestTrade {\"peerid\":5102,\"peername\":\"Bob\"}");
             Frames.Run(0.5f);
-            Information_Source_Manager.GetInstance().OpenInfoSourceWindow();
             int mark = GameSession.Mark;
-            GameSession.Do("wait 0.5", "click check_challenge", "click item5102/button_accept");
+            GameSession.Do("click Image Button (inform)", "wait 0.5", "click check_challenge", "click item5102/button_accept");
             string screen = Sent(mark, "GM_REQUEST_TRADE_RETURN (13101) player 0 server 0 GM_RequestTradeReturn {\"result\":0,\"peerid\":5102}");
             Assert.DoesNotContain("ui_scene_information_source_ui", screen);
 
@@ -271,6 +269,8 @@ namespace FallenTitan.Tests.Game
             mark = GameSession.Mark;
             screen = GameSession.Do("click btn-create", "click btn-create-ok");
             Assert.Contains("\"union create error 8\"", screen);
+            screen = GameSession.Do("type Dialog/Input Longname", "click btn-create-ok");
+            Assert.Contains("\"union create error 7\"", screen);
             screen = GameSession.Do("type Dialog/Input Heroes", "click btn-create-ok", "click Image Button ok");
             Assert.Contains("ion create error 3\"", screen);
             Assert.DoesNotContain("GM_REQUEST_CREATE_GANG", GameSession.Since(mark));
@@ -367,6 +367,11 @@ namespace FallenTitan.Tests.Game
             Assert.Contains("ChatChannel_0/chat_", screen);
             Assert.Contains("[FFFFFF]Tester:[-]Hello all\"", screen);
             Assert.Contains("chatInput  \"\"", screen);
+            // A second message within five seconds is refused.
+            mark = GameSession.Mark;
+            screen = GameSession.Do("type chatInput Again", "click send_button");
+            Assert.Contains("\"chat send error 11\"", screen);
+            Assert.DoesNotContain("GM_SEND_CHAT_WORD", GameSession.Since(mark));
 
             // Bob's message, and the server refusing one.
             GameSession.Server.Send("GM_GET_CHAT_RETURN GM_GetChatInfo {\"roleId\":5102,\"name\":\"Bob\",\"channel\":1,\"word\":\"Hi there\",\"kind\":0}");
@@ -416,6 +421,85 @@ namespace FallenTitan.Tests.Game
 
             screen = GameSession.Do("click close_button");
             Assert.DoesNotContain("ui_scene_chat_ui", screen);
+        }
+
+        // The game's voice codec (16-bit PCM, IMA ADPCM, gzip): a tone comes back as long as it went, close to what it
+        // was; near-silence is sent as silence.
+        [Fact]
+        public void VoiceCodecRoundTrip()
+        {
+            const int samples = MicroPhoneInput.FREQUENCY * 3 / 2;
+            float[] tone = new float[samples];
+            for (int i = 0; i < samples; i++)
+            {
+                tone[i] = 0.5f * Mathf.Sin(2f * Mathf.PI * 300f * i / MicroPhoneInput.FREQUENCY);
+            }
+            AudioClip clip = AudioClip.Create("tone", samples, 1, MicroPhoneInput.FREQUENCY, false, false);
+            clip.SetData(tone, 0);
+
+            byte[] packed = Pack(clip);
+            Assert.True(packed.Length < samples, "packed to " + packed.Length + " bytes");
+            AudioClip back = Unpack(packed);
+            Assert.Equal(samples, back.samples);
+            float[] got = new float[samples];
+            back.GetData(got, 0);
+            // ADPCM starts with its smallest step and adapts within the first samples; after that it stays close.
+            float worst = 0f;
+            for (int i = 100; i < samples; i++)
+            {
+                worst = Math.Max(worst, Math.Abs(got[i] - tone[i]));
+            }
+            Assert.True(worst < 0.05f, "worst sample error " + worst);
+
+            AudioClip hiss = AudioClip.Create("hiss", 800, 1, MicroPhoneInput.FREQUENCY, false, false);
+            float[] quiet = new float[800];
+            for (int i = 0; i < 800; i++)
+            {
+                quiet[i] = (i % 2 == 0 ? 4f : -4f) / 32767f;
+            }
+            hiss.SetData(quiet, 0);
+            float[] silence = new float[800];
+            Unpack(Pack(hiss)).GetData(silence, 0);
+            Assert.All(silence, v => Assert.True(Math.Abs(v) <= 2f / 32767f, "sample " + v));
+        }
+
+        // A received mail's time left: whole days, a part day counted as a day; under a day, hours, a part hour counted
+        // as an hour; no time or one that does not read shows nothing.
+        [Fact]
+        public void MailTimeLeftRoundsPartsUp()
+        {
+            EmailUIEvent mail = new GameObject("mail time").AddComponent<EmailUIEvent>();
+            try
+            {
+                string Sent(TimeSpan ago) => (DateTime.Now - ago).ToString("yyyy-MM-dd HH:mm:ss");
+                Assert.Equal("3aday", mail.GetReceiveMailLeftTime(Sent(TimeSpan.FromHours(12)), 3));
+                Assert.Equal("5anhour", mail.GetReceiveMailLeftTime(Sent(TimeSpan.FromHours(24) - TimeSpan.FromMinutes(250)), 1));
+                Assert.Null(mail.GetReceiveMailLeftTime("", 3));
+                Assert.Null(mail.GetReceiveMailLeftTime("not a time", 3));
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(mail.gameObject);
+            }
+        }
+
+        // Writing a mail, the game refuses before sending: to oneself, a receiver name over 14 bytes, no subject, no text.
+        [Fact]
+        public void MailWritingRefusals()
+        {
+            GameSession.Do("click right_menu_1", "wait 0.5", "click hall_29", "wait 1", "click btnSend");
+            int mark = GameSession.Mark;
+            string screen = GameSession.Do("type receiverInput Tester", "type topicInput Hi", "type contentInput Text", "click Button (send)");
+            Assert.Contains("\"email send error -8\"", screen);
+            screen = GameSession.Do("type receiverInput Averyverylongname", "click Button (send)");
+            Assert.Contains("\"receiver name length limit\"", screen);
+            screen = GameSession.Do("type receiverInput Bob", "type topicInput", "click Button (send)");
+            Assert.Contains("\"email send error -10\"", screen);
+            screen = GameSession.Do("type topicInput Hi", "type contentInput", "click Button (send)");
+            Assert.Contains("\"email send error -11\"", screen);
+            Assert.DoesNotContain("GM_SEND_MAIL_REQUEST", GameSession.Since(mark));
+            screen = GameSession.Do("click Button (close)");
+            Assert.DoesNotContain("ui_scene_email_ui", screen);
         }
     }
 }
