@@ -271,8 +271,10 @@ namespace UnityEngine
                 foreach (Component c in g.m_components)
                 {
                     c.m_destroyed = true;
+                    // A reference test: the component already counts as destroyed (== null), and its coroutines and
+                    // invokes must still stop.
                     MonoBehaviour mb = c as MonoBehaviour;
-                    if (mb != null)
+                    if ((object)mb != null)
                     {
                         Forget(mb);
                     }
@@ -638,6 +640,7 @@ namespace UnityEngine
             dst.layer = src.layer;
             dst.tag = src.tag;
             dst.m_placeholder = src.m_placeholder;
+            dst.m_complete = src.m_complete;
             map[src] = dst;
             map[src.transform] = dst.transform;
             if (parent != null)
