@@ -410,6 +410,8 @@ namespace FallenTitan.Tests.Game
             Assert.InRange(clip.samples, (seconds - 1) * MicroPhoneInput.FREQUENCY, (seconds + 1) * MicroPhoneInput.FREQUENCY);
             screen = GameSession.Do("wait 0.5");
             Assert.Contains("sprite  \"" + seconds + " ''\"", screen);
+            // The server has it (its id 7601).
+            GameSession.Server.Send("GM_SEND_AUDIO_RETURN GM_GetAudio {\"m_result\":0,\"channel\":6,\"sendname\":\"Tester\",\"sendid\":5001,\"audioGmid\":7601,\"audioSecond\":" + seconds + "}");
 
             // Bob's voice message: playing it asks the voice server for its clip.
             GameSession.Server.Send("GM_SEND_AUDIO_RETURN GM_GetAudio {\"m_result\":0,\"channel\":6,\"sendname\":\"Bob\",\"sendid\":5102,\"audioGmid\":7602,\"audioSecond\":4}");
@@ -418,6 +420,8 @@ namespace FallenTitan.Tests.Game
             Assert.True(bob.Success, screen);
             GameSession.Do("click " + bob.Groups[1].Value);
             Sent(mark, "GM_READ_AUDIO_REQUEST (752) player 0 server 0 GM_ReadAudio {\"aredId\":0,\"audioGmid\":7602");
+            // Nothing left to send or play: the voice client leaves the voice server.
+            Assert.Contains("disconnected", GameSession.WaitFor(mark, "disconnected"));
 
             screen = GameSession.Do("click close_button");
             Assert.DoesNotContain("ui_scene_chat_ui", screen);
