@@ -267,8 +267,8 @@ namespace PlayerHost
             }
             if (!down)
             {
-                // The finger leaves the screen: the next frame reports the release, which a scene that saw the press on
-                // its buttons waits for before it takes touches again (GTScene.LateUpdate).
+                // The finger lifts: the next frame reports the button's release, as Unity's Input does after a touch (a
+                // scene whose UI took the touch, GTScene, takes scene touches again from then on).
                 UnityEngine.Input.SetMouseButton(true);
                 UnityEngine.Input.SetMouseButton(false);
             }
