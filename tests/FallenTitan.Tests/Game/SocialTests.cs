@@ -210,6 +210,9 @@ namespace FallenTitan.Tests.Game
 
             screen = GameSession.Do("click Btn_Exit");
             Assert.DoesNotContain("ui_scene_view_profile_view_playerinfo_ui", screen);
+            // Bob walks out of sight.
+            GameSession.Server.Send("GM_NOTIFY_ROLE_LEAVESIGHT GM_RoleLeave {\"leaveInfo\":[{\"roleID\":5102,\"playerType\":0}]}");
+            Assert.True(TestSetup.RunUntil(() => GameObject.Find("player 5102") == null, 5), "Bob is still in sight");
         }
 
         [Fact]
@@ -317,6 +320,9 @@ namespace FallenTitan.Tests.Game
 
             screen = GameSession.Do("click ui_scene_union_ui/Camera/Panel/return");
             Assert.DoesNotContain("ui_scene_union_ui", screen);
+            // The role has no gold again, as the other tests find it.
+            GameSession.Server.Send("GM_NOTIFY_CHANGE_LONG64 GM_CommonLONG64ChangeNotify {\"property\":16,\"value\":0}");
+            Frames.Run(0.5f);
         }
 
         [Fact]
@@ -422,6 +428,8 @@ namespace FallenTitan.Tests.Game
             Sent(mark, "GM_READ_AUDIO_REQUEST (752) player 0 server 0 GM_ReadAudio {\"aredId\":0,\"audioGmid\":7602");
             // Nothing left to send or play: the voice client leaves the voice server.
             Assert.Contains("disconnected", GameSession.WaitFor(mark, "disconnected"));
+            // The role is back at level 1, as the other tests find it.
+            GameSession.Server.Send("GM_NOTIFY_CHANGE_int32 GM_Commonint32ChangeNotify {\"property\":2,\"value\":1}");
 
             screen = GameSession.Do("click close_button");
             Assert.DoesNotContain("ui_scene_chat_ui", screen);
