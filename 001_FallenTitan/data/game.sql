@@ -348,6 +348,8 @@ INSERT INTO type_copyloot (copyid, position, objectid) VALUES (1301, 0, 13080300
 -- ==== end of special ====
 
 -- ==== pvp: the rows that the jobs of rules/pvp.rules read ====
+-- The colosseum's banner (GM_QunpiSingleResult.objid: what the local player's row of the final ranking shows).
+INSERT INTO type_object (id, name, color, objecticon) VALUES (5300001, 'Arena Banner', 2, 'banner.png');
 -- ==== end of pvp ====
 
 -- ==== social: the rows that the jobs of rules/social.rules read ====

@@ -190,7 +190,9 @@ namespace PlayerHost
 
         // ---- commands ----
 
-        /// <summary>Delivers a touch on the object as NGUI's UICamera does: OnPress(true), selection, OnPress(false), OnClick.</summary>
+        /// <summary>Delivers a touch on the object as NGUI's UICamera does: OnPress(true), selection, OnPress(false), OnClick.
+        /// The finger goes down and up on it, so the next frame reports the button released (as the game's
+        /// scene clears its "touch began on the UI" mark then).</summary>
         private static string Click(string spec)
         {
             if (spec.Length == 0)
@@ -210,7 +212,7 @@ namespace PlayerHost
         /// <summary>The object held by "press" until "release".</summary>
         private static GameObject s_pressed;
 
-        /// <summary>Puts the finger on the object and keeps it there (OnPress(true), selection), as a button that is held.</summary>
+        /// <summary>Puts the finger on the object and keeps it there (mouse button held, OnPress(true), selection), as a button that is held.</summary>
         private static string Press(string spec)
         {
             if (spec.Length == 0)
@@ -252,6 +254,7 @@ namespace PlayerHost
             {
                 if (down)
                 {
+                    UnityEngine.Input.SetMouseButton(true);
                     UICamera.Notify(go, "OnPress", true);
                     UICamera.selectedObject = go;
                 }
@@ -259,6 +262,7 @@ namespace PlayerHost
                 {
                     UICamera.Notify(go, "OnPress", false);
                     UICamera.Notify(go, "OnClick", null);
+                    UnityEngine.Input.SetMouseButton(false);
                 }
             }
             finally
