@@ -212,7 +212,9 @@ namespace PlayerHost
         /// <summary>The object held by "press" until "release".</summary>
         private static GameObject s_pressed;
 
-        /// <summary>Puts the finger on the object and keeps it there (mouse button held, OnPress(true), selection), as a button that is held.</summary>
+        /// <summary>Puts the finger on the object and keeps it there (OnPress(true), selection), as a button that is held.
+        /// The mouse button is down only while NGUI hears the press: a button held down on the stand-in's Input would be a
+        /// touch held on the scene (the stand-in's UI has no colliders under the mouse), which walks the player.</summary>
         private static string Press(string spec)
         {
             if (spec.Length == 0)
@@ -252,9 +254,9 @@ namespace PlayerHost
             UICamera.currentTouch = touch;
             try
             {
+                UnityEngine.Input.SetMouseButton(true);
                 if (down)
                 {
-                    UnityEngine.Input.SetMouseButton(true);
                     UICamera.Notify(go, "OnPress", true);
                     UICamera.selectedObject = go;
                 }
@@ -262,11 +264,11 @@ namespace PlayerHost
                 {
                     UICamera.Notify(go, "OnPress", false);
                     UICamera.Notify(go, "OnClick", null);
-                    UnityEngine.Input.SetMouseButton(false);
                 }
             }
             finally
             {
+                UnityEngine.Input.SetMouseButton(false);
                 UICamera.currentTouch = null;
             }
             if (!down)
