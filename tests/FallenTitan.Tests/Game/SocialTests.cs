@@ -1,5 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
+using FallenTitan;
 using PlayerHost;
 using UnityEngine;
 using Xunit;
@@ -187,6 +188,8 @@ namespace FallenTitan.Tests.Game
                 last = bob.transform.position;
                 return still;
             }, 5), "Bob is not in sight");
+            // The tap reaches the ground behind him too, and the player walks toward him: where he stood is noted.
+            Vector2 stood = FTCharacterManager.GetManager().PosWorldToServer(FTPlayerLocal.Instance().pos);
             int mark = GameSession.Mark;
             Assert.StartsWith("tapped", Commands.Run("tap player 5102"));
             GameSession.Do("click Button_Trade");
@@ -213,6 +216,11 @@ namespace FallenTitan.Tests.Game
             // Bob walks out of sight.
             GameSession.Server.Send("GM_NOTIFY_ROLE_LEAVESIGHT GM_RoleLeave {\"leaveInfo\":[{\"roleID\":5102,\"playerType\":0}]}");
             Assert.True(TestSetup.RunUntil(() => GameObject.Find("player 5102") == null, 5), "Bob is still in sight");
+            // The server puts the player back where he stood (as its reset does), for the classes after this one.
+            Vector2 back = new Vector2(Mathf.Round(stood.x), Mathf.Round(stood.y));
+            Assert.True(TestSetup.RunUntil(() => !FTPlayerLocal.Instance().isAutoFinding, 5));
+            GameSession.Server.Send("GM_SCENE_RESET_RETURN GM_ReturnResetPos {\"posx\":" + back.x + ",\"posy\":" + back.y + "}");
+            Assert.True(TestSetup.RunUntil(() => (FTCharacterManager.GetManager().PosWorldToServer(FTPlayerLocal.Instance().pos) - back).magnitude < 0.01f, 5));
         }
 
         [Fact]
