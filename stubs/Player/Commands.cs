@@ -49,7 +49,8 @@ namespace PlayerHost
 
     /// <summary>
     /// The typed commands: click &lt;path or name&gt;, type &lt;path or name&gt; [&lt;text&gt;] (no text empties the input),
-    /// drag &lt;path or name&gt; &lt;path or name&gt;, tap &lt;path or name | x z&gt;, screen, wait &lt;seconds&gt;, quit.
+    /// drag &lt;path or name&gt; &lt;path or name&gt;, tap &lt;path or name | x z&gt;, press &lt;path or name&gt; and release (a held
+    /// button), screen, wait &lt;seconds&gt;, quit.
     /// Run them on the loop's thread (between frames).
     /// </summary>
     public static class Commands
@@ -89,6 +90,10 @@ namespace PlayerHost
                     return Drag(rest);
                 case "tap":
                     return Tap(rest);
+                case "press":
+                    return Press(rest);
+                case "release":
+                    return Release();
                 case "screen":
                     return ListScreen();
                 case "wait":
@@ -97,7 +102,7 @@ namespace PlayerHost
                     QuitRequested = true;
                     return "bye";
                 default:
-                    return "unknown command '" + verb + "' (click <path or name>, drag <path or name> <path or name>, type <path or name> [<text>], tap <path or name | x z>, screen, wait <seconds>, quit)";
+                    return "unknown command '" + verb + "' (click <path or name>, drag <path or name> <path or name>, type <path or name> [<text>], tap <path or name | x z>, press <path or name>, release, screen, wait <seconds>, quit)";
             }
         }
 
@@ -199,6 +204,48 @@ namespace PlayerHost
             {
                 return "no active object '" + spec + "'";
             }
+            Touch(go, true);
+            Touch(go, false);
+            return "clicked " + PathOf(go);
+        }
+
+        /// <summary>The object held by "press" until "release".</summary>
+        private static GameObject s_pressed;
+
+        /// <summary>Puts the finger on the object and keeps it there (OnPress(true), selection), as a button that is held.
+        /// The mouse button is down only while NGUI hears the press: a button held down on the stand-in's Input would be a
+        /// touch held on the scene (the stand-in's UI has no colliders under the mouse), which walks the player.</summary>
+        private static string Press(string spec)
+        {
+            if (spec.Length == 0)
+            {
+                return "usage: press <path or name>";
+            }
+            GameObject go = Find(spec);
+            if (go == null)
+            {
+                return "no active object '" + spec + "'";
+            }
+            s_pressed = go;
+            Touch(go, true);
+            return "pressed " + PathOf(go);
+        }
+
+        /// <summary>Lifts the finger from the object that "press" holds (OnPress(false), OnClick).</summary>
+        private static string Release()
+        {
+            GameObject go = s_pressed;
+            s_pressed = null;
+            if (go == null)
+            {
+                return "nothing is pressed";
+            }
+            Touch(go, false);
+            return "released " + PathOf(go);
+        }
+
+        private static void Touch(GameObject go, bool down)
+        {
             UICamera.MouseOrTouch touch = new UICamera.MouseOrTouch();
             Vector3 screen = UnityEngine.Input.mousePosition;
             touch.pos = new Vector2(screen.x, screen.y);
@@ -208,21 +255,29 @@ namespace PlayerHost
             try
             {
                 UnityEngine.Input.SetMouseButton(true);
-                UICamera.Notify(go, "OnPress", true);
-                UICamera.selectedObject = go;
-                UICamera.Notify(go, "OnPress", false);
-                UICamera.Notify(go, "OnClick", null);
+                if (down)
+                {
+                    UICamera.Notify(go, "OnPress", true);
+                    UICamera.selectedObject = go;
+                }
+                else
+                {
+                    UICamera.Notify(go, "OnPress", false);
+                    UICamera.Notify(go, "OnClick", null);
+                }
             }
             finally
             {
                 UnityEngine.Input.SetMouseButton(false);
                 UICamera.currentTouch = null;
             }
-            // The finger lifts: the next frame reports the button's release, as Unity's Input does after a touch (a
-            // scene whose UI took the touch, GTScene, takes scene touches again from then on).
-            UnityEngine.Input.SetMouseButton(true);
-            UnityEngine.Input.SetMouseButton(false);
-            return "clicked " + PathOf(go);
+            if (!down)
+            {
+                // The finger lifts: the next frame reports the button's release, as Unity's Input does after a touch (a
+                // scene whose UI took the touch, GTScene, takes scene touches again from then on).
+                UnityEngine.Input.SetMouseButton(true);
+                UnityEngine.Input.SetMouseButton(false);
+            }
         }
 
         /// <summary>

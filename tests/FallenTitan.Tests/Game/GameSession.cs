@@ -37,9 +37,10 @@ namespace FallenTitan.Tests.Game
             string rules = Rules.ReadText(Path.Combine(root, "rules"));
             foreach (Match listen in Regex.Matches(rules, @"^listen (\d+)", RegexOptions.Multiline))
             {
-                // The port in 'listen' lines and in the fields of the replies that name it ("m_PortNumber":9002).
+                // The port in 'listen' lines and in the replies that name it: a port field ("m_PortNumber":9002) or an
+                // address ("127.0.0.1:9003").
                 string port = FreePort().ToString();
-                rules = Regex.Replace(rules, @"(^listen |""\w*[Pp]ort\w*"":)" + listen.Groups[1].Value + @"\b", "${1}" + port, RegexOptions.Multiline);
+                rules = Regex.Replace(rules, @"(^listen |""\w*[Pp]ort\w*"":|127\.0\.0\.1:)" + listen.Groups[1].Value + @"\b", "${1}" + port, RegexOptions.Multiline);
             }
             int httpPort = FreePort();
             string http = Path.Combine(TestSetup.DataDir + "-http");
