@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Linq;
 using PlayerHost;
 using UnityEngine;
 using Xunit;
@@ -342,6 +344,44 @@ namespace FallenTitan.Tests.Game
             ZalveFen.GTWindowManager.closeWindow(GameObject.Find("ui_scene_role_info_BAG"));
             Do("wait 0.5");
             Assert.False(Shown("ui_scene_role_info_BAG"));
+        }
+
+        [Fact]
+        public void BagSale_QuickSellsTheTickedEquipment_AndSellsAnItemFromItsPopup()
+        {
+            // The bags of the login (items.rules), so that the equipment page holds what the quote lists.
+            string rules = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "ServerFiles", "rules", "items.rules"));
+            string bags = rules.Split('\n').First(l => l.StartsWith("on GM_PACK_REQUEST "));
+            GameSession.Server.Send(bags.Substring(bags.IndexOf(" reply ") + 7));
+            Do("click right_menu_4");
+            Assert.True(TestSetup.RunUntil(() => Shown("ui_scene_role_info_BAG"), 5), "no bag");
+
+            // Quick sell lists what the role does not need (colour 1: the Leather Helm, the Rusty Blade; the Iron Sword is
+            // better than the worn sword), asks its price and opens the NPC shop.
+            int mark = GameSession.Mark;
+            Do("click Image Button sale");
+            string log = GameSession.WaitFor(mark, "GM_QUICK_SELL_RETURN");
+            Assert.Contains("GM_NpcShop_QuickSellPack {\"state\":1,\"npcid\":0,\"list\":[{\"gmid\":9002,\"num\":1},{\"gmid\":7103,\"num\":1}]}", log);
+            string screen = Do("wait 0.5");
+            Assert.Contains("Panel fastsale/Panel/sale 0/Label name  \"[FFFFFF]【Leather Helm】\"", screen);
+            Assert.Contains("Panel fastsale/Panel/sale 1/Label name  \"[FFFFFF]【Rusty Blade】\"", screen);
+            Assert.Contains("Panel fastsale/Panel button/Label  \"now sale 7[FFF000]60[FFFFFF]now sale 8\"", screen);
+            // The blade unticked, only the helm is sold.
+            mark = GameSession.Mark;
+            Do("click Panel fastsale/Panel/sale 1/Checkbox", "click Panel fastsale/Panel button/Button sure");
+            log = GameSession.WaitFor(mark, "GM_QUICK_SELL_RETURN");
+            Assert.Contains("GM_NpcShop_QuickSellPack {\"state\":2,\"npcid\":0,\"list\":[{\"gmid\":9002,\"num\":1}]}", log);
+            Assert.True(TestSetup.RunUntil(() => !Shown("Panel fastsale/Panel button/Label"), 5), "the quote is still shown");
+
+            // With the shop open a bag item's popup sells it: the Iron Sword of grid 0, and what it brought.
+            mark = GameSession.Mark;
+            Do("click Panel bag_goods/Panel/ScrollViewControl/ScrollPanelParent/SampleScrollPanel 0/dragobject 0", "click button_row/Button sale");
+            log = GameSession.WaitFor(mark, "SM_GS_SEND_NPC_SELL_RETURN_TO_CLIENT");
+            Assert.Contains("GM_NpcShop_SellObjectPack {\"packid\":10,\"typeid\":210001,\"grid\":0,\"objectnum\":1,\"subkind\":0,\"npcid\":1105012}", log);
+            Assert.True(TestSetup.RunUntil(() => Do().Contains("prompt  \"npc_shop_sell_tips 1[Iron Sword]1npc_shop_currentnum 0,npc_shop_sell_tips 250npc_shop_current 0\""), 5));
+
+            Do("click button_return", "click Panel bag_goods/Button close");
+            Assert.True(TestSetup.RunUntil(() => !Shown("ui_scene_NPC_Shop_ui") && !Shown("ui_scene_role_info_BAG"), 5));
         }
     }
 }
