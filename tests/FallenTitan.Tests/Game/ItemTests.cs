@@ -347,6 +347,54 @@ namespace FallenTitan.Tests.Game
             Assert.Contains("prompt  \"repair attention 5\"", GameSession.Do("wait 0.5"));
         }
 
+        // The NPC shop's repair tab (ui/scene_NPC_Shop/Fix) lists the worn pieces; the cost follows the ticks, nothing
+        // ticked is refused; sure hands the ticked piece to the repair dialog, whose ok repairs it. Then repair all.
+        [Fact]
+        public void Repair_TheNpcShopsRepairTabRepairsTheTickedPieces_AndRepairAll()
+        {
+            ResetBags();
+            GameSession.Do("tap 1105012");
+            Assert.True(TestSetup.RunUntil(() => Commands.Find("Panel-Store-btn/btn-weapon") != null, 5), "no dialog");
+            GameSession.Do("click btn-weapon");
+            Assert.True(TestSetup.RunUntil(() => Open("ui_scene_NPC_Shop_ui"), 5), "no shop");
+            int mark = GameSession.Mark;
+            GameSession.Do("click button_repair");
+            Assert.Contains("GM_REPAIR_SINGLE_REQUEST", GameSession.WaitFor(mark, "GM_REPAIR_SINGLE_RETURN"));
+            Assert.True(TestSetup.RunUntil(() => Open("ui_scene_NPC_Shop_Fix"), 5), "no repair tab");
+            string screen = GameSession.Do("wait 0.3");
+            Assert.Contains("ItemList/item0/name  \"[FFFFFF]Old Sword\"", screen);
+            Assert.Contains("ItemList/item0/naijiudu  \"12/100\"", screen);
+            Assert.Contains("ItemList/item1/naijiudu  \"30/50\"", screen);
+            Assert.Equal("44", Label("ui_scene_NPC_Shop_Fix/Camera/Anchor/money"));
+
+            // Both unticked: the cost is 0 and sure only prompts.
+            mark = GameSession.Mark;
+            screen = GameSession.Do("click ItemList/item1/Checkbox", "click ItemList/item0/Checkbox", "click ui_scene_NPC_Shop_Fix/Camera/Anchor/Button sure");
+            Assert.Contains("prompt  \"npc_shop_fix_notchoose\"", screen);
+            Assert.Equal("0", Label("ui_scene_NPC_Shop_Fix/Camera/Anchor/money"));
+            // The Old Sword ticked again by its row: the repair dialog shows its durability and cost, ok repairs it.
+            GameSession.Do("click ItemList/item0", "click ui_scene_NPC_Shop_Fix/Camera/Anchor/Button sure");
+            Assert.True(TestSetup.RunUntil(() => Open("ui_scene_role_info_Durable") && !Open("ui_scene_NPC_Shop_Fix"), 5));
+            Assert.Equal("12/100", Label("ui_scene_role_info_Durable/Camera/Anchor/Panel/Label durable"));
+            Assert.Equal("36", Label("ui_scene_role_info_Durable/Camera/Anchor/Panel/Label money"));
+            GameSession.Do("click ui_scene_role_info_Durable/Camera/Anchor/Panel/Button ok");
+            string log = GameSession.WaitFor(mark, "GM_ENSURE_REPAIR_SINGLE_RETURN");
+            Assert.Contains("GM_SingleList {\"roleId\":5001,\"singles\":[{\"equipId\":210004,\"gmid\":9010,\"durability\":12}]}", log);
+
+            // Repair all: the server's durability and cost in the repair dialog; ok repairs them all.
+            mark = GameSession.Mark;
+            GameSession.Do("click button_repair_all");
+            GameSession.WaitFor(mark, "GM_REPAIR_ALL_RETURN");
+            Assert.True(TestSetup.RunUntil(() => Label("ui_scene_role_info_Durable/Camera/Anchor/Panel/Label money") == "44", 5));
+            Assert.Equal("42/150", Label("ui_scene_role_info_Durable/Camera/Anchor/Panel/Label durable"));
+            GameSession.Do("click ui_scene_role_info_Durable/Camera/Anchor/Panel/Button ok");
+            Assert.Contains("GM_ENSURE_REPAIR_ALL_REQUEST", GameSession.WaitFor(mark, "GM_ENSURE_REPAIR_ALL_RETURN"));
+
+            GameSession.Do("click button_return");
+            Assert.True(TestSetup.RunUntil(() => !Open("ui_scene_NPC_Shop_ui") && !Open("ui_scene_role_info_Durable"), 5));
+            CloseBag();
+        }
+
         // ---- 14 seal and unseal ----
 
         [Fact]
