@@ -412,6 +412,9 @@ namespace FallenTitan.Tests.Game
             int mark = GameSession.Mark;
             GameSession.Do("click item0");
             Assert.Contains("GM_SealOper {\"gmid\":9002,\"sealTypeId\":240001}", GameSession.WaitFor(mark, "GM_SEAL_COUNT_RETURN"));
+            // The reply's count in the language table's tip (at character 28), its seals of 7.
+            Assert.True(TestSetup.RunUntil(() => Label("equipsealinfo/SealTips") == "This piece may be sealed up 5 more times.", 5));
+            Assert.Equal("2 / 7", Label("equipsealinfo/SealCount"));
 
             // Refused: the piece taken out again, nothing is chosen.
             mark = GameSession.Mark;
