@@ -177,6 +177,7 @@ INSERT INTO type_object (id, name, usedlevel, actobject, kind, subkind, color, w
  (250001, 'Red Coat', 1, 0, 12, 49, 3, 1, 1, 0, 0, 3, 0, '250001', 100, 1, 'A red coat.', '', 0, 0, ''),
  (250002, 'Blue Hat', 1, 0, 12, 50, 2, 1, 1, 0, 0, 3, 0, '250002', 60, 1, 'A blue hat, out of date.', '', 0, 0, ''),
  (250003, 'Green Coat', 1, 0, 12, 49, 2, 1, 1, 0, 0, 3, 0, '250003', 80, 1, 'A green coat.', '', 0, 0, ''),
+ (1306530025, 'Fashion Essence', 1, 0, 13, 67, 2, 1, 99, 0, 0, 2, 0, '1306530025', 0, 0, 'Two fashions of one grade and place made one.', '', 0, 0, ''),
  (260001, 'Iron Ore', 1, 0, 11, 70, 1, 1, 99, 0, 0, 2, 5, '260001', 1, 0, 'Ore for the smithy.', '', 0, 0, ''),
  (260002, 'Ruby', 1, 0, 15, 73, 2, 1, 99, 0, 0, 2, 50, '260002', 10, 0, 'A red gem.', '', 0, 0, ''),
  (260003, 'Fine Ruby', 1, 0, 15, 73, 3, 1, 99, 0, 0, 2, 150, '260003', 30, 0, 'Two rubies made one.', '', 0, 0, ''),
@@ -188,9 +189,9 @@ INSERT INTO type_equip (id, profession, equipplace, equiptype, equipvariety, equ
  (210004, 0, 0, 1, 1, 1, 5, 1, 100, 80, 0, 0, 0, 0, 0, 3, 0, 0, 0, 20, 0, 0, 0, 2, 0, 0),
  (210005, -1, 7, 2, 1, 1, 5, 0, 50, 20, 0, 0, 0, 20, 0, 0, 0, 2, 0, 0, 0, 5, 0, 0, 0, 0);
 INSERT INTO type_fashion (id, equipplace, fashiongrade, profession, inlaycount, propertytype, propertyvalue, propertyid) VALUES
- (250001, 4, 1, -1, 0, 1, 10, 1),
+ (250001, 4, 2, -1, 0, 1, 10, 1),
  (250002, 0, 1, -1, 0, 1, 5, 2),
- (250003, 4, 1, -1, 0, 1, 8, 1);
+ (250003, 4, 2, -1, 0, 1, 8, 1);
 -- Where a good may be used (the material popup's use button): 1 in town, 1 in a dungeon.
 INSERT INTO type_objectusedaccess (objectid, copyaccess, townaccess) VALUES
  (220001, 1, 1), (220002, 1, 1), (230001, 0, 1), (230002, 0, 1), (230003, 0, 1), (230004, 0, 1), (230005, 0, 1),

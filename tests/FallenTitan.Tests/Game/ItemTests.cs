@@ -498,6 +498,50 @@ namespace FallenTitan.Tests.Game
             CloseBag();
         }
 
+        // The smithy's fashion compose page (tab 4): the fashion bag's untimed common pieces, two of one place and the
+        // material make one; one slot only is refused.
+        [Fact]
+        public void FashionCompose_TheSmithysPageComposesTwoChosenPieces()
+        {
+            ResetBags();
+            GameSession.Server.Send("GM_PACK_NOTIFY GMObject {\"m_GMID\":9310,\"m_TypeID\":1306530025,\"m_PackID\":13,\"m_Grid\":9,\"m_Count\":1}");
+            if (Commands.Find("hall_27") == null)
+            {
+                GameSession.Do("click right_menu_1", "wait 0.5");
+            }
+            GameSession.Do("click hall_27");
+            Assert.True(TestSetup.RunUntil(() => Open("ui_scene_smithy_ui"), 5), "no smithy");
+            GameSession.Do("click Panel (bk)/top/4");
+            const string Page = "Panel/4/fashion/";
+            Assert.True(TestSetup.RunUntil(() => Label(Page + "left/Panel/offset/1/grid/Label1") == "[00FFFF]Green Coat", 5));
+            // The Blue Hat is timed and not listed.
+            Assert.Equal("[C832FF]Red Coat", Label(Page + "left/Panel/offset/0/grid/Label1"));
+            Assert.Null(Commands.Find(Page + "left/Panel/offset/2"));
+            Assert.Equal("1", Label(Page + "right/goods/Label"));
+
+            int mark = GameSession.Mark;
+            string screen = GameSession.Do("click " + Page + "left/Panel/offset/0/grid", "click " + Page + "right/compose");
+            Assert.Contains("prompt  \"fashion compose condition 1\"", screen);
+            Assert.DoesNotContain("GM_FASHION_COMPOSE", GameSession.Since(mark));
+            GameSession.Do("click " + Page + "left/Panel/offset/1/grid", "click " + Page + "right/compose");
+            Assert.Contains("GM_FashionCompose {\"agmid\":9201,\"bgmid\":9203}", GameSession.WaitFor(mark, "GM_FASHION_COMPOSE_RETURN"));
+            // The reply: its prompt, the new piece received, the list and the material made again from the bag.
+            Assert.True(TestSetup.RunUntil(() => Open("ui_scene_goods_use_goodsrecieve_UI"), 5));
+            screen = GameSession.Do("wait 0.3");
+            Assert.Contains("prompt  \"FashionComposeResult 0\"", screen);
+            Assert.Contains("RecieveGoods/item0/GoodsName  \"[C87BFB]Red Coat * 1\"", screen);
+            Assert.Equal("0", Label(Page + "right/goods/Label"));
+            Assert.Null(Commands.Find(Page + "left/Panel/offset/1"));
+
+            GameSession.Do("click Btn_sure", "click Panel (bk)/Button_close");
+            if (Commands.Find("hall_27") != null)
+            {
+                GameSession.Do("click right_menu_1", "wait 0.5");
+            }
+            Assert.True(TestSetup.RunUntil(() => !Open("ui_scene_smithy_ui") && !Open("ui_scene_goods_use_goodsrecieve_UI") && Commands.Find("hall_27") == null, 5));
+            ResetBags();
+        }
+
         // ---- the rules the jobs rest on ----
 
         // The count picker maps its slider onto 1..the stack: the least is 1, the most the whole stack (the player
