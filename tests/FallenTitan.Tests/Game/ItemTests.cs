@@ -347,6 +347,54 @@ namespace FallenTitan.Tests.Game
             Assert.Contains("prompt  \"repair attention 5\"", GameSession.Do("wait 0.5"));
         }
 
+        // The NPC shop's repair tab (ui/scene_NPC_Shop/Fix) lists the worn pieces; the cost follows the ticks, nothing
+        // ticked is refused; sure hands the ticked piece to the repair dialog, whose ok repairs it. Then repair all.
+        [Fact]
+        public void Repair_TheNpcShopsRepairTabRepairsTheTickedPieces_AndRepairAll()
+        {
+            ResetBags();
+            GameSession.Do("tap 1105012");
+            Assert.True(TestSetup.RunUntil(() => Commands.Find("Panel-Store-btn/btn-weapon") != null, 5), "no dialog");
+            GameSession.Do("click btn-weapon");
+            Assert.True(TestSetup.RunUntil(() => Open("ui_scene_NPC_Shop_ui"), 5), "no shop");
+            int mark = GameSession.Mark;
+            GameSession.Do("click button_repair");
+            Assert.Contains("GM_REPAIR_SINGLE_REQUEST", GameSession.WaitFor(mark, "GM_REPAIR_SINGLE_RETURN"));
+            Assert.True(TestSetup.RunUntil(() => Open("ui_scene_NPC_Shop_Fix"), 5), "no repair tab");
+            string screen = GameSession.Do("wait 0.3");
+            Assert.Contains("ItemList/item0/name  \"[FFFFFF]Old Sword\"", screen);
+            Assert.Contains("ItemList/item0/naijiudu  \"12/100\"", screen);
+            Assert.Contains("ItemList/item1/naijiudu  \"30/50\"", screen);
+            Assert.Equal("44", Label("ui_scene_NPC_Shop_Fix/Camera/Anchor/money"));
+
+            // Both unticked: the cost is 0 and sure only prompts.
+            mark = GameSession.Mark;
+            screen = GameSession.Do("click ItemList/item1/Checkbox", "click ItemList/item0/Checkbox", "click ui_scene_NPC_Shop_Fix/Camera/Anchor/Button sure");
+            Assert.Contains("prompt  \"npc_shop_fix_notchoose\"", screen);
+            Assert.Equal("0", Label("ui_scene_NPC_Shop_Fix/Camera/Anchor/money"));
+            // The Old Sword ticked again by its row: the repair dialog shows its durability and cost, ok repairs it.
+            GameSession.Do("click ItemList/item0", "click ui_scene_NPC_Shop_Fix/Camera/Anchor/Button sure");
+            Assert.True(TestSetup.RunUntil(() => Open("ui_scene_role_info_Durable") && !Open("ui_scene_NPC_Shop_Fix"), 5));
+            Assert.Equal("12/100", Label("ui_scene_role_info_Durable/Camera/Anchor/Panel/Label durable"));
+            Assert.Equal("36", Label("ui_scene_role_info_Durable/Camera/Anchor/Panel/Label money"));
+            GameSession.Do("click ui_scene_role_info_Durable/Camera/Anchor/Panel/Button ok");
+            string log = GameSession.WaitFor(mark, "GM_ENSURE_REPAIR_SINGLE_RETURN");
+            Assert.Contains("GM_SingleList {\"roleId\":5001,\"singles\":[{\"equipId\":210004,\"gmid\":9010,\"durability\":12}]}", log);
+
+            // Repair all: the server's durability and cost in the repair dialog; ok repairs them all.
+            mark = GameSession.Mark;
+            GameSession.Do("click button_repair_all");
+            GameSession.WaitFor(mark, "GM_REPAIR_ALL_RETURN");
+            Assert.True(TestSetup.RunUntil(() => Label("ui_scene_role_info_Durable/Camera/Anchor/Panel/Label money") == "44", 5));
+            Assert.Equal("42/150", Label("ui_scene_role_info_Durable/Camera/Anchor/Panel/Label durable"));
+            GameSession.Do("click ui_scene_role_info_Durable/Camera/Anchor/Panel/Button ok");
+            Assert.Contains("GM_ENSURE_REPAIR_ALL_REQUEST", GameSession.WaitFor(mark, "GM_ENSURE_REPAIR_ALL_RETURN"));
+
+            GameSession.Do("click button_return");
+            Assert.True(TestSetup.RunUntil(() => !Open("ui_scene_NPC_Shop_ui") && !Open("ui_scene_role_info_Durable"), 5));
+            CloseBag();
+        }
+
         // ---- 14 seal and unseal ----
 
         [Fact]
@@ -364,6 +412,9 @@ namespace FallenTitan.Tests.Game
             int mark = GameSession.Mark;
             GameSession.Do("click item0");
             Assert.Contains("GM_SealOper {\"gmid\":9002,\"sealTypeId\":240001}", GameSession.WaitFor(mark, "GM_SEAL_COUNT_RETURN"));
+            // The reply's count in the language table's tip (at character 28), its seals of 7.
+            Assert.True(TestSetup.RunUntil(() => Label("equipsealinfo/SealTips") == "This piece may be sealed up 5 more times.", 5));
+            Assert.Equal("2 / 7", Label("equipsealinfo/SealCount"));
 
             // Refused: the piece taken out again, nothing is chosen.
             mark = GameSession.Mark;
@@ -445,6 +496,50 @@ namespace FallenTitan.Tests.Game
             Assert.Contains("goods 3/Label  \"Ruby*1\"", screen);
             GameSession.Do("click Panel decompose_result/Button ok");
             CloseBag();
+        }
+
+        // The smithy's fashion compose page (tab 4): the fashion bag's untimed common pieces, two of one place and the
+        // material make one; one slot only is refused.
+        [Fact]
+        public void FashionCompose_TheSmithysPageComposesTwoChosenPieces()
+        {
+            ResetBags();
+            GameSession.Server.Send("GM_PACK_NOTIFY GMObject {\"m_GMID\":9310,\"m_TypeID\":1306530025,\"m_PackID\":13,\"m_Grid\":9,\"m_Count\":1}");
+            if (Commands.Find("hall_27") == null)
+            {
+                GameSession.Do("click right_menu_1", "wait 0.5");
+            }
+            GameSession.Do("click hall_27");
+            Assert.True(TestSetup.RunUntil(() => Open("ui_scene_smithy_ui"), 5), "no smithy");
+            GameSession.Do("click Panel (bk)/top/4");
+            const string Page = "Panel/4/fashion/";
+            Assert.True(TestSetup.RunUntil(() => Label(Page + "left/Panel/offset/1/grid/Label1") == "[00FFFF]Green Coat", 5));
+            // The Blue Hat is timed and not listed.
+            Assert.Equal("[C832FF]Red Coat", Label(Page + "left/Panel/offset/0/grid/Label1"));
+            Assert.Null(Commands.Find(Page + "left/Panel/offset/2"));
+            Assert.Equal("1", Label(Page + "right/goods/Label"));
+
+            int mark = GameSession.Mark;
+            string screen = GameSession.Do("click " + Page + "left/Panel/offset/0/grid", "click " + Page + "right/compose");
+            Assert.Contains("prompt  \"fashion compose condition 1\"", screen);
+            Assert.DoesNotContain("GM_FASHION_COMPOSE", GameSession.Since(mark));
+            GameSession.Do("click " + Page + "left/Panel/offset/1/grid", "click " + Page + "right/compose");
+            Assert.Contains("GM_FashionCompose {\"agmid\":9201,\"bgmid\":9203}", GameSession.WaitFor(mark, "GM_FASHION_COMPOSE_RETURN"));
+            // The reply: its prompt, the new piece received, the list and the material made again from the bag.
+            Assert.True(TestSetup.RunUntil(() => Open("ui_scene_goods_use_goodsrecieve_UI"), 5));
+            screen = GameSession.Do("wait 0.3");
+            Assert.Contains("prompt  \"FashionComposeResult 0\"", screen);
+            Assert.Contains("RecieveGoods/item0/GoodsName  \"[C87BFB]Red Coat * 1\"", screen);
+            Assert.Equal("0", Label(Page + "right/goods/Label"));
+            Assert.Null(Commands.Find(Page + "left/Panel/offset/1"));
+
+            GameSession.Do("click Btn_sure", "click Panel (bk)/Button_close");
+            if (Commands.Find("hall_27") != null)
+            {
+                GameSession.Do("click right_menu_1", "wait 0.5");
+            }
+            Assert.True(TestSetup.RunUntil(() => !Open("ui_scene_smithy_ui") && !Open("ui_scene_goods_use_goodsrecieve_UI") && Commands.Find("hall_27") == null, 5));
+            ResetBags();
         }
 
         // ---- the rules the jobs rest on ----
