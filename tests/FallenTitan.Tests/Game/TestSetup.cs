@@ -19,6 +19,11 @@ namespace FallenTitan.Tests.Game
         [ModuleInitializer]
         internal static void Init()
         {
+            // A folder of an earlier run whose process had the same id would hold its saved login.
+            if (Directory.Exists(DataDir))
+            {
+                Directory.Delete(DataDir, true);
+            }
             Directory.CreateDirectory(DataDir);
             Environment.SetEnvironmentVariable("FT_DATA_DIR", DataDir);
         }
