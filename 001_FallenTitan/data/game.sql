@@ -160,6 +160,18 @@ INSERT INTO type_skill_attribute (skill_id, skill_lv, skillremark, part_id, perc
 INSERT INTO type_skill (id, description, profession, skillaction, skillpos, cdtime, skilltype, skillname, upgradelevel, skillcostcount, parentid) VALUES
  (100101, 'skill 1', 0, 'CC_Skill_1', 1, 5000, 0, 'Cleave', 1, 1, -1),
  (100102, 'passive of skill 1', 0, '', 0, 0, 1, 'Sharp edge', 1, 1, 100101);
+-- The normal dungeons of copychoose.txt (ChooseStage_Listen: the boss picture, backicon without its 4-letter ending;
+-- ChooseFBModel's unlock window: chapter and name) and their stamina cost per difficulty (type_copylevel).
+INSERT INTO type_copy (id, backicon, chapter, name, copyicon, copynameicon, parentid) VALUES
+ (1011, 'boss1011.png', 1, 'Goblin camp', '', '', 0),
+ (1012, 'boss1012.png', 1, 'Goblin cave', '', '', 0);
+INSERT INTO type_copylevel (copyid, level, triedvalue) VALUES (1011, 0, 10), (1011, 1, 12), (1012, 0, 15);
+-- VIP level 0's stamina: the cap (propertytype 0) and the purchases a day (propertytype 4) that the stage panel and the
+-- fatigue window show and check (ChooseStage_Listen.GetNum, Fatigue_Listen.GetNum).
+INSERT INTO type_vipaccess (viplevel, propertytype, propertyvalue) VALUES (0, 0, 100), (0, 4, 2);
+-- What the goblin drops in dungeon 1011 (FTDropItem, the pickup message: PickUpGoods).
+INSERT INTO type_object (id, name, usedlevel, actobject, kind, subkind, color, weight, stacklimit, baglimit, picktype, gettype, buygold, objecticon, sellgold, candecompose, describe, useremark, reserve1, reserve2, validtime) VALUES
+ (2001001, 'Goblin ear', 1, 0, 2, 1, 1, 0, 99, 0, 0, 0, 0, '2001001.png', 5, 0, 'Proof of a goblin defeated.', '', 0, 0, '');
 -- ==== end of pve ====
 
 -- ==== special: the rows that the jobs of rules/special.rules read ====
