@@ -172,6 +172,9 @@ INSERT INTO type_vipaccess (viplevel, propertytype, propertyvalue) VALUES (0, 0,
 -- What the goblin drops in dungeon 1011 (FTDropItem, the pickup message: PickUpGoods).
 INSERT INTO type_object (id, name, usedlevel, actobject, kind, subkind, color, weight, stacklimit, baglimit, picktype, gettype, buygold, objecticon, sellgold, candecompose, describe, useremark, reserve1, reserve2, validtime) VALUES
  (2001001, 'Goblin ear', 1, 0, 2, 1, 1, 0, 99, 0, 0, 0, 0, '2001001.png', 5, 0, 'Proof of a goblin defeated.', '', 0, 0, '');
+-- The buff that the server puts on the player in the dungeon (PlayerBuffManage: name, icon for the buff bar).
+INSERT INTO type_buff (id, describe, type, name, icon, keep_time, show_id, rank, available_type) VALUES
+ (6001, 'Loses 5 HP a second.', 1, 'Poison', 'buff_6001', 30, 0, 1, 0);
 -- ==== end of pve ====
 
 -- ==== special: the rows that the jobs of rules/special.rules read ====

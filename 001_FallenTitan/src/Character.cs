@@ -643,7 +643,7 @@ public class Character : MonoBehaviour
           }
           if (this == FTPlayerLocal.Instance())
           {
-              FTPlayerLocal.roleInfo.ForChangeValue((int)FightAttribute.enHP,packData.value);
+              FTPlayerLocal.roleInfo.ForChangeValue((int)Role_BaseInfo.NotifyAttribute.notify_hpnow, (float)packData.value);
           }
 
           // delValue is positive for healing and negative for damage, e.g. going from 500 to 350
@@ -676,7 +676,7 @@ public class Character : MonoBehaviour
           }
           if (this == FTPlayerLocal.Instance())
           {
-              FTPlayerLocal.roleInfo.ForChangeValue((int)FightAttribute.enMP, packData.value);
+              FTPlayerLocal.roleInfo.ForChangeValue((int)Role_BaseInfo.NotifyAttribute.notify_mpnow, (float)packData.value);
           }
           int delValue = packData.value - oldValue;
           CharacterIntEvent e = new CharacterIntEvent(this, delValue);

@@ -13,11 +13,11 @@ namespace FallenTitan.Tests.Game
     [Collection("City")]
     public class DungeonTests
     {
-        // The stage map: the player walks into the city's OPT_NORMALFB portal (JumpPoint) at the ground point (-50, -14).
+        // The stage map: the player walks into the city's OPT_NORMALFB portal (JumpPoint) at the ground point (-49, -14).
         static string OpenStageMap()
         {
-            GameSession.Do("tap -50 -14");
-            Assert.True(TestSetup.RunUntil(() => Commands.Find("MapList/1011/btn") != null, 15), Commands.Run("screen"));
+            string tapped = Commands.Run("tap -49 -14");
+            Assert.True(TestSetup.RunUntil(() => Commands.Find("MapList/1011/btn") != null, 15), tapped + "\n" + Commands.Run("screen"));
             return Commands.Run("screen");
         }
 
@@ -36,8 +36,26 @@ namespace FallenTitan.Tests.Game
             int mark = GameSession.Mark;
             GameSession.Do("click fight/topRight/offset/exit_fb", "click Image Button ok");
             Assert.Contains("GM_ABORT_FB (", GameSession.WaitFor(mark, "GM_ABORT_FB ("));
-            Assert.True(TestSetup.RunUntil(() => GameSession.InCity, 20), "not back in the city:\n" + Commands.Run("screen"));
+            // The city has loaded and its loading screen has finished (jump points wait a moment after it).
+            Assert.True(TestSetup.RunUntil(() => GameSession.InCity && GTListenerFactory.GetInstance().m_current_listener.Is_Load_End
+                && !GTSceneManager.GetManager().loadMoment, 30), "not back in the city:\n" + Commands.Run("screen"));
+        }
+
+        // Into dungeon 1011 by the portal, the stage map and the start button.
+        static void EnterDungeon()
+        {
+            OpenStageMap();
+            GameSession.Do("click MapList/1011/btn", "click BtnGroup/StartBtn");
+            Assert.True(TestSetup.RunUntil(() => InDungeon, 20), "not in the dungeon:\n" + Commands.Run("screen"));
             GameSession.Do("wait 1");
+        }
+
+        // The server tells the player's stamina (property 9) and the day's purchases with the next price.
+        static void ServerSetsStamina(int stamina, int bought)
+        {
+            GameSession.Server.Send("GM_NOTIFY_CHANGE_int32 GM_Commonint32ChangeNotify {\"property\":9,\"value\":" + stamina + "}");
+            GameSession.Server.Send("GM_TIRED_VALUE_BUY_DATA_RETURN GM_BuyTiredResult {\"m_result\":0,\"hasbuy_times\":" + bought + ",\"nextneedgold\":20}");
+            GameSession.Do("wait 0.5");
         }
 
         // Job 23: the portal opens the stage map with the chapter's unlocked stages; a stage shows its stamina, more is
@@ -45,6 +63,7 @@ namespace FallenTitan.Tests.Game
         [Fact]
         public void StageMapEntersTheChosenStage()
         {
+            ServerSetsStamina(0, 0);
             int mark = GameSession.Mark;
             string shown = OpenStageMap();
             Assert.Contains("GM_REQUEST_FBUNLOCKINFO (11105) player 0 server 0 GM_RequestFBUnlock {\"chapterid\":1}", GameSession.Since(mark));
@@ -77,11 +96,93 @@ namespace FallenTitan.Tests.Game
             Assert.Contains("GM_SEND_READY (", GameSession.Since(mark));
 
             mark = GameSession.Mark;
-            GameSession.Server.Send("GM_OBJ_DROP_MSG GM_ObjDrop {\"DropID\":31,\"objID\":2001001,\"objposx\":41,\"objposy\":50}");
-            // The player stands by the drop, so it is picked up as soon as it lands.
+            GameSession.Server.Send("GM_OBJ_DROP_MSG GM_ObjDrop {\"DropID\":31,\"objID\":2001001,\"objposx\":44,\"objposy\":50}");
+            // It lands a few units from the player; a tap on it picks it up.
+            GameSession.Do("wait 1.5", "tap drop item");
             Assert.Contains("GM_OBJ_PICKUP (100025) player 0 server 0 GM_PickUp {\"DropID\":31,\"fbid\":7001}", GameSession.WaitFor(mark, "GM_OBJ_PICKUP (100025) player"));
 
             LeaveDungeon();
+        }
+
+        // Job 21: in the dungeon the attack button hits the goblin (the damage the game works out goes to the server),
+        // skill 1 is used and cools down; the goblin's blow and the server's HP reach the hero panel; a buff shows and
+        // ends; death opens the death window, whose relive stands the player up again.
+        [Fact]
+        public void CombatInTheDungeon()
+        {
+            EnterDungeon();
+            int mark = GameSession.Mark;
+            GameSession.Do("click Anchor BottomRight/attack/action");
+            Assert.Contains("GM_Damage {\"damagerId\":9001,\"damagerType\":1,\"attackerId\":5001,\"attackerType\":0,\"damageInfo\":[{\"damage\":-19,",
+                GameSession.WaitFor(mark, "GM_ATTACK ("));
+
+            // After the attack's motion (it takes no other command).
+            GameSession.Do("wait 0.5");
+            mark = GameSession.Mark;
+            string shown = GameSession.Do("click skills/skill_1/texture_btn");
+            Assert.Contains("GM_UseSkill {\"skillid\":100101,", GameSession.Since(mark));
+            Assert.Contains("\"fbid\":7001,\"roleid\":5001}", GameSession.Since(mark));
+            Assert.Contains("\"damage\":-29,", GameSession.WaitFor(mark, "GM_ATTACK ("));
+            // Refused while it cools down: the button is gone, the seconds left show.
+            Assert.DoesNotContain("skill_1/texture_btn", shown);
+            Assert.Contains("skill_1/cooling_text  \"5\"", shown);
+
+            GameSession.Server.Send("GM_ATTACK_RETURN GM_Damage {\"damagerId\":5001,\"damagerType\":0,\"attackerId\":9001,\"attackerType\":1,\"damageInfo\":[{\"damage\":-30,\"damageMotion\":51,\"vecX\":0,\"vecZ\":1}]}");
+            GameSession.Server.Send("GM_BROADCAST_HPMPNOW_CHANGE GM_NotifyHPMPChange {\"type\":2,\"value\":70,\"roleid\":5001,\"CharacterType\":0}");
+            GameSession.Server.Send("GM_NOTIFY_CHANGE_int32 GM_Commonint32ChangeNotify {\"property\":4,\"value\":70}");
+            Assert.True(TestSetup.RunUntil(() => Commands.Run("screen").Contains("hero/Label (blood)  \"70/100\""), 5), Commands.Run("screen"));
+            Assert.Equal(70u, FTPlayerLocal.Instance().details.hp);
+            Assert.Equal(0, FTPlayerLocal.roleInfo.m_profession);
+
+            GameSession.Server.Send("GM_ADD_BUFF_NOTIFY GM_Buff {\"buffId\":6001,\"existTime\":30,\"roleID\":5001,\"roleType\":0}");
+            Assert.True(TestSetup.RunUntil(() => Commands.Find("buff/Table/buff_1") != null, 5), Commands.Run("screen"));
+            Assert.Contains("buff/prompt/name  \"Poison\"", GameSession.Do("click buff/Table/buff_1"));
+            GameSession.Server.Send("GM_REMOVE_BUFF_NOTIFY GM_Buff {\"buffId\":6001,\"roleID\":5001,\"roleType\":0}");
+            Assert.True(TestSetup.RunUntil(() => Commands.Find("buff/Table/buff_1") == null, 5), Commands.Run("screen"));
+
+            GameSession.Server.Send("GM_NOTIFY_CHANGE_LONG64 GM_CommonLONG64ChangeNotify {\"property\":15,\"value\":100}");
+            GameSession.Server.Send("GM_NOTIFY_DIE GM_NotifyDie {\"playerType\":0,\"roleID\":5001}");
+            Assert.True(TestSetup.RunUntil(() => Commands.Find("NormalFb/Button_relive") != null, 5), Commands.Run("screen"));
+            Assert.True(FTPlayerLocal.Instance().hasBodyState(BodyState.BS_Die));
+            mark = GameSession.Mark;
+            shown = GameSession.Do("click NormalFb/Button_relive", "wait 1");
+            Assert.Contains("GM_REQUEST_RELIVE (", GameSession.Since(mark));
+            Assert.DoesNotContain("Button_relive", shown);
+            Assert.False(FTPlayerLocal.Instance().hasBodyState(BodyState.BS_Die));
+            // Skill 1's 5 s (type_skill cdtime 5000) end: its button is back.
+            Assert.True(TestSetup.RunUntil(() => Commands.Find("skill_1/texture_btn") != null, 5), Commands.Run("screen"));
+
+            LeaveDungeon();
+        }
+
+        // The stage panel's buy button is refused by the game itself at the stamina cap of the player's VIP level (100,
+        // type_vipaccess) and once the day's purchases reach its limit (2): a prompt, no fatigue window, nothing sent.
+        [Fact]
+        public void StaminaPurchaseIsRefusedAtTheCapAndTheDailyLimit()
+        {
+            OpenStageMap();
+            GameSession.Do("click MapList/1011/btn");
+            int mark = GameSession.Mark;
+            ServerSetsStamina(100, 0);
+            string shown = GameSession.Do("click Middle/BuyBtn");
+            Assert.Contains("prompt  \"dungeon drug 4\"", shown);
+            Assert.DoesNotContain("Body/buy", shown);
+
+            ServerSetsStamina(99, 2);
+            shown = GameSession.Do("click Middle/BuyBtn");
+            Assert.Contains("prompt  \"dungeon drug 5\"", shown);
+            Assert.DoesNotContain("Body/buy", shown);
+
+            ServerSetsStamina(99, 1);
+            shown = GameSession.Do("click Middle/BuyBtn");
+            Assert.Contains("Body/value/value_label  \"99/100\"", shown);
+            Assert.Contains("Body/num  \"dungeon drug 61/2\"", shown);
+            shown = GameSession.Do("click ui_scene_chooseFB_fatigue/return");
+            Assert.DoesNotContain("ui_scene_chooseFB_fatigue", shown);
+            Assert.DoesNotContain("GM_REQUEST_BUY_TIREDVALUE", GameSession.Since(mark));
+
+            shown = GameSession.Do("wait 1", "click ui_scene_chooseFB_ui/Camera/Anchor/return");
+            Assert.DoesNotContain("ui_scene_chooseFB", shown);
         }
     }
 }
