@@ -175,6 +175,8 @@ INSERT INTO type_object (id, name, usedlevel, actobject, kind, subkind, color, w
 -- The buff that the server puts on the player in the dungeon (PlayerBuffManage: name, icon for the buff bar).
 INSERT INTO type_buff (id, describe, type, name, icon, keep_time, show_id, rank, available_type) VALUES
  (6001, 'Loses 5 HP a second.', 1, 'Poison', 'buff_6001', 30, 0, 1, 0);
+-- The time limits of dungeon 1011's grades at difficulty 1 (FbAccount_Listen: score types 3..6 are C, B, A, S), seconds.
+INSERT INTO type_copyscore (copyid, level, scoretype, maxtime) VALUES (1011, 1, 3, 600), (1011, 1, 4, 300), (1011, 1, 5, 180), (1011, 1, 6, 90);
 -- ==== end of pve ====
 
 -- ==== special: the rows that the jobs of rules/special.rules read ====

@@ -184,5 +184,43 @@ namespace FallenTitan.Tests.Game
             shown = GameSession.Do("wait 1", "click ui_scene_chooseFB_ui/Camera/Anchor/return");
             Assert.DoesNotContain("ui_scene_chooseFB", shown);
         }
+
+        // Job 24: the server ends the run; the client reports it, the result window leads to the score (the result's
+        // figures counted up), then to the cards: the one clicked is asked for and turned over with the server's
+        // reward; the chest shows the rewards and the player goes back to the city (GM_BACKTOCITY).
+        [Fact]
+        public void RunEndsWithScoreCardsAndChest()
+        {
+            EnterDungeon();
+            int mark = GameSession.Mark;
+            GameSession.Server.Send("GM_NOTIFY_RESULT GM_PostResult {\"totalrank\":3,\"timerank\":95,\"beattackrank\":2,\"comborank\":12,\"hurtrank\":420,\"goldgot\":150,\"expgot\":300,\"teamexp\":0,\"scoreexp\":40,\"mvpname\":\"Tester\",\"mvphurt\":420,\"mvproleID\":5001,\"mvpprofessionid\":0,\"mvplevel\":1,\"mvpexpadd\":20,\"ranklevel\":5}");
+            GameSession.Server.Send("GM_FB_NOTIFYSTARTSWITCHCARD GM_SwitchCardInfo {\"cardprise\":[10,20,30,40]}");
+            GameSession.Server.Send("GM_REQUEST_PVEBATTLE_RETURN GM_BattleResult {\"battleResult\":true}");
+            Assert.Contains("GM_FBFinishResult {\"fbid\":7001,", GameSession.WaitFor(mark, "GM_FINISHFB_INFO ("));
+
+            // 5 s of slow motion and a 10 s count, then the score.
+            Assert.True(TestSetup.RunUntil(() => Commands.Run("screen").Contains("Top/Mvp/HurtNum  \"420\""), 25), Commands.Run("screen"));
+            Assert.True(TestSetup.RunUntil(() => Commands.Run("screen").Contains("BeHurt/BeHurtValue  \"420\""), 3), Commands.Run("screen"));
+            string shown = Commands.Run("screen");
+            Assert.Contains("Role/Label_RoleName  \"Tester\"", shown);
+            Assert.Contains("ExtraExp/Label_7", shown);
+            Assert.Contains("Score_S/Label_Time", shown);
+
+            Assert.True(TestSetup.RunUntil(() => Commands.Find("Panel 2/obj_button/Image Button 2") != null, 10), Commands.Run("screen"));
+            Assert.Contains("Image Button 10/hide/Label gold  \"20\"", Commands.Run("screen"));
+            mark = GameSession.Mark;
+            GameSession.Do("click Panel 2/obj_button/Image Button 2");
+            Assert.Contains("GM_RequestSwitchCard {\"fbid\":7001,\"whichcard\":2}", GameSession.WaitFor(mark, "GM_FB_REQUEST_SWITCHCARD ("));
+            Assert.True(TestSetup.RunUntil(() => Commands.Run("screen").Contains("Image Button 2/show/Label name  \"Tester\""), 5), Commands.Run("screen"));
+            Assert.Contains("Image Button 2/show/gold/Label money  \"+150\"", Commands.Run("screen"));
+
+            mark = GameSession.Mark;
+            Assert.True(TestSetup.RunUntil(() => Commands.Find("top/offset/goods_0") != null, 15), Commands.Run("screen"));
+            Assert.Contains("GM_REQUEST_OPEN_BOX (", GameSession.Since(mark));
+            Assert.Contains("Goblin earX2", Commands.Run("screen"));
+            Assert.Contains("GM_FinishFB {\"fbid\":7001}", GameSession.WaitFor(mark, "GM_BACKTOCITY (", 10));
+            Assert.True(TestSetup.RunUntil(() => GameSession.InCity && GTListenerFactory.GetInstance().m_current_listener.Is_Load_End
+                && !GTSceneManager.GetManager().loadMoment, 30), "not back in the city:\n" + Commands.Run("screen"));
+        }
     }
 }
