@@ -222,5 +222,54 @@ namespace FallenTitan.Tests.Game
             Assert.True(TestSetup.RunUntil(() => GameSession.InCity && GTListenerFactory.GetInstance().m_current_listener.Is_Load_End
                 && !GTSceneManager.GetManager().loadMoment, 30), "not back in the city:\n" + Commands.Run("screen"));
         }
+
+        // Job 25: from level 7 the stage panel's team button opens the team window: it joins the stage's room, lists its
+        // two teams and joins the one on the same stage and difficulty; a member who is not the captain cannot start;
+        // the team's button leaves it, the create button makes a team, a newcomer shows, and the captain's start enters
+        // the dungeon.
+        [Fact]
+        public void DungeonTeamListsJoinsLeavesCreatesAndStarts()
+        {
+            GameSession.Server.Send("GM_NOTIFY_CHANGE_int32 GM_Commonint32ChangeNotify {\"property\":2,\"value\":10}");
+            OpenStageMap();
+            int mark = GameSession.Mark;
+            string shown = GameSession.Do("click MapList/1011/btn", "click BtnGroup/TeamBtn");
+            const string Teams = "Panel_Quick_Team/TeamList/Panel_TeamList/Grid/";
+            Assert.True(TestSetup.RunUntil(() => Commands.Find(Teams + "teamName_302") != null, 10), Commands.Run("screen"));
+            Assert.Contains("GM_JoinRoom {\"chapterid\":1,\"fbid\":1011,\"hardlevel\":1}", GameSession.Since(mark));
+            Assert.Contains("GM_TEAMLIST_REQUEST (", GameSession.Since(mark));
+            Assert.Contains("GM_JoinTeam {\"teamID\":301}", GameSession.WaitFor(mark, "GM_JOINTEAM_REQUEST ("));
+            Assert.True(TestSetup.RunUntil(() => Commands.Run("screen").Contains("teamName_301/Players/player_1/Label_name  \"Tester\""), 5), Commands.Run("screen"));
+            shown = Commands.Run("screen");
+            Assert.Contains("teamName_301/Players/player_0/Label_name  \"Knight\"", shown);
+            Assert.Contains("teamName_301/Title/Label_Name  \"Goblin camp\"", shown);
+            Assert.Contains("teamName_302/Players/player_0/Label_name  \"Archer\"", shown);
+
+            // Only the captain starts: a prompt, nothing sent.
+            mark = GameSession.Mark;
+            shown = GameSession.Do("click Panel_Quick_Team/ImgBtn_Start");
+            Assert.Contains("prompt  \"team result 9\"", shown);
+            Assert.DoesNotContain("GM_TEAMBATTLE_REQUEST", GameSession.Since(mark));
+
+            shown = GameSession.Do("wait 1", "click " + Teams + "teamName_301/301");
+            Assert.Contains("GM_LEAVETEAM_REQUEST (", GameSession.WaitFor(mark, "GM_LEAVETEAM_REQUEST ("));
+            Assert.True(TestSetup.RunUntil(() => !Commands.Run("screen").Contains("teamName_301/Players/player_1/Label_name"), 5), Commands.Run("screen"));
+
+            mark = GameSession.Mark;
+            GameSession.Do("click Panel_Quick_Team/ImgBtn_Start create");
+            Assert.Contains("GM_CreateTeam {\"fbtypeid\":1011,\"hardlevel\":1,\"chapterid\":1}", GameSession.WaitFor(mark, "GM_CREATETEAM_RETURN ("));
+            GameSession.Server.Send("GM_BROADCAST_TEAMACTION GM_BroadCast {\"roleID\":5001,\"action\":0,\"teamid\":303,\"fbid\":1011,\"hardlevel\":1,\"newplayerinfo\":[{\"roleID\":5001,\"level\":10,\"professionid\":0,\"name\":\"Tester\",\"tiredvalue\":60}]}");
+            Assert.True(TestSetup.RunUntil(() => Commands.Run("screen").Contains("teamName_303/Players/player_0/Label_name  \"Tester\""), 5), Commands.Run("screen"));
+            GameSession.Server.Send("GM_BROADCAST_TEAMACTION GM_BroadCast {\"roleID\":6003,\"action\":0,\"teamid\":303,\"fbid\":1011,\"hardlevel\":1,\"newplayerinfo\":[{\"roleID\":6003,\"level\":11,\"professionid\":1,\"name\":\"Rogue\",\"tiredvalue\":40}]}");
+            Assert.True(TestSetup.RunUntil(() => Commands.Run("screen").Contains("teamName_303/Players/player_1/Label_name  \"Rogue\""), 5), Commands.Run("screen"));
+
+            mark = GameSession.Mark;
+            GameSession.Do("wait 1", "click Panel_Quick_Team/ImgBtn_Start");
+            Assert.Contains("GM_TEAMBATTLE_REQUEST (", GameSession.WaitFor(mark, "GM_TEAMBATTLE_REQUEST ("));
+            Assert.True(TestSetup.RunUntil(() => InDungeon, 20), "not in the dungeon:\n" + Commands.Run("screen"));
+            Assert.Contains("GM_REQUEST_LEAVEROOM (", GameSession.Since(mark));
+            GameSession.Do("wait 1");
+            LeaveDungeon();
+        }
     }
 }
