@@ -325,14 +325,17 @@ INSERT INTO type_copylevel (copyid, level, triedvalue) VALUES (1011, 0, 10), (10
 -- VIP level 0's stamina: the cap (propertytype 0) and the purchases a day (propertytype 4) that the stage panel and the
 -- fatigue window show and check (ChooseStage_Listen.GetNum, Fatigue_Listen.GetNum).
 INSERT INTO type_vipaccess (viplevel, propertytype, propertyvalue) VALUES (0, 0, 100), (0, 4, 2);
--- What the goblin drops in dungeon 1011 (FTDropItem, the pickup message: PickUpGoods).
+-- What the goblin drops in dungeon 1011 (FTDropItem, the pickup message: PickUpGoods), a quest good (kind 14: the bag of
+-- quest goods, as NPCChartUIEvent.isPlayVideo takes a reward's kind for its bag).
 INSERT INTO type_object (id, name, usedlevel, actobject, kind, subkind, color, weight, stacklimit, baglimit, picktype, gettype, buygold, objecticon, sellgold, candecompose, describe, useremark, reserve1, reserve2, validtime) VALUES
- (2001001, 'Goblin ear', 1, 0, 2, 1, 1, 0, 99, 0, 0, 0, 0, '2001001.png', 5, 0, 'Proof of a goblin defeated.', '', 0, 0, '');
+ (2001001, 'Goblin ear', 1, 0, 14, 80, 1, 0, 99, 0, 0, 0, 0, '2001001.png', 5, 0, 'Proof of a goblin defeated.', '', 0, 0, '');
 -- The buff that the server puts on the player in the dungeon (PlayerBuffManage: name, icon for the buff bar).
 INSERT INTO type_buff (id, describe, type, name, icon, keep_time, show_id, rank, available_type) VALUES
  (6001, 'Loses 5 HP a second.', 1, 'Poison', 'buff_6001', 30, 0, 1, 0);
 -- The time limits of dungeon 1011's grades at difficulty 1 (FbAccount_Listen: score types 3..6 are C, B, A, S), seconds.
 INSERT INTO type_copyscore (copyid, level, scoretype, maxtime) VALUES (1011, 1, 3, 600), (1011, 1, 4, 300), (1011, 1, 5, 180), (1011, 1, 6, 90);
+-- The goblin (monster 1200001): the name a quest's goal shows (TaskData.GetTaskConditionById).
+INSERT INTO type_monster (id, name, level, hp, type) VALUES (1200001, 'Goblin', 1, 50, 1);
 -- ==== end of pve ====
 
 -- ==== special: the rows that the jobs of rules/special.rules read ====

@@ -1287,6 +1287,8 @@ namespace FallenTitan
             if (m_FindingNpc != null)
             {
                 ClientEvent.singleton().sendEvent(EventId.ClickNpc, new EventBase(m_FindingNpc));
+                // The search ends at the NPC (ReceiveNpcCameraEnd, which ended it, is registered by no one).
+                m_FindingNpc = null;
             }
         }
 

@@ -58,6 +58,76 @@ namespace FallenTitan.Tests.Game
             GameSession.Do("wait 0.5");
         }
 
+        // Job 8: the main screen's tracker lists the quests from the start-up list; a quest not accepted is refused there.
+        // The hall's quest button opens the quest window: a quest's row shows it, its accept button takes it; the
+        // server's progress and finish reach the tracker; the tracker walks the player to the quest's NPC, and the window
+        // hands the finished quest in.
+        [Fact]
+        public void QuestsAreTrackedAcceptedAndHandedIn()
+        {
+            const string Tracker = "taskPanel/allTask/";
+            string shown = Commands.Run("screen");
+            Assert.Contains(Tracker + "1/name  \"[FFDF72]Goblin hunt\"", shown);
+            Assert.Contains(Tracker + "1/detail  \"[FFFFFF]Goblin  1/3\"", shown);
+            Assert.Contains(Tracker + "2/name  \"[FF0000]Proof of the hunt\"", shown);
+            // A quest not accepted is refused by the tracker: a prompt, no walk.
+            int mark = GameSession.Mark;
+            shown = GameSession.Do("click " + Tracker + "2");
+            Assert.Contains("prompt  \"level not enough 1\"", shown);
+            Assert.DoesNotContain("GM_ROLE_ACTION", GameSession.Since(mark));
+
+            // Level 5, the level the second quest needs.
+            GameSession.Server.Send("GM_NOTIFY_CHANGE_int32 GM_Commonint32ChangeNotify {\"property\":2,\"value\":5}");
+            const string Quests = "ui_scene_task_ui/Camera/Panel Left/Anchor/Options/Page/";
+            shown = GameSession.Do("click right_menu_1", "wait 1", "click hall_30", "wait 1");
+            Assert.Contains(Quests + "Panel Red/Panel Clip/Grid/Goblin camp/Tween/lv01task_9001  \"Goblin hunt\"", shown);
+            Assert.Contains(Quests + "Panel Yellow/Panel Clip/Grid/task txt 0/Tween/lv01task_9001", shown);
+            Assert.Contains(Quests + "Panel Blue/Panel Clip/Grid/task txt 0/Tween/lv05task_9002", shown);
+            Assert.Contains("Group/1Title/Label_Name  \"Goblin hunt\"", shown);
+
+            shown = GameSession.Do("click Panel Red/Panel Clip/Grid/Goblin camp/Tween/lv05task_9002");
+            Assert.Contains("Group/1Title/Label_Name  \"Proof of the hunt\"", shown);
+            Assert.Contains("Descripe2/LabelConditon  \"[ff0000]Goblin ear  0/1\"", shown);
+            Assert.Contains("Bottom/Label_Gold  \"80\"", shown);
+            Assert.Contains("NPC/LabelNpc0  \"Guide\"", shown);
+            mark = GameSession.Mark;
+            shown = GameSession.Do("click Btn_0/Button_accept", "wait 0.5");
+            Assert.Contains("GM_AcceptTask {\"m_gmid\":9002}", GameSession.Since(mark));
+            Assert.Contains("prompt  \"task resoult 0\"", shown);
+            Assert.Contains(Tracker + "2/name  \"[FFDF72]Proof of the hunt\"", shown);
+
+            GameSession.Server.Send("GM_TASK_PROGRESS_CHANGE GMUpdateTaskCondition {\"m_GMID\":9001,\"m_condition\":[{\"m_ID\":1200001,\"m_Type\":0,\"m_FinishNum\":3,\"m_NeedNum\":3}]}");
+            Assert.True(TestSetup.RunUntil(() => Commands.Run("screen").Contains(Tracker + "1/detail  \"[1EFF00]Goblin  3/3\""), 5), Commands.Run("screen"));
+            // The window's lists are built again: the second quest is now among the accepted quests.
+            Assert.Contains(Quests + "Panel Yellow/Panel Clip/Grid/task txt 0/Tween/lv05task_9002", Commands.Run("screen"));
+            GameSession.Server.Send("GM_ROLE_FINSH_TASK GM_Task_Finsh {\"m_TaskID\":9001,\"m_FinshState\":0,\"m_TaskDescribe\":\"\"}");
+            Assert.True(TestSetup.RunUntil(() => Commands.Run("screen").Contains(Tracker + "1/name  \"[1EFF00]Goblin hunt\""), 5), Commands.Run("screen"));
+
+            // The tracker walks the player to the Guide, whose dialog shows the quest.
+            GameSession.Do("click Camera/Button_Return", "wait 1");
+            mark = GameSession.Mark;
+            GameSession.Do("click " + Tracker + "1");
+            Assert.Contains("GM_TalkEvent {\"NPCID\":1105001}", GameSession.WaitFor(mark, "GM_TALK_EVENT (", 15));
+            Assert.True(TestSetup.RunUntil(() => Commands.Run("screen").Contains("npc-task/HeaderPanel/lb-task-name  \"Goblin hunt\""), 5), Commands.Run("screen"));
+            shown = GameSession.Do("click AnchorBottom/Panel/btn-close", "wait 1");
+            Assert.DoesNotContain("ui_scene_npc_interaction_ui", shown);
+
+            // The window opens on the first quest, now finished: its hand-in button.
+            shown = GameSession.Do("click right_menu_1", "wait 1", "click hall_30", "wait 1");
+            Assert.Contains("Group/1Title/Label_Name  \"Goblin hunt\"", shown);
+            Assert.Contains("Award/00/Item_award/Label  \"[FFFFFF]Gobl...[-]\"", shown);
+            mark = GameSession.Mark;
+            shown = GameSession.Do("click Btn_2/Button_complete", "wait 0.5");
+            Assert.Contains("GM_CommitTask {\"m_gmid\":9001,\"m_object\":2001001}", GameSession.Since(mark));
+            Assert.Contains(Tracker + "1/name  \"[FFDF72]Proof of the hunt\"", shown);
+            Assert.DoesNotContain("Goblin hunt", shown);
+
+            shown = GameSession.Do("wait 1", "click Camera/Button_Return", "wait 0.5");
+            Assert.DoesNotContain("ui_scene_task_ui", shown);
+            GameSession.Server.Send("GM_NOTIFY_CHANGE_int32 GM_Commonint32ChangeNotify {\"property\":2,\"value\":1}");
+            GameSession.Do("wait 0.5");
+        }
+
         // Job 23: the portal opens the stage map with the chapter's unlocked stages; a stage shows its stamina, more is
         // bought, the start button enters the dungeon, a drop is picked up, and the exit button leads back.
         [Fact]
@@ -270,6 +340,8 @@ namespace FallenTitan.Tests.Game
             Assert.Contains("GM_REQUEST_LEAVEROOM (", GameSession.Since(mark));
             GameSession.Do("wait 1");
             LeaveDungeon();
+            GameSession.Server.Send("GM_NOTIFY_CHANGE_int32 GM_Commonint32ChangeNotify {\"property\":2,\"value\":1}");
+            GameSession.Do("wait 0.5");
         }
     }
 }
