@@ -128,6 +128,46 @@ namespace FallenTitan.Tests.Game
             GameSession.Do("wait 0.5");
         }
 
+        // Job 9: the bounty board (no caller in the first commit: the model's public call opens it) lists the server's
+        // bounties; take and drop send the chosen bounty, a cooling bounty's speed-up sends it too; a refusal shows its reason.
+        [Fact]
+        public void BountyBoardTakesDropsAndSpeedsUp()
+        {
+            const string Board = "ui_scene_noticeboard_ui/Camera/Anchor/Panel/";
+            int mark = GameSession.Mark;
+            ((NoticeBoardModel)ModelManager.GetModelManager().GetModelByName(Model_Type.Model_Noticeboard)).OpenRewardTaskWindow();
+            Assert.True(TestSetup.RunUntil(() => Commands.Run("screen").Contains("right/product/money  \"500\""), 10), Commands.Run("screen"));
+            Assert.Contains("GM_OPEN_REWARDTASK_BOARD_REQUEST", GameSession.Since(mark));
+            string shown = Commands.Run("screen");
+            Assert.Contains(Board + "left/panel_task/table/item0/task/money  \"500\"", shown);
+            Assert.NotNull(Commands.Find("table/item0/task/sp3"));
+            Assert.Null(Commands.Find("table/item0/task/sp4"));
+            Assert.Contains("panel_material/table/item2001001/number  \"2/5\"", shown);
+            Assert.Contains(Board + "left/panel_task/table/item1/clock/time", shown);
+
+            mark = GameSession.Mark;
+            GameSession.Do("click right/product/button_get");
+            Assert.Contains("GM_TaskOperation {\"taskid\":501,\"position\":0}", GameSession.WaitFor(mark, "GM_OPEN_REWARDTASK_BOARD_REQUEST"));
+            Assert.True(TestSetup.RunUntil(() => Commands.Run("screen").Contains("notice_board_tip 1500"), 5), Commands.Run("screen"));
+            mark = GameSession.Mark;
+            GameSession.Do("click right/product/button_delete");
+            Assert.Contains("GM_DELETE_REWARDTASK_REQUEST", GameSession.WaitFor(mark, "GM_OPEN_REWARDTASK_BOARD_REQUEST"));
+            Assert.Contains("GM_TaskOperation {\"taskid\":501,\"position\":0}", GameSession.Since(mark));
+
+            shown = GameSession.Do("click left/panel_task/table/item1/clock", "wait 1.2");
+            Assert.Matches("right/panel_clock/time  \"00:01:[23]\\d\"", shown);
+            mark = GameSession.Mark;
+            GameSession.Do("click right/panel_clock/button_accelerate");
+            Assert.Contains("GM_TaskOperation {\"taskid\":502,\"position\":1}", GameSession.WaitFor(mark, "GM_OPEN_REWARDTASK_BOARD_REQUEST"));
+
+            // A refusal names its reason.
+            GameSession.Server.Send("GM_GET_TASK_REWARD_RETURN GM_TaskOperationResult {\"result\":2}");
+            Assert.True(TestSetup.RunUntil(() => Commands.Run("screen").Contains("notice_board_error 2"), 5), Commands.Run("screen"));
+
+            shown = GameSession.Do("click ui_scene_noticeboard_ui/Camera/Anchor/button_return", "wait 0.5");
+            Assert.DoesNotContain("ui_scene_noticeboard_ui", shown);
+        }
+
         // Job 23: the portal opens the stage map with the chapter's unlocked stages; a stage shows its stamina, more is
         // bought, the start button enters the dungeon, a drop is picked up, and the exit button leads back.
         [Fact]
