@@ -195,9 +195,13 @@ INSERT INTO type_fashion (id, equipplace, fashiongrade, profession, inlaycount, 
 INSERT INTO type_objectusedaccess (objectid, copyaccess, townaccess) VALUES
  (220001, 1, 1), (220002, 1, 1), (230001, 0, 1), (230002, 0, 1), (230003, 0, 1), (230004, 0, 1), (230005, 0, 1),
  (230006, 0, 1), (240001, 0, 1);
--- Gems (the gem furnace lists the consumable bag's subkind-73 goods that have a row here; gemtype is their level).
+-- Gems (the gem furnace lists the consumable bag's subkind-73 goods that have a row here; gemtype is their level;
+-- their ranks are not those of the gem window's gems, so that converting there keeps to its own).
 INSERT INTO type_gem (id, gemcolor, gemtype, gemrank, colortype, gemicon, composedgemid) VALUES
- (260002, 1, 1, 1, 1, '260002', 260003), (260003, 1, 2, 2, 1, '260003', 0);
+ (260002, 1, 1, 7, 1, '260002', 260003), (260003, 1, 2, 8, 1, '260003', 0);
+-- ... and the attribute each adds (the gem window's list, GemstoneSet, reads it for every gem of the bag).
+INSERT INTO type_gemappend (id, objectid, propertytype, propertyindex, propertyvalue, valuetype) VALUES
+ (260002, 260002, 0, 7, 5, 0), (260003, 260003, 0, 7, 12, 0);
 -- What a locked row of the bag costs to open, by its number after the first 24 grids (costtype 1: gold).
 INSERT INTO type_openpackage (rows, cost, costtype) VALUES (1, 10, 1), (2, 20, 1);
 -- ==== end of items ====
@@ -322,9 +326,9 @@ INSERT INTO type_copy (id, backicon, chapter, name, copyicon, copynameicon, pare
  (1011, 'boss1011.png', 1, 'Goblin camp', '', '', 0),
  (1012, 'boss1012.png', 1, 'Goblin cave', '', '', 0);
 INSERT INTO type_copylevel (copyid, level, triedvalue) VALUES (1011, 0, 10), (1011, 1, 12), (1012, 0, 15);
--- VIP level 0's stamina: the cap (propertytype 0) and the purchases a day (propertytype 4) that the stage panel and the
--- fatigue window show and check (ChooseStage_Listen.GetNum, Fatigue_Listen.GetNum).
-INSERT INTO type_vipaccess (viplevel, propertytype, propertyvalue) VALUES (0, 0, 100), (0, 4, 2);
+-- VIP level 0's stamina purchases a day (propertytype 4) that the fatigue window checks (Fatigue_Listen.GetNum); its
+-- stamina cap (propertytype 0, 100), which the stage panel shows (ChooseStage_Listen.GetNum), is in the special block.
+INSERT INTO type_vipaccess (viplevel, propertytype, propertyvalue) VALUES (0, 4, 2);
 -- What the goblin drops in dungeon 1011 (FTDropItem, the pickup message: PickUpGoods), a quest good (kind 14: the bag of
 -- quest goods, as NPCChartUIEvent.isPlayVideo takes a reward's kind for its bag).
 INSERT INTO type_object (id, name, usedlevel, actobject, kind, subkind, color, weight, stacklimit, baglimit, picktype, gettype, buygold, objecticon, sellgold, candecompose, describe, useremark, reserve1, reserve2, validtime) VALUES
@@ -339,9 +343,33 @@ INSERT INTO type_monster (id, name, level, hp, type) VALUES (1200001, 'Goblin', 
 -- ==== end of pve ====
 
 -- ==== special: the rows that the jobs of rules/special.rules read ====
+-- The day's activeness tasks (ActivenessModel.Read_type_activevalue; ids 1.. without a gap, GetTotalDegree sums
+-- activevalue over them: 60) and the points at which a treasure chest opens (type_activecopy, ascending).
+INSERT INTO type_activevalue (id, name, activecondition, activeenum, activevalue, activeremark, openlevel, openremark, guidetype, guideid, enumvalue) VALUES
+ (1, 'Normal dungeon', 'Clear a normal dungeon', 1, 10, 'Clear any normal dungeon once.', 1, 'All day', 0, 0, 1),
+ (2, 'Elite dungeon', 'Clear an elite dungeon twice', 2, 20, 'Clear elite dungeons twice.', 1, 'All day', 0, 0, 2),
+ (3, 'Death tower', 'Climb the death tower', 3, 20, 'Challenge the death tower once.', 1, 'All day', 0, 0, 1),
+ (4, 'Gold dungeon', 'Enter the gold dungeon three times', 4, 10, 'Enter the gold dungeon three times.', 1, 'All day', 0, 0, 3);
+INSERT INTO type_activecopy (activevalue) VALUES (20), (40), (60);
+-- The items that the special dungeons' windows name (Local_Type_Object): the gold dungeon's reward and result (gold
+-- coins, GoldFB_ResultWindow's 1308030013), the death tower's sheet (UI_Tower, 1306530034).
+INSERT INTO type_object (id, name, usedlevel, kind, subkind, color, objecticon, describe) VALUES
+ (1308030013, 'Gold coins', 1, 3, 1, 1, 'gold.png', 'Coins of the goblins.'),
+ (1306530034, 'Death tower sheet', 1, 3, 2, 2, 'sheet.png', 'A page of the death tower.');
+-- The stamina cap of VIP level 0 (type_vipaccess property 0; the gold and elite windows show stamina against it).
+INSERT INTO type_vipaccess (viplevel, propertytype, propertyvalue) VALUES (0, 0, 100);
+-- The elite dungeons (Ui_Event_Elitefb: a card a chapter-3 row, its name and picture; a dungeon that the server does not
+-- list names its parent, the dungeon to clear first) and the rewards shown for the elite (1301) and devil (1401) tabs.
+INSERT INTO type_copy (id, backicon, chapter, name, copyicon, copynameicon, parentid) VALUES
+ (1301, 'elite1301.png', 3, 'Goblin chief', '', '', 1011),
+ (1302, 'elite1302.png', 3, 'Orc warlord', '', '', 1301),
+ (1303, 'elite1303.png', 3, 'Troll king', '', '', 1302);
+INSERT INTO type_copyloot (copyid, position, objectid) VALUES (1301, 0, 1308030013), (1401, 0, 1306530034);
 -- ==== end of special ====
 
 -- ==== pvp: the rows that the jobs of rules/pvp.rules read ====
+-- The colosseum's banner (GM_QunpiSingleResult.objid: what the local player's row of the final ranking shows).
+INSERT INTO type_object (id, name, color, objecticon) VALUES (5300001, 'Arena Banner', 2, 'banner.png');
 -- ==== end of pvp ====
 
 -- ==== social: the rows that the jobs of rules/social.rules read ====

@@ -62,10 +62,15 @@ namespace FallenTitan.Tests.Game
         // The hall's quest button opens the quest window: a quest's row shows it, its accept button takes it; the
         // server's progress and finish reach the tracker; the tracker walks the player to the quest's NPC, and the window
         // hands the finished quest in.
+        // The quests as the start-up reply lists them (rules/pve.rules), pushed again so that a test finds them as the login left them.
+        const string StartupQuests = "GM_REQUEST_PLAYERTASK_RETURN GMTaskCollect {\"m_Count\":2,\"m_Tasks\":[{\"m_PlayerID\":5001,\"m_TaskID\":100001,\"m_GMID\":9001,\"m_State\":1,\"m_Name\":\"Goblin hunt\",\"m_Describle\":\"\",\"m_Describle2\":\"Goblins raid the camp by the city.\",\"m_TaskGoal\":\"Beat three goblins in the goblin camp.\",\"m_TaskSceneID\":1011,\"m_Kind\":1,\"m_Category\":0,\"m_LVNeed\":1,\"m_Money\":100,\"m_EXP\":50,\"m_Condition\":[{\"m_ID\":1200001,\"m_Type\":0,\"m_FinishNum\":1,\"m_NeedNum\":3}],\"m_AcceptNPC\":1105001,\"m_CommitNPC\":1105001,\"m_guideid\":1105001,\"m_guidetype\":0,\"m_FinishObject\":[{\"m_ObjectTypeID\":2001001,\"m_ObjectRepeat\":1}]},{\"m_PlayerID\":5001,\"m_TaskID\":100002,\"m_GMID\":9002,\"m_State\":0,\"m_Name\":\"Proof of the hunt\",\"m_Describle2\":\"The guide wants proof that the goblins are beaten.\",\"m_TaskGoal\":\"Bring the guide a goblin ear.\",\"m_TaskSceneID\":1011,\"m_Kind\":1,\"m_Category\":0,\"m_LVNeed\":5,\"m_Money\":80,\"m_EXP\":40,\"m_Condition\":[{\"m_ID\":2001001,\"m_Type\":1,\"m_FinishNum\":0,\"m_NeedNum\":1}],\"m_AcceptNPC\":1105001,\"m_CommitNPC\":1105001,\"m_guideid\":1105001,\"m_guidetype\":0}]}";
+
         [Fact]
         public void QuestsAreTrackedAcceptedAndHandedIn()
         {
             const string Tracker = "taskPanel/allTask/";
+            GameSession.Server.Send(StartupQuests);
+            Assert.True(TestSetup.RunUntil(() => Commands.Run("screen").Contains(Tracker + "2/name"), 5), Commands.Run("screen"));
             string shown = Commands.Run("screen");
             Assert.Contains(Tracker + "1/name  \"[FFDF72]Goblin hunt\"", shown);
             Assert.Contains(Tracker + "1/detail  \"[FFFFFF]Goblin  1/3\"", shown);
@@ -124,6 +129,7 @@ namespace FallenTitan.Tests.Game
 
             shown = GameSession.Do("wait 1", "click Camera/Button_Return", "wait 0.5");
             Assert.DoesNotContain("ui_scene_task_ui", shown);
+            GameSession.Server.Send(StartupQuests);
             GameSession.Server.Send("GM_NOTIFY_CHANGE_int32 GM_Commonint32ChangeNotify {\"property\":2,\"value\":1}");
             GameSession.Do("wait 0.5");
         }
@@ -333,24 +339,29 @@ namespace FallenTitan.Tests.Game
                 && !GTSceneManager.GetManager().loadMoment, 30), "not back in the city:\n" + Commands.Run("screen"));
         }
 
-        // Job 25: from level 7 the stage panel's team button opens the team window: it joins the stage's room, lists its
-        // two teams and joins the one on the same stage and difficulty; a member who is not the captain cannot start;
-        // the team's button leaves it, the create button makes a team, a newcomer shows, and the captain's start enters
-        // the dungeon.
+        // Job 25: from level 7 the stage panel's team button opens the team window: it joins the stage's room and, with no
+        // team of its stage in the room's list, creates one; on the stage's list it joins the team on the same stage and
+        // difficulty; a member who is not the captain cannot start; the team's button leaves it, the create button makes
+        // a team, a newcomer shows, and the captain's start is sent. (The team requests are answered in special.rules.)
         [Fact]
         public void DungeonTeamListsJoinsLeavesCreatesAndStarts()
         {
             GameSession.Server.Send("GM_NOTIFY_CHANGE_int32 GM_Commonint32ChangeNotify {\"property\":2,\"value\":10}");
             OpenStageMap();
             int mark = GameSession.Mark;
-            string shown = GameSession.Do("click MapList/1011/btn", "click BtnGroup/TeamBtn");
-            const string Teams = "Panel_Quick_Team/TeamList/Panel_TeamList/Grid/";
-            Assert.True(TestSetup.RunUntil(() => Commands.Find(Teams + "teamName_302") != null, 10), Commands.Run("screen"));
+            GameSession.Do("click MapList/1011/btn", "click BtnGroup/TeamBtn");
+            Assert.Contains("GM_CreateTeam {\"fbtypeid\":1011,\"hardlevel\":1,\"chapterid\":1}", GameSession.WaitFor(mark, "GM_CreateTeam {\"fbtypeid\":1011"));
             Assert.Contains("GM_JoinRoom {\"chapterid\":1,\"fbid\":1011,\"hardlevel\":1}", GameSession.Since(mark));
             Assert.Contains("GM_TEAMLIST_REQUEST (", GameSession.Since(mark));
+
+            const string Teams = "Panel_Quick_Team/TeamList/Panel_TeamList/Grid/";
+            mark = GameSession.Mark;
+            GameSession.Server.Send("GM_TEAMLIST_RETURN GM_TeamList {\"count\":2,\"teaminfo\":[{\"teamID\":301,\"fbtypeID\":1011,\"hardlevel\":1,\"players\":[{\"roleID\":6001,\"level\":12,\"professionid\":0,\"name\":\"Knight\",\"tiredvalue\":50}]},{\"teamID\":302,\"fbtypeID\":1012,\"hardlevel\":0,\"players\":[{\"roleID\":6002,\"level\":9,\"professionid\":2,\"name\":\"Archer\",\"tiredvalue\":30}]}]}");
             Assert.Contains("GM_JoinTeam {\"teamID\":301}", GameSession.WaitFor(mark, "GM_JOINTEAM_REQUEST ("));
+            const string Tester301 = "GM_BROADCAST_TEAMACTION GM_BroadCast {\"roleID\":5001,\"action\":0,\"teamid\":301,\"fbid\":1011,\"hardlevel\":1,\"newplayerinfo\":[{\"roleID\":5001,\"level\":10,\"professionid\":0,\"name\":\"Tester\",\"tiredvalue\":60}]}";
+            GameSession.Server.Send(Tester301);
             Assert.True(TestSetup.RunUntil(() => Commands.Run("screen").Contains("teamName_301/Players/player_1/Label_name  \"Tester\""), 5), Commands.Run("screen"));
-            shown = Commands.Run("screen");
+            string shown = Commands.Run("screen");
             Assert.Contains("teamName_301/Players/player_0/Label_name  \"Knight\"", shown);
             Assert.Contains("teamName_301/Title/Label_Name  \"Goblin camp\"", shown);
             Assert.Contains("teamName_302/Players/player_0/Label_name  \"Archer\"", shown);
@@ -361,8 +372,9 @@ namespace FallenTitan.Tests.Game
             Assert.Contains("prompt  \"team result 9\"", shown);
             Assert.DoesNotContain("GM_TEAMBATTLE_REQUEST", GameSession.Since(mark));
 
-            shown = GameSession.Do("wait 1", "click " + Teams + "teamName_301/301");
-            Assert.Contains("GM_LEAVETEAM_REQUEST (", GameSession.WaitFor(mark, "GM_LEAVETEAM_REQUEST ("));
+            GameSession.Do("wait 1", "click " + Teams + "teamName_301/301");
+            GameSession.WaitFor(mark, "GM_LEAVETEAM_REQUEST (");
+            GameSession.Server.Send(Tester301);
             Assert.True(TestSetup.RunUntil(() => !Commands.Run("screen").Contains("teamName_301/Players/player_1/Label_name"), 5), Commands.Run("screen"));
 
             mark = GameSession.Mark;
@@ -373,11 +385,17 @@ namespace FallenTitan.Tests.Game
             GameSession.Server.Send("GM_BROADCAST_TEAMACTION GM_BroadCast {\"roleID\":6003,\"action\":0,\"teamid\":303,\"fbid\":1011,\"hardlevel\":1,\"newplayerinfo\":[{\"roleID\":6003,\"level\":11,\"professionid\":1,\"name\":\"Rogue\",\"tiredvalue\":40}]}");
             Assert.True(TestSetup.RunUntil(() => Commands.Run("screen").Contains("teamName_303/Players/player_1/Label_name  \"Rogue\""), 5), Commands.Run("screen"));
 
+            // The captain's start: granted, the client leaves the room, and the battle that the server names loads (in the
+            // joint rules, the statue's battle of special.rules, dungeon 1201).
             mark = GameSession.Mark;
             GameSession.Do("wait 1", "click Panel_Quick_Team/ImgBtn_Start");
-            Assert.Contains("GM_TEAMBATTLE_REQUEST (", GameSession.WaitFor(mark, "GM_TEAMBATTLE_REQUEST ("));
-            Assert.True(TestSetup.RunUntil(() => InDungeon, 20), "not in the dungeon:\n" + Commands.Run("screen"));
-            Assert.Contains("GM_REQUEST_LEAVEROOM (", GameSession.Since(mark));
+            Assert.Contains("GM_REQUEST_LEAVEROOM (", GameSession.WaitFor(mark, "GM_REQUEST_LEAVEROOM ("));
+            Assert.Contains("GM_TEAMBATTLE_REQUEST (", GameSession.Since(mark));
+            Assert.True(TestSetup.RunUntil(() =>
+            {
+                FTSceneMain scene = FTSceneManager.GetManager().getMainScene();
+                return scene != null && scene.id == 1201 && scene.IsLoaded && FTCharacterManager.GetManager().getCharacter(1200001) != null;
+            }, 20), "not in the battle:\n" + Commands.Run("screen"));
             GameSession.Do("wait 1");
             LeaveDungeon();
             GameSession.Server.Send("GM_NOTIFY_CHANGE_int32 GM_Commonint32ChangeNotify {\"property\":2,\"value\":1}");
