@@ -16,8 +16,19 @@ namespace FallenTitan.Tests.Game
         // The stage map: the player walks into the city's OPT_NORMALFB portal (JumpPoint) at the ground point (-49, -14).
         static string OpenStageMap()
         {
+            // The portal opens nothing while a window is open in the scene (JumpPoint): one that closes by itself may be up.
+            Assert.True(TestSetup.RunUntil(() => !GTSceneManager.GetManager().GetCurrentScene().IsWindowOpened(), 10),
+                "a window is open in the city:\n" + Commands.Run("screen"));
+            // The portal opens on entering it: a player left standing in it (another test's walk) walks out first.
+            Vector3 portal = new Vector3(-49f, 0f, -14f);
+            if (Vector3.Distance(FTPlayerLocal.Instance().pos, portal) < 8f)
+            {
+                Commands.Run("tap -40 -32");
+                TestSetup.RunUntil(() => Vector3.Distance(FTPlayerLocal.Instance().pos, portal) >= 8f, 10);
+            }
             string tapped = Commands.Run("tap -49 -14");
-            Assert.True(TestSetup.RunUntil(() => Commands.Find("MapList/1011/btn") != null, 15), tapped + "\n" + Commands.Run("screen"));
+            Assert.True(TestSetup.RunUntil(() => Commands.Find("MapList/1011/btn") != null, 15),
+                tapped + ", the player at " + FTPlayerLocal.Instance().pos + "\n" + Commands.Run("screen"));
             return Commands.Run("screen");
         }
 
@@ -62,7 +73,7 @@ namespace FallenTitan.Tests.Game
         // The hall's quest button opens the quest window: a quest's row shows it, its accept button takes it; the
         // server's progress and finish reach the tracker; the tracker walks the player to the quest's NPC, and the window
         // hands the finished quest in.
-        // The quests as the start-up reply lists them (rules/pve.rules), pushed again so that a test finds them as the login left them.
+        // The quests that the server tells (a send line of rules/pve.rules; the login's list, in city.rules, is empty).
         const string StartupQuests = "GM_REQUEST_PLAYERTASK_RETURN GMTaskCollect {\"m_Count\":2,\"m_Tasks\":[{\"m_PlayerID\":5001,\"m_TaskID\":100001,\"m_GMID\":9001,\"m_State\":1,\"m_Name\":\"Goblin hunt\",\"m_Describle\":\"\",\"m_Describle2\":\"Goblins raid the camp by the city.\",\"m_TaskGoal\":\"Beat three goblins in the goblin camp.\",\"m_TaskSceneID\":1011,\"m_Kind\":1,\"m_Category\":0,\"m_LVNeed\":1,\"m_Money\":100,\"m_EXP\":50,\"m_Condition\":[{\"m_ID\":1200001,\"m_Type\":0,\"m_FinishNum\":1,\"m_NeedNum\":3}],\"m_AcceptNPC\":1105001,\"m_CommitNPC\":1105001,\"m_guideid\":1105001,\"m_guidetype\":0,\"m_FinishObject\":[{\"m_ObjectTypeID\":2001001,\"m_ObjectRepeat\":1}]},{\"m_PlayerID\":5001,\"m_TaskID\":100002,\"m_GMID\":9002,\"m_State\":0,\"m_Name\":\"Proof of the hunt\",\"m_Describle2\":\"The guide wants proof that the goblins are beaten.\",\"m_TaskGoal\":\"Bring the guide a goblin ear.\",\"m_TaskSceneID\":1011,\"m_Kind\":1,\"m_Category\":0,\"m_LVNeed\":5,\"m_Money\":80,\"m_EXP\":40,\"m_Condition\":[{\"m_ID\":2001001,\"m_Type\":1,\"m_FinishNum\":0,\"m_NeedNum\":1}],\"m_AcceptNPC\":1105001,\"m_CommitNPC\":1105001,\"m_guideid\":1105001,\"m_guidetype\":0}]}";
 
         [Fact]
@@ -129,7 +140,8 @@ namespace FallenTitan.Tests.Game
 
             shown = GameSession.Do("wait 1", "click Camera/Button_Return", "wait 0.5");
             Assert.DoesNotContain("ui_scene_task_ui", shown);
-            GameSession.Server.Send(StartupQuests);
+            // The quests as the login left them.
+            GameSession.Server.Send("GM_REQUEST_PLAYERTASK_RETURN GMTaskCollect {\"m_Count\":0,\"m_Tasks\":[]}");
             GameSession.Server.Send("GM_NOTIFY_CHANGE_int32 GM_Commonint32ChangeNotify {\"property\":2,\"value\":1}");
             GameSession.Do("wait 0.5");
         }
