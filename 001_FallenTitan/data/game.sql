@@ -318,6 +318,26 @@ INSERT INTO type_skill_attribute (skill_id, skill_lv, skillremark, part_id, perc
 INSERT INTO type_skill (id, description, profession, skillaction, skillpos, cdtime, skilltype, skillname, upgradelevel, skillcostcount, parentid) VALUES
  (100101, 'skill 1', 0, 'CC_Skill_1', 1, 5000, 0, 'Cleave', 1, 1, -1),
  (100102, 'passive of skill 1', 0, '', 0, 0, 1, 'Sharp edge', 1, 1, 100101);
+-- The normal dungeons of copychoose.txt (ChooseStage_Listen: the boss picture, backicon without its 4-letter ending;
+-- ChooseFBModel's unlock window: chapter and name) and their stamina cost per difficulty (type_copylevel).
+INSERT INTO type_copy (id, backicon, chapter, name, copyicon, copynameicon, parentid) VALUES
+ (1011, 'boss1011.png', 1, 'Goblin camp', '', '', 0),
+ (1012, 'boss1012.png', 1, 'Goblin cave', '', '', 0);
+INSERT INTO type_copylevel (copyid, level, triedvalue) VALUES (1011, 0, 10), (1011, 1, 12), (1012, 0, 15);
+-- VIP level 0's stamina purchases a day (propertytype 4) that the fatigue window checks (Fatigue_Listen.GetNum); its
+-- stamina cap (propertytype 0, 100), which the stage panel shows (ChooseStage_Listen.GetNum), is in the special block.
+INSERT INTO type_vipaccess (viplevel, propertytype, propertyvalue) VALUES (0, 4, 2);
+-- What the goblin drops in dungeon 1011 (FTDropItem, the pickup message: PickUpGoods), a quest good (kind 14: the bag of
+-- quest goods, as NPCChartUIEvent.isPlayVideo takes a reward's kind for its bag).
+INSERT INTO type_object (id, name, usedlevel, actobject, kind, subkind, color, weight, stacklimit, baglimit, picktype, gettype, buygold, objecticon, sellgold, candecompose, describe, useremark, reserve1, reserve2, validtime) VALUES
+ (2001001, 'Goblin ear', 1, 0, 14, 80, 1, 0, 99, 0, 0, 0, 0, '2001001.png', 5, 0, 'Proof of a goblin defeated.', '', 0, 0, '');
+-- The buff that the server puts on the player in the dungeon (PlayerBuffManage: name, icon for the buff bar).
+INSERT INTO type_buff (id, describe, type, name, icon, keep_time, show_id, rank, available_type) VALUES
+ (6001, 'Loses 5 HP a second.', 1, 'Poison', 'buff_6001', 30, 0, 1, 0);
+-- The time limits of dungeon 1011's grades at difficulty 1 (FbAccount_Listen: score types 3..6 are C, B, A, S), seconds.
+INSERT INTO type_copyscore (copyid, level, scoretype, maxtime) VALUES (1011, 1, 3, 600), (1011, 1, 4, 300), (1011, 1, 5, 180), (1011, 1, 6, 90);
+-- The goblin (monster 1200001): the name a quest's goal shows (TaskData.GetTaskConditionById).
+INSERT INTO type_monster (id, name, level, hp, type) VALUES (1200001, 'Goblin', 1, 50, 1);
 -- ==== end of pve ====
 
 -- ==== special: the rows that the jobs of rules/special.rules read ====
