@@ -56,7 +56,7 @@ namespace FallenTitan.Tests.Game
         [Fact]
         public void MainScreenListsItsButtonsAfterTheUnlockList()
         {
-            Assert.Contains("GM_UNLOCKSYSTEMLIST_RETURN", GameSession.ServerLog.ToString());
+            Assert.Contains("GM_UNLOCKSYSTEMLIST_RETURN", GameSession.ServerText);
             foreach (var (name, system) in MainButtons)
             {
                 AssertOpens(name, system);

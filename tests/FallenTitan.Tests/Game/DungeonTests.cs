@@ -19,6 +19,9 @@ namespace FallenTitan.Tests.Game
             // The portal opens nothing while a window is open in the scene (JumpPoint): one that closes by itself may be up.
             Assert.True(TestSetup.RunUntil(() => !GTSceneManager.GetManager().GetCurrentScene().IsWindowOpened(), 10),
                 "a window is open in the city:\n" + Commands.Run("screen"));
+            // Jump points act only a moment after the city has loaded (another class's test may have just come back).
+            Assert.True(TestSetup.RunUntil(() => GTListenerFactory.GetInstance().m_current_listener.Is_Load_End
+                && !GTSceneManager.GetManager().loadMoment, 10), "the city is loading");
             // The portal opens on entering it: a player left standing in it (another test's walk) walks out first.
             Vector3 portal = new Vector3(-49f, 0f, -14f);
             if (Vector3.Distance(FTPlayerLocal.Instance().pos, portal) < 8f)
@@ -28,7 +31,9 @@ namespace FallenTitan.Tests.Game
             }
             string tapped = Commands.Run("tap -49 -14");
             Assert.True(TestSetup.RunUntil(() => Commands.Find("MapList/1011/btn") != null, 15),
-                tapped + ", the player at " + FTPlayerLocal.Instance().pos + "\n" + Commands.Run("screen"));
+                tapped + ", the player at " + FTPlayerLocal.Instance().pos + ", loaded " + GTListenerFactory.GetInstance().m_current_listener.Is_Load_End
+                + ", load moment " + GTSceneManager.GetManager().loadMoment + ", window open " + GTSceneManager.GetManager().GetCurrentScene().IsWindowOpened()
+                + "\n" + Commands.Run("screen"));
             return Commands.Run("screen");
         }
 

@@ -118,15 +118,21 @@ namespace FallenTitan.Tests.Game
             return Commands.Run("screen");
         }
 
+        // What the server has printed: its threads write through its synchronized writer, which locks itself.
+        public static string ServerText
+        {
+            get { lock (Server.Log) { return ServerLog.ToString(); } }
+        }
+
         // Where the server log ends now; Since(mark) is what it printed after.
         public static int Mark
         {
-            get { return ServerLog.ToString().Length; }
+            get { return ServerText.Length; }
         }
 
         public static string Since(int mark)
         {
-            return ServerLog.ToString().Substring(mark);
+            return ServerText.Substring(mark);
         }
 
         // Runs frames until the server has printed the text after the mark.

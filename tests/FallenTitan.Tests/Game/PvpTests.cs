@@ -256,12 +256,13 @@ namespace FallenTitan.Tests.Game
             // The cross-server battle server: the logic server names it, the client logs in to the duel there.
             StringWriter crossLog = new StringWriter();
             StandInServer cross = new StandInServer { Log = crossLog };
+            Func<string> crossText = () => { lock (cross.Log) { return crossLog.ToString(); } };
             cross.Start(Rules.ReadText(Path.Combine(AppContext.BaseDirectory, "ServerFiles", "rules", "cross")), 0);
             try
             {
                 GameSession.Server.Send("GM_NOTIFY_JOINBATTLE GM_TopFightNotifyStart {\"fbid\":7904,\"fbserverip\":\"127.0.0.1:" + cross.LoginPort + "\",\"newroleID\":95001}");
-                Assert.True(TestSetup.RunUntil(() => crossLog.ToString().Contains("GM_LOGINFB_REQUEST"), 15), crossLog.ToString());
-                Assert.Contains("GM_LoginFBServer {\"roleID\":95001,\"FBID\":7904}", crossLog.ToString());
+                Assert.True(TestSetup.RunUntil(() => crossText().Contains("GM_LOGINFB_REQUEST"), 15), crossText());
+                Assert.Contains("GM_LoginFBServer {\"roleID\":95001,\"FBID\":7904}", crossText());
                 WaitForArena(1904, BATTLETYPE.BATTLE_TOPFIGHT);
 
                 // The duel's result from the logic server, the battle's end from the battle server: the banner, then
@@ -281,7 +282,7 @@ namespace FallenTitan.Tests.Game
                 Assert.False(Active(Summary + "Close"));
 
                 GameSession.Do("click " + Summary + "Button_return");
-                Assert.True(TestSetup.RunUntil(() => crossLog.ToString().Contains("GM_BACKTOCITY"), 10), crossLog.ToString());
+                Assert.True(TestSetup.RunUntil(() => crossText().Contains("GM_BACKTOCITY"), 10), crossText());
                 WaitForCity();
                 Assert.Null(BattleBase.singleton());
             }

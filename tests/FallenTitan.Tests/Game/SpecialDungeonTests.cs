@@ -262,9 +262,10 @@ namespace FallenTitan.Tests.Game
             Assert.Contains("GM_CHALLENGE_GOLDFB_REQUEST (16702)", GameSession.WaitFor(mark, "GM_CHALLENGE_GOLDFB_REQUEST"));
             WaitInDungeon(1601, BATTLETYPE.BATTLE_GOLDFB);
 
-            // Gold dropped by the player, picked up once.
+            // Gold dropped where the player stands (server coordinates of the dungeon's ground), picked up once.
             mark = GameSession.Mark;
-            Push("GM_GOLDDROP_MSG GM_GoldDrop {\"DropID\":1,\"goldCount\":100,\"goldposx\":40,\"goldposy\":50}");
+            Vector2 at = FTCharacterManager.GetManager().PosWorldToServer(FTPlayerLocal.Instance().pos);
+            Push(FormattableString.Invariant($"GM_GOLDDROP_MSG GM_GoldDrop {{\"DropID\":1,\"goldCount\":100,\"goldposx\":{at.x},\"goldposy\":{at.y}}}"));
             Assert.Contains("GM_GOLDPICKUP (100023) player 0 server 0 GM_PickUp {\"DropID\":1,\"fbid\":7601}", GameSession.WaitFor(mark, "GM_GOLDPICKUP"));
             Push("GM_OBJ_PICKUP GM_PickUp {\"DropID\":1,\"fbid\":7601}");
             Assert.True(TestSetup.RunUntil(() => ((GoldFBBattle)BattleBase.singleton()).owenMoney == 100));

@@ -12,7 +12,6 @@ namespace FallenTitan.Tests.Game
     // example rules (stubs/GameServer/rules) and HTTP folder: update check, login, roles, the city.
     public class StartPathFixture
     {
-        public readonly StringWriter ServerLog = GameSession.ServerLog;
         public readonly StandInServer Server;
 
         public StartPathFixture()
@@ -49,7 +48,7 @@ namespace FallenTitan.Tests.Game
             string manifest = File.ReadAllText(Path.Combine(TestSetup.DataDir, "GTGamePackage.xml"));
             Assert.Contains("res.zip", manifest);
             Assert.True(Directory.Exists(Path.Combine(TestSetup.DataDir, "res")));
-            Assert.Contains("GET /res.zip -> 200", m_fixture.ServerLog.ToString());
+            Assert.Contains("GET /res.zip -> 200", GameSession.ServerText);
             Assert.Contains("Btn_Start", Commands.Run("screen"));
         }
 
@@ -58,7 +57,7 @@ namespace FallenTitan.Tests.Game
         {
             string screen = Do("click Button (Register)");
             Assert.Contains("account create error 15", screen);
-            Assert.DoesNotContain("GM_ACCOUNT_CREATE", m_fixture.ServerLog.ToString());
+            Assert.DoesNotContain("GM_ACCOUNT_CREATE", GameSession.ServerText);
             Do("click Image Button ok");
         }
 
@@ -67,7 +66,7 @@ namespace FallenTitan.Tests.Game
         {
             string screen = Do("type Input (Account) tester", "type Input (PasswordFirst) secret1", "type Input (PasswordConfirm) secret1",
                 "click Button (Register)", "click Btn_Start", "click Button (Login)", "click Btn_Start", "wait 3");
-            string log = m_fixture.ServerLog.ToString();
+            string log = GameSession.ServerText;
             Assert.Contains("\"m_AccountName\":\"tester\"", log);
             Assert.Contains("GM_CHOOSE_AREA", log);
             Assert.Contains("[" + m_fixture.Server.Ports[1] + " #", log);
@@ -83,17 +82,17 @@ namespace FallenTitan.Tests.Game
             Assert.Contains("name/Input  \"Tester\"", screen);
 
             Do("type " + input, "click Button_create");
-            Assert.DoesNotContain("GM_ROLE_CREATE", m_fixture.ServerLog.ToString());
+            Assert.DoesNotContain("GM_ROLE_CREATE", GameSession.ServerText);
 
             Do("type " + input + " Hero", "click Button_create", "click Button_Create_return", "wait 2");
-            Assert.Contains("\"m_RoleName\":\"Hero\"", m_fixture.ServerLog.ToString());
+            Assert.Contains("\"m_RoleName\":\"Hero\"", GameSession.ServerText);
         }
 
         [Fact]
         public void Step5_DeletedRoleLeavesTheList()
         {
             string screen = Do("click Row_1", "click Button_delete", "click Image Button ok");
-            Assert.Contains("\"roleID\":5002", m_fixture.ServerLog.ToString());
+            Assert.Contains("\"roleID\":5002", GameSession.ServerText);
             Assert.DoesNotContain("Second", screen);
             Assert.Contains("Tester", screen);
         }
@@ -117,7 +116,7 @@ namespace FallenTitan.Tests.Game
         public void Step7_ServerHeartbeatIsAnsweredOnTheLogicConnection()
         {
             Assert.Equal(1, m_fixture.Server.Send("GM_ROLE_HEARTBEAT_MESSAGE -"));
-            Assert.True(TestSetup.RunUntil(() => m_fixture.ServerLog.ToString().Contains("<- GM_ROLE_HEARTBEAT_MESSAGE (1307)")), m_fixture.ServerLog.ToString());
+            Assert.True(TestSetup.RunUntil(() => GameSession.ServerText.Contains("<- GM_ROLE_HEARTBEAT_MESSAGE (1307)")), GameSession.ServerText);
         }
     }
 }
