@@ -33,8 +33,9 @@ namespace FallenTitan.Tests.Game
             try
             {
                 Assert.True(manager.Connect(FTClientManager.ClientId.Login, "127.0.0.1", server.LoginPort, new LoginServerListen()));
-                ModelManager.GetModelManager().InitModel();
-                LoginModel model = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_Login) as LoginModel;
+                // The login model alone: the game's other models, made here and destroyed after, would leave their event
+                // handlers registered for the game that the later tests play.
+                LoginModel model = ModelManager.GetModelManager().CreateModel(Model_Type.Model_Login) as LoginModel;
                 AccountView view = new GameObject("view").AddComponent<AccountView>();
                 model.RegisterViewObject("ReceiveAccountResult", view.gameObject);
 
