@@ -30,9 +30,7 @@ namespace PlayerHost
                 }
                 now = s_clock.Elapsed.TotalSeconds;
             }
-            // At most three frames' time: a slow frame (a long run's loaded scene) would otherwise step over a motion's
-            // short windows, such as an attack's hit judgement of 0.2 s.
-            float delta = s_last < 0 ? FrameSeconds : (float)Math.Min(now - s_last, 3 * FrameSeconds);
+            float delta = s_last < 0 ? FrameSeconds : (float)Math.Min(now - s_last, 0.25);
             s_last = now;
             EngineLoop.RunFrame(delta);
         }
