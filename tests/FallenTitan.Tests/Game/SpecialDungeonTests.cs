@@ -262,10 +262,14 @@ namespace FallenTitan.Tests.Game
             Assert.Contains("GM_CHALLENGE_GOLDFB_REQUEST (16702)", GameSession.WaitFor(mark, "GM_CHALLENGE_GOLDFB_REQUEST"));
             WaitInDungeon(1601, BATTLETYPE.BATTLE_GOLDFB);
 
-            // Gold dropped where the player stands (server coordinates of the dungeon's ground), picked up once.
+            // Gold dropped where the player stands (server coordinates of the dungeon's ground); it lands up to 1.5 away
+            // in x and z, so the player taps it once it lies there.
             mark = GameSession.Mark;
             Vector2 at = FTCharacterManager.GetManager().PosWorldToServer(FTPlayerLocal.Instance().pos);
             Push(FormattableString.Invariant($"GM_GOLDDROP_MSG GM_GoldDrop {{\"DropID\":1,\"goldCount\":100,\"goldposx\":{at.x},\"goldposy\":{at.y}}}"));
+            Assert.True(TestSetup.RunUntil(() => Array.Exists(FTCharacterManager.GetManager().GetScene().GetComponentsInChildren<FTDropItem>(),
+                drop => drop.gameObject.layer == ZalveFen.GTSceneManager.GetLayer(ZalveFen.GTSceneManager.LAYER.DROP_ITEM))));
+            GameSession.Do("tap drop item");
             Assert.Contains("GM_GOLDPICKUP (100023) player 0 server 0 GM_PickUp {\"DropID\":1,\"fbid\":7601}", GameSession.WaitFor(mark, "GM_GOLDPICKUP"));
             Push("GM_OBJ_PICKUP GM_PickUp {\"DropID\":1,\"fbid\":7601}");
             Assert.True(TestSetup.RunUntil(() => ((GoldFBBattle)BattleBase.singleton()).owenMoney == 100));
