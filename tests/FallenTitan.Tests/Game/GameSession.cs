@@ -118,6 +118,12 @@ namespace FallenTitan.Tests.Game
             return Commands.Run("screen");
         }
 
+        // The hall fades in on right_menu_1; a button of it opens its system and closes the hall.
+        public static string FromHall(string button)
+        {
+            return Do("click right_menu_1", "wait 0.5", "click " + button, "wait 0.5");
+        }
+
         // What the server has printed: its threads write through its synchronized writer, which locks itself.
         public static string ServerText
         {

@@ -21,12 +21,6 @@ namespace FallenTitan.Tests.Game
         const string Ladder = "ui_scene_fb_battle_jjc_battle/Camera/Anchor/";
         const string Duel = "ui_scene_kessen_ui/Camera/Anchor/Center Panel/TopfightControl/";
 
-        // The hall fades in on right_menu_1; a button of it opens its system and closes the hall.
-        static string FromHall(string button)
-        {
-            return GameSession.Do("click right_menu_1", "wait 0.5", "click " + button, "wait 0.5");
-        }
-
         static bool Active(string path)
         {
             GameObject go = Commands.Find(path);
@@ -137,7 +131,7 @@ namespace FallenTitan.Tests.Game
         public void Job32_LadderListsRivalsAndTopListChallengesOneAndShowsThePrestigeWon()
         {
             int mark = GameSession.Mark;
-            string shown = FromHall("hall_59");
+            string shown = GameSession.FromHall("hall_59");
             Assert.Contains("GM_RETURN_LADDER", GameSession.WaitFor(mark, "GM_RETURN_LADDER"));
             shown = GameSession.Do("wait 0.5");
             // The rivals from the list's end: Rival B in the first slot; the player's own entry in "aboutme".
@@ -199,7 +193,7 @@ namespace FallenTitan.Tests.Game
         public void LadderTriesGrowByTenATryWhosePriceRisesUpToThreeBought()
         {
             int mark = GameSession.Mark;
-            FromHall("hall_59");
+            GameSession.FromHall("hall_59");
             GameSession.WaitFor(mark, "GM_RETURN_LADDER");
             string shown = GameSession.Do("wait 0.5");
             Assert.Contains("illustrate/Image Button/Label  \"15\"", shown);
@@ -229,7 +223,7 @@ namespace FallenTitan.Tests.Game
         public void Job33_DuelShowsTheRecordMatchesARivalFightsOnTheBattleServerAndShowsTheSummary()
         {
             int mark = GameSession.Mark;
-            string shown = FromHall("hall_34");
+            string shown = GameSession.FromHall("hall_34");
             Assert.Contains("GM_RETURN_PVPINFO", GameSession.WaitFor(mark, "GM_RETURN_PVPINFO"));
             shown = GameSession.Do("wait 0.5");
             // 7 won and 2 lost: 9 fights, a win rate of 78 %.
@@ -299,7 +293,7 @@ namespace FallenTitan.Tests.Game
         public void DuelWithNoTriesLeftOffersToBuyThemInsteadOfMatching()
         {
             int mark = GameSession.Mark;
-            FromHall("hall_34");
+            GameSession.FromHall("hall_34");
             GameSession.WaitFor(mark, "GM_RETURN_PVPINFO");
             string shown = Send("GM_RETURN_PVPINFO GM_TopFightInfo {\"topfightlevel\":3,\"topfighttimes\":0,\"topfightwin\":1,\"topfightloss\":2,"
                 + "\"serverID\":1,\"profession\":0,\"serverName\":\"Loopback\",\"nextfirstWinTime\":0}");
@@ -329,7 +323,7 @@ namespace FallenTitan.Tests.Game
         {
             // NPG_COLOSSEUM keeps its last handler, Juedou_model.GoToJuedou: the join is empty (not gotoTempPvp's 10000).
             int mark = GameSession.Mark;
-            FromHall("hall_45");
+            GameSession.FromHall("hall_45");
             Assert.Contains("GM_REQUEST_JOIN_QUNPI (13200) player 0 server 0 GM_RequestPVP {\"fbID\":0}", GameSession.WaitFor(mark, "GM_REQUEST_JOIN_QUNPI"));
             WaitForArena(1902, BATTLETYPE.BATTLE_QUNPI);
             const string Screen = "ui_scene_fb_battle_juedou_ui/Camera/";

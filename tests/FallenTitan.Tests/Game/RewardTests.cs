@@ -13,12 +13,6 @@ namespace FallenTitan.Tests.Game
     {
         const string Bag = "ui_ShengHen_ui/Camera/PanelLaoYing/Anchor/";
 
-        // The hall fades in on right_menu_1; a button of it opens its system and closes the hall.
-        static string FromHall(string button)
-        {
-            return GameSession.Do("click right_menu_1", "wait 0.5", "click " + button, "wait 0.5");
-        }
-
         static T Part<T>(string path) where T : Component
         {
             return Commands.Find(path).GetComponent<T>();
@@ -53,7 +47,7 @@ namespace FallenTitan.Tests.Game
         public void Job50_WishingWellShowsTheCountsWishesAndRefusesWithNoneLeft()
         {
             int mark = GameSession.Mark;
-            string shown = FromHall("hall_56");
+            string shown = GameSession.FromHall("hall_56");
             Assert.Contains("GM_WISHWELL_OPEN_REQUEST", GameSession.WaitFor(mark, "GM_WISHWELL_OPEN_RESULT"));
             Assert.Contains("Panel/Label (remain)  \"1times\"", shown);
             Assert.Contains("gain/cost/Label1  \"10\"", shown);
@@ -80,7 +74,7 @@ namespace FallenTitan.Tests.Game
         public void WishingWellPricesTheNextWishByItsNumberAndOffersVipWhenNoneAreLeft()
         {
             int mark = GameSession.Mark;
-            FromHall("hall_56");
+            GameSession.FromHall("hall_56");
             GameSession.WaitFor(mark, "GM_WISHWELL_OPEN_RESULT");
             GameSession.Server.Send("GM_WISHWELL_OPEN_RESULT GM_WishWell_OpenResult {\"wishCount\":0,\"restCount\":3}");
             string shown = GameSession.Do("wait 0.5");
@@ -135,7 +129,7 @@ namespace FallenTitan.Tests.Game
         public void Job52_AngelsBlessAtTheCheckedAngelAndADrawnBlessingIsPicked()
         {
             int mark = GameSession.Mark;
-            string shown = FromHall("hall_58");
+            string shown = GameSession.FromHall("hall_58");
             Assert.Contains("GM_REQUEST_ANGEL_RETURN", GameSession.WaitFor(mark, "GM_REQUEST_ANGEL_RETURN"));
             Assert.Contains("CheckBoxList/Role_4/LabelNum  \"16000\"", shown);
             Assert.Contains("Background/Label  \"120\"", shown);
@@ -164,7 +158,7 @@ namespace FallenTitan.Tests.Game
         {
             GameSession.Server.Send(BlessBags);
             GameSession.Server.Send(BlessLevels);
-            FromHall("hall_58");
+            GameSession.FromHall("hall_58");
             string shown = GameSession.Do("click ButtonQiFu");
             Assert.Contains("Right/Row_0/ItemList/Item_0/Label  \"bless color 2Life Blessing\"", shown);
             Assert.Contains("Right/Row_0/ItemList/Item_2/LabelLv  \"bless color 1lv1\"", shown);
@@ -198,7 +192,7 @@ namespace FallenTitan.Tests.Game
         [Fact]
         public void Job52_FragmentShopOpensFromLevel60AndExchangesTheChosenBlessing()
         {
-            FromHall("hall_58");
+            GameSession.FromHall("hall_58");
             GameSession.Do("click ButtonQiFu");
             int mark = GameSession.Mark;
             string shown = GameSession.Do("click ButtonDuiHuan");
@@ -241,7 +235,7 @@ namespace FallenTitan.Tests.Game
         {
             GameSession.Server.Send(BlessBags);
             GameSession.Server.Send(BlessLevels);
-            FromHall("hall_58");
+            GameSession.FromHall("hall_58");
             GameSession.Do("click ButtonQiFu");
             int mark = GameSession.Mark;
             string shown = GameSession.Do("click ButtonAutoHeCheng");
@@ -256,7 +250,7 @@ namespace FallenTitan.Tests.Game
         public void Job54_AchievementsShowTheirProgressAndOnlyADoneOneIsRewarded()
         {
             int mark = GameSession.Mark;
-            string shown = FromHall("hall_28");
+            string shown = GameSession.FromHall("hall_28");
             Assert.Contains("GM_SUCCESS_RETURN", GameSession.WaitFor(mark, "GM_SUCCESS_RETURN"));
             Assert.Contains("item10001/info/name  \"Reach level 10\"", shown);
             Assert.Contains("item10001/info/progress_bar/proportion  \"10/10\"", shown);
@@ -290,7 +284,7 @@ namespace FallenTitan.Tests.Game
         public void AchievementsToTakeComeFirstAndAreCounted()
         {
             int mark = GameSession.Mark;
-            FromHall("hall_28");
+            GameSession.FromHall("hall_28");
             GameSession.WaitFor(mark, "GM_SUCCESS_RETURN");
             GameSession.Server.Send("GM_SUCCESS_RETURN GM_SuccessInfoPack {\"roleId\":5001,\"sucInfo\":[{\"successId\":10003,\"successTime\":1700000000,\"getReward\":0,\"degree\":5},"
                 + "{\"successId\":10004,\"successTime\":1700000000,\"getReward\":1,\"degree\":45}]}");
@@ -307,7 +301,7 @@ namespace FallenTitan.Tests.Game
         public void Job55_TitlesListTheOwnedOnesAndTheWornOneChanges()
         {
             int mark = GameSession.Mark;
-            string shown = FromHall("hall_40");
+            string shown = GameSession.FromHall("hall_40");
             Assert.Contains("GM_TITLE_RETURN", GameSession.WaitFor(mark, "GM_TITLE_RETURN"));
             Assert.Contains("table/item0/title_name  \"Newcomer\"", shown);
             Assert.Contains("table/item1/title_name  \"Adventurer\"", shown);
@@ -340,7 +334,7 @@ namespace FallenTitan.Tests.Game
         public void TitlesNotOwnedOrAlreadyWornAreNotSent()
         {
             int mark = GameSession.Mark;
-            FromHall("hall_40");
+            GameSession.FromHall("hall_40");
             GameSession.WaitFor(mark, "GM_TITLE_RETURN");
             GameSession.Server.Send("GM_TITLE_RETURN GM_TitleInfoPack {\"roleId\":5001,\"equipId\":5302,\"titleId\":[5301,5302]}");
             GameSession.Do("wait 0.5");
@@ -359,7 +353,7 @@ namespace FallenTitan.Tests.Game
         public void Job56_RankListsAskForEachKindAndAnEntryOpensThePlayersProfile()
         {
             int mark = GameSession.Mark;
-            string shown = FromHall("hall_32");
+            string shown = GameSession.FromHall("hall_32");
             Assert.Contains("GM_RequestRank {\"m_RoleID\":5001,\"m_RankType\":0}", GameSession.WaitFor(mark, "GM_REQUEST_RANKLIST_RETURN"));
             Assert.Contains("Anchor/myrank  \"3\"", shown);
             Assert.Contains("itemlist/item0/lb2  \"Aria\"", shown);
@@ -391,7 +385,7 @@ namespace FallenTitan.Tests.Game
         public void RankRowsHideTheTopThreePlacesAndMarkTheOwnRow()
         {
             int mark = GameSession.Mark;
-            FromHall("hall_32");
+            GameSession.FromHall("hall_32");
             GameSession.WaitFor(mark, "GM_REQUEST_RANKLIST_RETURN");
             GameSession.Server.Send("GM_REQUEST_RANKLIST_RETURN GM_RankListReturn {\"m_RankType\":1,\"m_SelfInfo\":{\"m_roleID\":5001,\"m_place\":4},\"m_RankInfo\":["
                 + "{\"m_roleID\":6001,\"m_roleName\":\"Aria\",\"m_level\":45,\"m_place\":1},{\"m_roleID\":6002,\"m_roleName\":\"Borin\",\"m_level\":40,\"m_place\":2},"
@@ -472,7 +466,7 @@ namespace FallenTitan.Tests.Game
         public void Job57_SevenDayRewardOfTodayIsTaken()
         {
             int mark = GameSession.Mark;
-            string shown = FromHall("hall_21");
+            string shown = GameSession.FromHall("hall_21");
             Assert.Contains("GM_SEVEN_SURPRISE_RETURN", GameSession.WaitFor(mark, "GM_SEVEN_SURPRISE_RETURN"));
             Assert.Contains("SPList_1/Label  \"[EEBB55]Silver Pouch\"", shown);
             Assert.Contains("SPList_6/Panel2/lab_6  \"X6\"", shown);
