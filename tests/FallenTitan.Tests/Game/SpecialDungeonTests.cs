@@ -262,11 +262,9 @@ namespace FallenTitan.Tests.Game
             Assert.Contains("GM_CHALLENGE_GOLDFB_REQUEST (16702)", GameSession.WaitFor(mark, "GM_CHALLENGE_GOLDFB_REQUEST"));
             WaitInDungeon(1601, BATTLETYPE.BATTLE_GOLDFB);
 
-            // Gold dropped where the player stands (server coordinates of the dungeon's ground); it lands up to 1.5 away
-            // in x and z, so the player taps it once it lies there.
+            // Gold dropped by the player; it lands up to 1.5 away in x and z, so the player taps it once it lies there.
             mark = GameSession.Mark;
-            Vector2 at = FTCharacterManager.GetManager().PosWorldToServer(FTPlayerLocal.Instance().pos);
-            Push(FormattableString.Invariant($"GM_GOLDDROP_MSG GM_GoldDrop {{\"DropID\":1,\"goldCount\":100,\"goldposx\":{at.x},\"goldposy\":{at.y}}}"));
+            Push("GM_GOLDDROP_MSG GM_GoldDrop {\"DropID\":1,\"goldCount\":100,\"goldposx\":40,\"goldposy\":50}");
             Assert.True(TestSetup.RunUntil(() => Array.Exists(FTCharacterManager.GetManager().GetScene().GetComponentsInChildren<FTDropItem>(),
                 drop => drop.gameObject.layer == ZalveFen.GTSceneManager.GetLayer(ZalveFen.GTSceneManager.LAYER.DROP_ITEM))));
             GameSession.Do("tap drop item");
