@@ -52,9 +52,7 @@ namespace FallenTitan.Tests.Game
             int mark = GameSession.Mark;
             GameSession.Do("click fight/topRight/offset/exit_fb", "click Image Button ok");
             Assert.Contains("GM_ABORT_FB (", GameSession.WaitFor(mark, "GM_ABORT_FB ("));
-            // The city has loaded and its loading screen has finished (jump points wait a moment after it).
-            Assert.True(TestSetup.RunUntil(() => GameSession.InCity && GTListenerFactory.GetInstance().m_current_listener.Is_Load_End
-                && !GTSceneManager.GetManager().loadMoment, 30), "not back in the city:\n" + Commands.Run("screen"));
+            GameSession.WaitCityLoaded();
         }
 
         // Into dungeon 1011 by the portal, the stage map and the start button.
@@ -352,8 +350,7 @@ namespace FallenTitan.Tests.Game
             Assert.Contains("GM_REQUEST_OPEN_BOX (", GameSession.Since(mark));
             Assert.Contains("Goblin earX2", Commands.Run("screen"));
             Assert.Contains("GM_FinishFB {\"fbid\":7001}", GameSession.WaitFor(mark, "GM_BACKTOCITY (", 10));
-            Assert.True(TestSetup.RunUntil(() => GameSession.InCity && GTListenerFactory.GetInstance().m_current_listener.Is_Load_End
-                && !GTSceneManager.GetManager().loadMoment, 30), "not back in the city:\n" + Commands.Run("screen"));
+            GameSession.WaitCityLoaded();
         }
 
         // Job 25: from level 7 the stage panel's team button opens the team window: it joins the stage's room and, with no

@@ -87,6 +87,13 @@ namespace FallenTitan.Tests.Game
             }
         }
 
+        // Back in the city with its loading screen done (its jump points act only a moment after it).
+        public static void WaitCityLoaded()
+        {
+            Assert.True(TestSetup.RunUntil(() => InCity && ZalveFen.GTListenerFactory.GetInstance().m_current_listener.Is_Load_End
+                && !ZalveFen.GTSceneManager.GetManager().loadMoment, 30), "not back in the city:\n" + Commands.Run("screen"));
+        }
+
         // Logs in as the README says (register, login, enter the selected role) unless the game is in the city already.
         public static void EnterCity()
         {

@@ -43,8 +43,7 @@ namespace FallenTitan.Tests.Game
 
         static void WaitForCity()
         {
-            Assert.True(TestSetup.RunUntil(() => GameSession.InCity && GTListenerFactory.GetInstance().m_current_listener.Is_Load_End
-                && !GTSceneManager.GetManager().loadMoment, 30), "not back in the city:\n" + Commands.Run("screen"));
+            GameSession.WaitCityLoaded();
             GameSession.Do("wait 1");
         }
 
