@@ -21,7 +21,7 @@ public class UI_event_seal : MonoBehaviour
     int timespace;
     sealEquipinfo sealinfo;
     GoodsInfo m_goodsinfo;
-    ItemInfo m_iteminfo = new ItemInfo();
+    ItemInfo m_iteminfo;
 
     /// <summary>
     /// Path lookups run before anything else because every later handler uses these transforms; a
