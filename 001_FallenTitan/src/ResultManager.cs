@@ -60,6 +60,7 @@ public class ResultManager
         registerButtonClick(ModuleResult.E_GEM_OPENING_BOX, new ShowUseObjectNotifyFun(UseGemPocket));
         registerButtonClick(ModuleResult.E_OPEN_SAGECRAFT_GEM, new ShowUseObjectNotifyFun(OpenSagecraftUI));
         registerButtonClick(ModuleResult.E_USE_SILAVER, new ShowUseObjectNotifyFun(OpenSliverCountChooseUI));
+        registerButtonClick(ModuleResult.E_ASK_CHANGE_TO_PLAYER_INTERFACE, new ShowUseObjectNotifyFun(OpenJobChangeUI));
     }
 
     //AddEvent
@@ -536,6 +537,13 @@ public class ResultManager
                 NPCShop_DataManager.GetInstance().CloseNpcWindow();
             }
         }
+    }
+    // Opens the job-change window.
+    private void OpenJobChangeUI(GoodsInfo info)
+    {
+        JobChangeModel model = (JobChangeModel)ModelManager.GetModelManager().GetModelByName(Model_Type.Model_JobChange);
+        if (model != null)
+            model.OpenJobChangeWindow();
     }
     //使用洗技能书随即页成功的提示
     private void USE_FORGET_WATER(GoodsInfo info)
