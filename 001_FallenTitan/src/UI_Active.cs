@@ -662,7 +662,7 @@ public class UI_Active : MonoBehaviour
 
     /// <summary>
     /// This fills icons that already exist under parentObj. Each icon must already exist as a child
-    /// named by its TypeId, which ShowGift_203 makes sure of by cloning count slots first.
+    /// named by its TypeId, which ShowGift_203 makes sure of by cloning count slots and naming them first.
     /// </summary>
     private void AddComponent(Transform parentObj, Active_Level scriptAL, Active info)
     {
@@ -1227,10 +1227,16 @@ public class UI_Active : MonoBehaviour
                         Transform clone = parentObj.GetChild(i);
 
                         if (clone.gameObject.activeSelf)
+                        {
+                            // Renamed so that the find by type id below no longer sees it in this frame.
+                            clone.name += "_destroyed";
                             Destroy(clone.gameObject);
+                        }
                     }
 
                     MathOperation.Clone(c, 3, 85, -85, count);
+                    for (int i = 0; i < count; i++)
+                        parentObj.Find(c.name + (i + 1)).name = rewardInfo.rewardObjList[i].TypeId.ToString();
 
                     //修改
                     middle.Find("Button (receive)").gameObject.SetActive(true);
