@@ -409,14 +409,21 @@ namespace FallenTitan.Tests.Game
             string screen = GameSession.Do("wait 0.5");
             Assert.Contains("ItemList/item0/name  \"[FFFFFF]Leather Helm\"", screen);
 
+            // Refused: no piece chosen yet.
             int mark = GameSession.Mark;
+            screen = GameSession.Do("click windowsM/Button yes");
+            Assert.Contains("dialog/lb-content  \"please_putin_equip\"", screen);
+            Assert.DoesNotContain("GM_USE_SEAL_REQUEST", GameSession.Since(mark));
+            Assert.True(TestSetup.RunUntil(() => !Open("ui_dialog-auto-close_dialog-auto-close"), 5));
+
+            mark = GameSession.Mark;
             GameSession.Do("click item0");
             Assert.Contains("GM_SealOper {\"gmid\":9002,\"sealTypeId\":240001}", GameSession.WaitFor(mark, "GM_SEAL_COUNT_RETURN"));
             // The reply's count in the language table's tip (at character 28), its seals of 7.
             Assert.True(TestSetup.RunUntil(() => Label("equipsealinfo/SealTips") == "This piece may be sealed up 5 more times.", 5));
             Assert.Equal("2 / 7", Label("equipsealinfo/SealCount"));
 
-            // Refused: the piece taken out again, nothing is chosen.
+            // Refused again: the piece taken out, nothing is chosen.
             mark = GameSession.Mark;
             screen = GameSession.Do("click item0", "click windowsM/Button yes");
             Assert.Contains("dialog/lb-content  \"please_putin_equip\"", screen);
