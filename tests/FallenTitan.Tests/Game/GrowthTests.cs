@@ -231,11 +231,23 @@ namespace FallenTitan.Tests.Game
             Close("Btn_exit", "ui_scene_newskill_ui");
         }
 
+        // A consumable's use (the bag's potions), which the server answers with E_ASK_CHANGE_TO_PLAYER_INTERFACE (10018):
+        // ResultManager opens the job-change window. The rules answer the use as the potion's first.
+        static void UseAGoodAnsweredWithTheJobChange()
+        {
+            int mark = GameSession.Mark;
+            GameSession.Do("click Panel bag_goods/Panel/ScrollViewControl/ScrollPanelParent/SampleScrollPanel 0/dragobject 0", "click Button use");
+            Assert.Contains("GM_UseRequest {\"m_RoleID\":5001,\"m_PackID\":13,\"m_Grid\":0,\"m_GMID\":9301", GameSession.WaitFor(mark, "GM_USE_ITEM_REQUEST_RETURN"));
+            GameSession.Server.Send("GM_USE_ITEM_REQUEST_RETURN GM_UseResult {\"m_Result\":10018,\"m_RoleID\":5001,\"m_PackID\":13,\"m_Grid\":0,\"m_GMID\":9301,\"typeId\":220001}");
+        }
+
         [Fact]
         public void JobChange_ChangesTheProfessionOnce()
         {
-            // The first commit has no caller of OpenJobChangeWindow: the test calls it as the README says.
-            ((JobChangeModel)ModelManager.GetModelManager().GetModelByName(Model_Type.Model_JobChange)).OpenJobChangeWindow();
+            GameSession.Do("click right_menu_4");
+            ShowsSoon("Panel bag_goods/Button close");
+            GameSession.Do("click Checkbox consum");
+            UseAGoodAnsweredWithTheJobChange();
             try
             {
                 // A warrior chooses between the war god (first) and the berserker.
@@ -255,7 +267,7 @@ namespace FallenTitan.Tests.Game
                 Assert.Equal(5, FTPlayerLocal.roleInfo.m_profession);
 
                 // The berserker again: refused by the window (its own dialog), nothing sent.
-                ((JobChangeModel)ModelManager.GetModelManager().GetModelByName(Model_Type.Model_JobChange)).OpenJobChangeWindow();
+                UseAGoodAnsweredWithTheJobChange();
                 ShowsSoon("Panel-job2/Button");
                 mark = GameSession.Mark;
                 shown = GameSession.Do("click Panel-job2/Button", "click Button_change", "click Button_ok");
@@ -264,6 +276,8 @@ namespace FallenTitan.Tests.Game
                 GameSession.Do("click Image Button ok");
                 shown = GameSession.Do("click Button_back");
                 Assert.DoesNotContain("ui_scene_job_change_ui", shown);
+                shown = GameSession.Do("click Panel bag_goods/Button close");
+                Assert.DoesNotContain("bag_goods", shown);
             }
             finally
             {
