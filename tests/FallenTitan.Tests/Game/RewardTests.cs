@@ -31,6 +31,14 @@ namespace FallenTitan.Tests.Game
             return GameSession.Do("wait 0.5");
         }
 
+        // Sends the commented `send` line of rewards.rules for the message, as a tester types it into the server.
+        static void SendFromRules(string message)
+        {
+            string rules = System.IO.File.ReadAllText(System.IO.Path.Combine(System.AppContext.BaseDirectory, "ServerFiles", "rules", "rewards.rules"));
+            string line = System.Array.Find(rules.Split('\n'), l => l.StartsWith("#   send " + message + " "));
+            Assert.Equal(1, GameSession.Server.Send(line.Substring("#   send ".Length)));
+        }
+
         static void SetLevel(int level)
         {
             GameSession.Server.Send("GM_NOTIFY_CHANGE_int32 GM_Commonint32ChangeNotify {\"property\":2,\"value\":" + level + "}");
@@ -400,17 +408,34 @@ namespace FallenTitan.Tests.Game
         }
 
         [Fact]
-        public void Job57_FirstChargeGiftIsTaken()
+        public void Job57_FirstChargeGiftIsTakenOnceTheServerSaysTheRoleHasCharged()
         {
+            // Never charged (the start-up reply): the window shows the gift and its button asks for it, which the
+            // server does not grant.
             int mark = GameSession.Mark;
             string shown = GameSession.Do("click zfirst_charge_btn");
-            Assert.Contains("GM_RETURN_CHARGE_INFO", GameSession.WaitFor(mark, "GM_RETURN_CHARGE_INFO"));
+            Assert.Contains("\"firstchargedata\":0", GameSession.WaitFor(mark, "GM_RETURN_CHARGE_INFO"));
             Assert.Contains("items/item1/Label1  \"color 3Gold Chest\"", shown);
             Assert.Contains("items/item2/Label1  \"color 1Silver Pouch×3\"", shown);
 
             mark = GameSession.Mark;
             GameSession.Do("click Body/Button");
-            Assert.Contains("GM_RequestGetReward {\"type\":0,\"whichone\":0,\"objectid\":7101}", GameSession.WaitFor(mark, "GM_RETURN_GETREWARD"));
+            Assert.Contains("GM_RequestGetReward {\"type\":0,\"whichone\":0,\"objectid\":7101}", GameSession.WaitFor(mark, "\"objectid\":7101}"));
+            GameSession.Do("wait 1");
+            Assert.DoesNotContain("GM_RETURN_GETREWARD", GameSession.Since(mark));
+            Assert.Null(Commands.Find("items/item1/Sprite (awarded_text)"));
+            GameSession.Do("click ui_scene_active_firstCharge/Camera/Anchor/Button_close");
+
+            // Paid: the server says so (the rules' send line), then grants the take.
+            mark = GameSession.Mark;
+            GameSession.Do("click zfirst_charge_btn");
+            GameSession.WaitFor(mark, "GM_RETURN_CHARGE_INFO");
+            SendFromRules("GM_RETURN_CHARGE_INFO");
+            mark = GameSession.Mark;
+            GameSession.Do("wait 0.5", "click Body/Button");
+            Assert.Contains("GM_RequestGetReward {\"type\":0,\"whichone\":0,\"objectid\":7101}", GameSession.WaitFor(mark, "\"objectid\":7101}"));
+            SendFromRules("GM_RETURN_GETREWARD");
+            GameSession.Do("wait 0.5");
             // Taken: the button no longer takes a touch and the rewards show their mark.
             Assert.False(Part<BoxCollider>("ui_scene_active_firstCharge/Camera/Anchor/Body/Button").enabled);
             Assert.True(Commands.Find("items/item1/Sprite (awarded_text)").activeSelf);
@@ -497,12 +522,21 @@ namespace FallenTitan.Tests.Game
 
             mark = GameSession.Mark;
             GameSession.Do("click right/203/Button (receive)");
-            Assert.Contains("GM_RequestGetReward {\"type\":102,\"whichone\":0,\"objectid\":7301}", GameSession.WaitFor(mark, "GM_RETURN_GETREWARD"));
+            Assert.Contains("GM_RequestGetReward {\"type\":102,\"whichone\":0,\"objectid\":7301}", GameSession.WaitFor(mark, "\"objectid\":7301}"));
+            SendFromRules("GM_RETURN_GETREWARD");
 
             mark = GameSession.Mark;
-            shown = GameSession.Do("click right/203/Button (receive)");
+            shown = GameSession.Do("wait 0.5", "click right/203/Button (receive)");
             Assert.Contains("prompt  \"active inform 6\"", shown);
             Assert.DoesNotContain("GM_REQUEST_GETREWARD", GameSession.Since(mark));
+
+            // A new gift with three rewards: each shows by its type id.
+            GameSession.Server.Send("SM_GB_DATA_TO_CLIENT GM_GiftBag {\"playerid\":5001,\"activityid\":203,\"count\":1,\"baginfos\":[{\"giftbagid\":7302,\"flag\":1,"
+                + "\"objs\":[{\"objid\":5200001,\"count\":7},{\"objid\":5200002,\"count\":1},{\"objid\":5200003,\"count\":4}]}]}");
+            shown = GameSession.Do("wait 0.5");
+            Assert.Contains("right/203/Panel/listView/5200001/Label  \"7\"", shown);
+            Assert.Contains("right/203/Panel/listView/5200002", shown);
+            Assert.Contains("right/203/Panel/listView/5200003/Label  \"4\"", shown);
 
             shown = GameSession.Do("click ActiveList/grid/405");
             Assert.Contains("GM_FLASH_SALE_RETURN", GameSession.WaitFor(mark, "GM_FLASH_SALE_RETURN"));
