@@ -101,16 +101,21 @@ namespace FallenTitan.Tests.Game
         {
             CharacterKey key = new CharacterKey(5002, (int)CharacterType.CT_Player);
             GameSession.Server.Send("GM_NOTIFY_ROLE_SIGHT_APPEND GM_EnterScene {\"entryInfo\":[{\"id\":5002,\"type\":0,\"sceneID\":1,"
-                + "\"name\":\"Second\",\"typeId\":0,\"posX\":8,\"posy\":24,\"moveSpeed\":10000,\"standPoint\":0}]}");
+                + "\"name\":\"Second\",\"typeId\":1,\"posX\":8,\"posy\":24,\"moveSpeed\":10000,\"standPoint\":0}]}");
             Assert.True(TestSetup.RunUntil(() => Commands.Find("player 5002") != null, 5), "the second player did not appear");
             Character second = FTCharacterManager.GetManager().getCharacter(key);
             Assert.Equal("Second", second.name);
             Assert.IsType<RemotePlayer>(second);
             Assert.True(Flat(second.pos, new Vector3(-42f, 0f, -26f)) < 0.1f, "at " + second.pos);
+            // A mage (profession 1, text/roleCfg/mage.xml) whose tap shows its buttons.
+            Assert.StartsWith("tapped", Commands.Run("tap player 5002"));
+            Assert.Contains("TopUi_CT_Player_5002/Button_Trade", GameSession.Do("wait 0.5"));
 
             GameSession.Server.Send("GM_NOTIFY_ROLE_LEAVESIGHT GM_RoleLeave {\"leaveInfo\":[{\"roleID\":5002,\"playerType\":0}]}");
             Assert.True(TestSetup.RunUntil(() => Commands.Find("player 5002") == null, 5), "the second player did not leave");
             Assert.Null(FTCharacterManager.GetManager().getCharacter(key));
+            Assert.True(TestSetup.RunUntil(() => !FTPlayerLocal.Instance().isAutoFinding, 5));
+            WalkTo(Start);
         }
 
         [Fact]
