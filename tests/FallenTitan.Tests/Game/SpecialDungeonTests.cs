@@ -383,9 +383,19 @@ namespace FallenTitan.Tests.Game
             WaitShows("prompt  \"wait 5\"");
             Assert.DoesNotContain("GM_REQUEST_JOINROOM", GameSession.Since(mark));
 
-            SetLevel(12);
+            // At 45 the window takes chapter 2's dungeon of the 40-59 band (world.txt: 1202).
+            SetLevel(45);
             try
             {
+                mark = GameSession.Mark;
+                JoinActivity(500);
+                Assert.Contains("GM_REQUEST_JOINROOM (2020) player 0 server 0 GM_JoinRoom {\"chapterid\":2,\"fbid\":1202,\"hardlevel\":0}", GameSession.WaitFor(mark, "GM_REQUEST_JOINROOM"));
+                Assert.Contains("GM_CreateTeam {\"fbtypeid\":1202,\"hardlevel\":0,\"chapterid\":2}", GameSession.WaitFor(mark, "GM_CreateTeam {\"fbtypeid\":1202"));
+                WaitShows("Panel/scenelevel  \"2\"");
+                GameSession.Do("click ui_scene_guard_lover_Larful_team/Camera/Anchor/Panel/Button_close");
+                WaitGone("ui_scene_guard_lover_Larful_team");
+
+                SetLevel(12);
                 mark = GameSession.Mark;
                 JoinActivity(500);
                 Assert.Contains("GM_REQUEST_JOINROOM (2020) player 0 server 0 GM_JoinRoom {\"chapterid\":2,\"fbid\":1201,\"hardlevel\":0}", GameSession.WaitFor(mark, "GM_REQUEST_JOINROOM"));
