@@ -243,7 +243,8 @@ public class GameApplicationInformation : MonoBehaviour {
 		Helper.Log ("GameApplicationInformation Logout");
 
 		// Order matters: disconnect the logic server and clear local player state before loading
-		// the login scene and notifying the models.
+		// the login scene and notifying the models, which are then cleared: the next area chosen
+		// makes them again on its logic connection (LoginModel, InitModel), as switching role does.
 		FTClientManager.GetManager ().Disconnect (FTClientManager.ClientId.Logic);
 		ChannelManage.GetInterface ().is_loading_model = false;
 		
@@ -254,6 +255,7 @@ public class GameApplicationInformation : MonoBehaviour {
 		FTSceneManager.GetManager ().StartCoroutine (GTSceneManager.GetManager().LoadAndGoSceneWithLoading(typeof(FTSceneNewLogin), scene , null));
 
 		ModelManager.GetModelManager().OnPlayerLogout();
+		ModelManager.GetModelManager().ClearModels();
 	}
 
 

@@ -154,7 +154,7 @@ public class LoginRoleModel : BaseModel
             // disconnects.
             if (scene.name == "FTSceneLoginRole")
             {
-                GTSceneManager.GetManager().LoadAndGotoScene(typeof(FTSceneNewLogin), scene, null);
+                GameApplicationInformation.getInstance().Logout();
             }
         }
     }

@@ -200,6 +200,39 @@ namespace FallenTitan.Tests.Game
             GameSession.Do("wait 0.5");
         }
 
+        // Leaves for the login window by the click, logs in there again (the role entered last enters at once) and
+        // waits for the full main screen, which the classes after this one use.
+        static void LogInAgain(string leave)
+        {
+            GameSession.Do(leave);
+            Assert.True(TestSetup.RunUntil(() => Commands.Find("Button (Login)") != null, 15), "no login window:\n" + Commands.Run("screen"));
+            int mark = GameSession.Mark;
+            GameSession.Do("click Button (Login)", "wait 1", "click Btn_Start");
+            GameSession.WaitFor(mark, "GM_ROLE_LOGIN_RETURN");
+            GameSession.WaitCityLoaded();
+            for (int i = 1; i <= 5; i++)
+            {
+                Assert.True(TestSetup.RunUntil(() => Commands.Find("right_menu_" + i) != null, 10), Commands.Run("screen"));
+            }
+            Frames.Run(2f);
+        }
+
+        [Fact]
+        public void Job4_TheLoginQueueCountsDownAndItsCancelGoesBackToTheLogin()
+        {
+            GameSession.Do("click right_menu_5", "click Button_switch", "click Image Button ok");
+            Assert.True(TestSetup.RunUntil(() => Commands.Run("screen").Contains("Row_0/Label_Name  \"Tester\\nLV1\""), 10), Commands.Run("screen"));
+            GameSession.Server.Send("GM_NOTIFY_QUEEN_INFO GM_LoginQueen_Info {\"queenlen\":5,\"yourplace\":3,\"waitsec\":90}");
+            string shown = GameSession.Do("wait 1");
+            Assert.Contains("ui_queue/Camera/Panel/AnchorCenter/Background/Label1  \"login queen txt03\"", shown);
+            Assert.Contains("Background/Label3  \"01:2", shown);
+
+            // Cancel drops the logic connection and goes back to the login, where a second login enters the city.
+            int mark = GameSession.Mark;
+            LogInAgain("click Button Cancel");
+            Assert.Contains("] disconnected", GameSession.Since(mark));
+        }
+
         [Fact]
         public void Job5_APortalTakesThePlayerToTheSecondCityThroughTheLoadingScreenAndBack()
         {
@@ -243,6 +276,11 @@ namespace FallenTitan.Tests.Game
             GameSession.Do("wait 1");
             Assert.True(GameSession.InCity);
             Assert.Equal(4, FTCharacterManager.GetManager().getNpcs().Count);
+
+            // Refused: the dialog's ok goes back to the login, and logging in again enters the full city.
+            GameSession.Server.Send("GM_RESTORE_CONNECT_FROM_OFFLINEHANG_FAILED -");
+            Assert.True(TestSetup.RunUntil(() => Commands.Run("screen").Contains("Label text  \"timeoutactive\""), 5), Commands.Run("screen"));
+            LogInAgain("click Image Button ok");
         }
 
         [Fact]
