@@ -225,6 +225,7 @@ public class LoginModel : BaseModel
         GM_ChooseArea cmd = new GM_ChooseArea();
         cmd.m_Account = m_account_return.m_account_id;
         cmd.m_AreaID = m_current_area.m_id;
+        FTPlayerLocal.serverName = m_current_area.m_AreaName;
         cmd.m_RandStr = m_account_return.m_randstr;
 
         if (PlayerPrefs.HasKey(LoginNormal.m_login_area_id) && 

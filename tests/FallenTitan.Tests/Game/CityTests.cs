@@ -161,7 +161,8 @@ namespace FallenTitan.Tests.Game
         [Fact]
         public void Job60_SettingsAreSavedWhenTheWindowCloses()
         {
-            string shown = GameSession.Do("click right_menu_5", "click Button_set");
+            Assert.Contains("center/detail/server  \"current server Loopback\"", GameSession.Do("click right_menu_5"));
+            string shown = GameSession.Do("click Button_set");
             Assert.Contains("ui_scene_system_set/Camera/Panel/center/player/Label  \"10\"", shown);
             Assert.DoesNotContain("ui_scene_system_ui_system", shown);
             Assert.True(SystemSetting.GetInstance().GetOneSet(SystemSetType.SET_SHOWPET));
