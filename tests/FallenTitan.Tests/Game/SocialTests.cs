@@ -334,7 +334,7 @@ namespace FallenTitan.Tests.Game
         }
 
         [Fact]
-        public void GuildWarStateSignUpAndResult()
+        public void GuildWarSignUpJoinBattleAndResult()
         {
             // The player is in a guild (the server says so), so the guild button opens the guild window.
             GameSession.Server.Send("GM_MY_GANG_INFO_RETURN GM_MyGang {\"roleId\":5001,\"baseInfo\":{\"gmid\":7303,\"rank\":3,\"name\":\"Heroes\",\"leaderName\":\"Tester\",\"lv\":1,\"memberNum\":2,\"maxMember\":20}}");
@@ -352,7 +352,41 @@ namespace FallenTitan.Tests.Game
             screen = Sent(mark, "GM_REQUEST_APPLY (5003)");
             Assert.Contains("\"union fight error 0\"", screen);
 
-            // The war has been fought: its result opens over the guild window.
+            // The pairing (Heroes against Knights); its table button asks for the bracket, whose fight button joins the
+            // ready list; the pairing then lists the players ready.
+            GameSession.Server.Send("GM_RETURN_GANGFIGHTRACE_INFO GM_GangRaceData {\"race\":1,\"result\":0,\"marchinfo\":[{\"round\":1,\"weekstart\":3,\"starttime\":72000},{\"round\":2,\"weekstart\":4,\"starttime\":72000},{\"round\":3,\"weekstart\":5,\"starttime\":72000},{\"round\":4,\"weekstart\":6,\"starttime\":72000},{\"round\":5,\"weekstart\":6,\"starttime\":75600}],\"joinedpeople\":2,\"yourgangid\":7303,\"readyTime\":600,\"yourgangname\":\"Heroes\",\"othergangid\":7301,\"othergangname\":\"Knights\"}");
+            screen = GameSession.Do("wait 0.5");
+            Assert.Contains("vs_detail/enemy/num/name  \"Knights\"", screen);
+            GameSession.Do("click vs_detail/table_btn");
+            screen = Sent(mark, "GM_REQUEST_GANG_RACEINFO (5005) player 0 server 0 (empty)");
+            Assert.Contains("ready_fight/fight_table/teams_1/7301/Label  \"Knights\"", screen);
+            Assert.Contains("ready_fight/fight_table/teams_3/7304/Label  \"Dawn Guard\"", screen);
+            GameSession.Do("click ready_fight/fight_btn");
+            Sent(mark, "GM_REQUEST_JOIN_GANGFIGHT (5008) player 0 server 0 (empty)");
+            screen = GameSession.Do("click ready_fight/vs_btn", "wait 0.5");
+            Assert.Contains("ready_fight_table/readyPlay/table/5103  \"Carol\"", screen);
+            Assert.Contains("ready_fight_table/pepole  \"2\"", screen);
+
+            // The ready time is up: the war's battle (ground 1905) loads with its bar, which counts each side's players.
+            GameSession.Server.Send("GM_LOGINFB_RETURN GM_LoginFBServerResult {\"result\":0,\"fbtypeID\":1905,\"battletype\":102,\"fbserverid\":1,\"fbid\":7905,\"m_myself\":[{\"id\":5001,\"type\":0,\"sceneID\":1905,\"motionType\":0,\"motionState\":0,\"posX\":40,\"posY\":50,\"vecX\":0,\"vecY\":1,\"time\":0}]}");
+            GameSession.Server.Send("GM_NOTIFY_ROLE_SIGHT_APPEND GM_EnterScene {\"entryInfo\":[{\"id\":5001,\"type\":0,\"sceneID\":1905,\"name\":\"Tester\",\"typeId\":1000000,\"posX\":40,\"posy\":50,\"moveSpeed\":5,\"standPoint\":0,\"fullInfo\":[{\"roleId\":5001,\"fbTypeID\":1905,\"name\":\"Tester\",\"level\":1,\"maxHp\":100,\"hp\":100,\"maxMp\":100,\"mp\":100,\"phyattack\":20,\"hit\":500,\"camps\":0}]},{\"id\":6201,\"type\":0,\"sceneID\":1905,\"name\":\"Knight\",\"typeId\":0,\"posX\":42,\"posy\":52,\"moveSpeed\":5,\"standPoint\":1,\"fullInfo\":[{\"roleId\":6201,\"fbTypeID\":1905,\"name\":\"Knight\",\"level\":12,\"maxHp\":120,\"hp\":120,\"maxMp\":80,\"mp\":80,\"camps\":1}]}]}");
+            Assert.True(TestSetup.RunUntil(() => FTSceneManager.GetManager().getMainScene() != null && FTSceneManager.GetManager().getMainScene().id == 1905
+                && BattleBase.singleton() != null && BattleBase.singleton().NowType == BATTLETYPE.BATTLE_GANGFIGHT
+                && Commands.Run("screen").Contains("GangFight/scoring/offset/hours"), 30), Commands.Run("screen"));
+            GameSession.Server.Send("GM_NOTIFY_PEOPLECOUNT GM_GangFightPeople {\"peopledata\":[{\"camp\":0,\"people\":2},{\"camp\":1,\"people\":3}]}");
+            screen = GameSession.Do("wait 0.5");
+            Assert.Contains("GangFight/scoring/offset/score/self/num  \"2\"", screen);
+            Assert.Contains("GangFight/scoring/offset/score/enemy/num  \"3\"", screen);
+            Assert.DoesNotContain("majorCity", screen);
+
+            // The bar's exit, its dialog's ok: back to the city.
+            mark = GameSession.Mark;
+            GameSession.Do("click GangFight/exit", "click Image Button ok");
+            Assert.Contains("GM_ABORT_FB (3002) player 0 server 0 GM_NotifyQuit {\"fbid\":7905,\"roleID\":5001}", GameSession.WaitFor(mark, "GM_ABORT_FB"));
+            GameSession.WaitCityLoaded();
+            GameSession.Do("wait 1");
+
+            // The war has been fought: its result opens in the city.
             GameSession.Server.Send("GM_NOTIFY_FIGHT_RESULT GM_GangFightResult {\"result\":0,\"usetime\":95,\"ourname\":\"Heroes\",\"ourpeople\":2,\"othername\":\"Knights\",\"otherpeople\":3,\"ourteam\":[{\"name\":\"Tester\",\"kill\":3,\"die\":1,\"honor\":40,\"persent\":20},{\"name\":\"Carol\",\"kill\":2,\"die\":2,\"honor\":30,\"persent\":15}]}");
             Assert.True(TestSetup.RunUntil(() => Commands.Run("screen").Contains("ui_scene_union_fight_result/used_time/Label"), 5), Commands.Run("screen"));
             screen = Commands.Run("screen");
@@ -360,7 +394,7 @@ namespace FallenTitan.Tests.Game
             Assert.Contains("combat_gains/table/1/kill  \"2\"", screen);
             Assert.Contains("used_time/Label  \"01:35\"", screen);
 
-            screen = GameSession.Do("click ui_scene_union_fight_result/return", "click ui_scene_union_ui/Camera/Panel/return");
+            screen = GameSession.Do("click ui_scene_union_fight_result/return");
             Assert.DoesNotContain("ui_scene_union", screen);
         }
 
