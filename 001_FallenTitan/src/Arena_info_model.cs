@@ -362,7 +362,7 @@ public class Arena_info_model : BaseModel
 
     /// <summary>
     /// On success, reports and ladder are requested again so both show the new standings; on
-    /// failure the view gets null instead of the reply.
+    /// failure the view gets the reply, whose result it prompts.
     /// </summary>
     void ProcessTakeChallengeResult(GTNetPacket packet)
     {
@@ -380,7 +380,7 @@ public class Arena_info_model : BaseModel
         }
         else
         {
-            updateView("ShowChallengeResult", null);
+            updateView("ShowChallengeResult", challengeResultResponse);
         }
     }
 

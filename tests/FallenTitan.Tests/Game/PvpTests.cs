@@ -155,13 +155,12 @@ namespace FallenTitan.Tests.Game
             shown = Send("GM_RETURN_CHALLENGE ChallengeResult {\"result\":3}");
             Assert.Contains("prompt  \"arena result 3\"", shown);
 
-            // No button clears the cooldown or reads the report: the model's calls.
-            BaseModel arena = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_Arena);
+            // A challenge's result: 0 asks the report and the ladder again, another result prompts; the cooldown refused.
             mark = GameSession.Mark;
-            arena.notifyfunction("SendClearCdMsg", null);
-            arena.notifyfunction("SendReportMsg", null);
-            Assert.Contains("GM_RETURN_REPORT", GameSession.WaitFor(mark, "GM_RETURN_REPORT"));
-            Assert.Contains("GM_REQUEST_KILLCD_RETURN", GameSession.Since(mark));
+            GameSession.Server.Send("GM_RETURN_CHALLENGE_RESULT ChallengeResult {\"result\":0}");
+            Assert.Contains("GM_REQUEST_REPORT", GameSession.WaitFor(mark, "GM_RETURN_LADDER"));
+            shown = Send("GM_RETURN_CHALLENGE_RESULT ChallengeResult {\"result\":1}");
+            Assert.Contains("prompt  \"arena result 1\"", shown);
             shown = Send("GM_REQUEST_KILLCD_RETURN ChallengeResult {\"result\":2}");
             Assert.Contains("prompt  \"arena result 2\"", shown);
 
