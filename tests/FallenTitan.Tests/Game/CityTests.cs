@@ -149,11 +149,21 @@ namespace FallenTitan.Tests.Game
             CloseHall();
             Assert.True(Commands.Find("right_menu_1").transform.Find("aperture").gameObject.activeSelf);
 
-            // Finishing the step (the achievements window does it; here its public call) reports it once.
-            NewGuidanceManage.GetInterface().nofityFinishGuide(NewGuidelines.NG_Success);
+            // The step is finished in its window: claiming achievement 10001 reports it; claimed again, it is not.
+            void Claim()
+            {
+                int at = GameSession.Mark;
+                GameSession.FromHall("hall_28");
+                GameSession.WaitFor(at, "GM_SUCCESS_RETURN");
+                GameSession.Do("wait 0.5", "click item10001/info/button_reward");
+                GameSession.WaitFor(at, "GM_REWARD_RETURN");
+                GameSession.Do("wait 0.5", "click ui_scene_achievement_ui/Camera/Panel/Anchor/Button_close");
+            }
+            mark = GameSession.Mark;
+            Claim();
             Assert.Contains("GM_FINISH_NEWPLAYERGUIDE_REQUEST (11152) player 0 server 0 GM_Request {\"request\":29}", GameSession.WaitFor(mark, "GM_FINISH_NEWPLAYERGUIDE_REQUEST"));
             int again = GameSession.Mark;
-            NewGuidanceManage.GetInterface().nofityFinishGuide(NewGuidelines.NG_Success);
+            Claim();
             Frames.Run(1f);
             Assert.DoesNotContain("GM_FINISH_NEWPLAYERGUIDE_REQUEST", GameSession.Since(again));
         }
