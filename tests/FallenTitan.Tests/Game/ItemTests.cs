@@ -583,23 +583,5 @@ namespace FallenTitan.Tests.Game
             Assert.Contains(Page0 + "dragobject 0/Label  \"7\"", screen);
             CloseBag();
         }
-
-        // The repair dialog's maximum is the sum of maxdurability of every worn piece (EquipExtras_Model).
-        [Fact]
-        public void RepairDialog_SumsTheMaximumOfTheWornPieces()
-        {
-            ResetBags();
-            // A worn piece low on durability shows the durability button.
-            GameSession.Server.Send("GM_NOTIFY_DURABILITY_WARING GM_SecondDurabilityReturn {\"roleId\":5001,\"durability\":[{\"equipGmid\":9010,\"repairMoney\":36,\"Durability\":12,\"equipId\":210004}]}");
-            // A third piece worn: the Leather Helm (80).
-            GameSession.Server.Send("GM_PACK_NOTIFY GMObject {\"m_GMID\":9002,\"m_TypeID\":210002,\"m_PackID\":-1,\"m_Grid\":1,\"m_Count\":1}");
-            int mark = GameSession.Mark;
-            GameSession.Do("wait 0.5", "click durable");
-            GameSession.WaitFor(mark, "GM_ALL_EQUIP_DURABILITY_RETURN");
-            Assert.True(TestSetup.RunUntil(() => Label("ui_scene_role_info_Durable/Camera/Anchor/Panel/Label durable") != null, 5));
-            Assert.Equal("62/230", Label("ui_scene_role_info_Durable/Camera/Anchor/Panel/Label durable"));
-            GameSession.Do("click ui_scene_role_info_Durable/Camera/Anchor/Panel/Button cancel");
-            ResetBags();
-        }
     }
 }

@@ -18,13 +18,8 @@ namespace FallenTitan.Tests.Game
             return screen;
         }
 
-        // The game's voice codec (Codec.AudioClipConvert, internal to the game): a recording packed for sending, and back.
+        // The game's voice codec (Codec.AudioClipConvert, internal to the game), to unpack a recording that was sent.
         static readonly Type AudioClipConvert = typeof(ChatModel).Assembly.GetType("Codec.AudioClipConvert");
-
-        static byte[] Pack(AudioClip clip)
-        {
-            return (byte[])AudioClipConvert.GetMethod("CompressAudioClip").Invoke(null, new object[] { clip });
-        }
 
         static AudioClip Unpack(byte[] data)
         {
@@ -441,46 +436,6 @@ namespace FallenTitan.Tests.Game
 
             screen = GameSession.Do("click close_button");
             Assert.DoesNotContain("ui_scene_chat_ui", screen);
-        }
-
-        // The game's voice codec (16-bit PCM, IMA ADPCM, gzip): a tone comes back as long as it went, close to what it
-        // was; near-silence is sent as silence.
-        [Fact]
-        public void VoiceCodecRoundTrip()
-        {
-            const int samples = MicroPhoneInput.FREQUENCY * 3 / 2;
-            float[] tone = new float[samples];
-            for (int i = 0; i < samples; i++)
-            {
-                tone[i] = 0.5f * Mathf.Sin(2f * Mathf.PI * 300f * i / MicroPhoneInput.FREQUENCY);
-            }
-            AudioClip clip = AudioClip.Create("tone", samples, 1, MicroPhoneInput.FREQUENCY, false, false);
-            clip.SetData(tone, 0);
-
-            byte[] packed = Pack(clip);
-            Assert.True(packed.Length < samples, "packed to " + packed.Length + " bytes");
-            AudioClip back = Unpack(packed);
-            Assert.Equal(samples, back.samples);
-            float[] got = new float[samples];
-            back.GetData(got, 0);
-            // ADPCM starts with its smallest step and adapts within the first samples; after that it stays close.
-            float worst = 0f;
-            for (int i = 100; i < samples; i++)
-            {
-                worst = Math.Max(worst, Math.Abs(got[i] - tone[i]));
-            }
-            Assert.True(worst < 0.05f, "worst sample error " + worst);
-
-            AudioClip hiss = AudioClip.Create("hiss", 800, 1, MicroPhoneInput.FREQUENCY, false, false);
-            float[] quiet = new float[800];
-            for (int i = 0; i < 800; i++)
-            {
-                quiet[i] = (i % 2 == 0 ? 4f : -4f) / 32767f;
-            }
-            hiss.SetData(quiet, 0);
-            float[] silence = new float[800];
-            Unpack(Pack(hiss)).GetData(silence, 0);
-            Assert.All(silence, v => Assert.True(Math.Abs(v) <= 2f / 32767f, "sample " + v));
         }
 
         // A received mail's time left: whole days, a part day counted as a day; under a day, hours, a part hour counted

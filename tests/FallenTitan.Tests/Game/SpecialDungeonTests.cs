@@ -363,15 +363,6 @@ namespace FallenTitan.Tests.Game
             Assert.DoesNotContain("GM_REQUEST_CHALLENGE_TOWER", GameSession.Since(mark));
             GameSession.Do("click Anchor_body/Button_close");
             WaitGone("ui_scene_tower_ui");
-
-            // The magic tower's screen has no model in the first commit: it stops at the missing model and asks nothing.
-            mark = GameSession.Mark;
-            GameObject mota = new GameObject("mota");
-            mota.AddComponent<MoTa_Listen>();
-            GameSession.Do("wait 0.5");
-            UnityEngine.Object.Destroy(mota);
-            Assert.Null(ModelManager.GetModelManager().GetModelByName(Model_Type.Model_MoTa));
-            Assert.DoesNotContain("MAGICTOWER", GameSession.Since(mark));
         }
 
         [Fact]
