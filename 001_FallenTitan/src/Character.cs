@@ -2263,7 +2263,7 @@ public class Character : MonoBehaviour
 
   public bool hasBodyState(BodyState state)
   {
-      // BS_None means no state at all. It is true only when the dictionary is empty.
+      // BS_Normal means no state at all. It is true only when the dictionary is empty.
       if (state == BodyState.BS_Normal)
       {
           if (m_BodyState.Count == 0)

@@ -234,7 +234,7 @@ public class MotionMachine : StateMachine
 	}
 
 	/// <summary>
-	/// After death only RMT_Average may leave the paused state; every other request fails.
+	/// After death only RMT_Relive may leave the paused state; every other request fails.
 	/// </summary>
 	override public bool gotoState( int type )
 	{

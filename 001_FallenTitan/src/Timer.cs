@@ -20,11 +20,6 @@ public class Timer
         m_interval = interval;
     }
 
-    public float Interval
-    {
-        get { return m_interval; }
-    }
-
     /// <summary>
     /// Starts counting from now, unless it is already running.
     /// </summary>

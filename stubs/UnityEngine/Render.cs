@@ -565,7 +565,6 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
-        private Color[] m_pixels;
         public TextureFormat format = TextureFormat.ARGB32;
 
         public Texture2D(int width, int height) : this(width, height, TextureFormat.ARGB32, true)
@@ -577,7 +576,6 @@ namespace UnityEngine
             m_width = width;
             m_height = height;
             this.format = format;
-            m_pixels = new Color[Math.Max(0, width * height)];
         }
 
         private Texture2D() : this(2, 2)
@@ -591,17 +589,16 @@ namespace UnityEngine
         {
             m_width = width;
             m_height = height;
-            m_pixels = new Color[width * height];
             return true;
         }
 
         /// <summary>Nothing is on screen: the read area stays blank.</summary>
         public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps) { }
 
-        /// <summary>A real PNG of the pixels (8-bit RGBA, stored deflate blocks).</summary>
+        /// <summary>Nothing is rendered: no image.</summary>
         public byte[] EncodeToPNG()
         {
-            return PngWriter.Encode(m_width, m_height, m_pixels);
+            return new byte[0];
         }
 
         /// <summary>Lays the textures out in a row (no pixels are copied) and returns each one's rectangle in UV space.</summary>
@@ -729,91 +726,5 @@ namespace UnityEngine
     {
         /// <summary>The clipboard; the game reads this non-public property by reflection.</summary>
         internal static string systemCopyBuffer { get; set; } = string.Empty;
-    }
-
-    /// <summary>Minimal PNG writer for Texture2D.EncodeToPNG.</summary>
-    internal static class PngWriter
-    {
-        private static uint[] s_crcTable;
-
-        internal static byte[] Encode(int width, int height, Color[] pixels)
-        {
-            System.IO.MemoryStream raw = new System.IO.MemoryStream();
-            for (int y = height - 1; y >= 0; y--)
-            {
-                raw.WriteByte(0);
-                for (int x = 0; x < width; x++)
-                {
-                    Color32 c = pixels[y * width + x];
-                    raw.WriteByte(c.r);
-                    raw.WriteByte(c.g);
-                    raw.WriteByte(c.b);
-                    raw.WriteByte(c.a);
-                }
-            }
-            System.IO.MemoryStream z = new System.IO.MemoryStream();
-            using (System.IO.Compression.ZLibStream zs = new System.IO.Compression.ZLibStream(z, System.IO.Compression.CompressionLevel.Optimal, true))
-            {
-                raw.Position = 0;
-                raw.CopyTo(zs);
-            }
-            System.IO.MemoryStream png = new System.IO.MemoryStream();
-            png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 }, 0, 8);
-            byte[] ihdr = new byte[13];
-            WriteBE(ihdr, 0, (uint)width);
-            WriteBE(ihdr, 4, (uint)height);
-            ihdr[8] = 8;
-            ihdr[9] = 6;
-            Chunk(png, "IHDR", ihdr);
-            Chunk(png, "IDAT", z.ToArray());
-            Chunk(png, "IEND", new byte[0]);
-            return png.ToArray();
-        }
-
-        private static void WriteBE(byte[] b, int at, uint v)
-        {
-            b[at] = (byte)(v >> 24);
-            b[at + 1] = (byte)(v >> 16);
-            b[at + 2] = (byte)(v >> 8);
-            b[at + 3] = (byte)v;
-        }
-
-        private static void Chunk(System.IO.MemoryStream png, string type, byte[] data)
-        {
-            byte[] len = new byte[4];
-            WriteBE(len, 0, (uint)data.Length);
-            png.Write(len, 0, 4);
-            byte[] body = new byte[4 + data.Length];
-            System.Text.Encoding.ASCII.GetBytes(type, 0, 4, body, 0);
-            Buffer.BlockCopy(data, 0, body, 4, data.Length);
-            png.Write(body, 0, body.Length);
-            byte[] crc = new byte[4];
-            WriteBE(crc, 0, Crc(body));
-            png.Write(crc, 0, 4);
-        }
-
-        private static uint Crc(byte[] data)
-        {
-            if (s_crcTable == null)
-            {
-                uint[] table = new uint[256];
-                for (uint n = 0; n < 256; n++)
-                {
-                    uint c = n;
-                    for (int k = 0; k < 8; k++)
-                    {
-                        c = (c & 1) != 0 ? 0xEDB88320u ^ (c >> 1) : c >> 1;
-                    }
-                    table[n] = c;
-                }
-                s_crcTable = table;
-            }
-            uint crc = 0xFFFFFFFFu;
-            foreach (byte b in data)
-            {
-                crc = s_crcTable[(crc ^ b) & 0xFF] ^ (crc >> 8);
-            }
-            return crc ^ 0xFFFFFFFFu;
-        }
     }
 }

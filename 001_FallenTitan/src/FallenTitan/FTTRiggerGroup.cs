@@ -50,12 +50,6 @@ namespace FallenTitan
             set { m_find_character = value; }
         }
 
-        /// <summary>False while the camera frames an NPC the player is talking to.</summary>
-        public bool IsControlRole
-        {
-            get { return m_control_role; }
-        }
-
         public void SetControlRole(bool control)
         {
             m_control_role = control;
