@@ -4,8 +4,7 @@ using UnityEngine;
 public static class NGUITools
 {
     /// <summary>
-    /// The first T on the object or on one of its parents, or null. A T that is there is found before
-    /// a blank placeholder gets one made on lookup.
+    /// The first T on the object or on one of its parents, or null.
     /// </summary>
     public static T FindInParents<T>(GameObject go) where T : Component
     {
@@ -14,13 +13,6 @@ public static class NGUITools
         {
             T[] found = p.gameObject.GetComponents<T>();
             if (found.Length > 0) return found[0];
-        }
-        Transform t = go.transform;
-        while (t != null)
-        {
-            T comp = t.GetComponent<T>();
-            if (comp != null) return comp;
-            t = t.parent;
         }
         return null;
     }

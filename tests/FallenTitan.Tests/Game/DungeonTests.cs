@@ -339,6 +339,8 @@ namespace FallenTitan.Tests.Game
 
             Assert.True(TestSetup.RunUntil(() => Commands.Find("Panel 2/obj_button/Image Button 2") != null, 10), Commands.Run("screen"));
             Assert.Contains("Image Button 10/hide/Label gold  \"20\"", Commands.Run("screen"));
+            // The cards' window asks the server to start them once.
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(GameSession.Since(mark), "GM_FB_REQUEST_START_SWITCHCARD \\("));
             mark = GameSession.Mark;
             GameSession.Do("click Panel 2/obj_button/Image Button 2");
             Assert.Contains("GM_RequestSwitchCard {\"fbid\":7001,\"whichcard\":2}", GameSession.WaitFor(mark, "GM_FB_REQUEST_SWITCHCARD ("));
