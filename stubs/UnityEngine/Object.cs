@@ -429,7 +429,11 @@ namespace UnityEngine
             return null;
         }
 
-        /// <summary>The type a placeholder adds when asked for <paramref name="type"/>, or null when none fits.</summary>
+        /// <summary>Scripts of the plug-ins (NGUI) that a placeholder makes on lookup, as it makes the engine's parts.</summary>
+        public static readonly HashSet<Type> PlaceholderScripts = new HashSet<Type>();
+
+        /// <summary>The type a placeholder adds when asked for <paramref name="type"/>, or null when none fits: an engine
+        /// part or a plug-in's script, never a script of the game (only its wiring or its own AddComponent puts one).</summary>
         internal static Type PlaceholderTypeFor(Type type)
         {
             if (type == typeof(Collider))
@@ -445,6 +449,10 @@ namespace UnityEngine
                 return null;
             }
             if (type == typeof(Component) || type == typeof(Behaviour) || type == typeof(MonoBehaviour))
+            {
+                return null;
+            }
+            if (type.Assembly != typeof(GameObject).Assembly && !PlaceholderScripts.Contains(type))
             {
                 return null;
             }

@@ -72,6 +72,11 @@ namespace FallenTitan.Tests.Game
             Assert.Contains("table/1200/name  \"activityopenwholeday\"", shown);
             Assert.Matches("table/501/name  \"\\[00FF00\\][0-9]+daylateractivity_close\"", shown);
             Assert.Matches("table/1000/name  \"[0-9]+daylateractivity_open\"", shown);
+            // The server's list again, the window open: the all-day row keeps its text.
+            string list = Array.Find(File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "ServerFiles", "rules", "pvp.rules")),
+                l => l.StartsWith("on GM_GET_LIMIT_ACTIVITY_LIST_REQUEST "));
+            shown = Send(list.Substring(list.IndexOf(" reply ") + 7));
+            Assert.Contains("table/900/name  \"activityopenwholeday\"", shown);
 
             shown = GameSession.Do("click table/1000");
             Assert.Contains("label_detail  \"limited_activity 7\\nEvery day 20:00-21:00\\n\\nlimited_activity 4\\nThree against three, take the houses."
