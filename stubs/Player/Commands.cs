@@ -163,9 +163,21 @@ namespace PlayerHost
             return all.Length > 0 ? all[0] : null;
         }
 
-        /// <summary>True when a script on the object answers OnClick, or a listener has a click delegate.</summary>
+        /// <summary>True when the object's collider is switched off: a finger (NGUI's ray) does not reach it.</summary>
+        private static bool ColliderOff(GameObject go)
+        {
+            Collider collider = First<Collider>(go);
+            return collider != null && !collider.enabled;
+        }
+
+        /// <summary>True when a script on the object answers OnClick, or a listener has a click delegate, and its collider
+        /// is not switched off.</summary>
         private static bool TakesClick(GameObject go)
         {
+            if (ColliderOff(go))
+            {
+                return false;
+            }
             UIEventListener listener = First<UIEventListener>(go);
             if (listener != null && listener.onClick != null)
             {
@@ -204,6 +216,10 @@ namespace PlayerHost
             {
                 return "no active object '" + spec + "'";
             }
+            if (ColliderOff(go))
+            {
+                return "refused: the collider of " + PathOf(go) + " is off";
+            }
             Touch(go, true);
             Touch(go, false);
             return "clicked " + PathOf(go);
@@ -225,6 +241,10 @@ namespace PlayerHost
             if (go == null)
             {
                 return "no active object '" + spec + "'";
+            }
+            if (ColliderOff(go))
+            {
+                return "refused: the collider of " + PathOf(go) + " is off";
             }
             s_pressed = go;
             Touch(go, true);
@@ -359,6 +379,10 @@ namespace PlayerHost
                 if (go == null)
                 {
                     return "no active object '" + rest + "'";
+                }
+                if (ColliderOff(go))
+                {
+                    return "refused: the collider of " + PathOf(go) + " is off";
                 }
                 Collider[] colliders = go.GetComponentsInChildren<Collider>();
                 world = colliders.Length > 0 ? colliders[0].bounds.center : go.transform.position;

@@ -127,6 +127,8 @@ namespace FallenTitan.Tests.Game
             Assert.DoesNotContain("GM_AUCTION_SALE", GameSession.Since(mark));
             screen = Do("type Input (price) 40", "click Button (sale)");
             Assert.Contains("ground/dialog/Label  \"sure sale good\"", screen);
+            // 48 hours only for a VIP: the role is none, and the finger does not reach the switched-off checkbox.
+            Assert.StartsWith("refused", Commands.Run("click ground/dialog/Checkbox2"));
             Do("click ground/dialog/Button (sure)");
             string log = GameSession.WaitFor(mark, "GM_AUCTION_SALE_MULTI_RETURN");
             Assert.Contains("GM_AuctionSaleMulti {\"type\":4000001,\"count\":2,\"cost\":40,\"duration\":86400}", log);
