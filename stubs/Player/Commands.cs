@@ -302,8 +302,8 @@ namespace PlayerHost
 
         /// <summary>
         /// Drags one object onto another as NGUI's UICamera delivers it: OnPress(true) and OnDrag (a sideways move) on
-        /// the dragged object; at the release OnPress(false) on the dragged object, then OnDrop(dragged object) on the
-        /// one under the finger.
+        /// the dragged object; the finger moves to the other's screen point, and at the release OnPress(false) on the
+        /// dragged object, then OnDrop(dragged object) on the one under the finger.
         /// Paths may hold spaces: the first split of the text into two parts that both name an active object is taken.
         /// </summary>
         private static string Drag(string rest)
@@ -325,8 +325,7 @@ namespace PlayerHost
                 return rest.Length == 0 ? "usage: drag <path or name> <path or name>" : "no active objects '" + rest + "' (two paths or names)";
             }
             UICamera.MouseOrTouch touch = new UICamera.MouseOrTouch();
-            Vector3 screen = UnityEngine.Input.mousePosition;
-            touch.pos = new Vector2(screen.x, screen.y);
+            MoveFinger(touch, from);
             touch.current = from;
             touch.pressed = from;
             UICamera.currentTouch = touch;
@@ -334,6 +333,7 @@ namespace PlayerHost
             {
                 UICamera.Notify(from, "OnPress", true);
                 UICamera.Notify(from, "OnDrag", new Vector2(40f, 0f));
+                MoveFinger(touch, to);
                 touch.current = to;
                 UICamera.Notify(from, "OnPress", false);
                 UICamera.Notify(to, "OnDrop", from);
@@ -343,6 +343,18 @@ namespace PlayerHost
                 UICamera.currentTouch = null;
             }
             return "dragged " + PathOf(from) + " onto " + PathOf(to);
+        }
+
+        /// <summary>Puts the mouse (and the touch) on the screen point where the UI camera sees the object.</summary>
+        private static void MoveFinger(UICamera.MouseOrTouch touch, GameObject go)
+        {
+            Camera camera = UICamera.currentCamera;
+            if (camera != null)
+            {
+                UnityEngine.Input.mousePosition = camera.WorldToScreenPoint(go.transform.position);
+            }
+            Vector3 screen = UnityEngine.Input.mousePosition;
+            touch.pos = new Vector2(screen.x, screen.y);
         }
 
         /// <summary>

@@ -381,6 +381,10 @@ namespace FallenTitan.Tests.Game
             log = GameSession.WaitFor(mark, "SM_GS_SEND_NPC_SELL_RETURN_TO_CLIENT");
             Assert.Contains("GM_NpcShop_SellObjectPack {\"packid\":10,\"typeid\":210001,\"grid\":0,\"objectnum\":1,\"subkind\":0,\"npcid\":1105012}", log);
             Assert.True(TestSetup.RunUntil(() => Do().Contains("prompt  \"npc_shop_sell_tips 1[Iron Sword]1npc_shop_currentnum 0,npc_shop_sell_tips 250npc_shop_current 0\""), 5));
+            // The item dropped on the shop is sold too.
+            mark = GameSession.Mark;
+            Do("drag Panel bag_goods/Panel/ScrollViewControl/ScrollPanelParent/SampleScrollPanel 0/dragobject 0 ui_scene_NPC_Shop_ui/Camera/Anchor/background/bg_kuang");
+            Assert.Matches("GM_NpcShop_SellObjectPack \\{.*\"npcid\":1105012\\}", GameSession.WaitFor(mark, "SM_GS_SEND_NPC_SELL_RETURN_TO_CLIENT"));
 
             Do("click button_return", "click Panel bag_goods/Button close");
             Assert.True(TestSetup.RunUntil(() => !Shown("ui_scene_NPC_Shop_ui") && !Shown("ui_scene_role_info_BAG"), 5));
