@@ -18,19 +18,6 @@ namespace FallenTitan.Tests.Game
             return Commands.Find(path).GetComponent<T>();
         }
 
-        // A drag as NGUI's UICamera delivers it: press and drag on the dragged object, on release OnDrop(dragged) to
-        // the object under the touch.
-        static string Drop(string dragged, string target)
-        {
-            GameObject from = Commands.Find(dragged);
-            GameObject to = Commands.Find(target);
-            UICamera.Notify(from, "OnPress", true);
-            UICamera.Notify(from, "OnDrag", new Vector2(30f, 0f));
-            UICamera.Notify(to, "OnDrop", from);
-            UICamera.Notify(from, "OnPress", false);
-            return GameSession.Do("wait 0.5");
-        }
-
         static void SetLevel(int level)
         {
             GameSession.Server.Send("GM_NOTIFY_CHANGE_int32 GM_Commonint32ChangeNotify {\"property\":2,\"value\":" + level + "}");
@@ -175,14 +162,14 @@ namespace FallenTitan.Tests.Game
 
             // A bag blessing dropped on a worn one is eaten by it.
             mark = GameSession.Mark;
-            shown = Drop(Bag + "Right/Row_0/ItemList/Item_1/Effect/Physicalattack_purple(Clone)", Bag + "Left/Item_0/Effect/Life_blue(Clone)");
+            shown = GameSession.Do("drag " + Bag + "Right/Row_0/ItemList/Item_1/Effect/Physicalattack_purple(Clone) " + Bag + "Left/Item_0/Effect/Life_blue(Clone)");
             Assert.Contains("GM_BlessEat {\"eatgmid\":7001,\"foodgmid\":7002}", GameSession.WaitFor(mark, "GM_BLESS_EAT_RETURN"));
             Assert.Contains("Left/Item_0/LabelLv  \"bless color 2lv2\"", shown);
             Assert.DoesNotContain("Right/Row_0/ItemList/Item_1/Label", shown);
 
             // Dropped on a free worn slot (ShengDragDrop) it is put on there.
             mark = GameSession.Mark;
-            Drop(Bag + "Right/Row_0/ItemList/Item_2/Effect/Defense_green(Clone)", Bag + "Left/Item_1/Sprite (shenghun-kuangkuang)");
+            GameSession.Do("drag " + Bag + "Right/Row_0/ItemList/Item_2/Effect/Defense_green(Clone) " + Bag + "Left/Item_1/Sprite (shenghun-kuangkuang)");
             Assert.Contains("GM_BlessUse {\"gmid\":7003,\"pos\":1}", GameSession.WaitFor(mark, "GM_BLESS_USED_RETURN"));
 
             shown = GameSession.Do("click ui_ShengHen_ui/Camera/PanelBackground/ButtonClose");

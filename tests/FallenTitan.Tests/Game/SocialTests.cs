@@ -240,8 +240,10 @@ namespace FallenTitan.Tests.Game
             Assert.Contains("Label/Label_Other_LV  \"9\"", screen);
             Assert.Contains("Label/Label_My_State  \"trade state 0\"", screen);
 
+            // A bag item put in by a drag from the bag beside the trade (the Iron Sword of grid 0).
+            GameSession.Do("drag Panel bag_goods/Panel/ScrollViewControl/ScrollPanelParent/SampleScrollPanel 0/dragobject 0 my_goods/Checkbox1/dragObj/icon");
             GameSession.Do("type Anchor/Group/Background/Input 100", "click Button_Click");
-            screen = Sent(mark, "GM_TRADE_LOCK (13103) player 0 server 0 GM_TradeContent {\"tradeid\":7501,\"silver\":100,\"item\":[]}");
+            screen = Sent(mark, "GM_TRADE_LOCK (13103) player 0 server 0 GM_TradeContent {\"tradeid\":7501,\"silver\":100,\"item\":[{\"packid\":10,\"grid\":0,\"count\":1,\"gmid\":9001,");
             Assert.Contains("Label/Label_My_State  \"trade state 1\"", screen);
             Assert.Contains("Label/Label_Other_State  \"trade state 1\"", screen);
             Assert.Contains("Label/Label_Other_Gold  \"50\"", screen);
