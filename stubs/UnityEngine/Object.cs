@@ -219,7 +219,8 @@ namespace UnityEngine
         private int m_layer;
         private string m_tag = "Untagged";
 
-        /// <summary>Blank stand-in for missing art: missing children and components appear on first lookup.</summary>
+        /// <summary>Blank stand-in for missing art: missing children, and the engine's and NGUI's components, appear on first
+        /// lookup.</summary>
         internal bool m_placeholder;
 
         /// <summary>Its children are all listed (prefab "complete=true"): a missing child is not made blank.</summary>
