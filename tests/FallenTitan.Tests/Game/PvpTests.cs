@@ -214,9 +214,10 @@ namespace FallenTitan.Tests.Game
             Assert.Contains("mydetail/Label last  \"23/40\"", shown);
             Assert.DoesNotContain("illustrate/Image Button/Label", shown);
 
+            // At the cap the button's collider is off: the finger does not reach it, and nothing is sent.
             mark = GameSession.Mark;
-            shown = GameSession.Do("click illustrate/Image Button");
-            Assert.Contains("prompt  \"arena result 7\"", shown);
+            Assert.StartsWith("refused", Commands.Run("click illustrate/Image Button"));
+            shown = GameSession.Do("wait 0.5");
             Assert.DoesNotContain("ui_dialog_dialog", shown);
             Assert.DoesNotContain("GM_REQUEST_ADDCHALLENGENUM", GameSession.Since(mark));
             shown = GameSession.Do("click " + Ladder + "Button_close");
