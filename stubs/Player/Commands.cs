@@ -163,9 +163,21 @@ namespace PlayerHost
             return all.Length > 0 ? all[0] : null;
         }
 
-        /// <summary>True when a script on the object answers OnClick, or a listener has a click delegate.</summary>
+        /// <summary>True when the object's collider is switched off: a finger (NGUI's ray) does not reach it.</summary>
+        private static bool ColliderOff(GameObject go)
+        {
+            Collider collider = First<Collider>(go);
+            return collider != null && !collider.enabled;
+        }
+
+        /// <summary>True when a script on the object answers OnClick, or a listener has a click delegate, and its collider
+        /// is not switched off.</summary>
         private static bool TakesClick(GameObject go)
         {
+            if (ColliderOff(go))
+            {
+                return false;
+            }
             UIEventListener listener = First<UIEventListener>(go);
             if (listener != null && listener.onClick != null)
             {
@@ -204,6 +216,10 @@ namespace PlayerHost
             {
                 return "no active object '" + spec + "'";
             }
+            if (ColliderOff(go))
+            {
+                return "refused: the collider of " + PathOf(go) + " is off";
+            }
             Touch(go, true);
             Touch(go, false);
             return "clicked " + PathOf(go);
@@ -225,6 +241,10 @@ namespace PlayerHost
             if (go == null)
             {
                 return "no active object '" + spec + "'";
+            }
+            if (ColliderOff(go))
+            {
+                return "refused: the collider of " + PathOf(go) + " is off";
             }
             s_pressed = go;
             Touch(go, true);
@@ -282,8 +302,8 @@ namespace PlayerHost
 
         /// <summary>
         /// Drags one object onto another as NGUI's UICamera delivers it: OnPress(true) and OnDrag (a sideways move) on
-        /// the dragged object; at the release OnPress(false) on the dragged object, then OnDrop(dragged object) on the
-        /// one under the finger.
+        /// the dragged object; the finger moves to the other's screen point, and at the release OnPress(false) on the
+        /// dragged object, then OnDrop(dragged object) on the one under the finger.
         /// Paths may hold spaces: the first split of the text into two parts that both name an active object is taken.
         /// </summary>
         private static string Drag(string rest)
@@ -305,8 +325,7 @@ namespace PlayerHost
                 return rest.Length == 0 ? "usage: drag <path or name> <path or name>" : "no active objects '" + rest + "' (two paths or names)";
             }
             UICamera.MouseOrTouch touch = new UICamera.MouseOrTouch();
-            Vector3 screen = UnityEngine.Input.mousePosition;
-            touch.pos = new Vector2(screen.x, screen.y);
+            MoveFinger(touch, from);
             touch.current = from;
             touch.pressed = from;
             UICamera.currentTouch = touch;
@@ -314,6 +333,7 @@ namespace PlayerHost
             {
                 UICamera.Notify(from, "OnPress", true);
                 UICamera.Notify(from, "OnDrag", new Vector2(40f, 0f));
+                MoveFinger(touch, to);
                 touch.current = to;
                 UICamera.Notify(from, "OnPress", false);
                 UICamera.Notify(to, "OnDrop", from);
@@ -323,6 +343,18 @@ namespace PlayerHost
                 UICamera.currentTouch = null;
             }
             return "dragged " + PathOf(from) + " onto " + PathOf(to);
+        }
+
+        /// <summary>Puts the mouse (and the touch) on the screen point where the UI camera sees the object.</summary>
+        private static void MoveFinger(UICamera.MouseOrTouch touch, GameObject go)
+        {
+            Camera camera = UICamera.currentCamera;
+            if (camera != null)
+            {
+                UnityEngine.Input.mousePosition = camera.WorldToScreenPoint(go.transform.position);
+            }
+            Vector3 screen = UnityEngine.Input.mousePosition;
+            touch.pos = new Vector2(screen.x, screen.y);
         }
 
         /// <summary>
@@ -359,6 +391,10 @@ namespace PlayerHost
                 if (go == null)
                 {
                     return "no active object '" + rest + "'";
+                }
+                if (ColliderOff(go))
+                {
+                    return "refused: the collider of " + PathOf(go) + " is off";
                 }
                 Collider[] colliders = go.GetComponentsInChildren<Collider>();
                 world = colliders.Length > 0 ? colliders[0].bounds.center : go.transform.position;

@@ -18,19 +18,6 @@ namespace FallenTitan.Tests.Game
             return Commands.Find(path).GetComponent<T>();
         }
 
-        // A drag as NGUI's UICamera delivers it: press and drag on the dragged object, on release OnDrop(dragged) to
-        // the object under the touch.
-        static string Drop(string dragged, string target)
-        {
-            GameObject from = Commands.Find(dragged);
-            GameObject to = Commands.Find(target);
-            UICamera.Notify(from, "OnPress", true);
-            UICamera.Notify(from, "OnDrag", new Vector2(30f, 0f));
-            UICamera.Notify(to, "OnDrop", from);
-            UICamera.Notify(from, "OnPress", false);
-            return GameSession.Do("wait 0.5");
-        }
-
         // Sends the commented `send` line of rewards.rules for the message, as a tester types it into the server.
         static void SendFromRules(string message)
         {
@@ -183,14 +170,14 @@ namespace FallenTitan.Tests.Game
 
             // A bag blessing dropped on a worn one is eaten by it.
             mark = GameSession.Mark;
-            shown = Drop(Bag + "Right/Row_0/ItemList/Item_1/Effect/Physicalattack_purple(Clone)", Bag + "Left/Item_0/Effect/Life_blue(Clone)");
+            shown = GameSession.Do("drag " + Bag + "Right/Row_0/ItemList/Item_1/Effect/Physicalattack_purple(Clone) " + Bag + "Left/Item_0/Effect/Life_blue(Clone)");
             Assert.Contains("GM_BlessEat {\"eatgmid\":7001,\"foodgmid\":7002}", GameSession.WaitFor(mark, "GM_BLESS_EAT_RETURN"));
             Assert.Contains("Left/Item_0/LabelLv  \"bless color 2lv2\"", shown);
             Assert.DoesNotContain("Right/Row_0/ItemList/Item_1/Label", shown);
 
             // Dropped on a free worn slot (ShengDragDrop) it is put on there.
             mark = GameSession.Mark;
-            Drop(Bag + "Right/Row_0/ItemList/Item_2/Effect/Defense_green(Clone)", Bag + "Left/Item_1/Sprite (shenghun-kuangkuang)");
+            GameSession.Do("drag " + Bag + "Right/Row_0/ItemList/Item_2/Effect/Defense_green(Clone) " + Bag + "Left/Item_1/Sprite (shenghun-kuangkuang)");
             Assert.Contains("GM_BlessUse {\"gmid\":7003,\"pos\":1}", GameSession.WaitFor(mark, "GM_BLESS_USED_RETURN"));
 
             shown = GameSession.Do("click ui_ShengHen_ui/Camera/PanelBackground/ButtonClose");
