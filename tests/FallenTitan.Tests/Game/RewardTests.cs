@@ -512,9 +512,11 @@ namespace FallenTitan.Tests.Game
             Assert.Contains("GM_RequestGetReward {\"type\":102,\"whichone\":0,\"objectid\":7301}", GameSession.WaitFor(mark, "\"objectid\":7301}"));
             SendFromRules("GM_RETURN_GETREWARD");
 
+            // Taken: the button's collider is off (Active_Level.SetSprite), so a second click does not reach it.
             mark = GameSession.Mark;
-            shown = GameSession.Do("wait 0.5", "click right/203/Button (receive)");
-            Assert.Contains("prompt  \"active inform 6\"", shown);
+            GameSession.Do("wait 0.5");
+            Assert.StartsWith("refused", Commands.Run("click right/203/Button (receive)"));
+            GameSession.Do("wait 0.5");
             Assert.DoesNotContain("GM_REQUEST_GETREWARD", GameSession.Since(mark));
 
             // A new gift with three rewards: each shows by its type id.
