@@ -41,8 +41,12 @@ internal class LogicServerListener : FallenTitan.FTGameClient.NetStateListner
 
     public static LogicServerListener create(string ip, int port, NetWorkHandFun connect, NetWorkHandFun disconnect)
     {
-        // This overload always replaces any existing instance. The caller's handlers are added
-        // after the built-in ones, so they run after them.
+        // This overload always replaces any existing instance, whose message handlers are removed.
+        // The caller's handlers are added after the built-in ones, so they run after them.
+        if (p_Singleton != null)
+        {
+            p_Singleton.unregisterServerMessage();
+        }
         p_Singleton = new LogicServerListener(ip, port);
         p_Singleton.OnDisconnect += disconnect;
         p_Singleton.OnConnect += connect;
@@ -149,6 +153,13 @@ internal class LogicServerListener : FallenTitan.FTGameClient.NetStateListner
         MessageRecieveHandle.singleton().RegisterMessageHandler(GameMessage.GM_RESTORE_CONNECT_FROM_OFFLINEHANG_FAILED, restoreConnectFailed);
         MessageRecieveHandle.singleton().RegisterMessageHandler(GameMessage.GM_RESTORE_CONNECT_FROM_OFFLINEHANG_OK, restoreConnectOk);
         MessageRecieveHandle.singleton().RegisterMessageHandler(GameMessage.GM_ROLE_HEARTBEAT_MESSAGE, lostConnectHeart);
+    }
+
+    private void unregisterServerMessage()
+    {
+        MessageRecieveHandle.singleton().UnRegisterMessageHandler(GameMessage.GM_RESTORE_CONNECT_FROM_OFFLINEHANG_FAILED, restoreConnectFailed);
+        MessageRecieveHandle.singleton().UnRegisterMessageHandler(GameMessage.GM_RESTORE_CONNECT_FROM_OFFLINEHANG_OK, restoreConnectOk);
+        MessageRecieveHandle.singleton().UnRegisterMessageHandler(GameMessage.GM_ROLE_HEARTBEAT_MESSAGE, lostConnectHeart);
     }
 
     private void restoreConnectFailed(FTGameClient client, GTNetPacket pack)

@@ -236,6 +236,13 @@ namespace FallenTitan.Tests.Game
             int mark = GameSession.Mark;
             LogInAgain("click Button Cancel");
             Assert.Contains("] disconnected", GameSession.Since(mark));
+
+            // The new login's listener alone answers a reconnect message: one _OK, one ask for the bag.
+            mark = GameSession.Mark;
+            GameSession.Server.Send("GM_RESTORE_CONNECT_FROM_OFFLINEHANG_OK -");
+            GameSession.WaitFor(mark, "<- GM_PACK_REQUEST");
+            GameSession.Do("wait 1");
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(GameSession.Since(mark), "<- GM_PACK_REQUEST "));
         }
 
         [Fact]
