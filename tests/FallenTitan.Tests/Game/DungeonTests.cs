@@ -247,8 +247,8 @@ namespace FallenTitan.Tests.Game
             Assert.Contains("GM_Damage {\"damagerId\":9001,\"damagerType\":1,\"attackerId\":5001,\"attackerType\":0,\"damageInfo\":[{\"damage\":-19,",
                 GameSession.WaitFor(mark, "GM_ATTACK ("));
 
-            // After the attack's motion (it takes no other command).
-            GameSession.Do("wait 0.5");
+            // After the attack's motion (it takes no other command); skill 1's button is on screen.
+            Assert.Contains("Anchor BottomRight/skills/skill_1/texture_btn", GameSession.Do("wait 0.5"));
             mark = GameSession.Mark;
             string shown = GameSession.Do("click skills/skill_1/texture_btn");
             Assert.Contains("GM_UseSkill {\"skillid\":100101,", GameSession.Since(mark));

@@ -254,6 +254,10 @@ namespace FallenTitan.Tests.Game
                 string shown = ShowsSoon("Panel-bottom-right/Label_desc  \"Strikes hard and stands firm\"");
                 Assert.Contains("Panel-bottom-right/Label_money  \"5000\"", shown);
                 Assert.DoesNotContain("Panel-job3", shown);
+                // The cost follows each choice: the berserker, then the war god's again.
+                shown = GameSession.Do("click Panel-job2/Button", "click Panel-job1/Button");
+                Assert.Contains("Panel-bottom-right/Label_money  \"5000\"", shown);
+                Assert.DoesNotContain("Panel-Character", shown);
                 shown = GameSession.Do("click Panel-job2/Button", "click Button_change");
                 Assert.Contains("Panel-bottom-right/Label_money  \"6000\"", shown);
                 Assert.Contains("Dialog/Label_job  \"Berserker?\"", shown);
