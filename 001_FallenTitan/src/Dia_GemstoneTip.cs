@@ -18,6 +18,7 @@ public class Dia_GemstoneTip : GTDialog
         {
             return;
         }
+        selectObject = obj;
         string text = Localization.Localize("gemstone_tip_openhole") + " "
             + ItemName(obj.needItemType) + " x" + obj.needItemCount
             + " (" + obj.BagItemCount + "/" + obj.needItemCount + ")";
@@ -33,6 +34,7 @@ public class Dia_GemstoneTip : GTDialog
         {
             return;
         }
+        selectObject = obj;
         string text = Localization.Localize("gemstone_tip_compose") + " "
             + ItemName(obj.stuffGemID) + " x" + obj.chooseNum;
         Helper.ChangeLabeText(transform, LABEL_TEXT, AddGold(text, obj.needGold));

@@ -37,6 +37,11 @@ public class GTDialog : GTWindow
     /// </summary>
     public int selectNumber = 0;
 
+    /// <summary>
+    /// What a confirm dialog asks about (the gems' hole or compose), given to the callback in place of selectNumber.
+    /// </summary>
+    public object selectObject = null;
+
     private Callback mCallback = null;
     private CallbackSelect mCallbackSelect = null;
 
@@ -122,7 +127,7 @@ public class GTDialog : GTWindow
         }
         else if (mCallbackSelect != null)
         {
-            mCallbackSelect(this, action.Value, selectNumber);
+            mCallbackSelect(this, action.Value, selectObject != null ? selectObject : selectNumber);
         }
     }
 }
