@@ -158,6 +158,16 @@ namespace FallenTitan.Tests.Game
             Assert.Contains("GM_Hole {\"GMID\":7101,\"HoleID\":[1],\"is_useGold\":0}", GameSession.WaitFor(mark, "GM_JEWEL_HOLE_RETURN"));
             ShowsSoon("prompt  \"Gemstone OpenHole success\"");
 
+            // The server asks the cost of the third hole first (too few seal stones: 30 gold); ok asks again with gold.
+            GameSession.Server.Send("GM_NOTIFY_CHANGE_LONG64 GM_CommonLONG64ChangeNotify {\"property\":15,\"value\":100}");
+            GameSession.Server.Send("GM_JEWEL_HOLE_RETURN GM_HoleReturn {\"Result\":0,\"GMID\":7101,\"HoleID\":[2],\"needGold\":30,\"needObject\":2,\"holertype\":240001,\"is_useGold\":0}");
+            ShowsSoon("Label text  \"gemstone_tip_openhole Seal Stone x2");
+            mark = GameSession.Mark;
+            shown = GameSession.Do("click Image Button ok");
+            Assert.Contains("GM_Hole {\"GMID\":7101,\"HoleID\":[2],\"is_useGold\":1}", GameSession.WaitFor(mark, "GM_JEWEL_HOLE_RETURN"));
+            Assert.DoesNotContain("Dialog_GemstoneTip", shown);
+            GameSession.Server.Send("GM_NOTIFY_CHANGE_LONG64 GM_CommonLONG64ChangeNotify {\"property\":15,\"value\":0}");
+
             // Its first hole is open: the bag's gems to choose from, the garnet inlaid.
             shown = GameSession.Do("click equip1/gemstone0", "wait 0.5");
             string garnet = RowOf(shown, "LabelName", "Garnet");
@@ -406,6 +416,14 @@ namespace FallenTitan.Tests.Game
             shown = GameSession.Do("click equip2/gemstone1");
             Assert.Contains("prompt  \"Gemstone NullHole open\"", shown);
             Assert.DoesNotContain("GM_JEWEL", GameSession.Since(mark));
+
+            // The server's cost of a hole, refused: cancel closes the dialog and asks nothing.
+            GameSession.Server.Send("GM_JEWEL_HOLE_RETURN GM_HoleReturn {\"Result\":0,\"GMID\":7101,\"HoleID\":[2],\"needGold\":30,\"needObject\":2,\"holertype\":240001,\"is_useGold\":0}");
+            ShowsSoon("gemstone_tip_gold 30");
+            mark = GameSession.Mark;
+            shown = GameSession.Do("click Image Button cancel", "wait 0.5");
+            Assert.DoesNotContain("Dialog_GemstoneTip", shown);
+            Assert.DoesNotContain("GM_JEWEL_HOLE_REQUEST", GameSession.Since(mark));
 
             Close("window/Button_close", "ui_scene_gemstone");
         }

@@ -144,6 +144,15 @@ namespace FallenTitan.Tests.Game
             Assert.Contains("Table/Item_0/Label  \"bless color 3Attack Blessing\"", shown);
             Assert.DoesNotContain("Table/Item_2/Label", shown);
 
+            // Summoning with no score or money: the no-money dialog. Charging is switched off (its prompt); earning leads
+            // to the achievements and closes the dialog.
+            shown = GameSession.Do("click ButtonZhaoHuan", "click kind_1/Btn_Go");
+            Assert.Contains("prompt  \"no recharge\"", shown);
+            shown = GameSession.Do("click kind_2/Btn_Go", "wait 1");
+            Assert.Contains("ui_scene_achievement_ui/Camera/Panel/Anchor/Button_close", shown);
+            Assert.DoesNotContain("Dialog_NoMoney", shown);
+            GameSession.Do("click ui_scene_achievement_ui/Camera/Panel/Anchor/Button_close");
+
             shown = GameSession.Do("click ui_ShengHen_ui/Camera/PanelBackground/ButtonClose");
             Assert.DoesNotContain("ui_ShengHen_ui", shown);
         }
