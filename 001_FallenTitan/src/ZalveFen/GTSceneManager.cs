@@ -144,11 +144,13 @@ namespace ZalveFen
         }
 
         /// <summary>
-        /// The scene's object is made from its class; its listener is made before its Start runs.
+        /// The scene's object is made from its class, under the game's root FTSceneManager (where
+        /// ClickOtherRole and FTJumpPoint look it up); its listener is made before its Start runs.
         /// </summary>
         private GTScene CreateScene(Type type, object intent, GTListenAbstract.ListenerType listener_type, GTListenAbstract.SceneType scene_type)
         {
             GameObject obj = new GameObject(type.Name);
+            obj.transform.parent = FallenTitan.FTSceneManager.GetManager().transform;
             GTScene scene = obj.AddComponent(type) as GTScene;
             if (scene == null)
             {
