@@ -107,13 +107,16 @@ namespace FallenTitan.Tests.Game
             Assert.Equal("Second", second.name);
             Assert.IsType<RemotePlayer>(second);
             Assert.True(Flat(second.pos, new Vector3(-42f, 0f, -26f)) < 0.1f, "at " + second.pos);
-            // A mage (profession 1, text/roleCfg/mage.xml) whose tap shows its buttons.
+            // A mage (profession 1, text/roleCfg/mage.xml) whose tap shows its buttons, once its name tag shows (TopShowManager.update).
+            Assert.True(TestSetup.RunUntil(() => GameObject.Find("TopUi_CT_Player_5002") != null, 5), "no name tag");
             Assert.StartsWith("tapped", Commands.Run("tap player 5002"));
             Assert.Contains("TopUi_CT_Player_5002/Button_Trade", GameSession.Do("wait 0.5"));
 
             GameSession.Server.Send("GM_NOTIFY_ROLE_LEAVESIGHT GM_RoleLeave {\"leaveInfo\":[{\"roleID\":5002,\"playerType\":0}]}");
             Assert.True(TestSetup.RunUntil(() => Commands.Find("player 5002") == null, 5), "the second player did not leave");
             Assert.Null(FTCharacterManager.GetManager().getCharacter(key));
+            // Its name tag goes with it (TopShowManager.onRoleDestory), and its button too.
+            Assert.DoesNotContain("TopUi_CT_Player_5002", GameSession.Do("wait 0.5"));
             Assert.True(TestSetup.RunUntil(() => !FTPlayerLocal.Instance().isAutoFinding, 5));
             WalkTo(Start);
         }

@@ -186,6 +186,7 @@ namespace FallenTitan.Tests.Game
             // The tap reaches the ground behind him too, and the player walks toward him: where he stood is noted.
             Vector2 stood = FTCharacterManager.GetManager().PosWorldToServer(FTPlayerLocal.Instance().pos);
             int mark = GameSession.Mark;
+            Assert.True(TestSetup.RunUntil(() => GameObject.Find("TopUi_CT_Player_5102") != null, 5), "no name tag over Bob");
             Assert.StartsWith("tapped", Commands.Run("tap player 5102"));
             GameSession.Do("click Button_Trade");
             string screen = Sent(mark, "GM_QUERY_OTHERPLAYER (13555) player 0 server 0 GM_QueryOtherPlayer {\"targetid\":5102}");
