@@ -523,7 +523,8 @@ namespace UnityEngine
                 Type add = PlaceholderTypeFor(type);
                 if (add != null)
                 {
-                    found = AddComponent(add);
+                    // A model's renderer stands on its mesh's own node under the root, never on the root.
+                    found = (typeof(Renderer).IsAssignableFrom(add) ? Placeholders.MakeChild(m_transform, add.Name).gameObject : this).AddComponent(add);
                 }
             }
             return found;

@@ -202,6 +202,8 @@ namespace FallenTitan.Tests.Game
         {
             string shown = OpenFromHall(SYSTEM_UNLOCK_LIST.NPG_SKILL);
             Assert.Contains("MainSkillParent/skill100101/skillname  \"Cleave\"", shown);
+            // The window's role model is a copy of the player's body, which the city's mesh combine keeps.
+            Assert.True(FTPlayerLocal.Instance().bodyObj != null && Commands.Find("UiRole").GetComponent<Character>().bodyObj != null);
 
             // Cleave's passives: Sharp edge learnt (no learn button), Heavy hand to learn (1 point), Double edge (level 5).
             shown = GameSession.Do("click skill100101/skillicon");
