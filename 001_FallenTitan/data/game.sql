@@ -378,6 +378,9 @@ INSERT INTO type_object (id, name, usedlevel, actobject, kind, subkind, color, w
 INSERT INTO type_object (id, name, usedlevel, actobject, kind, subkind, color, weight, stacklimit, baglimit, picktype, gettype, buygold, objecticon, sellgold, candecompose, describe, useremark, reserve1, reserve2, validtime) VALUES
  (31903, 'Iron Sword', 5, 0, 10, 0, 3, 0, 1, 0, 0, 0, 100, 'sword.png', 50, 1, 'A plain sword.', '', 0, 0, '0'),
  (31904, 'Leather Armour', 5, 0, 10, 1, 2, 0, 1, 0, 0, 0, 80, 'armour.png', 40, 1, 'Light armour.', '', 0, 0, '0');
+-- ... their place, durability and base attributes (the detail window's, Smithy_LocalTable.GetEquipProp).
+INSERT INTO type_equip (id, profession, equipplace, equiptype, equipvariety, equipgrade, maxdurability, phyattack, phydefense) VALUES
+ (31903, 0, 0, 1, 1, 1, 100, 25, 0), (31904, -1, 1, 2, 1, 1, 80, 0, 12);
 -- The guild's next-level experience (donation), its two skills and what each level gives.
 INSERT INTO type_gang (ganglevel, exp) VALUES (2, 1000), (3, 3000);
 INSERT INTO type_gangskill (skill_name, skill_icon, skill_id) VALUES ('Might', 'might.png', 1), ('Guard', 'guard.png', 2);
