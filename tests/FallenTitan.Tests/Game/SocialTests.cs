@@ -194,6 +194,10 @@ namespace FallenTitan.Tests.Game
             Transform panel = GameObject.Find("ui_scene_view_profile_view_playerinfo_ui").transform.Find("Camera/Anchor/Panel outfit/Panel");
             Assert.Equal(31903, panel.Find("Image Button 0").GetComponent<ItemGoodsInfo>().GetGoodsInfo().typeid);
             Assert.Equal(31904, panel.Find("Image Button 1").GetComponent<ItemGoodsInfo>().GetGoodsInfo().typeid);
+            // The sword's details: its attribute (type_equip).
+            screen = GameSession.Do("click Image Button 0", "wait 1");
+            Assert.Contains("control/third/enPhyattack  \"phyattack +25\"", screen);
+            GameSession.Do("click Panel out_details/Button close");
 
             screen = GameSession.Do("click Btn_attribute");
             Assert.Contains("Panel property/Panel/first/name  \"Bob\"", screen);
