@@ -326,6 +326,8 @@ namespace FallenTitan.Tests.Game
             Do("click Image Button ok");
             log = GameSession.WaitFor(mark, "SM_GS_SEND_NPC_BUY_RETURN_TO_CLIENT");
             Assert.Contains("GM_NpcShop_BuyObjectPack {\"typeid\":4000003,\"objectnum\":2,\"flag\":1,\"subkind\":3,\"npcid\":1105012}", log);
+            // The bag beside the shop shows the goods in the grid that the server's change names (consumables grid 21).
+            Assert.True(TestSetup.RunUntil(() => Do().Contains("SampleScrollPanel 1/dragobject 5/Label  \"2\""), 5), Do());
 
             // Another tab, then the buy-back tab: the sold items, bought back by their gm id at once.
             screen = Do("click tag32");
@@ -381,8 +383,10 @@ namespace FallenTitan.Tests.Game
             log = GameSession.WaitFor(mark, "SM_GS_SEND_NPC_SELL_RETURN_TO_CLIENT");
             Assert.Contains("GM_NpcShop_SellObjectPack {\"packid\":10,\"typeid\":210001,\"grid\":0,\"objectnum\":1,\"subkind\":0,\"npcid\":1105012}", log);
             Assert.True(TestSetup.RunUntil(() => Do().Contains("prompt  \"npc_shop_sell_tips 1[Iron Sword]1npc_shop_currentnum 0,npc_shop_sell_tips 250npc_shop_current 0\""), 5));
-            // The item dropped on the shop is sold too.
+            // The item dropped on the shop is sold too; dropped on the bag's own tidy button, it is not.
             mark = GameSession.Mark;
+            Do("drag Panel bag_goods/Panel/ScrollViewControl/ScrollPanelParent/SampleScrollPanel 0/dragobject 0 Panel bag_goods/Button tidy");
+            Assert.DoesNotContain("GM_NpcShop_SellObjectPack", GameSession.Since(mark));
             Do("drag Panel bag_goods/Panel/ScrollViewControl/ScrollPanelParent/SampleScrollPanel 0/dragobject 0 ui_scene_NPC_Shop_ui/Camera/Anchor/background/bg_kuang");
             Assert.Matches("GM_NpcShop_SellObjectPack \\{.*\"npcid\":1105012\\}", GameSession.WaitFor(mark, "SM_GS_SEND_NPC_SELL_RETURN_TO_CLIENT"));
 
