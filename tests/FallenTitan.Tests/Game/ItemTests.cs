@@ -102,6 +102,8 @@ namespace FallenTitan.Tests.Game
             string screen = GameSession.Do("wait 0.5");
             Assert.Contains(Page0 + "dragobject 0/Label  \"5\"", screen);
             Assert.Contains(Page0 + "dragobject 1/Label  \"20\"", screen);
+            // The tidy keeps the goods that it does not move: the rubies of grid 11 (the gem furnace's).
+            Assert.Contains(Page0 + "dragobject 11/Label  \"2\"", screen);
 
             // The locked row's banner: the first row beyond 24 grids costs 10 (type_openpackage row 1).
             screen = GameSession.Do("click Checkbox outfit", "click SampleScrollPanel 1/grid(Clone)_2_0");
@@ -236,7 +238,8 @@ namespace FallenTitan.Tests.Game
             Assert.Contains("GM_RealUse {\"typeID\":230006,\"count\":1}", GameSession.WaitFor(mark, "GM_REAL_USE_SILVER_RETURN"));
             Assert.Contains("[FFFFFF]Silver Pouch", GameSession.Do("wait 0.5"));
 
-            // The gem furnace (the bag closes): one ruby in a slot is refused, two are merged.
+            // The gem furnace after a tidy (the README's order; the bag closes): one ruby in a slot is refused, two are merged.
+            GameSession.Do("click Button tidy", "wait 0.5");
             mark = GameSession.Mark;
             UseAndAnswer(5, 10032, 9306, 230004);
             Assert.True(TestSetup.RunUntil(() => Open("ui_scene_goods_use_gem_gem"), 5));
