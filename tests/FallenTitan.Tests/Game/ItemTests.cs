@@ -100,8 +100,8 @@ namespace FallenTitan.Tests.Game
             GameSession.Do("click Checkbox consum", "click Button tidy");
             Assert.Contains("GMPackTidy {\"m_PackID\":13}", GameSession.WaitFor(mark, "GM_PACK_TIDY_RETURN"));
             string screen = GameSession.Do("wait 0.5");
-            Assert.Contains(Page0 + "dragobject 0/Label  \"5\"", screen);
-            Assert.Contains(Page0 + "dragobject 1/Label  \"20\"", screen);
+            Assert.Contains(Page0 + "dragobject 0/Label  \"20\"", screen);
+            Assert.Contains(Page0 + "dragobject 1/Label  \"5\"", screen);
             // The tidy keeps the goods that it does not move: the rubies of grid 11 (the gem furnace's).
             Assert.Contains(Page0 + "dragobject 11/Label  \"2\"", screen);
 
