@@ -404,6 +404,7 @@ public class Information_Source_ViewUpdate : MonoBehaviour
             add_trade_info.result = 0;
 
             model.notifyfunction("SendRequestTradeResultMsg", add_trade_info);
+            (ModelManager.GetModelManager().GetModelByName(Model_Type.Model_Trade) as TradeModel).OtherPlayerID = id;
             // Despite its name, this only removes the local trade entry. The refuse path calls it
             // too.
             AcceptWithOtherplayerTrade(id);

@@ -31,8 +31,8 @@ public class TradeModel : BaseModel
     #endregion
 
     /// <summary>
-    /// Filled by an incoming trade request and read by the request reply and the commit message, so
-    /// a reply goes to the last player who asked.
+    /// Filled by an incoming trade request (the inbox's accept hands on its player) or the profile's trade
+    /// button, and read by the request reply and the commit message, so the commit names the partner.
     /// </summary>
     private int m_other_player_id = 0;
     /// <summary>

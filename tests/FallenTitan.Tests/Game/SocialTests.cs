@@ -226,6 +226,14 @@ namespace FallenTitan.Tests.Game
         [Fact]
         public void TradeAcceptedInTheInboxLockedAndCommitted()
         {
+            // The player first asks Dave from his profile (the friends' nearby list): the trade model holds Dave
+            // until Bob's request is accepted in the inbox.
+            int asked = GameSession.Mark;
+            Open(SYSTEM_UNLOCK_LIST.NPG_FRIEND);
+            GameSession.Do("click nearfriend", "wait 0.5", "click item5104", "click button_check", "wait 1", "click Btn_attribute", "click Btn_trade");
+            Sent(asked, "GM_REQUEST_TRADE (13100) player 0 server 0 GM_RequestTrade {\"peerid\":5104");
+            GameSession.Do("click Btn_Exit", "wait 0.5", "click button_exit");
+
             GameSession.Server.Send("GM_REQUEST_TRADE GM_RequestTrade {\"peerid\":5102,\"peername\":\"Bob\"}");
             Frames.Run(0.5f);
             int mark = GameSession.Mark;
@@ -252,7 +260,7 @@ namespace FallenTitan.Tests.Game
             Assert.Contains("\"operate invalid because lock trade\"", screen);
 
             GameSession.Do("click Button_Trade");
-            screen = Sent(mark, "GM_TRADE_COMMIT (13105) player 0 server 0 GM_TradeMessage {\"tradeid\":7501");
+            screen = Sent(mark, "GM_TRADE_COMMIT (13105) player 0 server 0 GM_TradeMessage {\"tradeid\":7501,\"peerid\":5102}");
             Assert.Contains("\"trade finished\"", screen);
             Assert.DoesNotContain("ui_scene_trade_ui", screen);
 
