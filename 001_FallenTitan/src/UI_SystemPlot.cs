@@ -704,8 +704,8 @@ public class UI_SystemPlot : MonoBehaviour
 
     /// <summary>
     /// Shortens text to about `length` display bytes, counting non-ASCII characters as 2 and others
-    /// as 1, then adds "..." at the end. Spaces are skipped. Text at or under the limit is returned
-    /// unchanged.
+    /// as 1, then adds "..." at the end. Spaces are not counted; leading ones are dropped. Text at or
+    /// under the limit is returned unchanged.
     /// </summary>
     string StrBytesMore(string content, int length)
     {
@@ -757,15 +757,15 @@ public class UI_SystemPlot : MonoBehaviour
                 }
             }
 
-            // Leading spaces are dropped from the start by taking the substring from offset
-            // `blanks`.
+            // The text walked (its spaces and the num3 characters counted) is kept, with only
+            // its leading spaces dropped.
             if (blanks + num3 > content.Length)
             {
-                content = "...".Insert(0,content.Substring(blanks));
+                content = "...".Insert(0,content.TrimStart(' '));
             }
             else
             {
-                content = "...".Insert(0, content.Substring(blanks, num3));
+                content = "...".Insert(0, content.Substring(0, blanks + num3).TrimStart(' '));
             }
 
         }

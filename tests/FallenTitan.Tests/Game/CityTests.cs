@@ -201,6 +201,8 @@ namespace FallenTitan.Tests.Game
             Assert.Contains("GM_ADD_BOOKMARK_REQUEST (13804) player 0 server 0 GM_BookmarkAdd {\"pagenum\":1}", GameSession.WaitFor(mark, "GM_ADD_BOOKMARK_RETURN"));
             shown = GameSession.Do("wait 0.5");
             Assert.Contains("mark/Panel/offset/1/page/Label1  \"w1hich page\"", shown);
+            // The preview keeps the page's first letter: page 1 reads "The city stood ...".
+            Assert.Contains("mark/Panel/offset/1/page/Label2  \"The cit...\"", shown);
             Assert.Contains("prompt  \"add book mark success\"", shown);
 
             // The page turns; page 2 is bookmarked already, so the mark is refused and nothing is sent.
