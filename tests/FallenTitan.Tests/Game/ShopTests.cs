@@ -54,6 +54,18 @@ namespace FallenTitan.Tests.Game
             return Commands.Find(path) != null;
         }
 
+        // The equipment page's first grid, where the login's bags hold the Iron Sword that the NPC shop's rule sells.
+        const string Sword = "Panel bag_goods/Panel/ScrollViewControl/ScrollPanelParent/SampleScrollPanel 0/dragobject 0";
+
+        // The bags of the login (items.rules), as the server sends them again.
+        static void LoginBags()
+        {
+            string rules = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "ServerFiles", "rules", "items.rules"));
+            string bags = rules.Split('\n').First(l => l.StartsWith("on GM_PACK_REQUEST "));
+            GameSession.Server.Send(bags.Substring(bags.IndexOf(" reply ") + 7));
+            Do("wait 0.5");
+        }
+
         [Fact]
         public void AuctionHouse_ListsTheLotsOfAKind_RefusesTooLittleMoney_AndBuysALot()
         {
@@ -307,6 +319,7 @@ namespace FallenTitan.Tests.Game
         public void NpcShop_ListsTheGoodsByTab_BuysTheChosenCount_AndBuysBackASoldItem()
         {
             // The grocer's dialog: its store button opens the bag and the grocer's shop (type_npcshop: shop type 1).
+            LoginBags();
             int mark = GameSession.Mark;
             Do("tap 1105012");
             Assert.True(TestSetup.RunUntil(() => Shown("Panel-Store-btn/btn-weapon"), 5), "no dialog");
@@ -342,21 +355,27 @@ namespace FallenTitan.Tests.Game
             log = GameSession.WaitFor(mark, "SM_GS_SEND_NPC_BUY_RETURN_TO_CLIENT");
             Assert.Contains("GM_NpcShop_BuyObjectPack {\"typeid\":8102,\"objectnum\":1,\"flag\":0", log);
 
+            // After these bag changes a sale from the equipment page takes the sold sword out, and the bag stays there.
+            Do("click Checkbox outfit");
+            mark = GameSession.Mark;
+            Do("click " + Sword, "click button_row/Button sale");
+            Assert.Contains("GM_NpcShop_SellObjectPack {\"packid\":10,\"typeid\":210001,\"grid\":0", GameSession.WaitFor(mark, "SM_GS_SEND_NPC_SELL_RETURN_TO_CLIENT"));
+            Assert.True(TestSetup.RunUntil(() => !Shown(Sword) && Shown("SampleScrollPanel 0/dragobject 1/Label score"), 5), Do());
+
             Do("click button_return");
             Assert.False(Shown("ui_scene_NPC_Shop_ui"));
             // The bag that the store button opened under the shop (its close button is the bag window's own).
             ZalveFen.GTWindowManager.closeWindow(GameObject.Find("ui_scene_role_info_BAG"));
             Do("wait 0.5");
             Assert.False(Shown("ui_scene_role_info_BAG"));
+            LoginBags();
         }
 
         [Fact]
         public void BagSale_QuickSellsTheTickedEquipment_AndSellsAnItemFromItsPopup()
         {
             // The bags of the login (items.rules), so that the equipment page holds what the quote lists.
-            string rules = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "ServerFiles", "rules", "items.rules"));
-            string bags = rules.Split('\n').First(l => l.StartsWith("on GM_PACK_REQUEST "));
-            GameSession.Server.Send(bags.Substring(bags.IndexOf(" reply ") + 7));
+            LoginBags();
             Do("click right_menu_4");
             Assert.True(TestSetup.RunUntil(() => Shown("ui_scene_role_info_BAG"), 5), "no bag");
 
@@ -377,21 +396,29 @@ namespace FallenTitan.Tests.Game
             Assert.Contains("GM_NpcShop_QuickSellPack {\"state\":2,\"npcid\":0,\"list\":[{\"gmid\":9002,\"num\":1}]}", log);
             Assert.True(TestSetup.RunUntil(() => !Shown("Panel fastsale/Panel button/Label"), 5), "the quote is still shown");
 
-            // With the shop open a bag item's popup sells it: the Iron Sword of grid 0, and what it brought.
+            // With the shop open a bag item dropped on the bag's own tidy button is not sold.
             mark = GameSession.Mark;
+            Do("drag " + Sword + " Panel bag_goods/Button tidy");
+            Assert.DoesNotContain("GM_NpcShop_SellObjectPack", GameSession.Since(mark));
+            // A bag item's popup sells it: the Iron Sword of grid 0, and what it brought; the sale's bag change takes it out.
             Do("click Panel bag_goods/Panel/ScrollViewControl/ScrollPanelParent/SampleScrollPanel 0/dragobject 0", "click button_row/Button sale");
             log = GameSession.WaitFor(mark, "SM_GS_SEND_NPC_SELL_RETURN_TO_CLIENT");
             Assert.Contains("GM_NpcShop_SellObjectPack {\"packid\":10,\"typeid\":210001,\"grid\":0,\"objectnum\":1,\"subkind\":0,\"npcid\":1105012}", log);
             Assert.True(TestSetup.RunUntil(() => Do().Contains("prompt  \"npc_shop_sell_tips 1[Iron Sword]1npc_shop_currentnum 0,npc_shop_sell_tips 250npc_shop_current 0\""), 5));
-            // The item dropped on the shop is sold too; dropped on the bag's own tidy button, it is not.
+            Assert.True(TestSetup.RunUntil(() => !Shown(Sword), 5), "the sold sword is still in the bag");
+            // The server gives the sword back (the login's bags again, shown on turning the page); dropped on the shop, it is sold too.
+            LoginBags();
+            Do("click Checkbox consum", "click Checkbox outfit");
+            Assert.True(Shown(Sword), "the sword is not back");
             mark = GameSession.Mark;
-            Do("drag Panel bag_goods/Panel/ScrollViewControl/ScrollPanelParent/SampleScrollPanel 0/dragobject 0 Panel bag_goods/Button tidy");
-            Assert.DoesNotContain("GM_NpcShop_SellObjectPack", GameSession.Since(mark));
-            Do("drag Panel bag_goods/Panel/ScrollViewControl/ScrollPanelParent/SampleScrollPanel 0/dragobject 0 ui_scene_NPC_Shop_ui/Camera/Anchor/background/bg_kuang");
+            Do("drag " + Sword + " ui_scene_NPC_Shop_ui/Camera/Anchor/background/bg_kuang");
             Assert.Matches("GM_NpcShop_SellObjectPack \\{.*\"npcid\":1105012\\}", GameSession.WaitFor(mark, "SM_GS_SEND_NPC_SELL_RETURN_TO_CLIENT"));
+            Assert.True(TestSetup.RunUntil(() => !Shown(Sword), 5), "the sword dropped on the shop is still in the bag");
 
             Do("click button_return", "click Panel bag_goods/Button close");
             Assert.True(TestSetup.RunUntil(() => !Shown("ui_scene_NPC_Shop_ui") && !Shown("ui_scene_role_info_BAG"), 5));
+            // The login's bags again, for the jobs that use the sword.
+            LoginBags();
         }
     }
 }
