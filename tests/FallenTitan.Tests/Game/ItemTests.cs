@@ -17,7 +17,8 @@ namespace FallenTitan.Tests.Game
         const string StorePage0 = "Panel storagegoods/ScrollViewControl/ScrollPanelParent/SampleScrollPanel 0/";
         const string Slider = "ui_scene_role_info_select_slider/Camera/Panel/";
 
-        static void ResetBags()
+        // The bags of the login (items.rules), as the server sends them again.
+        internal static void ResetBags()
         {
             string rules = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "ServerFiles", "rules", "items.rules"));
             string line = rules.Split('\n').First(l => l.StartsWith("on GM_PACK_REQUEST "));

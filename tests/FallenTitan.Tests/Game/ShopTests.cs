@@ -57,15 +57,6 @@ namespace FallenTitan.Tests.Game
         // The equipment page's first grid, where the login's bags hold the Iron Sword that the NPC shop's rule sells.
         const string Sword = "Panel bag_goods/Panel/ScrollViewControl/ScrollPanelParent/SampleScrollPanel 0/dragobject 0";
 
-        // The bags of the login (items.rules), as the server sends them again.
-        static void LoginBags()
-        {
-            string rules = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "ServerFiles", "rules", "items.rules"));
-            string bags = rules.Split('\n').First(l => l.StartsWith("on GM_PACK_REQUEST "));
-            GameSession.Server.Send(bags.Substring(bags.IndexOf(" reply ") + 7));
-            Do("wait 0.5");
-        }
-
         [Fact]
         public void AuctionHouse_ListsTheLotsOfAKind_RefusesTooLittleMoney_AndBuysALot()
         {
@@ -319,7 +310,7 @@ namespace FallenTitan.Tests.Game
         public void NpcShop_ListsTheGoodsByTab_BuysTheChosenCount_AndBuysBackASoldItem()
         {
             // The grocer's dialog: its store button opens the bag and the grocer's shop (type_npcshop: shop type 1).
-            LoginBags();
+            ItemTests.ResetBags();
             int mark = GameSession.Mark;
             Do("tap 1105012");
             Assert.True(TestSetup.RunUntil(() => Shown("Panel-Store-btn/btn-weapon"), 5), "no dialog");
@@ -368,14 +359,14 @@ namespace FallenTitan.Tests.Game
             ZalveFen.GTWindowManager.closeWindow(GameObject.Find("ui_scene_role_info_BAG"));
             Do("wait 0.5");
             Assert.False(Shown("ui_scene_role_info_BAG"));
-            LoginBags();
+            ItemTests.ResetBags();
         }
 
         [Fact]
         public void BagSale_QuickSellsTheTickedEquipment_AndSellsAnItemFromItsPopup()
         {
             // The bags of the login (items.rules), so that the equipment page holds what the quote lists.
-            LoginBags();
+            ItemTests.ResetBags();
             Do("click right_menu_4");
             Assert.True(TestSetup.RunUntil(() => Shown("ui_scene_role_info_BAG"), 5), "no bag");
 
@@ -407,7 +398,7 @@ namespace FallenTitan.Tests.Game
             Assert.True(TestSetup.RunUntil(() => Do().Contains("prompt  \"npc_shop_sell_tips 1[Iron Sword]1npc_shop_currentnum 0,npc_shop_sell_tips 250npc_shop_current 0\""), 5));
             Assert.True(TestSetup.RunUntil(() => !Shown(Sword), 5), "the sold sword is still in the bag");
             // The server gives the sword back (the login's bags again, shown on turning the page); dropped on the shop, it is sold too.
-            LoginBags();
+            ItemTests.ResetBags();
             Do("click Checkbox consum", "click Checkbox outfit");
             Assert.True(Shown(Sword), "the sword is not back");
             mark = GameSession.Mark;
@@ -418,7 +409,7 @@ namespace FallenTitan.Tests.Game
             Do("click button_return", "click Panel bag_goods/Button close");
             Assert.True(TestSetup.RunUntil(() => !Shown("ui_scene_NPC_Shop_ui") && !Shown("ui_scene_role_info_BAG"), 5));
             // The login's bags again, for the jobs that use the sword.
-            LoginBags();
+            ItemTests.ResetBags();
         }
     }
 }
