@@ -47,6 +47,8 @@ public class Achievement_Model : BaseModel
 
     void InitNetWorkCommand()
     {
+        if (m_Client != null)
+            m_Client.UnRegisterMessageHandler(COMMANDS, OnRecvMessage);
         m_Client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (m_Client != null)
             m_Client.RegisterMessageHandler(COMMANDS, OnRecvMessage);
@@ -57,6 +59,7 @@ public class Achievement_Model : BaseModel
         // The table must be loaded before the server pack arrives, because updates only touch ids
         // that are already loaded.
         AchievementManager.GetInstance().ReadDatabaseStoreSuccessData();
+        InitNetWorkCommand();
         RequestAchievementALlInfor();
     }
 
