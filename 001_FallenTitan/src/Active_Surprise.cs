@@ -157,7 +157,7 @@ public class Active_Surprise : MonoBehaviour
 
         // Values above 7 are mapped onto the second week, for example 9 becomes day 2.
         GetAwardDay = result.m_Result > 7 ? result.m_Result - 7 : result.m_Result;
-        CurrentGetFinishDay = gettedRewardRealy >= 7 ? gettedRewardRealy - 7 : gettedRewardRealy;
+        CurrentGetFinishDay = result.m_Result > 7 ? gettedRewardRealy - 7 : gettedRewardRealy;
 
         // From 7 claimed days on, the second block of seven objects (indexes 7 to 13) is shown, so
         // result.objects needs 14 entries in that case.
@@ -792,6 +792,10 @@ public class Active_Surprise : MonoBehaviour
         int num = SaveInfo[index - 1].objectNum;
 
         Type_Object clickObj = Local_Type_Object.getInstance().GetObj( goodsId );
+        if( clickObj == null )
+        {
+            return;
+        }
 
         // The pop-up position depends on the item kind (10, 12 or any other).
         if ( clickObj.m_kind == 10 )
