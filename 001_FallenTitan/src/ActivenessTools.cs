@@ -33,7 +33,7 @@ public class ActivenessTools
 	
 	/// <summary>
 	/// Range must be "HH:MM-HH:MM" (digits at 0-1 and 3-4 of each side), compared against server
-	/// time on the current day. An end hour of 00 means midnight of the next day, e.g.
+	/// time on the current day. An end earlier than the begin means the next day, e.g.
 	/// "20:00-00:30" ends at 00:30 tomorrow. Both ends are inclusive.
 	/// </summary>
 	public static bool IsInTime(string range)
@@ -51,9 +51,16 @@ public class ActivenessTools
 		DateTime beginTime = new DateTime(dataTime.Year, dataTime.Month, dataTime.Day, beginHour, beginMinute, 0);
 		DateTime finishTime = new DateTime(dataTime.Year, dataTime.Month, dataTime.Day, finishHour, finishMinute, 0);
 		
-		if (finishHour == 0) 
+		if (finishTime < beginTime) 
 		{
-			finishTime = finishTime.AddDays(1);
+			if (dataTime <= finishTime)
+			{
+				beginTime = beginTime.AddDays(-1);
+			}
+			else
+			{
+				finishTime = finishTime.AddDays(1);
+			}
 		}
 		
 		int begin = dataTime.CompareTo(beginTime);
