@@ -121,11 +121,15 @@ class AiSkill : AiStateBase
             {
                 m_DirCalculater.init(m_Owner);
 
-                Vector3 vec = m_DirCalculater.getDir(m_Owner.ai.target);
-
-                if (vec != Vector3.zero)
+                // Only the target calculators read the target; the nearest-character ones work without it.
+                if (m_Owner.ai.target != null || !(m_DirCalculater is AiSkillToTarget || m_DirCalculater is AiSkillBackTarget))
                 {
-                    m_Owner.dir = vec;
+                    Vector3 vec = m_DirCalculater.getDir(m_Owner.ai.target);
+
+                    if (vec != Vector3.zero)
+                    {
+                        m_Owner.dir = vec;
+                    }
                 }
             }
 
