@@ -58,7 +58,7 @@ class AiStateMachine : StateMachine
 
         // A state inside its cooldown refuses entry and reports false, so the caller has to pick
         // another state.
-        if (state.cd != 0)
+        if (state != null && state.cd != 0)
         {
             float time = Time.time - state.lastBeginTime;
             if (time < state.cd)
