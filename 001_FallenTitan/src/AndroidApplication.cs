@@ -155,7 +155,10 @@ public class AndroidApplication : GameApplicationInformation {
         Helper.Log("AndroidApplication finshLoginWindow");
         Helper.Log("AndroidApplication PlatformLogin  account=" + user);
         if (m_login_interface == null)
+        {
             Helper.Log("m_login_interface == null");
+            return false;
+        }
         m_login_interface.ClickLogin(user, password, platform);
         Helper.Log("GameApplicationInfomation setBtnStartVisiable true");
         LoginNormal lnor = Login as LoginNormal;
