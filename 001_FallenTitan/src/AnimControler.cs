@@ -145,9 +145,12 @@ public class AnimControler
             foreach (XmlNode groupInfo in group.ChildNodes)
             {
                 XmlElement info = groupInfo as XmlElement;
+                if (info == null)
+                {
+                    continue;
+                }
 
-                // Enum.Parse throws when groupType is missing or not an EquipMotionType name, and
-                // a non-element child makes info null here.
+                // Enum.Parse throws when groupType is missing or not an EquipMotionType name.
                 EquipMotionType type = (EquipMotionType)System.Enum.Parse(typeof(EquipMotionType), info.GetAttribute("groupType"));
                 // The first group of a given type wins; duplicates are skipped silently.
                 if (m_MotionMachines.ContainsKey(type))
@@ -272,6 +275,10 @@ public class AnimControler
         foreach (XmlNode node in xml.ChildNodes)
         {
             XmlElement xmlMotion = node as XmlElement;
+            if (xmlMotion == null)
+            {
+                continue;
+            }
             MotionInfo info = new MotionInfo();
             info.name = xmlMotion.GetAttribute("clipName");
             if (outData.ContainsKey(info.name))
