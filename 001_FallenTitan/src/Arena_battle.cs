@@ -148,6 +148,7 @@ class Arena_battle : BattleBase
 			// registered before the first NPC is created.
 			enemy_change(temp_character.details);
         }
+        checkAndStartBattle();
     }
 	
 	 /// <summary>
@@ -170,8 +171,8 @@ class Arena_battle : BattleBase
         {
             return;
         }
-        // Without a loaded main scene, this returns and does not try again by itself. Only
-        // onSceneLoadEnd calls it here.
+        // Without a loaded main scene, this returns and does not try again by itself.
+        // onSceneLoadEnd and onRoleCreate call it here.
         FTSceneMain scene = FTSceneManager.GetManager().getMainScene();
         if (scene == null)
         {
@@ -477,8 +478,7 @@ class ChallengerInfo
         m_sleepresistance = (int)challengeinfo.sleepresistance;
         m_petriresistance = (int)challengeinfo.petriresistance;
         m_sensresistance = (int)challengeinfo.sensresistance;
-        // Slow resistance is copied from the sleepresistance field and not from slowresistance.
-        m_slowresistance = (int)challengeinfo.sleepresistance;
+        m_slowresistance = (int)challengeinfo.slowresistance;
         m_chaosresistance = (int)challengeinfo.chaosresistance;
         m_curseresistance = (int)challengeinfo.curseresistance;
         m_disarmresistance = (int)challengeinfo.disarmresistance;
