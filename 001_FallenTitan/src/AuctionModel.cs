@@ -33,9 +33,8 @@ public class AuctionModel : BaseModel
     void Start()
     {
         base.Start();
-        // The auction button is registered once per Start, while message handlers are
-        // re-registered only here, so after a logout the handlers stay unregistered until Start
-        // runs again.
+        // The auction button is registered once per Start; message handlers are registered here
+        // and again on each login after a logout.
         UIMain.getInstance().registerButtonClick(SYSTEM_UNLOCK_LIST.NPG_AUCTION, OpenAuctionWindow);
 
         RegisterMsg();
@@ -43,12 +42,13 @@ public class AuctionModel : BaseModel
 
     public override void OnPlayerLogin()
     {
-
+        UnRegisterMsg();
+        RegisterMsg();
     }
 
 	public override void OnPlayerLogout()
 	{
-        // Logout drops the handlers, and OnPlayerLogin does not register them again.
+        // Logout drops the handlers, and OnPlayerLogin registers them again.
         UnRegisterMsg();
 	}
 
