@@ -267,7 +267,10 @@ public class AcutionSaleView : MonoBehaviour
             }
 
             count.count++;
-            selectNum = count.count;
+            if (count.gameObject == curSelectedObj)
+            {
+                selectNum = count.count;
+            }
             count.RefreshLabel();
         }
     }
@@ -286,7 +289,10 @@ public class AcutionSaleView : MonoBehaviour
             }
 
             count.count--;
-            selectNum = count.count;
+            if (count.gameObject == curSelectedObj)
+            {
+                selectNum = count.count;
+            }
             count.RefreshLabel();
         }
     }
