@@ -202,9 +202,9 @@ class AudioManager
         if (holder.clip == null) yield break;
 
         AudioSource source = getEffSource();
-        source.clip = holder.clip;
         if (source != null)
         {
+            source.clip = holder.clip;
             if (vol < 1.0f) source.volume = vol;
             else source.volume = 1.0f;
             if (delay != 0)
@@ -233,8 +233,8 @@ class AudioManager
         if (null == holder.clip) yield break;
 
         AudioSource source = getEffSource();
-        source.clip = holder.clip;
         if (null != source) {
+            source.clip = holder.clip;
             if (null != callBack) {
                 callBack(source);
             }
@@ -388,6 +388,7 @@ class AudioManager
         if (holder.clip == null) yield break;
 
         AudioSource source = getEffSource(obj);
+        if (source == null) yield break;
         source.clip = holder.clip;
         source.Play();
     }
