@@ -59,13 +59,7 @@ public class AutoPathfinding
                 if (m_WaiPoint >= m_Path.vectorPath.Count - 1)
                 {
                     //complete
-                    if (m_FindCompleteDel != null && m_FindCompleteDel.Target != null && m_FindCompleteDel.Target.ToString() != "null")
-                    {
-                        m_FindCompleteDel();
-                    }
-                    // stopFindPath clears the delegate, so the callback fires at most once per
-                    // walk.
-                    stopFindPath();
+                    arrive();
                 }
                 else
                 {
@@ -76,17 +70,30 @@ public class AutoPathfinding
             }
             else
             {
-                if (m_FindCompleteDel != null && m_FindCompleteDel.Target != null && m_FindCompleteDel.Target.ToString() != "null")
-                {
-                    m_FindCompleteDel();
-                }
-                stopFindPath();
+                arrive();
             }
         }
         else
         {
             m_Owner.setDirection(dir.normalized);
             m_Owner.move();
+        }
+    }
+
+    // The delegate is cleared first, so the callback fires at most once per walk; the owner stops
+    // after it unless it started another walk.
+    void arrive()
+    {
+        FindCompleteDelegate del = m_FindCompleteDel;
+        clearPath();
+        m_IsFinding = false;
+        if (del != null && del.Target != null && del.Target.ToString() != "null")
+        {
+            del();
+        }
+        if (!m_IsFinding)
+        {
+            m_Owner.stop();
         }
     }
 
