@@ -106,7 +106,7 @@ public class BPMiniUnityInterface : MonoBehaviour
 	{
 		if (mBPMiniUnityInterface == null)
 		{
-			mBPMiniUnityInterface = new BPMiniUnityInterface();
+			mBPMiniUnityInterface = new GameObject("BPMiniUnityInterface").AddComponent<BPMiniUnityInterface>();
 		}
 		return mBPMiniUnityInterface;
 	}
