@@ -172,7 +172,7 @@ public class BagGridPanel : MonoBehaviour
                 OnReleaseDrag();
             }
 
-            m_isDrag = true;
+            m_isDrag = false;
         }
     }
 
@@ -624,7 +624,7 @@ public class BagGridPanel : MonoBehaviour
             m_GirdList[i].Item = item;
             return true;
         }
-        return true;
+        return false;
     }
 
     /// <summary>
