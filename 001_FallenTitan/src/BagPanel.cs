@@ -215,10 +215,11 @@ public class BagGridView : MonoBehaviour
         // Picks the panel of the last page by name, using the same "SampleScrollPanel " + page
         // name that AddScrollPanel gives. With 5 by 4 and 27 items: (27+5)/20 - 1 = 0. When
         // (m_BagCount+LINE_COUNT) is below one page, the index is -1 and Find returns null.
-        BagGridPanel lastscrollpanel = gameObject.transform.Find("ScrollPanelParent/SampleScrollPanel " + ((m_BagCount+LINE_COUNT) / (LINE_COUNT*ROW_COUNT)-1)).GetComponent<BagGridPanel>();
+        Transform lastpage = gameObject.transform.Find("ScrollPanelParent/SampleScrollPanel " + ((m_BagCount+LINE_COUNT) / (LINE_COUNT*ROW_COUNT)-1));
+        BagGridPanel lastscrollpanel = lastpage != null ? lastpage.GetComponent<BagGridPanel>() : null;
 		// Furthest the parent may move up: the last page's depth plus 97 units for each filled row
 		// on that page.
-		float MaxOffset = -lastscrollpanel.transform.localPosition.y + 97  * LastLineItem;
+		float MaxOffset = lastscrollpanel != null ? -lastscrollpanel.transform.localPosition.y + 97  * LastLineItem : 0.0f;
         // Stops the glide once speed has dropped to 1.4 times the deceleration or less, or once
         // the parent has left the range 0..MaxOffset. It then snaps back into that range.
         if (speed_stop == 1.4*accr_speed || speed_stop < 1.4 * accr_speed || (m_ParentScrollPanel.transform.localPosition.y < 0.0f || m_ParentScrollPanel.transform.localPosition.y > MaxOffset))
@@ -291,11 +292,12 @@ public class BagGridView : MonoBehaviour
         {
             // Move to the correct scroll panel.
             int PageMaxItem = LINE_COUNT * ROW_COUNT;
-            BagGridPanel lastscrollpanel = gameObject.transform.Find("ScrollPanelParent/SampleScrollPanel " + ((m_BagCount + LINE_COUNT) / (LINE_COUNT * ROW_COUNT) - 1)).GetComponent<BagGridPanel>();
+            Transform lastpage = gameObject.transform.Find("ScrollPanelParent/SampleScrollPanel " + ((m_BagCount + LINE_COUNT) / (LINE_COUNT * ROW_COUNT) - 1));
+            BagGridPanel lastscrollpanel = lastpage != null ? lastpage.GetComponent<BagGridPanel>() : null;
             // This divides by LINE_COUNT, while MovePanelSlowly and changePageCount divide by
             // ROW_COUNT. The two agree only when both counts are equal.
             int LastLineItem = (m_BagCount + LINE_COUNT) % (LINE_COUNT * ROW_COUNT) / LINE_COUNT;
-            MaxOffset = -lastscrollpanel.transform.localPosition.y + (97 + 0)  * LastLineItem;
+            MaxOffset = lastscrollpanel != null ? -lastscrollpanel.transform.localPosition.y + (97 + 0)  * LastLineItem : 0.0f;
             if (parent_control.transform.localPosition.y > MaxOffset)
             {
                 m_ParentScrollPanel.transform.localPosition = new Vector3(0, MaxOffset, 0);
@@ -460,10 +462,11 @@ public class BagGridView : MonoBehaviour
         // Works out the total scroll length once the pages are rebuilt. It uses the same last-page
         // lookup as MovePanelSlowly, so m_BagCount must be set before this runs.
         int PageMaxItem = LINE_COUNT * ROW_COUNT;
-        BagGridPanel lastscrollpanel = gameObject.transform.Find("ScrollPanelParent/SampleScrollPanel " + ((m_BagCount + LINE_COUNT) / (LINE_COUNT * ROW_COUNT) - 1)).GetComponent<BagGridPanel>();
+        Transform lastpage = gameObject.transform.Find("ScrollPanelParent/SampleScrollPanel " + ((m_BagCount + LINE_COUNT) / (LINE_COUNT * ROW_COUNT) - 1));
+        BagGridPanel lastscrollpanel = lastpage != null ? lastpage.GetComponent<BagGridPanel>() : null;
         int LastLineItem = (m_BagCount + LINE_COUNT) % (LINE_COUNT * ROW_COUNT) / ROW_COUNT;
         // Total length is the last page's depth, plus one page, plus 97 for each filled row.
-        offset = -lastscrollpanel.transform.localPosition.y + m_InstanceView.Size.x + 97 * LastLineItem;
+        offset = lastscrollpanel != null ? -lastscrollpanel.transform.localPosition.y + m_InstanceView.Size.x + 97 * LastLineItem : m_InstanceView.Size.x;
         if (verticalScrollBar != null)
         {
             // The bar size is the share of the total that one page shows.
@@ -1039,8 +1042,9 @@ class Bag
         {
             equipplace = localitem.getByColumnName("equipplace", 0);
         }
-        // This runs even when localitem is null.
-        localitem.close();
+        // This runs only when localitem is not null.
+        if (localitem != null)
+            localitem.close();
         return equipplace;
     }
 
