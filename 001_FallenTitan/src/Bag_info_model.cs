@@ -241,7 +241,7 @@ class bag_info_model : BaseModel
     /// <summary>
     /// 如果包裹模块被销毁的话，解除对消息处理的注册
     /// </summary>
-    private void OnDestory()
+    private void OnDestroy()
     {
         FTGameClient gameClient = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (null != gameClient)
@@ -1011,8 +1011,8 @@ class bag_info_model : BaseModel
         for (int i = 0; i < packobjectlist.m_Grids.Count; i++)
         {
             string index = JudgeStringLength(i.ToString());
-            bage += index;
-            bag.addObject(packobjectlist.m_Grids[i], bage);
+            string gridkey = bage + index;
+            bag.addObject(packobjectlist.m_Grids[i], gridkey);
         }
 
         if (packobjectlist.m_PackID == (int)BagType.BT_Storage)
