@@ -344,8 +344,8 @@ public class Boss_FBStrat : MonoBehaviour {
 			return;
 		}
 		
-		// Deselects the old tier button before selecting the new one; DiffIndex is updated last so
-		// the old index is still known.
+		// Deselects the old tier button before selecting the new one; DiffIndex is updated afterwards
+		// so the old index is still known.
 		if(index != DiffIndex)
 		{
 			ChangeSelect(DiffIndex,false);
@@ -355,6 +355,24 @@ public class Boss_FBStrat : MonoBehaviour {
 		
 		
 		DiffIndex = index;
+		
+		ChangePanelAllInfo();
+		
+		if(Item != null)
+		{
+			for(int i = Item.parent.childCount - 1;i >= 0;i--)
+			{
+				Transform child = Item.parent.GetChild(i);
+				if(child != Item && child.name.StartsWith("Item"))
+				{
+					Destroy(child.gameObject);
+				}
+			}
+		}
+		GMRankingsList.Clear();
+		CurrentPage = 0;
+		StartPage = 0;
+		LoadBossFBInfo();
 	}
 	
 	void ChangePanelAllInfo()
@@ -396,7 +414,7 @@ public class Boss_FBStrat : MonoBehaviour {
 			if(CurrentPage < MaxCount)
 			{
 				IsStartLoad = true;
-				StartPage = CurrentPage + EndPageCount + 1;
+				StartPage = CurrentPage;
 				LoadBossFBInfo();
 			}
 		}
