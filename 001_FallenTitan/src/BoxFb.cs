@@ -44,6 +44,7 @@ public class BoxFb : BattleBase
     }
     protected override void destory()
     {
+        FTPlayerLocal.Instance().removeDamageAdditionalFunc(DamageRelocate);
         base.destory();
     }
     public override void onLoadUI(UnityEngine.GameObject obj)
@@ -54,7 +55,7 @@ public class BoxFb : BattleBase
         UnityEngine.GameObject lefttop = obj.transform.Find("Camera/Panel/fight/topLeft").gameObject;
         lefttop.SetActive(false);
         
-        // The damage hook and bag notice are added on each UI load and are not removed in destory.
+        // The damage hook and bag notice are added on each UI load; destory removes the hook.
         FTPlayerLocal.Instance().addDamageAdditionalFunc(DamageRelocate);
         bag_info_model.RegisterNotifyBoxfbmdal(ProcessAddGoodsinBoxfb);
         m_goodslist = new Dictionary<int, simple_goods>();
