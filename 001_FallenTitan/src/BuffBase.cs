@@ -38,7 +38,7 @@ public class BuffBase
             m_BuffType = item.getByColumnName("type", 0);
             m_BuffRank = item.getByColumnName("rank", 0);
             m_AvailableType = item.getByColumnName("available_type", 0);
-            // A keepTime of 0 asks for the table value, but it is overwritten after the loop.
+            // A keepTime of 0 asks for the table value.
             if (keepTime == 0)
             {
                 m_KeepTime = item.getByColumnName("keep_time", 0);
@@ -106,8 +106,11 @@ public class BuffBase
                 }
             }
         }
-		// Always the caller's value, so the table keep_time read above does not survive.
-		m_KeepTime = keepTime;
+		// The caller's value, unless it is 0 and the table keep_time read above applies.
+		if (keepTime != 0)
+		{
+			m_KeepTime = keepTime;
+		}
 		m_CurrentTime = 0;
 	}
 
