@@ -102,6 +102,11 @@ public class BuffCollect : MonoBehaviour {
 	private void starReady(BuffBase buff)
 	{
 		BuffBase bestBuff = null;
+		BuffBase parked;
+		if(m_ReadyBuffs.TryGetValue(buff.m_Id, out parked) && parked == buff)
+		{
+			return;
+		}
 		foreach(BuffBase b in m_ReadyBuffs.Values)
 		{
 			if(buff.m_BuffType != b.m_BuffType)
@@ -159,11 +164,11 @@ public class BuffCollect : MonoBehaviour {
 			}
 			if(buff.m_AvailableType == BuffData.AvailableType.BAT_Ready && b.m_AvailableType == BuffData.AvailableType.BAT_Ready)
 			{
-				// Ready: the loser is parked in m_ReadyBuffs rather than discarded. Add throws if
-				// that id is already parked.
+				// Ready: the loser is parked in m_ReadyBuffs rather than discarded. A later buff with
+				// an already parked id takes its place.
 				if(buff.m_BuffRank < b.m_BuffRank)
 				{
-					m_ReadyBuffs.Add(buff.m_Id, buff);
+					m_ReadyBuffs[buff.m_Id] = buff;
 					
 					return false;
 				}
