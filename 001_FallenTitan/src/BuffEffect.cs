@@ -35,6 +35,7 @@ class BuffEffect {
 		m_EffId = id;
 		m_Owner = owner;
 		m_BuffId = buffId;
+		m_ControlOnly = controlOnly;
 		
 		parseParam(data);
 	}
