@@ -94,6 +94,7 @@ class BuffShow {
 			else
 			{
 				initKeepEffect(m_KeepEff, info.scale, info.showType, m_Owner);
+				m_Rotation = m_KeepEff.transform.rotation;
 			}
 		}
 	}
@@ -140,6 +141,7 @@ class BuffShow {
 		if(eff == null)
 		{
 			Helper.LogError("load buff eff error!");
+			return ;
 		}
 		ShowInfo info = null;
 		if(!s_ShowInfo.TryGetValue(m_ShowId, out info))
