@@ -179,9 +179,9 @@ public class Buffs_Listen:MonoBehaviour
 		btn.gameObject.SetActive (true);
 		btn.EnableAnim (false);
 		btn.enabled = true;
-		// Names are "buff_1", "buff_2" … from the list index; btn_name keeps this name for later
+		// Names are "buff_1", "buff_2" … in order of creation; btn_name keeps this name for later
 		// lookup and removal.
-		btn.name = "buff_" + (index + 1);
+		btn.name = "buff_" + (now_buffNum + 1);
 		btn.transform.parent = m_parent_obj.transform;
 		btn.transform.localScale = m_template_obj.transform.localScale;
 		btn.transform.position = m_template_obj.transform.position;
