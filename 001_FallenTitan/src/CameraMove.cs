@@ -114,8 +114,8 @@ class CameraMove : MonoBehaviour {
         // Needs at least 2 keyframes; the end time adds the last step once more, e.g. times 0,1,3
         // give 3*2-1 = 5.
         m_FullTime = data[data.Count - 1].time * 2 - data[data.Count - 2].time;
-        // Starting at index 1 means keyframe 0 is never used as an interpolation source.
-        m_CurrentIndex = 1;
+        // Starting at index 0 means keyframe 0 is the first interpolation source.
+        m_CurrentIndex = 0;
         m_Moving = true;
         m_MoveName = n;
         m_MoveData = data;
