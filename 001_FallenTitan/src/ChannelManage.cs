@@ -347,6 +347,7 @@ public class ChannelManage  {
      public void ClearChatMessage()
      {
          oneChat_list.Clear();
+         play_list.Clear();
          message = string.Empty; // 发送的消息
          private_chat = false;// 是不是私聊
          private_name = string.Empty; // 私聊对方姓名
