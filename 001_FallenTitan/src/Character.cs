@@ -1695,6 +1695,7 @@ public class Character : MonoBehaviour
                   }
                   else
                   {
+                      m_Blockers[del] = finalDamage;
                       finalDamage = 0;
                   }
                   isBlock = true;
