@@ -293,7 +293,7 @@ public class CharacterAi : MonoBehaviour {
 	public void onOwnerControlingChange(bool b)
 	{
 		// On losing control, all role listeners are dropped and the AI switches off. Regaining
-		// control re-runs target selection.
+		// control registers them again for every entry and re-runs target selection.
 		if(!b)
 		{
 			ClientEvent.singleton().unregisterEvent(EventId.RoleDie,onRoleEvent);
@@ -304,6 +304,15 @@ public class CharacterAi : MonoBehaviour {
 		}
 		else
 		{
+			ClientEvent.singleton().unregisterEvent(EventId.RoleDie,onRoleEvent);
+			ClientEvent.singleton().unregisterEvent(EventId.RoleDestroy,onRoleEvent);
+			ClientEvent.singleton().unregisterEvent(EventId.RoleRelive,onRoleEvent);
+			foreach(Character ch in m_Hatred.Keys)
+			{
+				ClientEvent.singleton().registerEvent(EventId.RoleDie,onRoleEvent,ch);
+				ClientEvent.singleton().registerEvent(EventId.RoleDestroy,onRoleEvent,ch);
+				ClientEvent.singleton().registerEvent(EventId.RoleRelive,onRoleEvent,ch);
+			}
 			onHatredChange();
 		}
 	}
@@ -420,6 +429,14 @@ public class CharacterAi : MonoBehaviour {
             }
 		}
 		// Switching on or off drops any pending repeats and combo.
+		if(m_MultipleState != null)
+		{
+			AiStateBase multiState = m_AiStateMachine.getState((int)m_MultipleState.type) as AiStateBase;
+			if(multiState != null)
+			{
+				multiState.cd = m_MultipleState.cacheCd;
+			}
+		}
 		m_MultipleState = null;
 		m_ComboState = null;
 		ClientEvent.singleton().sendEvent(EventId.RoleAiStateChange,new BoolEvent(m_Owner,enabled));
