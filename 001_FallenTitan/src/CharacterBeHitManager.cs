@@ -19,6 +19,8 @@ public class CharacterBeHitManager
 	protected Vector3 m_BeatFlyPos;
 	protected Vector3 m_BeatFlySpeed = Vector3.zero;
 	protected float m_BeatFlyAway;
+	//the time prediction for beatflyspeed to cover beatflyaway
+	protected float m_BeatFlyTime;
 
 	//the time prediction for movebackspeed reach movebackpos
 	protected float m_MoveTime;
@@ -47,6 +49,11 @@ public class CharacterBeHitManager
 			m_BeatFlyPos = pos;
 			m_BeatFlySpeed = speed;
 			m_BeatFlyAway = away;
+
+			if (speed != Vector3.zero)
+			{
+				m_BeatFlyTime = away/speed.magnitude;
+			}
 		}
 	}
 
@@ -81,13 +88,15 @@ public class CharacterBeHitManager
 		if (m_BeatFlySpeed != Vector3.zero)
 		{
 			Vector3 dis = m_BeatFlySpeed*Time.deltaTime;
-			// Flight ends once the owner is at least away from the start point, so a blocked
-			// translate keeps it flying until dis is zero.
-			if ((m_BeatFlyPos - m_Owner.pos).magnitude >= m_BeatFlyAway || dis == Vector3.zero)
+			m_BeatFlyTime -= Time.deltaTime;
+			// Flight ends once the owner is at least away from the start point, or once the
+			// predicted flight time has run out, so a blocked translate cannot keep it flying.
+			if ((m_BeatFlyPos - m_Owner.pos).magnitude >= m_BeatFlyAway || dis == Vector3.zero || m_BeatFlyTime < 0)
 			{
 				m_Owner.removeBodyState(BodyState.BS_NoControler, "HitFly");
 				m_Owner.removeBodyState(BodyState.BS_NoGravity, "NoGravity");
 				m_BeatFlyAway = 0;
+				m_BeatFlyTime = 0;
 				m_BeatFlySpeed = Vector3.zero;
 			}
 			else
