@@ -66,14 +66,14 @@ internal class CharacterFashion
 			{
 				mg = getWeaponMotionGroup(weaponId);
 				bool isFashion = false;
-				// The model lookup keeps the equipment id, while weaponId is replaced by the
-				// fashion id, which is then used for the strengthen effect.
+				// The model lookup uses the fashion id when one is set, while weaponId keeps the
+				// equipment id, which is then used for the strengthen effect.
 				int wId = weaponId;//for get template
 				//use fashion weapon first
 				if (fashionInfo[3] != 0)
 				{
 					isFashion = true;
-					weaponId = fashionInfo[3];
+					wId = fashionInfo[3];
 				}
 				string modelName = getWeaponModel(wId, mg, isFashion);
 				modelName = resPath + "fashion/" + modelName + ".prefab";
@@ -422,21 +422,24 @@ internal class CharacterFashion
 		for (int i = 0; i < combinelist.Length; i++)
 		{
 			Mesh prefs = combinelist[i].sharedMesh;
+			bool hasTexture = combinelist[i].sharedMaterial.mainTexture != null;
+			if (!hasTexture)
+			{
+				step++;
+			}
 			if (prefs == null)
 			{
-				// step skips meshes without a shared mesh, keeping rects aligned with the packed
-				// texture list.
-				step++;
+				// step skips renderers without a main texture, keeping rects aligned with the
+				// packed texture list.
 				continue;
 			}
 			Vector2[] uitmp = prefs.uv;
-			for (int j = 0; j < uitmp.Length; j++)
+			for (int j = 0; hasTexture && j < uitmp.Length; j++)
 			{
-				// UVs are placed at the rect origin and scaled by 0.5, which fits only when each
-				// rect covers half the atlas in each direction: u 0.4 in a rect at x 0.5 gives
-				// 0.7.
-				uitmp[j].x = rects[i - step].x + uitmp[j].x * 0.5f;
-				uitmp[j].y = rects[i - step].y + uitmp[j].y * 0.5f;
+				// UVs are placed at the rect origin and scaled by the rect size: u 0.4 in a rect
+				// at x 0.5 of width 0.5 gives 0.7.
+				uitmp[j].x = rects[i - step].x + uitmp[j].x * rects[i - step].width;
+				uitmp[j].y = rects[i - step].y + uitmp[j].y * rects[i - step].height;
 			}
 
 			uvs.AddRange(uitmp);
