@@ -59,8 +59,8 @@ public class ChatPopupEvent : MonoBehaviour {
     // 点击队伍信息加入
     void ClickJionTeam()
     {
-        // model is cached after the first lookup, so further clicks on this object do nothing.
-        if (textDetail != null && model == null)
+        // model is looked up on each click, so every click on this object opens the team window.
+        if (textDetail != null)
         {
             model = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_FbTeam) as TeamSystem_Model;
 
