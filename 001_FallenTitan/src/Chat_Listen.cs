@@ -295,6 +295,7 @@ public class Chat_Listen : MonoBehaviour {
     public string FindEquip(string str) {
         int i = 0;
         bool exist = true;
+        int shift = 0;
         List<GoodsDetail> goodsList = ChannelManage.GetInterface().sendGoods_list;
         while (exist) {
             int find = -1;
@@ -310,18 +311,16 @@ public class Chat_Listen : MonoBehaviour {
 
             if (find > -1) {
                 GoodsDetail goodsDetail = goodsList[i];
-                int start = goodsDetail.star;
+                int start = goodsDetail.star + shift;
                 int length = goodsDetail.length;
                 uint typeId = goodsDetail.typeId;
                 string replaceStr = "#equip" + typeId.ToString() + ";" + goodsDetail.GMId.ToString()+";";
                 str = str.Remove(start, length);
                 str = str.Insert(start, replaceStr);
-                // The replacement text differs in length from the display text, so the next item's
-                // start is moved to just past this replacement. This only holds when the items sit
-                // in list order with nothing between them.
-                if (goodsList.Count - 1 > i) {
-                    goodsList[i + 1].star = start + replaceStr.Length;
-                }
+                // The replacement text differs in length from the display text, so later items'
+                // starts are shifted by the accumulated difference. This holds when the items sit
+                // in list order.
+                shift += replaceStr.Length - length;
                 i ++;
             } else {
                 exist = false;
