@@ -18,15 +18,16 @@ public class CollingEndEffect : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// A leftover panel or tween from the last run is destroyed, so each is only newly added on the
-	/// next enable.
+	/// A leftover panel or tween from the last run is destroyed and a new one is added in its place,
+	/// so each enable starts a fresh fade.
 	/// </summary>
 	private void ShowEffect(){
 		UIPanel panel;
 		panel = gameObject.GetComponent<UIPanel>();
 		if(panel != null)
 		{
-			Destroy(panel);
+			DestroyImmediate(panel);
+			panel = gameObject.AddComponent<UIPanel>();
 		}
 		else
 		{
@@ -38,7 +39,8 @@ public class CollingEndEffect : MonoBehaviour {
 		TweenAlpha tweenAlpha;
 		tweenAlpha = gameObject.GetComponent<TweenAlpha>();
 		if(tweenAlpha != null) {
-			Destroy(tweenAlpha);
+			DestroyImmediate(tweenAlpha);
+			tweenAlpha = gameObject.AddComponent<TweenAlpha>();
 		}
 		else
 		{
