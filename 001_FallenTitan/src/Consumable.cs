@@ -133,8 +133,11 @@ public class Consumable
         // The same condition as the assignment to GoodsCount above, evaluated a second time.
         if( pBag.getAllcountBytypeid((uint)type) == 0 )
         {
-            m_consumable[posi].typeid = type;
-            m_consumable[posi].GoodsCount = 0;
+            if( m_consumable[posi] != null )
+            {
+                m_consumable[posi].typeid = type;
+                m_consumable[posi].GoodsCount = 0;
+            }
         }
         else
         {
@@ -158,6 +161,15 @@ public class Consumable
     //调换6个消耗品
     public void Exchange(int pre_posi, int cur_posi)
     {
+        if( m_consumable[pre_posi] == null || m_consumable[cur_posi] == null )
+        {
+            ShortCutGoods moved = m_consumable[pre_posi];
+            m_consumable[pre_posi] = m_consumable[cur_posi];
+            m_consumable[cur_posi] = moved;
+            if( m_consumable[pre_posi] != null ) m_consumable[pre_posi].Id = pre_posi + 1;
+            if( m_consumable[cur_posi] != null ) m_consumable[cur_posi].Id = cur_posi + 1;
+            return;
+        }
         ShortCutGoods temp_consumpremsg = new ShortCutGoods();
         temp_consumpremsg.GoodsCount = m_consumable[pre_posi].GoodsCount;
         temp_consumpremsg.typeid = m_consumable[pre_posi].typeid;
