@@ -99,11 +99,11 @@ public class Crate3DEffectTexture:MonoBehaviour
         GTResourceManager.GameObjectHolder holder = new GTResourceManager.GameObjectHolder();	
         yield return FTSceneManager.GetManager().StartCoroutine( GTResourceManager.CreateGameObjectAsync( holder, path, true ) );
         
-        // holder was created above and is never null here, and this yield does not stop the
-        // method.
-        if (holder == null)
+        // holder was created above and is never null here, so its loaded object is checked too,
+        // and the method stops when nothing was loaded.
+        if (holder == null || holder.obj == null)
         {
-            yield return 0;
+            yield break;
         }
  
         effect_obj = holder.obj;
@@ -139,6 +139,15 @@ public class Crate3DEffectTexture:MonoBehaviour
 
     void Update()
     {
+    }
+
+    void OnDestroy()
+    {
+        if (renderTexture != null)
+        {
+            RenderTexture.ReleaseTemporary(renderTexture);
+            renderTexture = null;
+        }
     }
 
 
