@@ -105,10 +105,9 @@ public class Crate3DTextrue : MonoBehaviour
 	
 	
 	/// <summary>
-	/// Unity only calls a method named exactly OnDestroy, so this one is never called
-	/// automatically.
+	/// Called by Unity when the component is destroyed, releasing the temporary texture.
 	/// </summary>
-	void OnDestory()
+	void OnDestroy()
     {
         if (renderTexture != null)
         {
