@@ -210,13 +210,13 @@ public class Create3DModelToShow : MonoBehaviour
 
         FTAddAnimationEnent[] scripts = gameObject.transform.GetComponentsInChildren<FTAddAnimationEnent>();
 
-        // With two or more models, deletes the first one with the current profession name; no
+        // With two or more models, deletes the first one other than the current model; no
         // other duplicate is touched.
         if (scripts.Length > 1)
         {
             for (int i = 0; i < scripts.Length; i++)
             {
-                if (scripts[i].gameObject.name == getProfessionName(m_cur_profession))
+                if (scripts[i].gameObject != m_Player_fbx)
                 {
                     DestroyImmediate(scripts[i].gameObject);
                     return;
