@@ -68,16 +68,28 @@ internal class DieEffect : MonoBehaviour
 	{
 		if (s_CoverTexture == null)
 		{
+			if (m_DelayTime == 0)
+			{
+				StartCoroutine(loadAndBegin());
+				return;
+			}
 			StartCoroutine(loadTexture());
 		}
 
 		// A nonzero delay hands the start over to Update, which counts the time in
-		// m_CurrentShowTime from -1.
+		// m_CurrentShowTime from 0.
 		if (m_DelayTime != 0)
 		{
+			m_CurrentShowTime = 0;
 			return;
 		}
 
+		begin();
+	}
+
+	private IEnumerator loadAndBegin()
+	{
+		yield return StartCoroutine(loadTexture());
 		begin();
 	}
 
