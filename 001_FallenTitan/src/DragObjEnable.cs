@@ -58,9 +58,23 @@ public class DragObjEnable : MonoBehaviour {
             return;
         }
         if (scroll == ScrollType.horizontal) {
-            target.SetActive(!CrossClipx());
+            SetShown(!CrossClipx());
         } else {
-            target.SetActive(!CrossClipy());
+            SetShown(!CrossClipy());
+        }
+    }
+
+    void SetShown(bool show) {
+        if (target != gameObject) {
+            target.SetActive(show);
+            return;
+        }
+        // Keep this object active so Update keeps running; hide its widgets and children instead.
+        foreach (UIWidget w in GetComponents<UIWidget>()) {
+            w.enabled = show;
+        }
+        foreach (Transform child in transform) {
+            child.gameObject.SetActive(show);
         }
     }
 
