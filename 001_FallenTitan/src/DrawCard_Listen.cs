@@ -160,11 +160,12 @@ public class DrawCard_Listen : MonoBehaviour
 
 	void returnFBReward (PBMessage.GM_FBNotifyFinishReward reward)
 	{
-		// An empty or missing reward list shows no chest and never reaches exitFb, so the
-		// automatic return to town does not happen.
+		// An empty or missing reward list shows no chest, but still starts exitFb so the
+		// automatic return to town happens.
 		if (reward == null || reward.rewards.Count <= 0) 
 		{
             Helper.LogError("FBReward count is 0");
+            StartCoroutine(exitFb());
             return;
 		}
 		StartCoroutine (LoadObject ());
