@@ -94,6 +94,10 @@ class MotionEnterBattle : EnterBattle
 					m_TriggerRole = triggerCh;
 				}
 			}
+			else
+			{
+				enterDel(triggerCh);
+			}
 		}
 		else
 		{
