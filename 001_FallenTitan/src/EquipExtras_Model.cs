@@ -115,7 +115,7 @@ public class EquipExtras_Model : BaseModel
     /// </summary>
     public override void OnPlayerLogout()
     {
-        OnDestory();
+        OnDestroy();
     }
 
     private void InitNetWorkCommand()
@@ -131,7 +131,7 @@ public class EquipExtras_Model : BaseModel
         gameClient.RegisterMessageHandler(COMMANDS, OnRecvMessage);
     }
 
-    private void OnDestory()
+    private void OnDestroy()
     {
         FTGameClient gameClient = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (gameClient == null)
@@ -685,8 +685,8 @@ public class EquipExtras_Model : BaseModel
         return extrasDic[gmid].addition;
     }
     /// <summary>
-    /// Counts only slots with a positive value, so empty or zero slots are not counted. The
-    /// addition block itself is not null-checked here.
+    /// Counts only slots with a positive value, so empty or zero slots are not counted. An
+    /// equip without an addition block counts as 0.
     /// </summary>
     public int GetAdditionSlotNum(long gmid)
     {
@@ -694,7 +694,12 @@ public class EquipExtras_Model : BaseModel
         {
             return 0;
         }
-        List<PBMessage.GM_ExAdditionSlot> info = extrasDic[gmid].addition.slot;
+        PBMessage.GM_ExAdditionInfo addition = extrasDic[gmid].addition;
+        if (addition == null)
+        {
+            return 0;
+        }
+        List<PBMessage.GM_ExAdditionSlot> info = addition.slot;
         if (info == null || info.Count == 0)
         {
             return 0;
