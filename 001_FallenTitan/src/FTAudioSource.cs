@@ -44,7 +44,8 @@ public class FTAudioSource : FTSceneObject
 					string path = string.Empty;
 					// This reads the clip name that SaveInfo wrote. A null or empty label falls
 					// back to the default clip.
-					path = obj.GetComponent<UILabel>().text;
+					UILabel label = obj.GetComponent<UILabel>();
+					path = label != null ? label.text : null;
 					if(path==null)
 					{
 						path = "YX001";
