@@ -694,7 +694,11 @@ public class UnionFightCamera : FTCameraControl
             {
                 star_pos = scene_camera.gameObject.transform.position;
             }
-            // The camera is used here regardless of the null check above.
+            // Nothing more can be placed without a scene camera.
+            if (scene_camera == null)
+            {
+                return;
+            }
             Vector3 angles = scene_camera.localEulerAngles;
             scene_camera.rotation = Quaternion.Euler(new Vector3(FTCameraControlManage.GetInstance().SceneAngle,
                                    FTComponent.StringToVector3(FTGameScene.m_current_instance.currentRoom.attribute.cameraLocalEulerAngles).y,
