@@ -206,7 +206,7 @@ public class FTCharacterController : MonoBehaviour
 		FallenTitan.FTSkillConfig.ActionMove move = actionMoveInfo[GetClipName(ANIM_CLIP.be_attack)][0];
 		move.useDir = FallenTitan.FTSkillConfig.ActionMove.Dir.UseDir;
 		move.dir = attackDir;
-		move.speed = 0;
+		move.speed = hitBack;
 		
 		// Stops first so a be_attack already in progress restarts from its first frame.
 		animation.Stop();
