@@ -191,7 +191,7 @@ public class FTGameScene:FTComponent
 			// Assets load one object at a time; each OnLoadedXml finishes before the next starts.
 			yield return FTSceneManager.GetManager().StartCoroutine(o.OnLoadedXml());
 		}
-		if (String.IsNullOrEmpty(FTSceneManager.GetManager().sceneName) == false)
+		if (String.IsNullOrEmpty(FTSceneManager.GetManager().sceneName) == false && gameScene != null && gameScene.currentRoom != null)
 		{
 			//bind start position in room
 			FTStartPoint start = gameScene.currentRoom.GetComponentInChildren<FTStartPoint>();
