@@ -40,9 +40,9 @@ public class FTGroundArea: FTSceneObject
     
 	public  IEnumerator openAstar( bool b )
 	{
-		// Bundle file suffix checked on disk; this differs from the ".unity3d" suffix used in
+		// Bundle file suffix checked on disk; this matches the ".unity3d" suffix used in
 		// OnLoadedXml.
-		const string extfile = ".u";
+		const string extfile = ".unity3d";
 		AstarPath path = this.GetComponent<AstarPath>();
 		// false removes the pathfinding graph; true loads it only if none is attached, so repeated
 		// calls never add a second AstarPath.
