@@ -262,6 +262,7 @@ public class FTNPCStronghold : FTSceneObject
             if (bc != null)
             {
 				bc.size = FTComponent.StringToVector3(attribute.boxSize);
+				bc.center = FTComponent.StringToVector3(attribute.boxCenter);
                 bc.isTrigger = true;
             }
 		}
