@@ -67,13 +67,13 @@ public class FTNPCStrongholdGroup
 
     private int m_max_big_wave_num = 0;
     /// <summary>
-    /// Sorts ascending and returns the last entry; an empty list throws instead of returning -1.
+    /// Sorts ascending and returns the last entry; an empty list returns -1.
     /// </summary>
     public int GetMaxBigWaveNum
     {
         get
         {
-            if (m_all_big_wave_num != null)
+            if (m_all_big_wave_num != null && m_all_big_wave_num.Count > 0)
             {
                 m_all_big_wave_num.Sort(SortBigWaveNum);
                 m_max_big_wave_num = m_all_big_wave_num[m_all_big_wave_num.Count - 1];
@@ -205,10 +205,14 @@ public class FTNPCStrongholdGroup
         int big_wave = GetMaxBigWaveNum;
         if (big_wave != -1)
         {
-            // The highest wave number is used as a list position: a max wave of 3 picks the third
-            // registered stronghold, which depends on registration order and throws if fewer
-            // exist.
-            return m_all_stronghold[big_wave - 1];
+            // The boss is the stronghold whose big-wave number is the highest one.
+            for (int i = 0; i < m_all_stronghold.Count; i++)
+            {
+                if (m_all_stronghold[i].attribute.boxWaveBig == big_wave)
+                {
+                    return m_all_stronghold[i];
+                }
+            }
         }
 
         return null;
