@@ -347,7 +347,10 @@ public class FTSceneMain : GTScene
         base.OnUpdate();
         FTCharacterManager.GetManager().Update();
         UpdateCamera();
-        FightSceneUI.singleton().update();
+        if (FightSceneUI.singleton() != null)
+        {
+            FightSceneUI.singleton().update();
+        }
     }
 
     protected override void OnLateUpdate()
@@ -555,7 +558,7 @@ public class FTSceneMain : GTScene
         FTJoyStick.GetJoyStick().registerUi(mUI);
 
         // FightSceneUI is created only when the "ui/Camera" child exists. OnUpdate calls it every
-        // frame regardless.
+        // frame once it exists.
         Camera uiCamera = getUICamera();
 
         if(uiCamera!=null)
