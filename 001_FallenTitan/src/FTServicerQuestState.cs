@@ -67,7 +67,9 @@ public class FTServicerQuestState : UnityEngine.MonoBehaviour
         // Entries are keyed by npc type id, so two npcs sharing a type share one entry.
         if (mNPCs.ContainsKey((uint)data.ch.typeId))
         {
-            mNPCs.Remove((uint)data.ch.typeId);
+            QuestInfo info = mNPCs[(uint)data.ch.typeId];
+            info.npc = null;
+            info.flag = null;
         }
     }
 
