@@ -256,6 +256,7 @@ public class FTTRigger : FTSceneObject
         CancelInvoke("JudgePos");
         if (attribute == null || attribute.paramName == null)
         {
+            ClientEvent.singleton().unregisterEvent(EventId.TriggerMonsterCreate, ReceiveMonsterCreate);
             return;
         }
         for (int i = 0; i < attribute.paramName.Length; i++)
@@ -395,7 +396,7 @@ public class FTTRigger : FTSceneObject
         MotionBase first_motion = GetStepsMotion(0);
         // While step 0 has not started, each monster reported by TriggerMonsterCreate is answered
         // at once with TriggerMonsterEnd.
-        if (first_motion.Is_Start == false)
+        if (first_motion == null || first_motion.Is_Start == false)
         {
             ClientEvent.singleton().sendEvent(EventId.TriggerMonsterEnd, new EventBase(m_stop_ai_character));
         }
@@ -530,9 +531,11 @@ public class FTTRigger : FTSceneObject
     /// </summary>
     public void StartMotion()
     {
-        // StartSteps returns true whenever step 0 exists, even if it has already started, so the
-        // steps below run on each call that gets this far.
-        if (StartSteps(0) )
+        // StartSteps returns true whenever step 0 exists, even if it has already started, so step 0
+        // is checked first and the steps below run only on the call that opens it.
+        MotionBase first_motion = GetStepsMotion(0);
+        bool not_started = first_motion != null && first_motion.Is_Start == false;
+        if (not_started && StartSteps(0) )
         {
             // After the local player has died, the chain start is skipped and controls stay as
             // they are.
