@@ -491,7 +491,7 @@ public class FTWindowRank : GTWindow {
         Vector3 scale = line.transform.localScale;
         if (which_mode == WhichMode.ModeFight || which_mode == WhichMode.ModeAchievement || which_mode == WhichMode.ModeHonor)
         {
-            for( int i = 0; i < m_list_fight.Count; i++)
+            for( int i = 0; m_list_fight != null && i < m_list_fight.Count; i++)
             {
                 Vector3 pos = new Vector3(line.transform.position.x, line.transform.position.y - i * distance, line.transform.position.z);
                 GameObject temp_obj = UnityEngine.Object.Instantiate(line) as GameObject;
