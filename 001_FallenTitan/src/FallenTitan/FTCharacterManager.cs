@@ -533,16 +533,15 @@ namespace FallenTitan
 			if (m_NewRolePackBuff.Count > 0 && BattleBase.singleton() != null)
 			{
 				List<CharacterKey> tmpRemove = new List<CharacterKey>();
-				foreach (var data in m_NewRolePackBuff)
+				foreach (var data in new List<KeyValuePair<CharacterKey, GM_RoleEntryInfo>>(m_NewRolePackBuff))
 				{
                     GM_RoleEntryInfo entryInfo = data.Value;
 					// Only type-0 entries for the current scene are loaded here. Others stay in
-					// m_NewRolePackBuff. Keys are collected and removed after the loop because the
-					// dictionary is being enumerated.
+					// m_NewRolePackBuff. Keys are collected and removed after the loop.
 					if (mScene.id == entryInfo.sceneID && entryInfo.type == 0)
 					{
-						// Any change to m_NewRolePackBuff while this yields would invalidate the
-						// enumeration above.
+						// The loop walks a copy, so changes to m_NewRolePackBuff while this yields
+						// do not affect the enumeration above.
 						yield return FTSceneManager.GetManager().StartCoroutine(addCharacter(entryInfo));
 
 						tmpRemove.Add(data.Key);
@@ -1245,12 +1244,10 @@ namespace FallenTitan
 			Character chTmp = null;
 			foreach (var item in m_AttriCHangePackBuff)
 			{
-				// The first buffered key whose character is missing aborts the whole pass. Entries
-				// after it wait a frame even if their character exists. Since dictionary order is
-				// not defined, one missing character can hold up the others indefinitely.
+				// A buffered key whose character is missing is skipped and retried next frame.
 				if (!m_Charaters.TryGetValue(item.Key, out chTmp))
 				{
-					return;
+					continue;
 				}
 				chTmp.attributeChange(item.Value);
 				m_AttriChangePackTrack.Add(item.Key);
@@ -1353,7 +1350,7 @@ namespace FallenTitan
 			
 			if (m_NewRolePackBuff.Count > 0)
 			{
-				foreach (GM_RoleEntryInfo entryInfo in m_NewRolePackBuff.Values)
+				foreach (GM_RoleEntryInfo entryInfo in new List<GM_RoleEntryInfo>(m_NewRolePackBuff.Values))
 				{
 					if (mScene.id == entryInfo.sceneID)
 						yield return FTSceneManager.GetManager ().StartCoroutine (addCharacter (entryInfo));
