@@ -259,8 +259,7 @@ namespace FallenTitan
 
         /// <summary>
         /// Reads the text of the first UILabel under path. A label ending with a '|' character has
-        /// that last character removed. The inner index-0 branch can never run, because the outer
-        /// test needs an index above 0.
+        /// that last character removed. A '|' at index 0 is removed from the front instead.
         /// </summary>
         public static string GetInputTxt(Transform root, string path)
         {
@@ -277,7 +276,7 @@ namespace FallenTitan
                 {
                     string str = string.Empty;
                     int str_index = label.text.IndexOf("|");
-                    if (str_index > 0)
+                    if (str_index >= 0)
                     {
                         if (str_index == 0)
                         {
@@ -1056,8 +1055,8 @@ namespace FallenTitan
         }
 
         /// <summary>
-        /// The substring starts at the separator itself, so int.Parse sees something like "_12" and
-        /// usually fails, returning -1. If the character is missing, st is -1 and Substring throws,
+        /// The digits after the separator are parsed, so "_12" gives 12. If the character is
+        /// missing, st is -1 and Substring throws,
         /// which the catch also turns into -1.
         /// </summary>
         public static int GetSubString(string name, char str_value)
@@ -1065,7 +1064,7 @@ namespace FallenTitan
             int st = name.IndexOf(str_value);
             try
             {
-                int id = int.Parse(name.Substring(st, name.Length - st));
+                int id = int.Parse(name.Substring(st, name.Length - st).Substring(1));
                 return id;
             }
             catch (Exception er)
@@ -1488,9 +1487,9 @@ namespace FallenTitan
             localItem localItem1;
             Local_Type_Object local_Type_Object = Local_Type_Object.getInstance();
 			Type_Object obj = local_Type_Object.GetObj(id);
-            // obj is dereferenced here before the null check further down, so an id that is not in
-            // Local_Type_Object throws instead of reaching that check.
-            if (obj.m_kind == Convert.ToInt32(BagType.BT_Equip)||obj.m_kind==Convert.ToInt32(BagType.BT_Dress))
+            // An id that is not in Local_Type_Object skips the kind checks and reaches the null
+            // check further down.
+            if (obj != null && (obj.m_kind == Convert.ToInt32(BagType.BT_Equip)||obj.m_kind==Convert.ToInt32(BagType.BT_Dress)))
             {
                 LocalConifg.getInstance().getLocalItem("type_equip", id, out localItem);
                 if (localItem != null)
@@ -1526,13 +1525,13 @@ namespace FallenTitan
                         }
                     }
                 }
-                // localItem is closed even when it is null, which happens when getLocalItem finds
-                // no row.
-                localItem.close();
+                // localItem is closed only when getLocalItem found a row.
+                if (localItem != null)
+                    localItem.close();
 
             }
             else
-                if (obj.m_kind == Convert.ToInt32(BagType.BT_Clothes)||obj.m_kind==Convert.ToInt32(BagType.BT_Clothed))
+                if (obj != null && (obj.m_kind == Convert.ToInt32(BagType.BT_Clothes)||obj.m_kind==Convert.ToInt32(BagType.BT_Clothed)))
                 {
 
                     LocalConifg.getInstance().getLocalItem("type_fashion", id, out localItem1);
@@ -1642,7 +1641,8 @@ namespace FallenTitan
                         }
                     }
                 }
-                localItem.close();
+                if (localItem != null)
+                    localItem.close();
 
             }
             else
@@ -1746,8 +1746,9 @@ namespace FallenTitan
                     }
                 }
             }
-            // This runs even when localItem is null.
-            localItem.close();
+            // This runs only when localItem is not null.
+            if (localItem != null)
+                localItem.close();
             return true;
         }
 
