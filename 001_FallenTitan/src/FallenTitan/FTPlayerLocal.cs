@@ -889,10 +889,10 @@ namespace FallenTitan
             {
                 get
                 {
-                    // Despite the name, the cost is built from baseCd, not baseMpCost: with baseCd
+                    // The cost is built from baseMpCost: with baseMpCost
                     // 10, percent 50 and fix -3 this gives (int)(10 * 1.5) - 3 = 12. A negative
                     // result is clamped to 0.
-                    int ret = (int)(baseCd * (1 + percent / 100f)) + fix;
+                    int ret = (int)(baseMpCost * (1 + percent / 100f)) + fix;
                     if (ret < 0)
                         ret = 0;
                     return ret;
@@ -1122,8 +1122,8 @@ namespace FallenTitan
         }
 
         /// <summary>
-        /// When already inside the dungeon, it walks to the stronghold whose npcId matches. The
-        /// city search below still runs afterwards and may issue another toPos.
+        /// When already inside the dungeon, it walks to the stronghold whose npcId matches and
+        /// returns. The city search below runs only if no matching stronghold is found.
         /// </summary>
         public void FindPathMonster(int dungeonId, int monsterId)
         {
@@ -1135,7 +1135,7 @@ namespace FallenTitan
                     if (sp.attribute.npcId == monsterId.ToString())
                     {
                         toPos(sp.transform.position);
-                        break;
+                        return;
                     }
                 }
             }
