@@ -20,7 +20,7 @@ namespace FallenTitan
         {
             m_currentTime = 0;
             m_clockTime = (int)clock;
-            m_fun = new onTimeFunction(fun);
+            m_fun = fun;
         }
         public bool addtime(float time)
         {
@@ -382,7 +382,8 @@ namespace FallenTitan
             }
             foreach (timer t in m_registerColockFun)
             {
-                t.m_fun = null;
+                if (t.m_fun == callback)
+                    t.m_fun = null;
             }
         }
 
