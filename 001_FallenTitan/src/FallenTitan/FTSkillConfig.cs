@@ -144,15 +144,17 @@ namespace FallenTitan
 		void Parse(XmlDocument xml)
 		{
 			characters = new Dictionary<string, Character>();
-			// Every child is cast to XmlElement, so a comment or text node in the document gives
-			// null and fails on GetAttribute.
+			// Every child is cast to XmlElement, and a comment or text node in the document gives
+			// null and is skipped.
 			foreach (XmlNode node in xml.DocumentElement.ChildNodes) {
 				XmlElement characterElement = node as XmlElement;
+				if (characterElement == null) continue;
 				Character character = new Character();
 				character.fbx = characterElement.GetAttribute("fbx");				
 				character.skills = new Dictionary<int, Skill>();
 				foreach (XmlNode subNode in characterElement.ChildNodes) {
 					XmlElement skillElement = subNode as XmlElement;
+					if (skillElement == null) continue;
 					Skill skill = new Skill();
 					skill.animClipName = skillElement.GetAttribute("AnimClipName");
 					// Id, the three enum attributes and TimeLength are required. A missing or
