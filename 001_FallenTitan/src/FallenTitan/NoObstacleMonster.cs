@@ -75,7 +75,10 @@ namespace FallenTitan
 			if (m_EnterBattle != null)
 			{
 				m_EnterBattle.destory();
+				m_EnterBattle = null;
 			}
+			ClientEvent.singleton().unregisterEvent(EventId.RoleCreate,onRoleMove);
+			ClientEvent.singleton().unregisterEvent(EventId.RoleCreate, onSelfCreate);
 
 			base.destory();
 		}
@@ -140,8 +143,7 @@ namespace FallenTitan
 			// are also found.
 			ClientEvent.singleton().registerEvent(EventId.RoleCreate,onRoleMove);
 			ClientEvent.singleton().registerEvent(EventId.RoleCreate, onSelfCreate,this);
-			// Destroying after the handlers are registered still leaves them subscribed, so the
-			// early returns in the handlers must hold once m_EnterBattle is gone.
+			// Destroying after the handlers are registered unregisters them again.
 			if (parent == null) {
 				destory();	
 			}
