@@ -404,8 +404,8 @@ namespace FallenTitan
             m_Level = info.level;
             m_hpfull = info.hpfull;
             m_mpfull = info.mpfull;
-            // The current HP is filled from the hpfull field of the message.
-            m_hpnow = info.hpfull;
+            // The current HP is filled from the hpnow field of the message.
+            m_hpnow = info.hpnow;
             m_mpnow = info.mpnow;
             m_hprecovernow = info.hprecovernow;
             m_mprecovernow = info.mprecovernow;
