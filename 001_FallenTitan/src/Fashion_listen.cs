@@ -80,8 +80,7 @@ public class Fashion_listen : MonoBehaviour
     
     void onShopObjectChange(ShopKind pKind)
     {
-    	// Only updates for a different kind id are looked up by type and refreshed; an update that
-    	// already carries the fashion kind id is ignored.
+    	// An update for a different kind id is looked up by type first; both are refreshed.
     	if(pKind.m_KindID != m_ShopKindType)
         {
         	pKind = pKind.getShopKindByID(m_ShopKindType);
@@ -89,8 +88,8 @@ public class Fashion_listen : MonoBehaviour
         	{
         		return ;
         	}
-        	StartCoroutine(flashShopObject(pKind));
         }
+        StartCoroutine(flashShopObject(pKind));
     }
     
     IEnumerator flashShopObject(ShopKind pKind)
@@ -238,7 +237,6 @@ public class Fashion_listen : MonoBehaviour
     
     private void onClickItem(zDragItem item)
     {
-        GameObject.Destroy(this.item);
         this.item = item;
     }
     
