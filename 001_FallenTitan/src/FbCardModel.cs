@@ -41,10 +41,10 @@ public class FbCardModel : BaseModel
     }
 
     /// <summary>
-    /// Unity calls only a method named OnDestroy, so nothing calls this one as spelled and the
-    /// handlers stay registered.
+    /// Unity calls this when the object is destroyed, and the handlers are removed from the
+    /// logic client.
     /// </summary>
-    void OnDestory()
+    void OnDestroy()
     {
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
