@@ -292,7 +292,9 @@ class FightSceneUI
 						long total_value = temp_table.getByColumnName("totalexp", 0);
 						cur_value = FTPlayerLocal.roleInfo.m_exp - total_value;
 				}
-				temp_table.close ();
+				if (temp_table != null) {
+						temp_table.close ();
+				}
 		} else {
 				cur_value = FTPlayerLocal.roleInfo.m_exp;
 		}
@@ -300,7 +302,9 @@ class FightSceneUI
 		if (upgrade_table != null && upgrade_table.read()) {
 				thevalue = upgrade_table.getByColumnName("exp", 0);
 		}
-		upgrade_table.close();
+		if (upgrade_table != null) {
+				upgrade_table.close();
+		}
 
 		float expPercent = 0f;
 		// When the table row is missing, thevalue stays 0 and the percent stays 0, so there is no
