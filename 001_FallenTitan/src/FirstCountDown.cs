@@ -23,7 +23,7 @@ public class FirstCountDown : MonoBehaviour {
 	}
 	public static FirstCountDown GetInstance(){
 		if(m_first == null){
-			m_first = new FirstCountDown();
+			m_first = (FirstCountDown)FindObjectOfType(typeof(FirstCountDown));
 		}
 		return m_first;
 	}

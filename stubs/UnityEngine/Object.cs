@@ -209,6 +209,12 @@ namespace UnityEngine
             return found.ToArray();
         }
 
+        public static Object FindObjectOfType(Type type)
+        {
+            Object[] found = FindObjectsOfType(type);
+            return found.Length > 0 ? found[0] : null;
+        }
+
     }
 
     public sealed class GameObject : Object
