@@ -177,6 +177,8 @@ public class Flyer : MonoBehaviour
 		foreach( XmlNode xmlNode in xmlData.ChildNodes )
 		{
 			XmlElement xmlElement = xmlNode as XmlElement;
+			if( xmlElement == null )
+				continue;
 
 			string className = xmlElement.GetAttribute( "name" );
 
