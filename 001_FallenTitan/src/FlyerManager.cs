@@ -80,6 +80,8 @@ class FlyerManager
 		foreach (XmlNode node in xmlData.ChildNodes)
 		{
 			XmlElement each = node as XmlElement; 
+			if (each == null)
+				continue;
 			string assertName = each.GetAttribute("name");
             // Keys are file name plus flyer name; the first entry seen for a key wins.
             assertName = fileName + assertName;
@@ -97,10 +99,16 @@ class FlyerManager
 	{
 		foreach(Flyer fl in m_Flyers)
 		{
-			GameObject.Destroy(fl);
+			GameObject.Destroy(fl.gameObject);
+		}
+		foreach(Flyer nf in m_NewFlyers)
+		{
+			GameObject.Destroy(nf.gameObject);
 		}
 		
 		m_Flyers.Clear();
+		m_NewFlyers.Clear();
+		m_DeleteFlyers.Clear();
 	}
 	
 	public void prepareFlyer(string name,Character owner)
@@ -208,11 +216,12 @@ class FlyerManager
 	
     public bool destoryFlyer(Flyer flyer)
 	{
-		// A flyer not yet added is just dropped from the pending list without end() and without
-		// destroying its object.
+		// A flyer not yet added is dropped from the pending list without end() and its object
+		// is destroyed.
 		if(m_NewFlyers.Contains(flyer))
 		{
 			m_NewFlyers.Remove(flyer);
+			GameObject.Destroy(flyer.gameObject);
 			return true;
 		}
 		
