@@ -74,12 +74,14 @@ internal class FlyerPrefabEffect : FlyerPlug
                 {
                     // Animations follow the owner's motion speed, so the effect stays in step with
                     // slowed or sped-up actions.
-                    Helper.setAnimSpeed(state, owner.motionSpeed);
+                    if (owner != null)
+                        Helper.setAnimSpeed(state, owner.motionSpeed);
                 }
             }
             // The effect moves to the owner's layer so it is rendered and culled together with the
             // owner.
-            ZalveFen.GTSceneManager.SetLayerRecursively(m_Object, ZalveFen.GTSceneManager.GetLayer(this.owner.layer));
+            if (this.owner != null)
+                ZalveFen.GTSceneManager.SetLayerRecursively(m_Object, ZalveFen.GTSceneManager.GetLayer(this.owner.layer));
         }
         else if (m_Object != null)
             GameObject.Destroy(m_Object);
