@@ -70,10 +70,10 @@ internal class FlyerRandCircle : FlyerPlug
         if (m_CurrentKeepTime >= m_TargetTime)//触发时间
         {
 
-            // pr falls in 0..99 and the test is <=, so any percent of 99 or more, including the
-            // default 10000, always fires. A percent of 0 still fires 1 time in 100.
+            // pr falls in 0..99 and the test is <, so any percent of 100 or more, including the
+            // default 10000, always fires, and a percent of 0 never fires.
             int pr = UnityEngine.Random.Range(0, 100);
-            if (pr <= m_Percent)
+            if (pr < m_Percent)
             {
                 for (int i = m_SameTimeLaunch; i > 0; i--)
                 {
