@@ -180,6 +180,7 @@ public class ForPanelCompared : MonoBehaviour
       	forextra.gmid = m_gmid;
       	// Durability is requested on every showing. WaitForDurable later replaces the max-only
       	// text with current/max.
+      	_receivefordurable = false;
       	eqmodel.notifyfunction("SendEquipSingleDurable",forextra);
 		
 		// Extras are requested only when the model does not already hold them for this GMID.
@@ -354,7 +355,7 @@ public class ForPanelCompared : MonoBehaviour
 			// This is the y of the last stat line. With no stats it comes out as 26.
 			LINE = -26*(extra_attr_num-1);
         }
-        equip_table.close();
+        if(equip_table != null) equip_table.close();
 	
         now_y_position = LINE;
 	    float size = 25f;
@@ -513,7 +514,7 @@ public class ForPanelCompared : MonoBehaviour
 				}
 	       		// The max comes from the local table, and the current value comes from the server
 	       		// reply.
-	       		equip_table.close();
+	       		if(equip_table != null) equip_table.close();
 	
 		        Transform find_durable = gameObject.transform.Find("Panel drag/control/second/Label hard");
 				UILabel durable_label = find_durable.GetComponent<UILabel>() as UILabel;
@@ -609,7 +610,7 @@ public class ForPanelCompared : MonoBehaviour
 						// section. Later gems are offset inside the block instead.
 						if(gem_count == 0)
 						{
-							now_y_position = temp_y_save-(int)HEIGHT-(int)y_size;
+							now_y_position = now_y_position-(int)HEIGHT-(int)y_size;
 							find_add.transform.localPosition = new Vector3(0f,now_y_position,0);
 						}
 						find_backkuang.gameObject.SetActive(true);
@@ -711,7 +712,7 @@ public class ForPanelCompared : MonoBehaviour
 					{
 						if(gem_count == 0)
 						{
-							now_y_position = temp_y_save-(int)HEIGHT-(int)y_size;
+							now_y_position = now_y_position-(int)HEIGHT-(int)y_size;
 							find_add.transform.localPosition = new Vector3(0f,now_y_position,0);
 						}
 						find_backkuang.gameObject.SetActive(true);
