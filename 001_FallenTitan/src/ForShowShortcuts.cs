@@ -134,9 +134,10 @@ public class ForShowShortcuts  : MonoBehaviour
                                 }
                                 else if (m_consum.consumable[i].GoodsCount == 0)
                                 {
-                                    // The gray branch leaves the label as it was, so a count shown
-                                    // earlier can stay visible.
+                                    // The gray branch hides the label, so no earlier count stays
+                                    // visible.
                                     iconTexture.shader = Shader.Find("ZalveFen/__GTIcon_Gray");
+                                    find_label.gameObject.SetActive(false);
                                 }
                                 else
                                 {
