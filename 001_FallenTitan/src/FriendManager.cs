@@ -107,7 +107,7 @@ public class FriendManager
 			//在黑名单里的玩家从附近玩家区域清除
 			if (layer == Friend_layer.NearPlayer)
 			{
-				if (m_allfriendinfo[Friend_layer.Blacklist].ContainsKey(mydata.playerid))
+				if (m_allfriendinfo.ContainsKey(Friend_layer.Blacklist) && m_allfriendinfo[Friend_layer.Blacklist].ContainsKey(mydata.playerid))
 				{
 					m_allfriendinfo[Friend_layer.NearPlayer].Remove(mydata.playerid);
 				}
