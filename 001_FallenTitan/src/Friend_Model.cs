@@ -44,6 +44,10 @@ public class Friend_Model : BaseModel
     {
         // Login fetches only the friend and blacklist lists. The nearby list is requested
         // separately through RequestNearbyFriendInfor.
+        if (m_Client != null) {
+            m_Client.UnRegisterMessageHandler(COMMANDS, OnRecvMessage);
+        }
+        InitNetWorkCommand();
         RequestFriendInfor();
         RequestBlacklistFriendInfor();
     }
@@ -73,7 +77,7 @@ public class Friend_Model : BaseModel
         }
     }
 
-    void OnDestory()
+    void OnDestroy()
     {
         if (m_Client != null) {
             m_Client.UnRegisterMessageHandler(COMMANDS, OnRecvMessage);
