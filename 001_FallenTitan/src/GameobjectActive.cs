@@ -33,8 +33,9 @@ public class GameobjectActive : MonoBehaviour {
             if (m_pos.y < position_up && m_pos.y > position_down)
             {
                 // Restarts the fade only on entering the band, so it does not replay every frame.
-                if (!m_twAlpha.enabled)
+                if (!flag)
                 {
+                    flag = true;
                     m_twAlpha.enabled = true;
                     m_twAlpha.Reset();
                     m_twAlpha.Play(true);
@@ -42,6 +43,7 @@ public class GameobjectActive : MonoBehaviour {
             }
             else if (m_pos.y > position_up || m_pos.y < position_down)
             {
+                flag = false;
                 m_twAlpha.enabled = false;
                 m_panel.alpha = 0f;
             }
