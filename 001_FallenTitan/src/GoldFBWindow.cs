@@ -124,9 +124,9 @@ public class GoldFBWindow : GTWindow
 					// Find returns null and GetComponent throws.
 					texture = btn.Find("fb_geticon").GetComponent<UITexture>();
 					label = btn.Find("Label").GetComponent<UILabel>();
-					// If the object lookup failed, to is null and reading m_name throws before
-					// SetTexture can fall back to the placeholder.
-					label.text = to.m_name;
+					// If the object lookup failed, to is null, the label is left empty and
+					// SetTexture falls back to the placeholder.
+					label.text = to != null ? to.m_name : string.Empty;
 					SetTexture( to, texture );
 				}
 			}
