@@ -163,8 +163,8 @@ public class GoodsChooseManager {
 	}
 
 	/// <summary>
-	/// Reloads the list without running ChooseObjectInList, so the seal or profession filter is not
-	/// applied again.
+	/// Reloads the list and runs ChooseObjectInList, so the seal or profession filter is applied
+	/// again.
 	/// </summary>
 	public void UpdateGoodsInfo()
 	{
@@ -184,6 +184,8 @@ public class GoodsChooseManager {
 				Helper.Log("m_bag is null");
 			}
 		}
+
+		ChooseObjectInList();
 
 		if (m_window != null)
 		{
