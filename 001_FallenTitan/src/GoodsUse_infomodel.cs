@@ -77,7 +77,7 @@ public class GoodsUse_infomodel : BaseModel
     /// <summary>
     ///卸载网络消息包
     /// </summary>
-    void OnDestory()
+    void OnDestroy()
     {
         // Must pass the same COMMANDS array and handler used at registration, or the handlers stay
         // attached to the logic client after this model is gone.
