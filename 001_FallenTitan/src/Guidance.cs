@@ -64,11 +64,10 @@ public class Guidance
            {
                return false;
            }
-           // Grows by posi + 1 null slots rather than to exactly posi + 1: Count 2 with posi 3
-           // gives Count 6.
+           // Grows with null slots to exactly posi + 1: Count 2 with posi 3 gives Count 4.
            if (links.Count < posi + 1||links.Count==posi)
            {
-               links.AddRange(new ViewObj[posi + 1]);
+               links.AddRange(new ViewObj[posi + 1 - links.Count]);
            }
            // A step other than 0 is accepted only once the step before it is filled, so steps must
            // be registered in order.
