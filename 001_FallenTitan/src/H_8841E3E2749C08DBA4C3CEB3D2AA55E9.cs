@@ -94,8 +94,8 @@ public class Kessen_Manage
         info.buff_id = buffid;
         info.buff_time = buf_time;
 
-        // Add throws if this buff id is already stored; nothing here clears the buffs.
-        m_info_buff.Add(buffid, info);
+        // A buff id that is already stored is replaced; nothing here clears the buffs.
+        m_info_buff[buffid] = info;
     }
 
     //Pvp结束时的人物信息
