@@ -28,6 +28,7 @@ public class Hall_Listen : MonoBehaviour
     private List<UnLockSystem> type_list;
 
     private GameObject sprite_template;
+    private Vector3 tag_origin;
 
     // Use this for initialization
     void Start()
@@ -40,6 +41,7 @@ public class Hall_Listen : MonoBehaviour
         page_list = new List<GameObject>();
         button_list = new List<GTUIImageButton>();
         sprite_template = transform.Find("page_tag/page_none").gameObject;
+        tag_origin = transform.Find("page_tag").localPosition;
         if (m_parent_obj == null)
         {
             m_parent_obj = transform.Find("hall_view").gameObject;
@@ -240,15 +242,22 @@ public class Hall_Listen : MonoBehaviour
             tag.SetActive(false);
             return;
         }
-        // Draws only markers past now_page, so marker objects are never rebuilt or removed when
-        // the page count changes.
+        // Markers are rebuilt only when the page count changes.
         if (now_page == page)
         {
             return;
         }
         float size = 12f;
         tag.SetActive(true);
-        for (int i = now_page; i < page; i++)
+        for (int c = tag.transform.childCount - 1; c >= 0; c--)
+        {
+            Transform child = tag.transform.GetChild(c);
+            if (child.name.StartsWith("page_none_"))
+            {
+                GameObject.DestroyImmediate(child.gameObject);
+            }
+        }
+        for (int i = 0; i < page; i++)
         {
             GameObject page_num = GameObject.Instantiate(sprite_template) as GameObject;
             page_num.name = "page_none_" + (i + 1).ToString();
@@ -261,7 +270,7 @@ public class Hall_Listen : MonoBehaviour
         }
         // Shifts the strip left by half its span to centre it. For example, 3 pages shift it by
         // 12.
-        tag.transform.localPosition += new Vector3(Vector3.left.x * (size / 2 * (page - 1)), 0f, 0f);
+        tag.transform.localPosition = tag_origin + new Vector3(Vector3.left.x * (size / 2 * (page - 1)), 0f, 0f);
     }
 
     void UpdatePage()
@@ -337,7 +346,7 @@ public class Hall_Listen : MonoBehaviour
         crateHallButton();
         stretchBrack(num);
         DrawPage();
-        // Recorded after DrawPage, so the next DrawPage only adds markers for new pages.
+        // Recorded after DrawPage, so the next DrawPage redraws only when the page count changes.
         now_page = page;
         // A single page does not scroll, so its drag collider is turned off.
         if (type_list.Count <= 8)
