@@ -63,7 +63,7 @@ public class Information_Source_Model : BaseModel
         Information_Source_Manager.GetInstance().ClearAllInformation();
     }
 
-    void OnDestory()
+    void OnDestroy()
     {
         if (m_Client != null)
         {
