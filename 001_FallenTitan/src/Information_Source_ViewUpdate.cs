@@ -289,9 +289,8 @@ public class Information_Source_ViewUpdate : MonoBehaviour
         if (m_team_model != null)
         {
             // The team model also gets NotifyJoinRoomResult registered, so the join request can be
-            // triggered by either model. OnDestroy only unregisters from model, so this
-            // registration and the friend model's one are still held after the window is
-            // destroyed.
+            // triggered by either model. OnDestroy unregisters this view from the main, friend
+            // and team models.
             m_team_model.RegisterViewObject("NotifyJoinRoomResult", gameObject);
         }
     }
@@ -1016,8 +1015,15 @@ public class Information_Source_ViewUpdate : MonoBehaviour
     {
         if (model != null)
         {
-            // Only the main model is unregistered here.
             model.UngisterViewObject(gameObject);
+        }
+        if (m_friend_model != null)
+        {
+            m_friend_model.UngisterViewObject(gameObject);
+        }
+        if (m_team_model != null)
+        {
+            m_team_model.UngisterViewObject(gameObject);
         }
 
     }
