@@ -498,6 +498,7 @@ public class JobChangeUIEvent : MonoBehaviour
         currentJobChinaese = roleChinese;
         //左边右边
         ChangeLeftUI("zhuanzhi-bingshuangfashiditu", "zhuanzhi-lengmodebingshuang", "zhuanzhi-bingshuangfashizi", "zhuanzhi-bingshuangfashijieshao", money);
+        ChangeRightDesc(jobDesc);
         // Set after the UI update, so currentJobType always matches what the player last clicked.
         currentJobType = JOB_TYPE.JOB_HANBINFASHI;
 
@@ -520,6 +521,7 @@ public class JobChangeUIEvent : MonoBehaviour
         currentJobChinaese = roleChinese;
         //左边右边
         ChangeLeftUI("zhuanzhi-huoyanfashiditu", "zhuanzhi-huohaizhongniepan", "zhuanzhi-huoyanfashizi", "zhuanzhi-huoyanfashijieshao", money);
+        ChangeRightDesc(jobDesc);
         currentJobType = JOB_TYPE.JOB_HUOYANFASHI;
 
         //动画切换
@@ -539,6 +541,7 @@ public class JobChangeUIEvent : MonoBehaviour
         currentJobChinaese = roleChinese;
         //左边右边
         ChangeLeftUI("zhuanzhi-silingshushiditu", "zhuanzhi-linghundejianao", "zhuanzhi-silingshushizi", "zhuanzhi-silingshushijieshao", money);
+        ChangeRightDesc(jobDesc);
         currentJobType = JOB_TYPE.JOB_SHUSHI;
 
         //动画切换
@@ -558,6 +561,7 @@ public class JobChangeUIEvent : MonoBehaviour
         currentJobChinaese = roleChinese;
         //左边右边
         ChangeLeftUI("zhuanzhi-kuangzhanshiditu", "zhuanzhi-zhanshidepaoxiao", "zhuanzhi-kuangzhanshizi", "zhuanzhi-kuangzhanshijieshao", money);
+        ChangeRightDesc(jobDesc);
         currentJobType = JOB_TYPE.JOB_KUANGZHANSHI;
 
         //动画切换
@@ -577,6 +581,7 @@ public class JobChangeUIEvent : MonoBehaviour
         currentJobChinaese = roleChinese;
         //左边右边
         ChangeLeftUI("zhuanzhi-zhanshenditu", "zhuanzhi-doushendenuhuo", "zhuanzhi-zhanshenzi", "zhuanzhi-zhanshenjieshao", money);
+        ChangeRightDesc(jobDesc);
         currentJobType = JOB_TYPE.JOB_ZHANSHEN;
 
         //动画切换
@@ -600,6 +605,7 @@ public class JobChangeUIEvent : MonoBehaviour
         currentJobChinaese = roleChinese;
         //左边右边
         ChangeLeftUI("zhuanzhi-youxiaditu", "zhuanzhi-chonglingdeyingzi", "zhuanzhi-youxiazi", "zhuanzhi-youxiajieshao", money);
+        ChangeRightDesc(jobDesc);
         currentJobType = JOB_TYPE.JOB_YOUXIA;
 
     }
@@ -614,6 +620,7 @@ public class JobChangeUIEvent : MonoBehaviour
         currentJobChinaese = roleChinese;
         //左边右边
         ChangeLeftUI("zhuanzhi-shengqishiditu", "zhuanzhi-shengguangdeshouhu", "zhuanzhi-shengqishizi", "zhuanzhi-shengqishijieshao", money);
+        ChangeRightDesc(jobDesc);
         currentJobType = JOB_TYPE.JOB_GUANGMINQISHI;
 
         //动画切换
@@ -633,6 +640,7 @@ public class JobChangeUIEvent : MonoBehaviour
         currentJobChinaese = roleChinese;
         //左边右边
         ChangeLeftUI("zhuanzhi-heianqishiditu", "zhuanzhi-moshendezhaohuan", "zhuanzhi-heianqishizi", "zhuanzhi-heianqishijieshao", money);
+        ChangeRightDesc(jobDesc);
         currentJobType = JOB_TYPE.JOB_HEIANQISHI;
 
         //动画切换
@@ -838,6 +846,24 @@ public class JobChangeUIEvent : MonoBehaviour
             return;
         }
     }
+    /// <summary>
+    /// Shows the short description of the selected class in the bottom-right panel, using the
+    /// same label slot as jobChange.
+    /// </summary>
+    private void ChangeRightDesc(string jobDesc)
+    {
+        Transform rightBottomPanelTrans = this.gameObject.transform.Find("Camera/Panel-Main/Panel-bottom-right");
+        if (null == rightBottomPanelTrans)
+        {
+            return;
+        }
+        UILabel[] rightBottomLabels = rightBottomPanelTrans.gameObject.GetComponentsInChildren<UILabel>();
+        if (4 == rightBottomLabels.Length)
+        {
+            rightBottomLabels[1].text = jobDesc;
+        }
+    }
+
     /// <summary>
     /// Left-side refresh used by the option handlers. It mirrors the sprite slot mapping in
     /// jobChange so both paths show the same art.
