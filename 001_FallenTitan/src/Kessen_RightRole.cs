@@ -245,7 +245,7 @@ public class Kessen_RightRole : MonoBehaviour
             level_label = tr.GetComponent<UILabel>();
             if (null != SaveEnemyInfo)
             {
-                level_label.text = "[FFF005]" + SaveEnemyInfo.level;
+                level_label.text = "[FFF005]" + FallenTitan.FTPlayerLocal.roleInfo.m_Level;
             }
             else
             { 
@@ -404,12 +404,13 @@ public class Kessen_RightRole : MonoBehaviour
     {
         Time_OBJ.gameObject.SetActive(false);
         string testValue = m_Time.ToString();
+        int shownTime = Mathf.Clamp(m_Time, 0, 999);
         bulletincd_time.gameObject.SetActive(true);
-        // Splits m_Time into three digits by position, so this assumes m_Time has exactly three
-        // digits (100 to 999); fewer digits make Substring throw, more lose the extra digits.
-        Instantiate_Obj(hundred, int.Parse(testValue.Substring(0, 1)));
-        Instantiate_Obj(tens, int.Parse(testValue.Substring(1, 1)));
-        Instantiate_Obj(second, int.Parse(testValue.Substring(2, 1)));
+        // Splits m_Time, held to the three-digit range 0 to 999, into its hundreds, tens and
+        // ones digits.
+        Instantiate_Obj(hundred, shownTime / 100);
+        Instantiate_Obj(tens, shownTime / 10 % 10);
+        Instantiate_Obj(second, shownTime % 10);
         timeStart = true;
         start_on = true;
     }
@@ -438,7 +439,7 @@ public class Kessen_RightRole : MonoBehaviour
 				last_time = 0;
                 Time_OBJ.gameObject.SetActive(false);
             }
-            string testValue = last_time.ToString();
+            string testValue = Mathf.Min(last_time, 999f).ToString();
 
             // Digits are read from the string form, so each range picks its own digit positions;
             // under 100 the hundreds sprite is hidden and at 10 or less the tens sprite is hidden
