@@ -496,9 +496,9 @@ public class Kessen_UIEvent : MonoBehaviour
 		MarryDont();
 		
 		PBMessage.GM_TopFightInfo ggg = new PBMessage.GM_TopFightInfo();
-		// Indexing [0] throws on an empty list before the null check is reached.
-		ggg = pdata.targetinfo[0];
-		if (ggg == null)
+		// An empty list leaves ggg null; only a successful match needs the rival entry.
+		ggg = pdata.targetinfo.Count > 0 ? pdata.targetinfo[0] : null;
+		if (ggg == null && pdata.result == true)
 		{
 			return;
 		}
