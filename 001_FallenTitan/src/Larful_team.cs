@@ -463,7 +463,7 @@ public class Larful_team : MonoBehaviour {
 		Transform kickbopbj_parent = btn_obj.transform.parent;
 		// The captain of a listed team is read from that team's "player 0" label and compared with
 		// the local role id.
-		Transform roleidtlabel_obj = gameObject.transform.Find("Camera/Panel/teamlist/" + kickbopbj_parent.name+"/player 0");
+		Transform roleidtlabel_obj = kickbopbj_parent.Find("player 0");
 		Transform temp_obj = roleidtlabel_obj.transform.Find("Label"); 
 		UILabel label = temp_obj.GetComponent<UILabel>();
 		if (FTPlayerLocal.roleInfo.m_RoleID != Convert.ToInt32(label.text)) {
