@@ -427,7 +427,7 @@ public class LimitedAcitvity_UpdateView : MonoBehaviour {
 	}
 	/// <summary>
 	/// Timed entries get a countdown component; always-open ones show a fixed localized label
-	/// instead. Called once per row build, each call adds another LimitedActivityTime.
+	/// instead. A row gets at most one LimitedActivityTime; an existing one is kept as it is.
 	/// </summary>
 	private void SetActivityDisplayInfo( GameObject obj, LimitedActivity_Detail pdata)
 	{
@@ -437,11 +437,15 @@ public class LimitedAcitvity_UpdateView : MonoBehaviour {
 		{
 			if (pdata.Isever != 0)
 			{
-				LimitedActivityTime lat=tran_name.gameObject.AddComponent< LimitedActivityTime>();
-				lat.ActivityStart=pdata.activity_start;
-				lat.SetTimeList=pdata.Timelist;
-				lat.SetSeconds=pdata.tipstime;
-				lat.m_start=true;
+				LimitedActivityTime lat=tran_name.GetComponent< LimitedActivityTime>();
+				if(lat==null)
+				{
+					lat=tran_name.gameObject.AddComponent< LimitedActivityTime>();
+					lat.ActivityStart=pdata.activity_start;
+					lat.SetTimeList=pdata.Timelist;
+					lat.SetSeconds=pdata.tipstime;
+					lat.m_start=true;
+				}
 
 			}
 			else
