@@ -153,7 +153,7 @@ public class LoadingDungeon : LoadingBase
             return;
         }
 
-        Transform root = m_clone_item.FindChild("item" + role_ready.roleID.ToString());
+        Transform root = m_clone_item.parent.FindChild("item" + role_ready.roleID.ToString());
         ChangeShader(root, "icon", "Unlit/Transparent Colored");
     }
 
