@@ -78,6 +78,7 @@ internal class LogicServerListener : FallenTitan.FTGameClient.NetStateListner
         {
             // The timeout handler is attached on each connect and detached inside OutOfTimer once
             // it fires.
+            m_timer.tick -= OutOfTimer;
             m_timer.tick += OutOfTimer;
             m_timer.Stop();
         }
