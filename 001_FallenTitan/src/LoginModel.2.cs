@@ -26,6 +26,7 @@ public class LoginModel : BaseModel
     static int[] COMMANDS_LOGIN = {
         (int)GameMessage.GM_VERSION_RETURN,
         (int)GameMessage.GM_AREAACCOUNT_INFO_RETURN,
+        (int)GameMessage.GM_ACCOUNT_REQUEST_RETURN,
         (int)GameMessage.GM_ACCOUNT_VERIFY_RETURN,
         (int)GameMessage.GM_ACCOUNT_CREATE_RETURN,
         (int)GameMessage.GM_STATELIST_RETURN,
