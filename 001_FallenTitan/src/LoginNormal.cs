@@ -378,13 +378,14 @@ public class LoginNormal : LoginInterface{
             pass.m_password = password;
 			pass.m_platform = platform;
 			this.m_login_model.notifyfunction("SendAccountVerifyMsg", pass);
+			this.m_login_model.m_is_verify_version = true;
 		}
-		this.m_login_model.m_is_verify_version = true;
 	}
 
     public void CliskStart()
 	{
-		if (this.m_login_model.m_account_return.m_state == 2)
+		this.m_login_model = (ModelManager.GetModelManager().GetModelByName(Model_Type.Model_Login) as LoginModel);
+		if (this.m_login_model != null && this.m_login_model.m_account_return.m_state == 2)
 		{
 			GTWindowManager.DialogBox(GTSceneManager.GetManager().GetCurrentScene(),Localization.Localize("login chooseAear"),GTDialog.DialogStyle.OK,null);
 			return;
