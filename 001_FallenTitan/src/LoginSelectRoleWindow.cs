@@ -312,6 +312,7 @@ public class LoginSelectRoleWindow : GTWindow
         }
         else
         {
+            m_is_send_login_msg = false;
             var scene = ZalveFen.GTSceneManager.GetManager().GetCurrentScene();
             if (scene == null)
             {
