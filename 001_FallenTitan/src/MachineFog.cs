@@ -92,10 +92,10 @@ internal class MachineFog : MachineType
     void gotoNextTarget()
     {
         // A queue wraps from the last point back to 0, and any other path type turns back. A list
-        // with a single point goes to index -1 here and would then be out of range.
+        // with a single point stays at index 0.
         if (m_TargetPoint+1 ==m_PatrolPoints.Count)//到头,如果是来回就改成false,队列就转成0
         {
-            if (m_PathType == PatrolPathType.PPT_Queue)
+            if (m_PathType == PatrolPathType.PPT_Queue || m_PatrolPoints.Count == 1)
                 m_TargetPoint = 0;
             else
             {
