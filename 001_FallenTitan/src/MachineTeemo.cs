@@ -136,7 +136,7 @@ class MachineTeemo : MachineType
     {
         if (m_TargetPoint + 1 == m_PatrolPoints.Count)//到头,如果是来回就改成false,队列就转成0
         {
-            if (m_PathType == PatrolPathType.PPT_Queue)
+            if (m_PathType == PatrolPathType.PPT_Queue || m_PatrolPoints.Count == 1)
                 m_TargetPoint = 0;
             else
             {
