@@ -79,13 +79,15 @@ public class Main_Task : MonoBehaviour
         if (MathOperation.GetStrBtyeLength (detailContent) >= 30)
         {
             List<string> colorList = new List<string> ();
-            // Every "[" is assumed to start an 8-character color tag; these are stripped so they
+            // Every "[" is assumed to start a color tag running to the next "]"; these are stripped so they
             // neither count toward the width nor get cut in half.
             int startIndex = detailContent.IndexOf ("[");
             while (startIndex >= 0)
             {
-                colorList.Add (detailContent.Substring(startIndex, 8));
-                detailContent = string.Join(string.Empty,new string[]{detailContent.Substring(0, startIndex), detailContent.Substring(startIndex + 8)});
+                int tagEnd = detailContent.IndexOf ("]", startIndex);
+                int tagLength = tagEnd >= 0 ? tagEnd - startIndex + 1 : detailContent.Length - startIndex;
+                colorList.Add (detailContent.Substring(startIndex, tagLength));
+                detailContent = string.Join(string.Empty,new string[]{detailContent.Substring(0, startIndex), detailContent.Substring(startIndex + tagLength)});
                 startIndex = detailContent.IndexOf ("[");
             }
 
