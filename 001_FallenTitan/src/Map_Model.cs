@@ -49,10 +49,10 @@ public class Map_Model : BaseModel
     }
 
     /// <summary>
-    /// Unity calls only a method named OnDestroy, so the handlers unregistered here stay registered
-    /// while this name is kept.
+    /// Unity calls OnDestroy when this object is destroyed, which unregisters the network handlers
+    /// registered in Start.
     /// </summary>
-    private void OnDestory()
+    private void OnDestroy()
     {
         if (m_Client != null)
         {
