@@ -40,8 +40,11 @@ class MotionChange : SkillPlug
             return false;
         }
         m_Motion = (RoleMotionType)(Enum.Parse(typeof(RoleMotionType), xmlData.GetAttribute("motion")));
-        // percent is read without a presence check.
-        m_Percent = Convert.ToInt32(xmlData.GetAttribute("percent"));
+        // percent keeps its default when absent.
+        if (xmlData.HasAttribute("percent"))
+        {
+            m_Percent = Convert.ToInt32(xmlData.GetAttribute("percent"));
+        }
         return true;
     }
 }
