@@ -42,7 +42,7 @@ class MotionComboEff : BuffEffect
 
 		m_Motion = (RoleMotionType)System.Enum.Parse( typeof( RoleMotionType ), tableData.getByColumnName( "propertyid", RoleMotionType.RMT_None.ToString( ) ) );
 
-		m_Percent = System.Convert.ToInt32( tableData.getByColumnName( "trigger_chance", 100 ) );
+		m_Percent = System.Convert.ToInt32( tableData.getByColumnName( "trigger_chance", 10000 ) );
 
 		m_TargetMotion = (RoleMotionType)System.Enum.Parse( typeof( RoleMotionType ), tableData.getByColumnName( "propertyvalue", RoleMotionType.RMT_None.ToString( ) ) );
 	}
