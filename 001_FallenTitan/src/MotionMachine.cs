@@ -266,6 +266,7 @@ public class MotionMachine : StateMachine
 		}
 		if ( state == getCurrentState( ) )
 		{
+			m_DefaultMotion = state as RoleMotion;
 			return true;
 		}
 		// If the old default is playing, switch to the new one right away.
