@@ -1455,14 +1455,15 @@ public class NPCChartUIEvent : MonoBehaviour
         base.StartCoroutine(this.LoadTexture("Camera/AnchorBottom/Panel/npc-task/header/Texture", "icon/" + picname));
         List<GMTask> acceptTasksByNPCID = this.GetAcceptTasksByNPCID(this.currentnpcid);
         List<GMTask> list2 = this.GetCommitTasksByNPCID(this.currentnpcid);
-        GMTask task = null;
-        // A task to hand in here takes priority over one to accept here. Neither list is filtered
-        // by state, so index 0 is simply the earliest entry in listTasks.
-        if (list2.Count > 0)
+        GMTask task = this.GetTaskByNPCID(this.currentnpcid);
+        // The task this npc can act on comes first. Only without one does a task to hand in here
+        // take priority over one to accept here. Neither list is filtered by state, so index 0 is
+        // simply the earliest entry in listTasks.
+        if ((task == null) && (list2.Count > 0))
         {
             task = list2[0];
         }
-        if ((list2.Count == 0) && (acceptTasksByNPCID.Count != 0))
+        if ((task == null) && (list2.Count == 0) && (acceptTasksByNPCID.Count != 0))
         {
             task = acceptTasksByNPCID[0];
         }
