@@ -48,6 +48,11 @@ public class NPCShop_Model:BaseModel {
 		}
 	}
 	
+	void OnDestroy()
+	{
+		OnDestory();
+	}
+	
 	void OnDestory()
 	{
 		if (m_Client != null) {
