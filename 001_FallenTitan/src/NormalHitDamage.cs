@@ -62,8 +62,7 @@ public class NormalHitDamage : HitDamage
     }
 
     /// <summary>
-    /// Copies the loaded settings into a new owner and damager. m_FlyAway and m_HitFlyVelocity are
-    /// not copied and keep their defaults of 0 and zero.
+    /// Copies the loaded settings into a new owner and damager.
     /// </summary>
     public NormalHitDamage(Character owner, GameObject damager, NormalHitDamage source)
         : base(owner, damager)
@@ -74,6 +73,8 @@ public class NormalHitDamage : HitDamage
         m_BeHitMotion = source.m_BeHitMotion;
         m_HitInitVelocity = source.m_HitInitVelocity;
         m_BackAway = source.m_BackAway;
+        m_FlyAway = source.m_FlyAway;
+        m_HitFlyVelocity = source.m_HitFlyVelocity;
 
         foreach (BuffTrigger bf in source.m_Buffs)
         {
