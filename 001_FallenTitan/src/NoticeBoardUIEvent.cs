@@ -86,12 +86,16 @@ public class NoticeBoardUIEvent : MonoBehaviour
         // snapshot.
         ClearAllStoreData();
         int data_num = pdata.tasks.Count;
-        // With an empty list the tip text is set and no rows are built, so rows from an earlier
-        // reply stay on screen.
+        // With an empty list the tip text is set, rows from an earlier reply are removed and
+        // nothing is selected.
         if (data_num == 0)
         {
             UILabel label = transform.Find("Camera/Anchor/Panel/left/tip").GetComponent<UILabel>();
             label.text = Localization.Localize("notice_board_tip 2"); 
+            StopAllCoroutines();
+            ClearTaskItems();
+            ClearMaterialItems();
+            m_current_task_index = -1;
             return;
         }
        
@@ -137,6 +141,7 @@ public class NoticeBoardUIEvent : MonoBehaviour
 	/// </summary>
 	private void DisplayAllRewardTaskInfo()
 	{
+	    StopAllCoroutines();
 	    ClearTaskItems();
 	    foreach(KeyValuePair<int,RewardTaskData> pair in m_all_task_info)
         {
@@ -156,9 +161,9 @@ public class NoticeBoardUIEvent : MonoBehaviour
             
             if(pair.Value.cold_time != 0)
             {
-                // Starts one countdown per cooling task; coroutines from earlier refreshes are not
-                // stopped and keep running.
-                StartCoroutine(StartCountdownColdTime(pair.Key,pair.Value.cold_time));
+                // Starts one countdown per cooling task; coroutines from earlier refreshes were
+                // stopped above.
+                StartCoroutine(StartCountdownColdTime(m_manager_task_item.Count - 1,pair.Value.cold_time));
                 SetDisplayTaskorOrColdTime(clone,false);
             }
             else
@@ -178,26 +183,31 @@ public class NoticeBoardUIEvent : MonoBehaviour
         UITable table = transform.Find(m_path_task_item_table).GetComponent<UITable>(); 
         table.repositionNow = true;
         
-        // On first display the task at key 0 is selected, so the list must contain position 0.
-        if(m_current_task_index == -1)
+        // On first display, or when the selected position is gone, the lowest position is selected.
+        if(m_current_task_index == -1 || !m_all_task_info.ContainsKey(m_current_task_index))
         {
-            m_current_task_index = 0;
+            foreach(int key in m_all_task_info.Keys)
+            {
+                m_current_task_index = key;
+                break;
+            }
         }            
+        int row_index = new List<int>(m_all_task_info.Keys).IndexOf(m_current_task_index);
         // The selected row's checkbox is marked by hand because clicks invoked from code do not
         // toggle it.
         if(m_all_task_info[m_current_task_index].cold_time != 0)
         {
-            GameObject temp_obj = m_manager_task_item[m_current_task_index].transform.Find("clock").gameObject;
+            GameObject temp_obj = m_manager_task_item[row_index].transform.Find("clock").gameObject;
             OnColdTimeClick(temp_obj);
-            UICheckbox check = m_manager_task_item[m_current_task_index].transform.Find("clock").GetComponent<UICheckbox>();  
+            UICheckbox check = m_manager_task_item[row_index].transform.Find("clock").GetComponent<UICheckbox>();  
             check.startsChecked = true;
             check.checkSprite.alpha = 1.0f;
         }
         else
         {
-            GameObject temp_obj = m_manager_task_item[m_current_task_index].transform.Find("task").gameObject;
+            GameObject temp_obj = m_manager_task_item[row_index].transform.Find("task").gameObject;
             OnRewardTaskClick(temp_obj);
-            UICheckbox check = m_manager_task_item[m_current_task_index].transform.Find("task").GetComponent<UICheckbox>();  
+            UICheckbox check = m_manager_task_item[row_index].transform.Find("task").GetComponent<UICheckbox>();  
             check.startsChecked = true;
             check.checkSprite.alpha = 1.0f;
         }
@@ -392,7 +402,7 @@ public class NoticeBoardUIEvent : MonoBehaviour
 	{
 	    float pre_time = 0;
 	    string temppath = "clock/time";
-	    // The row is found by list index, which relies on positions matching list order.
+	    // The row is found by its index in the list of rows.
 	    UILabel label = m_manager_task_item[index].transform.Find(temppath).GetComponent<UILabel>(); 	   
 	    while(second >= 0)
 	    {
@@ -464,7 +474,7 @@ public class NoticeBoardUIEvent : MonoBehaviour
 	    while(true)
 	    {
 	        temppath = "clock/time";
-	        UILabel label = m_manager_task_item[m_current_task_index].transform.Find(temppath).GetComponent<UILabel>();	        
+	        UILabel label = transform.Find(m_path_task_item_table + "/item" + m_current_task_index + "/" + temppath).GetComponent<UILabel>();	        
 	        right_label.text = label.text;
 	        yield return 0;
 	    }
