@@ -259,10 +259,13 @@ public class Obstacles : Character {
         BoxCollider bg = bodyObj.GetComponent<BoxCollider>();
         BoxCollider bc = obj.AddComponent<BoxCollider>();
 
-        bc.size = bg.size * bodyObj.transform.localScale.x;
-        bc.center = bg.center * bodyObj.transform.localScale.x;
+        if (bg != null)
+        {
+            bc.size = bg.size * bodyObj.transform.localScale.x;
+            bc.center = bg.center * bodyObj.transform.localScale.x;
 
-        Object.Destroy(bg);
+            Object.Destroy(bg);
+        }
         m_CharacterCollider = bc;
 
     }
