@@ -105,9 +105,9 @@ public class OneChatImage : MonoBehaviour
         a_message.line = mLine;
         oneMessge = a_message;
 
-        // Layout state is reset for the next message: x goes back to 0 but y keeps its value, and
+        // Layout state is reset for the next message: pos goes back to the start, and
         // mLine and str_list are cleared.
-        pos = new Vector3(0, pos.y, -3f);
+        pos = new Vector3(0, 0, -3f);
         mLine = 0;
         str_list.Clear();
     }
