@@ -21,7 +21,7 @@ public class PK3V3_Battle : BattleBase
     /// </summary>
     public static PK3V3_Battle.OnEnemyChange enemy_change;
     private GM_SinglePlayer PlayerInfo;
-    public List<GameObject> ColorObjList;
+    public List<GameObject> ColorObjList = new List<GameObject>();
     private GTWindow SaveWin;
     public PK3V3_Battle(int fBId) : base(fBId, BATTLETYPE.BATTLE_3V3)
     {
@@ -33,7 +33,7 @@ public class PK3V3_Battle : BattleBase
         }
 
         // PlayerInfo stays null if the local role is missing from SavePlayerInfo, and onRoleCreate
-        // reads PlayerInfo.teamtype without a check.
+        // then adds no rings.
         for (int i = 0; i < _PK3V3_Model.SavePlayerInfo.Count; i++)
         {
             GM_SinglePlayer _info = _PK3V3_Model.SavePlayerInfo[i];
@@ -47,8 +47,8 @@ public class PK3V3_Battle : BattleBase
         //如果进入的为界面观看者，则屏蔽以下功能
         if (FTSceneManager.GetManager().isRoleSee())
         {
-            // For a spectator the database is not opened, ColorObjList stays null, and no hit or
-            // destroy events are registered.
+            // For a spectator the database is not opened, ColorObjList keeps its initial empty list,
+            // and no hit or destroy events are registered.
             return;
         }
 
@@ -86,7 +86,7 @@ public class PK3V3_Battle : BattleBase
         if (ch.type == GTObject.ObjectType.ROLE && NowType == BATTLETYPE.BATTLE_3V3)
         {
             string roomId = FTGameScene.GetFirstRoomId();
-            if (roomId == "GD-3V3")
+            if (roomId == "GD-3V3" && PlayerInfo != null)
             {
                 GM_BattleRoleInfo _SingleInfo = ch.details;
                 // Both ring children are removed first, so a role that is created again does not
