@@ -200,8 +200,8 @@ public class PK3V3_UI : MonoBehaviour
             {
 
                 IsStartLoad = true;
-                // Example: after 9 entries are shown, the next request starts at 9 + 9 + 1 = 19.
-                StartPage = CurrentPage + EndPageCount + 1;
+                // Example: after 9 entries are shown, the next request starts at 9.
+                StartPage = CurrentPage;
                 Load3V3Info();
             }
         }
