@@ -500,7 +500,7 @@ public class PanelRightEnvent : MonoBehaviour
 
         // Every entry gets a grid cell, including FTObjType_NULL ones that are skipped below, so
         // those cells stay empty.
-        int count = task.m_FinishObject.Count;
+        int count = task == null ? 0 : task.m_FinishObject.Count;
 
         FTFunctionClass.ClearIcon(m_award);
 
