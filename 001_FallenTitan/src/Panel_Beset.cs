@@ -248,7 +248,7 @@ public class Panel_Beset : MonoBehaviour
         }
 
         //播放镶嵌成功特效
-        if (effChange != null || effUI != null)
+        if (effChange != null && effUI != null)
         {
             //1.实例化一个预制
             GameObject obj_eff = Instantiate(effChange.gameObject) as GameObject;
