@@ -220,6 +220,10 @@ public class Panel_Change : MonoBehaviour
 			listDataArr = new List<TypeObj_Gemstone>();
 		}
 
+		if (selectedGemUI != null) {
+			selectedGemUI.isChecked = false;
+		}
+		curTargetStone = null;
 		if (listDataArr != null && listObjArr != null) {
 			for(int i=0; i<listObjArr.Count; i++)
 			{
@@ -426,7 +430,7 @@ public class Panel_Change : MonoBehaviour
 	void GetChangeResultAndShowEff(TypeObj_Gemstone StoneObj)
 	{
 		changeStoneObj = StoneObj;
-		if (effChange != null || effUI != null) {
+		if (effChange != null && effUI != null) {
 			GameObject eff01 = Instantiate(effChange.gameObject) as GameObject;
 			eff01.transform.parent = effUI;
 			destroyEffect deEff = eff01.GetComponent<destroyEffect>();
