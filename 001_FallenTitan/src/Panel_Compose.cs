@@ -206,7 +206,7 @@ public class Panel_Compose : MonoBehaviour
 
 	void ShowComposeEffAfterCompose()
 	{
-		if (effCompose != null || effUI != null) {
+		if (effCompose != null && effUI != null) {
 			GameObject eff01 = Instantiate(effCompose.gameObject) as GameObject;
 			eff01.transform.parent = effUI;
 			destroyEffect deEff = eff01.GetComponent<destroyEffect>();
