@@ -72,8 +72,8 @@ public class Pet_Listen : MonoBehaviour
 						if (pKind == null) {
 								return;
 						}
-						StartCoroutine (flashShopObject (pKind));
 				}
+				StartCoroutine (flashShopObject (pKind));
 		}
 		
 		IEnumerator flashShopObject (ShopKind pKind)
@@ -152,6 +152,9 @@ public class Pet_Listen : MonoBehaviour
 
 		void onMove ()
 		{
+				if (zong_page <= 1) {
+						return;
+				}
 				float valueParam = m_View.m_ParentScrollPanel.transform.localPosition.y;
 				// Scroll range is (pages minus one) times the collider height; with one page this
 				// is zero.
@@ -188,7 +191,6 @@ public class Pet_Listen : MonoBehaviour
 		
 		void onClickItem (zDragItem item)
 		{
-				Destroy (this.item);
 				this.item = item;
 				Helper.Log("onclick: typeId:" + item.ShopObj.m_itemtypeid);
 		}
