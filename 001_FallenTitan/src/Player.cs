@@ -33,6 +33,7 @@ public class Player : Character
     }
 
     bool m_IsLoadPet = false;
+    bool m_RemovePetAfterLoad = false;
     /// <summary>
     /// Pet type waiting to be created; it is set when the body is not ready, when a load is
     /// running, or when pets are hidden, and 0 means none.
@@ -491,6 +492,12 @@ public class Player : Character
     { 
         if (petId == 0)
         {
+            if (m_IsLoadPet)
+            {
+                m_RemovePetAfterLoad = true;
+                m_NextChangePet = 0;
+                yield break;
+            }
             if (m_Pet != null)
             {
                 FTCharacterManager.GetManager().destoryCharacter(m_Pet);
@@ -502,6 +509,7 @@ public class Player : Character
         if (m_IsLoadPet)
         {
             m_NextChangePet = petId;
+            m_RemovePetAfterLoad = false;
             yield break;
         }
         if (m_Pet != null && m_Pet.typeId == petId)
@@ -532,7 +540,12 @@ public class Player : Character
         // After the load, a queued request runs, and a queued id equal to the new pet's type
         // returns early.
         m_IsLoadPet = false;
-        if (m_NextChangePet != 0)
+        if (m_RemovePetAfterLoad)
+        {
+            m_RemovePetAfterLoad = false;
+            StartCoroutine(changePet(0));
+        }
+        else if (m_NextChangePet != 0)
         {
             int nextPetId = m_NextChangePet;
             m_NextChangePet = 0;
@@ -565,8 +578,8 @@ public class Player : Character
                 m_Fashion[i] = 0;
             }
         }
-        // A changed weapon goes through changeWeapon, which rebuilds only when needed, and the
-        // strengthen effect is then refreshed for the new weapon.
+        // A changed weapon goes through changeWeapon, the fashion is rebuilt for the other parts,
+        // and the strengthen effect is then refreshed for the new weapon.
         if (m_WeaponId == pack.equipId)
         {
             FTSceneManager.GetManager().StartCoroutine(updateFashionShow());
@@ -574,6 +587,7 @@ public class Player : Character
         else
         {
             changeWeapon(pack.equipId);
+            FTSceneManager.GetManager().StartCoroutine(updateFashionShow());
             StartCoroutine(m_StrengtheEff.refreshEff());
         }
     }
