@@ -78,7 +78,7 @@ public class PlayerTopShow : TopShow {
 		else
 		{
 			vip_icon.gameObject.SetActive(false);
-			vip_lv_icon.gameObject.SetActive(true);
+			vip_lv_icon.gameObject.SetActive(false);
 		}
 		
 		
