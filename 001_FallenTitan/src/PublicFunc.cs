@@ -258,7 +258,13 @@ public class PublicFunc : MonoBehaviour
             return _GameObject;
         }
         //获取下标
-        index = Convert.ToInt16(indexNames[1]);
+        short parsedIndex;
+        if (!short.TryParse(indexNames[1], out parsedIndex))
+        {
+            index = -1;
+            return _GameObject;
+        }
+        index = parsedIndex;
         //获取所有的小孩
         Transform[] objects = parentObject.GetComponentsInChildren<Transform>();
         foreach (Transform temp in objects)
