@@ -13,19 +13,21 @@ public class PublicModel : MonoBehaviour
         if (packid == (int)BagType.BT_Dress)
         {
             localItem temp_item;
-            // The row is not closed after the read on either branch.
+            // The row is closed after the read on either branch.
             LocalConifg.getInstance().getLocalItem("type_equip", typeid, out temp_item);
             if (temp_item != null)
             {
                 if (temp_item.read())
                 {
                     int equipplace = temp_item.getByColumnName("equipplace", 0);
+                    temp_item.close();
                     if (equipplace == position)
                     {
                         return true;
                     }
                     return false;
                 }
+                temp_item.close();
             }
         }
         else
@@ -37,12 +39,14 @@ public class PublicModel : MonoBehaviour
                 if (temp_item.read())
                 {
                     int equipplace = temp_item.getByColumnName("equipplace", 0);
+                    temp_item.close();
                     if (equipplace == position)
                     {
                         return true;
                     }
                     return false;
                 }
+                temp_item.close();
             }
         }
         return false;
@@ -75,9 +79,11 @@ public class PublicModel : MonoBehaviour
                     {
                         if (item1.read())
                         {
-                            // The early return leaves both item1 and temp_item unclosed.
+                            // The early return closes both item1 and temp_item first.
                             if (item1.getByColumnName("professiontype", 0) != profession)
                             {
+                                item1.close();
+                                temp_item.close();
                                 PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, Localization.Localize("no equip 2"));
                                 return false;
                             }
