@@ -148,7 +148,8 @@ public class RankUIEvent : MonoBehaviour
                             forge_label[2].color = new Color(255f, 206f, 2f, 255f) / 255;
                             forge_label[3].color = new Color(255f, 206f, 2f, 255f) / 255;
                             forge_label[4].color = new Color(255f, 206f, 2f, 255f) / 255;
-                            forge_label[5].color = new Color(255f, 206f, 2f, 255f) / 255;
+                            if (forge_label.Length > 5)
+                                forge_label[5].color = new Color(255f, 206f, 2f, 255f) / 255;
                         }
                     }
                     else
