@@ -131,7 +131,10 @@ public class RecordChat_Model : BaseModel {
 		}
 		else
 		{
-			FTClientManager.GetManager().Connect(FTClientManager.ClientId.RecordChat, host, port, recordServer);
+			if (FTClientManager.GetManager().Connect(FTClientManager.ClientId.RecordChat, host, port, recordServer))
+			{
+				RegisterChatMessageHandler();
+			}
 		}
 	}
 	
