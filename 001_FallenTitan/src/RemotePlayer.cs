@@ -163,7 +163,7 @@ public class RemotePlayer : Player
 
     private void getTargetRole(Character ch, object data)
     {
-        // Skips allies, obstacles and characters in the BS_Unmatched state.
+        // Skips allies, obstacles, dead characters and characters in the BS_Unmatched state.
         if (ch.standPoint == standPoint)
         {
             return;
@@ -174,7 +174,7 @@ public class RemotePlayer : Player
             return;
         }
 
-        if (ch.hasBodyState(BodyState.BS_Unmatched))
+        if (ch.hasBodyState(BodyState.BS_Unmatched) || ch.hasBodyState(BodyState.BS_Die))
         {
             return;
         }
