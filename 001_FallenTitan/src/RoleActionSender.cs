@@ -265,6 +265,12 @@ public class RoleActionSender
 			m_DamagePack.attackerType = (int)hiter.type;
 			m_DamagePack.attackerId = hiter.battleId;
 		}
+		else
+		{
+			PBMessage.GM_Damage blank = new PBMessage.GM_Damage();
+			m_DamagePack.attackerType = blank.attackerType;
+			m_DamagePack.attackerId = blank.attackerId;
+		}
 		m_DamagePack.damagerType = (int)m_Owner.type;
 		m_DamagePack.damagerId = m_Owner.battleId;
 		m_DamageInfo.damage = damage;
