@@ -71,6 +71,7 @@ public class RoleBaseInfoModel : BaseModel
 
     void OnDestroy()
     {
+        OnDestory();
 
         ClientEvent.singleton().unregisterEvent(
             EventId.HpChange,
