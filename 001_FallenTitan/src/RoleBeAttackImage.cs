@@ -112,11 +112,11 @@ class RoleBeAttackImage
 		}
 		else
 		{
-			// Below or level, dy is zero or negative, so the comparison is true only when dx is
-			// zero, and that case gets 120 or 150.
+			// Below or level, the arrow tilts 150 degrees when the vertical gap is at least the
+			// horizontal one, else 120; the sign depends on the side.
 			if (damagerScreenPos.x < roleScreenPos.x)
 			{
-				if ((roleScreenPos.x-damagerScreenPos.x) <= (damagerScreenPos.y-roleScreenPos.y))
+				if ((roleScreenPos.x-damagerScreenPos.x) > (roleScreenPos.y-damagerScreenPos.y))
 				{
 					m_Object.transform.Rotate(new Vector3(0.0f, 0.0f, 120.0f));
 				}
@@ -128,7 +128,7 @@ class RoleBeAttackImage
 			}
 			else
 			{
-				if ((damagerScreenPos.x - roleScreenPos.x) <= (damagerScreenPos.y-roleScreenPos.y))
+				if ((damagerScreenPos.x - roleScreenPos.x) > (roleScreenPos.y-damagerScreenPos.y))
 				{
 					m_Object.transform.Rotate(new Vector3(0.0f, 0.0f, -120.0f));
 				}
