@@ -142,7 +142,7 @@ class RoleConfigData
 					}
 					weapons.Add(weapon);
 				}
-				if(weapons.Count!=0)
+				if(weapons.Count!=0 && !weaponInfo.ContainsKey(type))
 				{
 					weaponInfo.Add(type, weapons);
 				}
