@@ -100,14 +100,15 @@ public class ShengHenModel : BaseModel
 
     public override void OnPlayerLogin()
     {
+        UnRegisterMsg();
+        RegisterMsg();
         // The full bless list is requested at login; this fills m_all_bless, which the eat, lock
         // and unlock handlers update.
         SendBlessRequestMsg();
     }
 
     /// <summary>
-    /// Handlers are removed on logout, yet RegisterMsg runs only from Start, so the handlers are
-    /// not registered again here on a later login.
+    /// Handlers are removed on logout and registered again by OnPlayerLogin on a later login.
     /// </summary>
     public override void OnPlayerLogout()
     {
@@ -472,12 +473,15 @@ public class ShengHenModel : BaseModel
                 {
                     // Free blesses only count down while above zero, so a paid bless with
                     // freebless at 0 leaves it at 0 instead of going negative.
-                    if (m_angle_data.freebless > 0)
+                    if (m_angle_data != null)
                     {
-                        m_angle_data.freebless--;
+                        if (m_angle_data.freebless > 0)
+                        {
+                            m_angle_data.freebless--;
+                        }
+                        m_angle_bless_return.freebless = m_angle_data.freebless;
+                        m_angle_data.blesslist.Add(m_angle_bless_return.blesstype);
                     }
-                    m_angle_bless_return.freebless = m_angle_data.freebless;
-                    m_angle_data.blesslist.Add(m_angle_bless_return.blesstype);
                     // Auto-bless chains another request only when the angel index is not 4 and the
                     // temporary grid still has room; angel 4, a full grid or a failed result ends
                     // the chain.
@@ -497,6 +501,10 @@ public class ShengHenModel : BaseModel
                         m_is_auto_bless = false;
                     }
                 }
+                else
+                {
+                    m_is_auto_bless = false;
+                }
                 SendAngelBlessResult();
                 break;
             case GameMessage.GM_ANGEL_VIP_RETURN:
@@ -511,10 +519,12 @@ public class ShengHenModel : BaseModel
                 break;
             case GameMessage.GM_ANGEL_PICKBLESS_RETURN: //提取祝福回调
                 PBMessage.GM_PickBlessReturn data3 = FTGameClient.DeserializeProtoBuf<PBMessage.GM_PickBlessReturn>(packet);
-                // These two writes run before the null check on the next line, so m_angle_data
-                // must already be set when a pick reply arrives.
-                m_angle_data.result = data3.result;
-                m_angle_data.pos = data3.pos;
+                // These two writes are skipped when no angel data has been received yet.
+                if (m_angle_data != null)
+                {
+                    m_angle_data.result = data3.result;
+                    m_angle_data.pos = data3.pos;
+                }
                 if (m_angle_data != null && data3.angel != null)
                 {
                     if (m_angle_data.costblesslist == null)
