@@ -59,6 +59,10 @@ public class ShopCart : MonoBehaviour {
     }
     void Clear_Screen()
     {
+        if (obj == null)
+        {
+            return;
+        }
         // Assumes exactly seven slots, goods_1 to goods_7.
         for (int i = 0; i < 7; i++)
         {
