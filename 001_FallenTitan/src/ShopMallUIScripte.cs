@@ -313,7 +313,7 @@ public class ShopMallUIScripte : MonoBehaviour
                 break;
             // This case shows the "vip" panel; it returns early with no panel shown if VIP data is
             // not loaded.
-            case (int)RightPanel.RP_Integral:
+            case (int)RightPanel.PR_VIP:
                 {                   
                     PlayerVip vip = PlayerVipMessage.getInterface().getVip();
                     if (vip == null)
@@ -328,7 +328,7 @@ public class ShopMallUIScripte : MonoBehaviour
             // Points shop: opens on its shop tab with the first checkbox ticked and the recharge
             // and record sub-panels hidden; panelName is cleared so the shared activation below is
             // skipped.
-            case 17:
+            case (int)RightPanel.RP_Integral:
                 {
                     panelName = "integral_panel";
                     transform.Find(path + panelName).gameObject.SetActive(true);
