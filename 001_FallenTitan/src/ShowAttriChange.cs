@@ -103,7 +103,7 @@ class ShowAttriChange
             return;
         }
 
-        if (m_Object != null)
+        if (m_Object == null)
         {
             return;
         }
