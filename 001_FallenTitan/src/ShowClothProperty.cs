@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using UnityEngine;
 using PBMessage;
 using FallenTitan;
@@ -425,20 +426,20 @@ public class ShowClothProperty : UtilityDialog
         }
         else
         {
-            // This assumes a date string with '/' between month, day and year and ':' in the time.
-            // It outputs year/month/day, the hour and minute, and always appends " PM".
+            // The date is formatted with '/' between month, day and year and ':' in the time.
+            // It outputs year/month/day, the hour and minute, and appends AM or PM.
             DateTime dt = MathOperation.GetUnixTimestamp(data.baseinfo.indate.ToString());
             Helper.Log(dt);
             //以未知字符串截取年月日
-            string temp = dt.ToString();
+            string temp = dt.ToString("M/d/yyyy h:mm:ss tt", CultureInfo.InvariantCulture);
             int pos1 = temp.ToString().LastIndexOf("/");
             string year = temp.ToString().Substring(pos1 + 1, 4);
             int pos2 = temp.ToString().IndexOf("/");
             string month = temp.ToString().Substring(0, pos2);
             string day = temp.ToString().Substring(pos2 + 1, pos1 - pos2 - 1);
             //截取时分秒
-            int pos3 = dt.ToString().LastIndexOf(":");
-            string Time = year.ToString() + "/" + month.ToString() + "/" + day.ToString() + " " + temp.ToString().Substring(pos1 + 5, pos3 - pos1 - 5) + " PM";
+            int pos3 = temp.LastIndexOf(":");
+            string Time = year.ToString() + "/" + month.ToString() + "/" + day.ToString() + " " + temp.ToString().Substring(pos1 + 5, pos3 - pos1 - 5) + " " + dt.ToString("tt", CultureInfo.InvariantCulture);
             SetInfo(Time.ToString(), "four/Label time");
         }
     }
@@ -623,15 +624,15 @@ public class ShowClothProperty : UtilityDialog
                     DateTime dt = MathOperation.GetUnixTimestamp(bo.IndateTime.ToString());
                     Helper.Log(dt);
                     //以未知字符串截取年月日
-                    string temp = dt.ToString();
+                    string temp = dt.ToString("M/d/yyyy h:mm:ss tt", CultureInfo.InvariantCulture);
                     int pos1 = temp.ToString().LastIndexOf("/");
                     string year = temp.ToString().Substring(pos1 + 1, 4);
                     int pos2 = temp.ToString().IndexOf("/");
                     string month = temp.ToString().Substring(0, pos2);
                     string day = temp.ToString().Substring(pos2 + 1, pos1 - pos2 - 1);
                     //截取时分秒
-                    int pos3 = dt.ToString().LastIndexOf(":");
-                    string Time = year.ToString() + "/" + month.ToString() + "/" + day.ToString() + " " + temp.ToString().Substring(pos1 + 5, pos3 - pos1 - 5) + " PM";
+                    int pos3 = temp.LastIndexOf(":");
+                    string Time = year.ToString() + "/" + month.ToString() + "/" + day.ToString() + " " + temp.ToString().Substring(pos1 + 5, pos3 - pos1 - 5) + " " + dt.ToString("tt", CultureInfo.InvariantCulture);
                     SetInfo(Time.ToString(), "four/Label time");
                 }
             }
