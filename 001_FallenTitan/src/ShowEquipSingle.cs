@@ -84,7 +84,10 @@ public class ShowEquipSingle : MonoBehaviour
             Equip_Info ei = new Equip_Info();
             Equip_Extra_Info eei = Equip_Extra_Info.getinstance();
             // The power score is read from the per-gmid extras cache filled from server data.
-            eei.m_equip_extra.TryGetValue(bagobject.GMID, out ei);
+            if (!eei.m_equip_extra.TryGetValue(bagobject.GMID, out ei) || ei == null)
+            {
+                ei = new Equip_Info();
+            }
 
             SetInfo(Localization.Localize("show battle") + ei.grade.ToString(), "Label battle");
         }
