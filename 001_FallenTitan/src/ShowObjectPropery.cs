@@ -128,7 +128,8 @@ public class ShowObjectPropery : UtilityDialog
         // 200 is the margin kept free at the right edge, in screen pixels.
         if (ScaleLocation + 200 > ScreenWidth )
         {
-            panelDetail.transform.position = new Vector3(ScreenWidth - 200, panelDetail.transform.position.y, panelDetail.transform.position.z);
+            Vector3 panelScreen = cam.WorldToScreenPoint(panelDetail.transform.position);
+            panelDetail.transform.position = cam.ScreenToWorldPoint(new Vector3(ScreenWidth - 200, panelScreen.y, panelScreen.z));
         }
     }
 
