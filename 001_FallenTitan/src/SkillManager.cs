@@ -32,6 +32,8 @@ public class SkillManager
             foreach (XmlNode child in xmlData.ChildNodes)
             {
                 var skillNode = child as XmlElement;
+                if (skillNode == null)
+                    continue;
                 GameObject skillObj = new GameObject(skillNode.GetAttribute("name"));
                 skillObj.transform.parent = m_Object.transform;
                 skillObj.transform.localPosition = Vector3.zero;
@@ -64,6 +66,8 @@ public class SkillManager
             foreach (XmlNode child in m_DataCache.ChildNodes)
             {
                 var skillNode = child as XmlElement;
+                if (skillNode == null)
+                    continue;
                 GameObject skillObj = new GameObject(skillNode.GetAttribute("name"));
                 skillObj.transform.parent = m_Object.transform;
                 skillObj.transform.localPosition = Vector3.zero;
