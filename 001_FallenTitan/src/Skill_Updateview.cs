@@ -62,6 +62,7 @@ public class Skill_Updateview : MonoBehaviour
     private Vector3 m_rolepos = Vector3.zero;
     private Vector3 m_rolerot = Vector3.zero;
     private Vector3 m_tweenpos = Vector3.zero;
+    private RenderTexture m_rolerendertexture;                         //角色相机使用的临时RenderTexture
 
 
 	// Use this for initialization
@@ -175,6 +176,7 @@ public class Skill_Updateview : MonoBehaviour
         // that same size.
         RenderTexture rt = RenderTexture.GetTemporary(505, 430, 24);
         rt.name = "CameraTexture";
+        m_rolerendertexture = rt;
         Camera tmp_camera = temp.AddComponent<Camera>();
         if (tmp_camera != null)
         {
@@ -1130,7 +1132,17 @@ public class Skill_Updateview : MonoBehaviour
         {
             // The off-screen rig is not a child of this window, so it has to be destroyed here or
             // it stays in the scene.
+            Camera rolecamera = showskillparent.GetComponentInChildren<Camera>();
+            if (rolecamera != null)
+            {
+                rolecamera.targetTexture = null;
+            }
             Destroy(showskillparent.gameObject);
+        }
+        if (m_rolerendertexture != null)
+        {
+            RenderTexture.ReleaseTemporary(m_rolerendertexture);
+            m_rolerendertexture = null;
         }
         if (IsExistGuide)
         {
