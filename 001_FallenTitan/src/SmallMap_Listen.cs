@@ -222,8 +222,13 @@ public class SmallMap_Listen : MonoBehaviour
 		// _, -5) becomes (40, -20).
 		Vector3 pos = new Vector3(ch.pos.x, ch.pos.z, 0)*m_scale;
 		red.transform.localPosition = pos;
-		// Dictionary.Add throws if this key already has a marker, such as a second NPC of the same
-		// typeId.
+		// A key that already has a marker, such as a second NPC of the same typeId, keeps its
+		// existing marker.
+		if(map_list.ContainsKey(id))
+		{
+			Destroy(red);
+			return ;
+		}
 		map_list.Add(id,red);
 	}
 	
