@@ -584,13 +584,13 @@ public class SmithyManager{
 	/// 清理缓存
 	/// </summary>
 	public void ClearCache() {
-		// Empties the cached tables but keeps the dictionary objects.
+		// Empties the cached tables. The attribute name table is dropped so it is built again on next use.
 		if (m_Smithyinfors != null) {
 			m_Smithyinfors.Clear();
 		}
 
 		if (fightAttribute != null) {
-			fightAttribute.Clear();
+			fightAttribute = null;
 		}
 		
 		if (playerReinforceDic != null) {
