@@ -369,7 +369,7 @@ public class Smithy_LocalTable
         string sql = @"select max(intensifylevel) as level from type_intensifyexp where totalexp * {0} <= {1}";
         // The float ratio is formatted into the SQL text, so its string form has to be a number
         // SQLite can parse.
-        sql = string.Format(sql, ratio, totalExp);
+        sql = string.Format(System.Globalization.CultureInfo.InvariantCulture, sql, ratio, totalExp);
         config.getLocalItem(sql, out item);
         if (item != null)
         {
