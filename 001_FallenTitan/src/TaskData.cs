@@ -226,11 +226,12 @@ public class TaskData
             string sql = string.Empty;
             string cond = string.Empty;
             int i = 0;
-            // cond is never reset between conditions, so each line repeats the text of earlier
-            // ones. Lines are only appended once a table read has set item.
+            // cond is reset for each condition. Lines are appended once a table read has set
+            // item, or when the task has description text.
             foreach (GMTaskCondition condition in task.m_Condition)//查找条件
             {
                 i++;
+                cond = string.Empty;
                 if (string.IsNullOrEmpty(task.m_drama))//任务描述为空，表示需要组合提交目标
                 {
                     if (condition.m_Type == 0)//所有任务的条件都在怪物表里查找
@@ -257,7 +258,7 @@ public class TaskData
                     cond += task.m_drama;
                 }
                 //配入已完成数量
-                if (item != null)
+                if (item != null || !string.IsNullOrEmpty(task.m_drama))
                 {
                     if (condition.m_FinishNum < condition.m_NeedNum)
                     {
