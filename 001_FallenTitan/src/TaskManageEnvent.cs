@@ -124,7 +124,7 @@ public class TaskManageEnvent : MonoBehaviour
         if (task_page != null && resoult.m_byte == (uint)GMMessageErrorType.SEM_SUCCESS)
         {
             // On success the selected task is marked with state 2 before the right panel redraws
-            // it. This relies on m_select_task having been set by an earlier click.
+            // it. This relies on m_select_task having been set by an earlier click or the first activation.
             m_select_task.m_State = 2;
             task_page.SendMessage("ChangeTaskInfo", m_select_task);
             AddAllTask();
@@ -176,10 +176,10 @@ public class TaskManageEnvent : MonoBehaviour
                  //guide
                 if (StartGuide)
                 {
-                    // The first four characters of the clicked name are dropped and the rest is
-                    // compared with the guide's gmid. Only a click on that exact entry ends the
+                    // The id read from the clicked name is compared with the guide's gmid.
+                    // Only a click on that exact entry ends the
                     // guide and hides the pointer.
-                    if (obj.name.Substring(4, obj.name.Length - 4) == gmid.ToString())
+                    if (task_gmid == gmid)
                     {
                         guideOnEnabled(false); // Destroy
                         task_page.SendMessage("GuideEnd", true);
@@ -224,7 +224,9 @@ public class TaskManageEnvent : MonoBehaviour
                     task_grid = tab.transform.Find("Tween");
                     if (task_grid != null)
                     {
-                        Transform select_task = task_grid.FindChild("task" + task_gmid);
+                        string level_name = "lv";
+                        FTFunctionClass.AddStrNull(ref level_name, (int)m_select_task.m_LVNeed);
+                        Transform select_task = task_grid.FindChild(level_name + "task_" + task_gmid);
                         if (select_task != null)
                         {
                             FTFunctionClass.SetCheckBoxState(select_task, true);
@@ -721,7 +723,8 @@ public class TaskManageEnvent : MonoBehaviour
                     // The panel opens on the first task of the first scene key. The Count check
                     // above makes sure at least one key exists, and that key's list is assumed to
                     // be non-empty.
-                    task_right_panel.SendMessage("ChangeTaskInfo", m_data.m_scene_task[key][0]);
+                    m_select_task = m_data.m_scene_task[key][0];
+                    task_right_panel.SendMessage("ChangeTaskInfo", m_select_task);
                     break;
                 }
             }
