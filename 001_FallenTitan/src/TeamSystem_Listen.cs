@@ -1735,10 +1735,17 @@ public class TeamSystem_Listen : MonoBehaviour
                 return;
             }
 
-            TextureHolder holder = new TextureHolder();
-            // This coroutine is started but not awaited. mainTexture is read from holder
-            // immediately after, before the load has necessarily finished.
-            StartCoroutine(pFileManger.getTextureFromPak("icon/" + strId + ".png", holder));
+            // The texture is assigned once the pak load coroutine has finished.
+            StartCoroutine(LoadFbTexture(pFileManger, strId, texture));
+        }
+    }
+
+    private IEnumerator LoadFbTexture(PakFileManager pFileManger, string strId, UITexture texture)
+    {
+        TextureHolder holder = new TextureHolder();
+        yield return StartCoroutine(pFileManger.getTextureFromPak("icon/" + strId + ".png", holder));
+        if (strId == mFbId.ToString())
+        {
             texture.mainTexture = holder.m_Texture;
         }
     }
