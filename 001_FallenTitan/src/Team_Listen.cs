@@ -239,9 +239,22 @@ public class Team_Listen : MonoBehaviour
         {
             CharacterKey key = new CharacterKey(clickRoleId, 0);
             Character character = FTCharacterManager.GetManager().getCharacter(key);
-            // The chat target is looked up by name from the live character, so it must still be
-            // loaded in the scene.
-            model.notifyfunction("OpenChat", character.name);
+            // The chat target is looked up by name from the live character, or from the team
+            // list when the member is not loaded in the scene.
+            string chatName = character != null ? character.name : null;
+            GM_TeamInfo myTeamInfo = TeamSystem_TeamList.GetInstance().MyTeamInfo;
+            if (chatName == null && myTeamInfo != null)
+            {
+                foreach (var pInfo in myTeamInfo.players)
+                {
+                    if ((int)pInfo.roleID == clickRoleId)
+                    {
+                        chatName = pInfo.name;
+                        break;
+                    }
+                }
+            }
+            model.notifyfunction("OpenChat", clickRoleId + "," + chatName);
         }
     }
     #endregion
