@@ -23,7 +23,7 @@ public class Test : MonoBehaviour
 		}
 		/// <summary>
 		/// nowtime must hold at least six digit characters, or Substring and Convert.ToInt32 throw.
-		/// The sprites are set directly and ChangeSprirte.Data is not updated.
+		/// The sprites are set directly and ChangeSprirte.Data is updated to match them.
 		/// </summary>
 		public void SetTimeString (string nowtime, int max)
 		{
@@ -60,6 +60,12 @@ public class Test : MonoBehaviour
 				four_sprite.spriteName = four.ToString ();
 				five_sprite.spriteName = five.ToString ();
 				six_sprite.spriteName = six.ToString ();
+				first_transform.GetComponent<ChangeSprirte> ().Data = first;
+				second_transform.GetComponent<ChangeSprirte> ().Data = second;
+				third_transform.GetComponent<ChangeSprirte> ().Data = third;
+				four_transform.GetComponent<ChangeSprirte> ().Data = four;
+				five_transform.GetComponent<ChangeSprirte> ().Data = five;
+				six_transform.GetComponent<ChangeSprirte> ().Data = six;
 		}
 		void Awake ()
 		{
