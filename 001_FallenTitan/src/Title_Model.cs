@@ -35,7 +35,7 @@ public class Title_Model : BaseModel
 		}
 	}
 	
-	private void OnDestory ()
+	private void OnDestroy ()
 	{
 		if( m_Client != null )
 		{
