@@ -267,12 +267,15 @@ public class Title_UpdateView : MonoBehaviour {
     }
 
     private void UpdateNewCompleteTitleIcon(int title_id) {
-        // Finds the entry by the name "item" + title_id, while entries are named by list position,
-        // so this only matches when the two numbers are equal.
-        string temp_path = "/item" + title_id.ToString() + "/Sprite_notget";
-        string path = m_path_item_table + temp_path;
-        UISprite uisprite = transform.Find(path).GetComponent<UISprite>();
-        uisprite.spriteName = m_sprite_get;
+        // Finds the entry by the title id kept in its ItemInfo.typeid, since entries are named by
+        // list position.
+        for (int i = 0; i < m_manager_item.Count; ++i) {
+            ItemGoodsInfo iteminfo = m_manager_item[i].GetComponent<ItemGoodsInfo>();
+            if (iteminfo != null && iteminfo.GetGoodsInfo().typeid == title_id) {
+                UISprite uisprite = m_manager_item[i].transform.Find("Sprite_notget").GetComponent<UISprite>();
+                uisprite.spriteName = m_sprite_get;
+            }
+        }
     }
 
     // 事件：点击“普通称号”按钮
