@@ -277,8 +277,8 @@ class TopShowManager
 		if( ch == null )
 			yield break;
 		
-		// Guards against duplicate create events; the check runs before the load, so two creates
-		// for one character within the same load window can both pass it.
+		// Guards against duplicate create events; two creates for one character within the same
+		// load window can both pass it, so it is made again after the load.
 		if( m_CharacterTop.ContainsKey( ch ) )
 			yield break;
 		
@@ -340,7 +340,7 @@ class TopShowManager
 		
 		// The load yields for at least one step, so the character or the manager's root may have
 		// gone in the meantime; the loaded object is destroyed rather than leaked.
-		if( ch == null || ch.obj == null || m_Object == null )
+		if( ch == null || ch.obj == null || m_Object == null || m_CharacterTop.ContainsKey( ch ) )
 		{
 			GameObject.Destroy( holder.obj );
 			yield break;
@@ -733,6 +733,7 @@ class TopShowManager
 				if(pair.Key == FTPlayerLocal.Instance() && FTSceneManager.GetManager().getMainScene().isBattle() && pair.Value != null )
 				{
 					pair.Value.SetActive(true);
+					adjustTopShowPos( pair.Key,pair.Value );
 				}
 			}
 		}
