@@ -75,10 +75,11 @@ public class TradeDropEvent : MonoBehaviour
         }
         if (uiEvent != null)
         {
-            // Any other slot showing the same gmid is cleared first, and only then is the goods
-            // count raised, so one item is not listed twice.
+            // Any other slot showing the same gmid is cleared first, and only then, if this slot
+            // is empty, is the goods count raised, so one item is not listed twice.
             uiEvent.ClearMyIcon(bag.GMID);
-            uiEvent.SetMyGoods(uiEvent.GetMyGoods() + 1);
+            if (bo == null)
+                uiEvent.SetMyGoods(uiEvent.GetMyGoods() + 1);
         }
 
         bo = bag;
