@@ -489,19 +489,16 @@ public class UiEvent_guardlover_ui : MonoBehaviour
         {
             find_result.gameObject.SetActive(true);
         }
-        // If an "offset" holder exists it is only destroyed, and rows are cloned into the
-        // destroyed object. A new holder is created only when none exists.
+        // If an "offset" holder exists it is destroyed, and a new holder is always created for
+        // the rows.
         Transform offset = find_result.Find("offset");
         if (null != offset)
         {
             Destroy(offset.gameObject);
         }
-        else
-        {
-            offset = NGUITools.AddChild(find_result.gameObject).transform;
-            offset.gameObject.layer = find_result.gameObject.layer;
-            offset.localPosition = Vector3.zero;
-        }
+        offset = NGUITools.AddChild(find_result.gameObject).transform;
+        offset.gameObject.layer = find_result.gameObject.layer;
+        offset.localPosition = Vector3.zero;
         RestoreUIEvent();
         // A null result still leaves the rank screen open and the return countdown running.
         if (null == result)
