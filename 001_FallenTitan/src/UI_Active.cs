@@ -1352,7 +1352,7 @@ public class UI_Active : MonoBehaviour
             {
                 RewardObj ro = list[i - 1];
                 Transform comp = MathOperation.Clone(containPanel, ro.TypeId.ToString()).transform;
-                comp.localPosition += 85 * Vector3.right;
+                comp.localPosition += 85 * i * Vector3.right;
 
                 Active_Goods gds = comp.GetComponent<Active_Goods>();
                 if (gds == null)
