@@ -243,6 +243,29 @@ namespace FallenTitan.Tests.Game
             WaitBackInCity(mark);
         }
 
+        // Another hard level names itself and asks for its own ranking, whose rows replace the first level's.
+        [Fact]
+        public void Job27_AnotherHardLevelShowsItsNameAndAsksForItsRanking()
+        {
+            JoinActivity(900);
+            WaitShows("RFunction/DiffButton4/NumLabel  \"(0/1)\"", 15);
+            try
+            {
+                int mark = GameSession.Mark;
+                GameSession.Do("click DiffButton3");
+                Assert.Contains("GM_GetBossFightInfoRequest {\"ranklevel\":2,\"rankliststart\":0,\"ranklistcount\":9}", GameSession.WaitFor(mark, "GM_REQUEST_BOSSFIGHT_DATA"));
+                WaitShows("LLabel/DiffLabel  \"难度：王者\"");
+                WaitShows("LLabel/DiffLevelLabel  \"(Lv.71~Lv.80)\"");
+                WaitShows("Drag Panel/Item31/RankLabel  \"[FFFFFF]4\"");
+                Assert.DoesNotContain("Drag Panel/Item41", Shown);
+            }
+            finally
+            {
+                GameSession.Do("click ui_scene_BOSS_FB_ui/Camera/Anchor/Panel/CloseButton");
+                WaitGone("ui_scene_BOSS_FB_ui");
+            }
+        }
+
         [Fact]
         public void Job28_GoldDungeonShowsItsRewardChallengesRevivesAndSharesTheGold()
         {
