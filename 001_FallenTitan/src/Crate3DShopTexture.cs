@@ -212,6 +212,14 @@ public class Crate3DShopTexture : MonoBehaviour
     {
     }
 
+    void OnDestroy()
+    {
+        if (renderTexture != null)
+        {
+            RenderTexture.ReleaseTemporary(renderTexture);
+        }
+    }
+
 
  
 }
