@@ -33,6 +33,14 @@ public class XSetBossTexture : MonoBehaviour
 	void Update () {
 	}
 
+	void OnDestroy()
+	{
+		if (m_rendertexture != null)
+		{
+			RenderTexture.ReleaseTemporary(m_rendertexture);
+		}
+	}
+
 	/// <summary>
 	/// Awake builds the parent, camera and light before Start runs, because Start looks them up by
 	/// child name and ChangeModel needs the parent.
