@@ -1022,7 +1022,7 @@ public class UI_event_pet : MonoBehaviour
         CameraObj.transform.localPosition = new Vector3(10000.0f, 10000.0f, 10000.0f);
         CameraObj.transform.localEulerAngles = new Vector3(30.0f, 0.0f, 0.0f);
 
-        // The temporary render texture is never released with ReleaseTemporary here.
+        // The temporary render texture is released with the camera in OnDestroy.
         RenderTexture modelRenderTexture = RenderTexture.GetTemporary(500, 340, 24, RenderTextureFormat.ARGB32);
         modelRenderTexture.name = "CameraTexture";
 
@@ -1104,6 +1104,7 @@ public class UI_event_pet : MonoBehaviour
 		{
 			// The preview camera lives outside this window's hierarchy, so it must be destroyed
 			// explicitly.
+			RenderTexture.ReleaseTemporary(Petparent.GetComponent<Camera>().targetTexture);
 			Destroy(Petparent.gameObject);
 		}
 		if (m_petmodel != null)
