@@ -53,8 +53,8 @@ class BeAttackSelfAddBuffEff : BuffEffect
 		}
 
 		int rand = UnityEngine.Random.Range(0, 10000);
-		// Chance in ten-thousandths against 0..9999; 0 still passes once in 10000.
-		if (rand <= m_Percent)
+		// Chance in ten-thousandths against 0..9999; 0 never passes.
+		if (rand < m_Percent)
 		{
 			// Added even if the buff is already present.
 			m_Owner.addBuff(m_TriggerBuffId, m_KeepTime);
