@@ -69,8 +69,8 @@ class BeAttackLaunchFlyerEff : BuffEffect
 		}
 
         int rand = UnityEngine.Random.Range(0, 10000);
-		// Range 0..9999 with <=, so chance is in ten-thousandths; 2500 gives about 25%.
-		if (rand <= m_Percent)
+		// Range 0..9999 with <, so chance is in ten-thousandths; 2500 gives 25%.
+		if (rand < m_Percent)
 		{
 			FlyerManager.singleton().launchFlyer(m_FlyerName, m_Owner, m_Owner.obj, UnityEngine.Vector3.zero, UnityEngine.Vector3.zero);
 			if (m_Cd != 0)
