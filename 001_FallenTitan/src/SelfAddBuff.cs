@@ -23,10 +23,10 @@ class SelfAddBuff : SkillPlug
         // A zero buff id or zero keep time makes this plug do nothing except end.
         if (m_BuffId != 0 && m_BuffKeepTime != 0)
         {
-            // The chance is a percentage. Range(0, 100) returns 0 to 99 and <= is used, so 100
-            // always triggers and 0 triggers one time in 100.
+            // The chance is a percentage. Range(0, 100) returns 0 to 99 and < is used, so 100
+            // always triggers and 0 never does.
             int randomVal = UnityEngine.Random.Range(0, 100);
-            if (randomVal <= m_Percent)
+            if (randomVal < m_Percent)
             {
                 owner.addBuff(m_BuffId, m_BuffKeepTime);
             }
