@@ -115,10 +115,10 @@ class KeepLaunchFlyerToRole : SkillPlug
         m_CurrentKeepTime += Time.deltaTime;
         if (m_CurrentKeepTime >= m_TargetTime)
         {
-            // Range(0,100) gives 0–99 and the check is <=, so a percent of 0 still fires one time
-            // in 100 and 100 always fires.
+            // Range(0,100) gives 0–99 and the check is <, so a percent of 0 never fires and 100
+            // always fires.
             int randPercent = UnityEngine.Random.Range(0, 100);
-            if (randPercent <= m_Percent)
+            if (randPercent < m_Percent)
             {
                 List<Character> candidateChs = new List<Character>();
                 FTCharacterManager.GetManager().foreachCharacter(getCandidateRole, candidateChs);
