@@ -44,10 +44,9 @@ class SkillCdRefreshEff : BuffEffect {
 			return;
 		}
 		
-		// The roll is 0 to 9999. Because the test uses <=, a chance of 0 still fires on a roll of
-		// 0.
+		// The roll is 0 to 9999. Because the test uses <, a chance of 0 never fires.
 		int r = UnityEngine.Random.Range(0, 10000);
-		if(r <= m_Percent)
+		if(r < m_Percent)
 		{
 			data.isFresh = true;
 		}
