@@ -138,7 +138,7 @@ class FlyerKeepLaunchFlyerToRole : FlyerPlug
         if (m_CurrentKeepTime >= m_TargetTime)
         {
             int pro = UnityEngine.Random.Range(0, 100);
-            if (pro <= m_Percent)
+            if (pro < m_Percent)
             {
                 List<Character> candidateRole = new List<Character>();
 
