@@ -64,9 +64,9 @@ class SkillRandCircle : SkillPlug
         if (m_CurrentKeepTime >= m_TargetTime)
         {
             int percent = UnityEngine.Random.Range(0, 100);
-            // A roll of 0..99 passes when it is <= percent, so the default 10000 always passes and
-            // percent 0 still passes 1% of the time.
-            if (percent <= m_Percent)
+            // A roll of 0..99 passes when it is < percent, so the default 10000 always passes and
+            // percent 0 never passes.
+            if (percent < m_Percent)
             {
                 for (int i = m_SameTimeLaunch; i > 0; i--)
                 {
