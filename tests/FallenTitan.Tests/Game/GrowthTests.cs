@@ -303,6 +303,27 @@ namespace FallenTitan.Tests.Game
         }
 
         [Fact]
+        public void JobChange_ShowsTheChosenClassDescription()
+        {
+            GameSession.Do("click right_menu_4");
+            ShowsSoon("Panel bag_goods/Button close");
+            GameSession.Do("click Checkbox consum");
+            UseAGoodAnsweredWithTheJobChange();
+            ShowsSoon("Panel-bottom-right/Label_desc  \"Strikes hard and stands firm\"");
+            // The description follows each choice with the cost: the berserker, then the war god's again.
+            string shown = GameSession.Do("click Panel-job2/Button");
+            Assert.Contains("Panel-bottom-right/Label_desc  \"Trades defence for fury\"", shown);
+            Assert.Contains("Panel-bottom-right/Label_money  \"6000\"", shown);
+            shown = GameSession.Do("click Panel-job1/Button");
+            Assert.Contains("Panel-bottom-right/Label_desc  \"Strikes hard and stands firm\"", shown);
+
+            shown = GameSession.Do("click Button_back");
+            Assert.DoesNotContain("ui_scene_job_change_ui", shown);
+            shown = GameSession.Do("click Panel bag_goods/Button close");
+            Assert.DoesNotContain("bag_goods", shown);
+        }
+
+        [Fact]
         public void Pets_ListFightRenameAndLevelUp()
         {
             string shown = OpenFromHall(SYSTEM_UNLOCK_LIST.NPG_PET);
