@@ -189,6 +189,28 @@ namespace FallenTitan.Tests.Game
             Assert.DoesNotContain("ui_scene_noticeboard_ui", shown);
         }
 
+        // Job 9: the board as the server refreshes it: without the selected bounty at position 0 (taken), the remaining
+        // cooling one is selected and its clock shown; an empty board leaves no rows.
+        [Fact]
+        public void BountyBoardFollowsTheServersRefreshes()
+        {
+            const string Board = "ui_scene_noticeboard_ui/Camera/Anchor/Panel/";
+            ((NoticeBoardModel)ModelManager.GetModelManager().GetModelByName(Model_Type.Model_Noticeboard)).OpenRewardTaskWindow();
+            Assert.True(TestSetup.RunUntil(() => Commands.Run("screen").Contains("right/product/money  \"500\""), 10), Commands.Run("screen"));
+
+            GameSession.Server.Send("GM_OPEN_REWARDTASK_BOARD_RETURN GM_RewardTaskAllPack {\"roleid\":5001,\"count\":1,\"tasks\":[{\"position\":1,\"taskid\":502,\"star\":1,\"reward\":200,\"flag\":0,\"time\":90,\"objects\":[{\"objectid\":2001001,\"num\":1,\"getnum\":1}]}]}");
+            Assert.True(TestSetup.RunUntil(() => Commands.Run("screen").Contains("right/panel_clock/time  \"00:01:"), 5), Commands.Run("screen"));
+            string shown = Commands.Run("screen");
+            Assert.Contains(Board + "left/panel_task/table/item1/clock/time", shown);
+            Assert.DoesNotContain(Board + "left/panel_task/table/item0/", shown);
+
+            GameSession.Server.Send("GM_OPEN_REWARDTASK_BOARD_RETURN GM_RewardTaskAllPack {\"roleid\":5001,\"count\":0,\"tasks\":[]}");
+            Assert.True(TestSetup.RunUntil(() => !Commands.Run("screen").Contains(Board + "left/panel_task/table/item1/"), 5), Commands.Run("screen"));
+
+            shown = GameSession.Do("click ui_scene_noticeboard_ui/Camera/Anchor/button_return", "wait 0.5");
+            Assert.DoesNotContain("ui_scene_noticeboard_ui", shown);
+        }
+
         // Job 23: the portal opens the stage map with the chapter's unlocked stages; a stage shows its stamina, more is
         // bought, the start button enters the dungeon, a drop is picked up, and the exit button leads back.
         [Fact]
