@@ -232,7 +232,7 @@ public class ActiveModel : BaseModel
 
     #region 网络接收
 
-    void OnDestory()
+    void OnDestroy()
     {
         DestroyNetWorkCommand();
     }
