@@ -77,7 +77,7 @@ public class ActivenessModel : BaseModel
 		RegisterMsg();
 	}
 
-	private void OnDestory()
+	private void OnDestroy()
 	{
 		UnRegisterMsg();
 	}
