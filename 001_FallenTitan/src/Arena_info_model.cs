@@ -92,10 +92,9 @@ public class Arena_info_model : BaseModel
         }
     }
     /// <summary>
-    /// Unity calls a method only by its exact name, so this runs only if something calls it
-    /// directly; the handlers registered in Start stay in place otherwise.
+    /// Unity calls this when the model is destroyed; it removes the handlers registered in Start.
     /// </summary>
-    void OnDestory()
+    void OnDestroy()
     {
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
