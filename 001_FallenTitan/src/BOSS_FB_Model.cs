@@ -46,7 +46,7 @@ public class BOSS_FB_Model : BaseModel
 
     public override void OnPlayerLogout()
     {
-        OnDestory();
+        OnDestroy();
     }
 
 
@@ -77,7 +77,7 @@ public class BOSS_FB_Model : BaseModel
     }
 
 
-    void OnDestory()
+    void OnDestroy()
     {
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
