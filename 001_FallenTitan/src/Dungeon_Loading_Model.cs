@@ -43,7 +43,7 @@ public class Dungeon_Loading_Model : BaseModel
 		}
 	}
 	
-	void OnDestory()
+	void OnDestroy()
 	{
 		//Unbind Network Recv Command
 		if (m_Client != null)
