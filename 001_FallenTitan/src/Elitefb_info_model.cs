@@ -33,9 +33,9 @@ public class Elitefb_info_model :BaseModel
            }
        }
        /// <summary>
-       /// This name does not match Unity's OnDestroy, so Unity does not call it by itself.
+       /// Unity calls this when the model is destroyed; it removes the handlers.
        /// </summary>
-       void OnDestory()
+       void OnDestroy()
        {
            FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
            if (client != null)
