@@ -89,7 +89,7 @@ public class EmailUIEvent : MonoBehaviour
         }
     }
     
-    void OnDestory()
+    void OnDestroy()
     {
         if (model != null)
         {
