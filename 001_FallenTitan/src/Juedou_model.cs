@@ -43,10 +43,9 @@ public class Juedou_model : BaseModel
 
     }
     /// <summary>
-    /// This name does not match Unity's OnDestroy, so the handlers are not removed by Unity on its
-    /// own.
+    /// Unity calls this when the model is destroyed; it removes the handlers.
     /// </summary>
-    void OnDestory()
+    void OnDestroy()
     {
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
