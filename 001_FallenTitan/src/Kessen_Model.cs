@@ -64,7 +64,7 @@ public class Kessen_Model : BaseModel
     /// Unregisters with the same array and delegate used at registration so the client stops
     /// calling this model.
     /// </summary>
-    private void OnDestory()
+    private void OnDestroy()
     {
         if (m_client != null)
         {
