@@ -83,7 +83,7 @@ public class Larful_model:BaseModel
         }
     }
 
-    void OnDestory()
+    void OnDestroy()
     {
         FallenTitan.FTGameClient client = FallenTitan.FTClientManager.GetManager().GetClient(FallenTitan.FTClientManager.ClientId.Logic);
         if (client != null)
