@@ -105,7 +105,7 @@ public class LimitedActivity_Model : BaseModel
 	{
 	}
 	
-	void OnDestory()
+	void OnDestroy()
 	{
 		if( m_Client != null )
 			m_Client.UnRegisterMessageHandler( COMMANDS, OnRecvMessage );
