@@ -30,7 +30,7 @@ public class NormalFb_info_model : BaseModel
         }
     }
 	
-	void OnDestory()
+	void OnDestroy()
     {
 		FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
 
