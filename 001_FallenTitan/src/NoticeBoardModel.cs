@@ -60,7 +60,7 @@ public class NoticeBoardModel: BaseModel
     /// Unregisters with a new delegate over the same method; delegate equality is by target and
     /// method, so this matches the one registered.
     /// </summary>
-    private	void OnDestory()
+    private	void OnDestroy()
     {
        if(m_Client != null)
        {
