@@ -84,12 +84,12 @@ public class PK3V3_Model : BaseModel
     }
 
     /// <summary>
-    /// OnDestory only unregisters the lobby group, so the room and battle handlers stay registered
+    /// OnDestroy only unregisters the lobby group, so the room and battle handlers stay registered
     /// after logout.
     /// </summary>
     public override void OnPlayerLogout()
     {
-        OnDestory();
+        OnDestroy();
     }
 
 
@@ -106,7 +106,7 @@ public class PK3V3_Model : BaseModel
         }
     }
 
-    private void OnDestory()
+    private void OnDestroy()
     {
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
