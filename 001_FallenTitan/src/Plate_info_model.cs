@@ -34,10 +34,9 @@ public class Plate_info_model : BaseModel
     }
 
     /// <summary>
-    /// Spelled OnDestory, so Unity never calls it by itself and the handlers stay registered unless
-    /// something calls it by name.
+    /// Unity calls this when the model is destroyed; it removes the handlers.
     /// </summary>
-    void OnDestory()
+    void OnDestroy()
     {
         FTClientManager clientmgr = FTClientManager.GetManager();
         FTGameClient client = clientmgr.GetClient(FTClientManager.ClientId.Logic);
@@ -50,7 +49,7 @@ public class Plate_info_model : BaseModel
     {
         FTClientManager clientmgr = FTClientManager.GetManager();
         FTGameClient client = clientmgr.GetClient(FTClientManager.ClientId.Logic);
-        // Unlike OnDestory there is no null check here, so this throws if the logic client does
+        // Unlike OnDestroy there is no null check here, so this throws if the logic client does
         // not exist yet.
         client.RegisterMessageHandler(COMMANDS, this.OnRecvMessage);
     }
