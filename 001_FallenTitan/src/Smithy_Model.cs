@@ -85,7 +85,7 @@ public class Smithy_Model : BaseModel
         ModelID = Model_Type.Model_Smithy;
         m_smithyManager = SmithyManager.GetInstance();
 
-        // Handlers are registered once here and removed in OnDestory on logout. Registering again
+        // Handlers are registered once here and removed in OnDestroy on logout. Registering again
         // without unregistering would attach the same handlers twice.
         InitNetWorkCommand();
 
@@ -222,7 +222,7 @@ public class Smithy_Model : BaseModel
 		EquipComposeManager.GetMangager().ClearCache();
 		// Handlers are removed and the manager cache is cleared, so the next login re-registers
 		// through Start only if Start runs again.
-		OnDestory();
+		OnDestroy();
 	}
 
     void InitNetWorkCommand()
@@ -236,7 +236,7 @@ public class Smithy_Model : BaseModel
         }
     }
 
-    void OnDestory()
+    void OnDestroy()
     {
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
