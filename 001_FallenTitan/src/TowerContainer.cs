@@ -100,7 +100,7 @@ public class Tower_Model : BaseModel
         }
     }
 
-    void OnDestory()
+    void OnDestroy()
     {
         FTGameClient cli = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (null != cli)
