@@ -47,7 +47,7 @@ public class ViewProfile_Model : BaseModel
 	/// <summary>
 	/// Unregisters with the same COMMANDS array and delegate used when registering.
 	/// </summary>
-	private void OnDestory()
+	private void OnDestroy()
 	{
 		if(m_Client != null)
 		{
