@@ -37,10 +37,9 @@ public class VipMachine_Model : BaseModel
 	}
 
     /// <summary>
-    /// Unity only calls OnDestroy, so as spelled this runs only if called directly and the handler
-    /// stays registered otherwise.
+    /// Unity calls this when the model is destroyed; it removes the handler.
     /// </summary>
-    void OnDestory()
+    void OnDestroy()
     {
         if (null != m_Client)
         {
