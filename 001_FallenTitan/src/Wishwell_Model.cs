@@ -34,10 +34,10 @@ public class Wishwell_Model : BaseModel
 	/// </summary>
 	public override void OnPlayerLogout()
 	{
-		OnDestory();
+		OnDestroy();
 	}
 
-	void OnDestory()
+	void OnDestroy()
 	{
 		FallenTitan.FTGameClient client = FallenTitan.FTClientManager.GetManager().GetClient(FallenTitan.FTClientManager.ClientId.Logic);
 		if(client != null) 
