@@ -30,7 +30,7 @@ public class account_model : BaseModel {
     /// Unregisters with the same COMMANDS array and handler used at registration; a missing logic
     /// client is skipped.
     /// </summary>
-    private void OnDestory() {
+    private void OnDestroy() {
         FTGameClient client = FTClientManager.GetManager().GetClient( FTClientManager.ClientId.Logic );
         if ( client != null )
             client.UnRegisterMessageHandler( COMMANDS, OnRecvMessage );
