@@ -58,7 +58,7 @@ public class shortcuts_info_model : BaseModel
     }
 
 
-    void OnDestory()
+    void OnDestroy()
     {
         FTGameClient core_logic = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
 		if (core_logic != null)
