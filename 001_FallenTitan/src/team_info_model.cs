@@ -116,7 +116,7 @@ public class team_info_model : BaseModel {
 
     }
 
-    private void OnDestory() {
+    private void OnDestroy() {
         FTGameClient client = FTClientManager.GetManager().GetClient( FTClientManager.ClientId.Logic );
         if ( client != null )
             client.UnRegisterMessageHandler( COMMANDS, OnRecvMessage );
