@@ -21,7 +21,7 @@ public class test_model : BaseModel {
     }
 
 
-    private void OnDestory() {
+    private void OnDestroy() {
         FTGameClient client = FTClientManager.GetManager().GetClient( FTClientManager.ClientId.Logic );
         if ( client != null )
             client.UnRegisterMessageHandler( COMMANDS, OnRecvMessage );
