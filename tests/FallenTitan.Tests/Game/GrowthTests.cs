@@ -207,6 +207,23 @@ namespace FallenTitan.Tests.Game
             Close("window/Button_close", "ui_scene_gemstone");
         }
 
+        // Convert: a gem chosen after another whose rank has no other gem (the ruby) leaves no target from before;
+        // nothing is sent.
+        [Fact]
+        public void Gems_ConvertChoosingAGemWithoutOthersOfItsRankKeepsNoTarget()
+        {
+            OpenFromHall(SYSTEM_UNLOCK_LIST.NPG_GEM);
+            string shown = GameSession.Do("click 3changeBtn", "click ChangeFun/gemstone", "wait 0.5");
+            GameSession.Do("click " + RowOf(shown, "LabelName", "Sapphire"), "click ChooseOne/BtnOK");
+            shown = GameSession.Do("click ChangeFun/gemstone", "wait 0.5");
+            shown = GameSession.Do("click " + RowOf(shown, "LabelName", "Ruby"), "click ChooseOne/BtnOK");
+            Assert.Contains("ChangeFun/LabelNum  \"2\"", shown);
+            int mark = GameSession.Mark;
+            GameSession.Do("click BtnChange", "wait 0.5");
+            Assert.DoesNotContain("GM_JEWEL_CONVERT_REQUEST", GameSession.Since(mark));
+            Close("window/Button_close", "ui_scene_gemstone");
+        }
+
         [Fact]
         public void Skills_ListLearnAndReset()
         {

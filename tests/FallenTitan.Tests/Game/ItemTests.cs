@@ -509,6 +509,19 @@ namespace FallenTitan.Tests.Game
             CloseBag();
         }
 
+        // The timed hat's popup shows when it ran out, its hour with AM or PM as the clock has it (m_Indate 1000: 00:16 UTC).
+        [Fact]
+        public void Fashion_TheTimedHatsPopupShowsItsEndWithAmOrPm()
+        {
+            ResetBags();
+            OpenBag();
+            GameSession.Do("click Checkbox cloth", "click " + Page0 + "dragobject 1", "wait 0.5");
+            DateTime end = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(1000).ToLocalTime();
+            Assert.Equal(end.ToString("yyyy/M/d  h:mm tt", System.Globalization.CultureInfo.InvariantCulture), Label("Panel out_details/four/Label time"));
+            GameSession.Do("click ui_scene_role_info_cloth_details/Camera/Anchor/Panel out_details/Button close");
+            CloseBag();
+        }
+
         // The smithy's fashion compose page (tab 4): the fashion bag's untimed common pieces, two of one place and the
         // material make one; one slot only is refused.
         [Fact]
