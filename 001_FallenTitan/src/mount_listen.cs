@@ -67,9 +67,8 @@ public class mount_listen : MonoBehaviour {
     /// <param name="pKind"></param>
     private void onShopObjectChange(ShopKind pKind) {
         
-        if (pKind.m_KindID == m_ShopKindType)
-            return;
-        pKind = pKind.getShopKindByID(m_ShopKindType);
+        if (pKind.m_KindID != m_ShopKindType)
+            pKind = pKind.getShopKindByID(m_ShopKindType);
         if (pKind == null) return;
 
         StartCoroutine(flashShopObject(pKind));
@@ -164,8 +163,6 @@ public class mount_listen : MonoBehaviour {
 	}
 	private void onClickItem(zDragItem item)
 	{
-        // Destroys the previously clicked item component before keeping the new one.
-        Destroy(this.item);
         this.item = item; 
         Helper.Log("onclick: typeId:" + item.ShopObj.m_itemtypeid);
 	}
