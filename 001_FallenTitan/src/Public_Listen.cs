@@ -102,8 +102,8 @@ public class Public_Listen : MonoBehaviour
         {
             return;
         }
-        // Only a kind that differs from m_ShopKindType is redrawn, after looking the wanted kind
-        // up as a child; a kind whose ID already matches is not drawn here.
+        // A kind that differs from m_ShopKindType is first looked up as a child; a kind whose ID
+        // already matches is drawn as it is.
         if (pKind.m_KindID != m_ShopKindType)
         {
             pKind = pKind.getShopKindByID(m_ShopKindType);
@@ -111,8 +111,8 @@ public class Public_Listen : MonoBehaviour
             {
                 return;
             }
-            StartCoroutine(flashShopObject(pKind));
         }
+        StartCoroutine(flashShopObject(pKind));
     }
 
 
@@ -224,10 +224,14 @@ public class Public_Listen : MonoBehaviour
     /// </summary>
     private void onMove()
     {
+        if (zong_page <= 1)
+        {
+            return;
+        }
         //获取当前item滚动大小
         float ppp=m_View.m_ParentScrollPanel.transform.localPosition.y;
-        // The scroll range is one box height for each page after the first; with one page this is
-        // 0 and the division below gives infinity.
+        // The scroll range is one box height for each page after the first; with one page there is
+        // nothing to scroll.
         int maxSize = (zong_page-1) * (int)box.size.y;
         float temp = 1f / maxSize;
         bar.scrollValue = ppp * temp;
