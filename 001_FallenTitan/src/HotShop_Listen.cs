@@ -79,8 +79,7 @@ public class HotShop_Listen : MonoBehaviour
 				
 		}
 		/// <summary>
-		/// Ignores updates whose top kind is already m_ShopKindType; only a different kind leads to
-		/// a lookup and redraw.
+		/// Redraws the update; a kind other than m_ShopKindType is first looked up as a child.
 		/// </summary>
 		void onShopObjectChange (ShopKind pKind)
 		{
@@ -89,8 +88,8 @@ public class HotShop_Listen : MonoBehaviour
 						if (pKind == null) {
 								return;
 						}
-						StartCoroutine (flashShopObject (pKind));
 				}
+				StartCoroutine (flashShopObject (pKind));
 		}
 
 		IEnumerator flashShopObject (ShopKind pKind)
