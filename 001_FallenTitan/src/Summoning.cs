@@ -214,7 +214,7 @@ class Summoning : Character
 
     /// <summary>
     /// Keeps the nearest character of another stand point within Monster.p_VisibleScope, skipping
-    /// obstacles and unmatched bodies; on equal distance the later one wins.
+    /// obstacles, dead and unmatched bodies; on equal distance the later one wins.
     /// </summary>
     void getTargetRole(Character ch, System.Object data)
     {
@@ -222,7 +222,7 @@ class Summoning : Character
             return;
         if (CharacterType.CT_Obstacles == ch.type)
             return;
-        if (ch.hasBodyState(BodyState.BS_Unmatched))
+        if (ch.hasBodyState(BodyState.BS_Unmatched) || ch.hasBodyState(BodyState.BS_Die))
             return;
         var dis = ch.pos - pos;
         if (dis.magnitude > Monster.p_VisibleScope)
