@@ -149,6 +149,29 @@ namespace FallenTitan.Tests.Game
             GameSession.Do("wait 0.5");
         }
 
+        // The quest window opens on the first quest: its accept button takes it without a click on its row, and the
+        // window hides its right side as after a row's accept.
+        [Fact]
+        public void QuestShownFirstIsAcceptedWithoutClickingItsRow()
+        {
+            const string Tracker = "taskPanel/allTask/";
+            GameSession.Server.Send("GM_REQUEST_PLAYERTASK_RETURN GMTaskCollect {\"m_Count\":1,\"m_Tasks\":[{\"m_PlayerID\":5001,\"m_TaskID\":100002,\"m_GMID\":9002,\"m_State\":0,\"m_Name\":\"Proof of the hunt\",\"m_Describle2\":\"The guide wants proof that the goblins are beaten.\",\"m_TaskGoal\":\"Bring the guide a goblin ear.\",\"m_TaskSceneID\":1011,\"m_Kind\":1,\"m_Category\":0,\"m_LVNeed\":1,\"m_Money\":80,\"m_EXP\":40,\"m_Condition\":[{\"m_ID\":2001001,\"m_Type\":1,\"m_FinishNum\":0,\"m_NeedNum\":1}],\"m_AcceptNPC\":1105001,\"m_CommitNPC\":1105001,\"m_guideid\":1105001,\"m_guidetype\":0}]}");
+            Assert.True(TestSetup.RunUntil(() => Commands.Run("screen").Contains(Tracker + "1/name  \"[FF0000]Proof of the hunt\""), 5), Commands.Run("screen"));
+            string shown = GameSession.Do("click right_menu_1", "wait 1", "click hall_30", "wait 1");
+            Assert.Contains("Group/1Title/Label_Name  \"Proof of the hunt\"", shown);
+            int mark = GameSession.Mark;
+            shown = GameSession.Do("click Btn_0/Button_accept", "wait 0.5");
+            Assert.Contains("GM_AcceptTask {\"m_gmid\":9002}", GameSession.Since(mark));
+            Assert.Contains("prompt  \"task resoult 0\"", shown);
+            Assert.DoesNotContain("Btn_0/Button_accept", shown);
+
+            shown = GameSession.Do("click Camera/Button_Return", "wait 0.5");
+            Assert.DoesNotContain("ui_scene_task_ui", shown);
+            // The quests as the login left them.
+            GameSession.Server.Send("GM_REQUEST_PLAYERTASK_RETURN GMTaskCollect {\"m_Count\":0,\"m_Tasks\":[]}");
+            GameSession.Do("wait 0.5");
+        }
+
         // Job 9: the bounty board (no caller in the first commit: the model's public call opens it) lists the server's
         // bounties; take and drop send the chosen bounty, a cooling bounty's speed-up sends it too; a refusal shows its reason.
         [Fact]
