@@ -82,7 +82,7 @@ public class TaskModel : BaseModel
     {
         ZalveFen.GTWindowManager.SetCloseDelegate(ui);
     }
-    void OnDestory()
+    void OnDestroy()
     {
         UnRegister();
     }
