@@ -38,7 +38,7 @@ class EmailModel : BaseModel
     /// <summary>
     /// Also called on logout, which clears the cache and removes the handlers.
     /// </summary>
-    void OnDestory()
+    void OnDestroy()
     {
         em.ClearCache();
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
@@ -58,7 +58,7 @@ class EmailModel : BaseModel
 
     public override void OnPlayerLogout()
     {
-        OnDestory();
+        OnDestroy();
     }
 
     #endregion
