@@ -230,7 +230,7 @@ public class UI_AuctionBuy : MonoBehaviour
             return;
         }
 
-        allPage.RemoveAt(page);
+        allPage[page] = null;
         // A page object's name is its page number padded to 8 digits, so page 3 becomes
         // "00000003"; ClickGoods and BuyGoods parse that name back to an index into allPage.
         string numberName = page.ToString().PadLeft(8, '0');
@@ -357,10 +357,9 @@ public class UI_AuctionBuy : MonoBehaviour
         List<GM_AuctionItem> list = allPage[selectPage].items;
         if (list != null)
         {
-            list.RemoveAt(selectIndex);
-            if (list.Count == 0)
+            list[selectIndex] = null;
+            if (list.TrueForAll(x => x == null))
             {
-                allPage.RemoveAt(selectPage);
                 StartCoroutine(ResposionPage());
             }
             else
