@@ -428,6 +428,11 @@ public class UI_AuctionGround : MonoBehaviour
                     LabelTime lt = new LabelTime();
                     lt.label = label;
                     lt.seconds = (int)ts.TotalSeconds;
+                    // A listing already due on arrival shows zero without triggering another query.
+                    if (lt.seconds <= 0)
+                    {
+                        lt.seconds = -1;
+                    }
                     timeList.Add(lt);
                 }
             }
@@ -452,6 +457,7 @@ public class UI_AuctionGround : MonoBehaviour
             return;
         }
 
+        bool expired = false;
         for (int i = 0; i < timeList.Count; ++i)
         {
             LabelTime lt = timeList[i];
@@ -463,10 +469,15 @@ public class UI_AuctionGround : MonoBehaviour
             int dtime = lt.seconds;
             if (dtime <= 0)
             {
-                // An expired listing triggers a fresh query; breaking out also skips the
-                // reschedule, so the reply's rebuild restarts the ticker.
-                RequestMySale();
-                break;
+                // An expired listing shows zero; a countdown that has just reached zero triggers
+                // one fresh query, and the reply's rebuild restarts the ticker.
+                lt.label.text = "00:00:00";
+                if (dtime == 0)
+                {
+                    expired = true;
+                    lt.seconds = -1;
+                }
+                continue;
             }
 
             TimeSpan ts = MathOperation.SecondToTime(dtime);
@@ -492,6 +503,10 @@ public class UI_AuctionGround : MonoBehaviour
         }
 
         Invoke("CountTime", 1.0f);
+        if (expired)
+        {
+            RequestMySale();
+        }
     }
 
     // Receive cancle sale result
