@@ -380,12 +380,12 @@ public class UI_GuideBtn : MonoBehaviour
         // handler.
         if (curMain.id == 10)
         {
-            StartCoroutine(FallenTitan.FTPlayerLocal.Instance().FindPathNpc(1105015));
+            FTSceneManager.GetManager().StartCoroutine(FallenTitan.FTPlayerLocal.Instance().FindPathNpc(1105015));
             ExcuteDelegate();
         }
         else if (curMain.id == 11)
         {
-            StartCoroutine(FallenTitan.FTPlayerLocal.Instance().FindPathNpc(1106014));
+            FTSceneManager.GetManager().StartCoroutine(FallenTitan.FTPlayerLocal.Instance().FindPathNpc(1106014));
             ExcuteDelegate();
         }
     }
@@ -394,12 +394,12 @@ public class UI_GuideBtn : MonoBehaviour
         FTSceneMain curMain = FTSceneManager.GetManager().getMainScene();
         if (curMain.id == 10)
         {
-            StartCoroutine(FallenTitan.FTPlayerLocal.Instance().FindPathNpc(1105014));
+            FTSceneManager.GetManager().StartCoroutine(FallenTitan.FTPlayerLocal.Instance().FindPathNpc(1105014));
             ExcuteDelegate();
         }
         else if (curMain.id == 11)
         {
-            StartCoroutine(FallenTitan.FTPlayerLocal.Instance().FindPathNpc(1106013));
+            FTSceneManager.GetManager().StartCoroutine(FallenTitan.FTPlayerLocal.Instance().FindPathNpc(1106013));
             ExcuteDelegate();
         }
     }
@@ -408,12 +408,12 @@ public class UI_GuideBtn : MonoBehaviour
         FTSceneMain curMain = FTSceneManager.GetManager().getMainScene();
         if (curMain.id == 10)
         {
-            StartCoroutine(FallenTitan.FTPlayerLocal.Instance().FindPathNpc(1105010));
+            FTSceneManager.GetManager().StartCoroutine(FallenTitan.FTPlayerLocal.Instance().FindPathNpc(1105010));
             ExcuteDelegate();
         }
         else if (curMain.id == 11)
         {
-            StartCoroutine(FallenTitan.FTPlayerLocal.Instance().FindPathNpc(1106009));
+            FTSceneManager.GetManager().StartCoroutine(FallenTitan.FTPlayerLocal.Instance().FindPathNpc(1106009));
             ExcuteDelegate();
         }
     }
@@ -422,12 +422,12 @@ public class UI_GuideBtn : MonoBehaviour
         FTSceneMain curMain = FTSceneManager.GetManager().getMainScene();
         if (curMain.id == 10)
         {
-            StartCoroutine(FallenTitan.FTPlayerLocal.Instance().FindPathNpc(1105017));
+            FTSceneManager.GetManager().StartCoroutine(FallenTitan.FTPlayerLocal.Instance().FindPathNpc(1105017));
             ExcuteDelegate();
         }
         else if (curMain.id == 11)
         {
-            StartCoroutine(FallenTitan.FTPlayerLocal.Instance().FindPathNpc(1106028));
+            FTSceneManager.GetManager().StartCoroutine(FallenTitan.FTPlayerLocal.Instance().FindPathNpc(1106028));
             ExcuteDelegate();
         }
     }
