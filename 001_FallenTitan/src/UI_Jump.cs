@@ -122,8 +122,8 @@ public class UI_Jump : MonoBehaviour
 		string path = "text/";
 
 		UILabel labelSubTitle2 = transform.Find(path + "content/2/title").GetComponent<UILabel>();
-		Vector3 position = labelSubTitle2.transform.position;
-		// Takes the world position but assigns it as local position, with y forced to 0.
+		Vector3 position = labelSubTitle2.transform.localPosition;
+		// Keeps the local position, with y forced to 0.
 		position.y = 0;
 		labelSubTitle2.transform.localPosition = position;
 		
