@@ -207,10 +207,10 @@ public class UI_OnlineReward : UnityEngine.MonoBehaviour
             float total = paddingY * moveList.Count;
             UnityEngine.Transform endTrans = target.Find(end.ToString());
             // This shifts every item so the target row sits relative to posY before braking
-            // starts. A non-positive gap is pushed forward by one loop so the shift always moves
-            // the items down.
+            // starts. A non-positive gap is pushed forward by whole loops so the shift always
+            // moves the items down.
             float distanceY = endTrans.localPosition.y - posY;
-            if (distanceY <= 0)
+            while (distanceY <= 0)
             {
                 distanceY += total;
             }
