@@ -571,7 +571,7 @@ public class UI_Promote : MonoBehaviour {
 						if (needNum <= num) {
 							found = false;
 						}
-						curExp += needNum * goodsExp;
+						curExp += Math.Min ((long)needNum, (long)num) * goodsExp;
 						SelectSmithyItem (item, true);
 					} else {
 						SelectSmithyItem (item, false);
