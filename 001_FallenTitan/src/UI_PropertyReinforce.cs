@@ -280,9 +280,8 @@ public class UI_PropertyReinforce : MonoBehaviour
         else strNum = string.Join("/", new string[] { curNum.ToString(), needNum.ToString() });
         FTFunctionClass.ChangeLabeText(diamondTrans, "Label (num)", strNum);
         materialTrans.gameObject.SetActive(false);
-        // The bound-currency row is destroyed here, not hidden. Once that happens,
-        // RefreshBindDiamond can no longer show it.
-        if (diamondTrans2 != null) Destroy(diamondTrans2.gameObject);
+        // The bound-currency row is hidden here, so RefreshBindDiamond can show it again.
+        if (diamondTrans2 != null) diamondTrans2.gameObject.SetActive(false);
         diamondTrans.gameObject.SetActive(true);
     }
 
@@ -644,6 +643,7 @@ public class UI_PropertyReinforce : MonoBehaviour
                 pr.isPercent = valueType == 0 ? false : true;
                 pr.value = item.getByColumnName("propertyvalue", 0);
             }
+            item.close();
         }
         if (LocalConifg.getInstance().getLocalItem(nextSql, out item) && item != null)
         {
