@@ -105,6 +105,7 @@ public class UI_SystemSec : MonoBehaviour {
 						mo.path = image;
 						menuDic.Add(menu, mo);
 					}
+					typeItem2.close();
 				}
 				sql = string.Format(propertySql, 
 				                    "'" + LOCAL_COLUMN.COLUMN_ADVERTISEMENT + "'",
