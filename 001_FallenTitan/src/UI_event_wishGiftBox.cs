@@ -151,6 +151,7 @@ public class wish_giftbox : MonoBehaviour
     {
         Transform countrate = transform.Find("Camera/Anchor/Panel wishbox/wishgiftbox_extract/Progress Bar Count");
         Transform tips = transform.Find("Camera/Anchor/Panel wishbox/wishgiftbox_extract/tips");
+        m_isdouble = false;
         if(acr.display == 1)
         {
             // Every fifth use fills the bar and marks the reward as double, e.g. use_times 10
@@ -159,7 +160,7 @@ public class wish_giftbox : MonoBehaviour
             {
                 countrate.GetComponent<UISlider>().sliderValue = 1;
                 tips.gameObject.SetActive(true);
-                // Stays true for later openings in this window, because nothing here resets it.
+                // Holds for this opening only; each new reply clears it first.
                 m_isdouble = true;
                 
             }
