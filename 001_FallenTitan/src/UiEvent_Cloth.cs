@@ -591,19 +591,19 @@ public class UiEvent_Cloth : MonoBehaviour
 	{
 		Transform find = gameObject.transform.Find("Anchor bottom/Panel bottom/bottom_obj/Panel dragable");
 		int i = 0;
-		// Scans cells 0 to m_iconcount-1 for one whose icon was renamed; a renamed icon no longer
-		// matches "/icon".
-		for( i = 0; i < m_iconcount; i++)
+		Bag clothes_bag = PlayerBagManager.getInstance().getBagByType(BagType.BT_Clothes);
+		// Scans the costume bag grids for an empty one to receive the unequipped costume.
+		for( i = 0; i < clothes_bag.GridCount; i++)
 		{
-			Transform grid = find.transform.Find("grid " + i + "/icon");
+			BagObject grid = clothes_bag.getGridByIndex(i);
 			if(grid == null)
 			{
 				break;
 			}
 		}
-		// If every scanned cell still has an "icon" child the player is told the bag has no room
+		// If every grid of the costume bag is occupied the player is told the bag has no room
 		// and no unequip request is sent.
-		if(i == m_iconcount)
+		if(i == clothes_bag.GridCount)
 		{
 			GTScene scene = FallenTitan.FTCharacterManager.GetManager().GetScene();
 			ZalveFen.GTWindowManager.DialogBox( scene, Localization.Localize("bag nonull 1")
