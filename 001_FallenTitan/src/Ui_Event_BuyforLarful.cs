@@ -193,6 +193,8 @@ public class Ui_Event_BuyforLarful : MonoBehaviour
             }
             else
             {
+                count = 1;
+                m_current_time = 0;
                 now_start = true;
             }
         }
