@@ -639,11 +639,11 @@ public class Ui_Event_JJC : MonoBehaviour
     void GetRewardCallBack(uint result)
     {
         string msg = string.Empty;
-        // A result of 0 means success; the button is then re-enabled through ChangeSprite(true).
+        // A result of 0 means success; the button is then greyed out through ChangeSprite(false).
         if (result == 0)
         {
             msg = Localization.Localize("arena sure 4");
-            ChangeSprite(true);
+            ChangeSprite(false);
         }
         else
         {
