@@ -71,6 +71,10 @@ public class ui_event_goodschoose : MonoBehaviour
 			// and must agree with them.
 			m_choose1 = false;
 			m_choose2 = false;
+			Gemlevel1 = -1;
+			Gemlevel2 = -1;
+			compound_place = -1;
+			compound_grade = -1;
 			List<BagObject> objlist = new List<BagObject>();
 			objlist = GoodsChooseManager.GetInstance ().GetObjectList ();
 			if (currenttype == GoodsType.gemcompose) { //宝石框里物品只能是同一个类型的物品
@@ -91,10 +95,14 @@ public class ui_event_goodschoose : MonoBehaviour
 			
 			Transform labeltip = this.transform.Find ("Labeltips");
 			UILabel label = labeltip.GetComponent<UILabel> (); // 没物品时提示
-			// An empty or null list only shows the tip and returns before the old clones are
-			// destroyed, so rows from an earlier call stay on screen.
+			// An empty or null list destroys the old clones, shows the tip and returns.
 			if (objlist == null || objlist.Count == 0) {
 				label.text = emptytip;
+				for(int i=0;i<itemlist.Count;i++)
+				{
+					DestroyImmediate(itemlist[i]);
+				}
+				itemlist.Clear();
 				return;
 			} else {
 				label.text = string.Empty;
@@ -325,8 +333,7 @@ public class ui_event_goodschoose : MonoBehaviour
 				EquipSealChoose(m_item);
 			} 
 			else {
-				// Plain equipment selection only ever reports slot 0, and unchecking does not
-				// notify the manager.
+				// Plain equipment selection only ever reports slot 0.
 				Transform cobj = m_item.transform.Find ("Checkbox");
 				if (cobj == null) {
 					return;
@@ -349,6 +356,8 @@ public class ui_event_goodschoose : MonoBehaviour
 					GoodsChooseManager.GetInstance ().NotifyChooseEvent (iteminfo, 0);
 				} else { //取消
 					cbox.isChecked = false;
+					ItemInfo noneinfo = null;
+					GoodsChooseManager.GetInstance ().NotifyChooseEvent (noneinfo, 0);
 				}
 			}
 		}
