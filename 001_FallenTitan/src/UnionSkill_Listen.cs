@@ -331,8 +331,9 @@ public class UnionSkill_Listen : MonoBehaviour {
                 result[1] = item.getByColumnName("skill_icon", string.Empty);
             }
         }
-        // close is called even if item is null.
-        item.close();
+        // close is called whenever an item was returned.
+        if (item != null)
+            item.close();
         return result;
     }
     string[] readDetail(int skillid, int lv)
