@@ -623,6 +623,7 @@ public class Union_Fight : MonoBehaviour
         if (this.template_label == null)
         {
             this.template_label = base.transform.Find("vs_detail/ready_fight_table/readyPlay/table/teamplate").gameObject;
+            this.ready_playNum = base.transform.Find("vs_detail/ready_fight_table/pepole").GetComponent<UILabel>();
             this.template_label.SetActive(false);
         }
         // A roleID that is already listed is ignored, so repeated join messages do not add
@@ -643,8 +644,7 @@ public class Union_Fight : MonoBehaviour
         component.text = newReadyPlayer.newplayer.name;
         Helper.LogError(newReadyPlayer.newplayer.name);
         this.all_ready_player.Add(gameObject);
-        // ready_playNum is set only in returnAllJoinGangFight, so this needs that message to have
-        // come first.
+        // ready_playNum is looked up above if returnAllJoinGangFight has not set it yet.
         this.updateAllreadyPosition();
     }
 
