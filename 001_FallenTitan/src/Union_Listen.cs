@@ -706,13 +706,13 @@ public class Union_Listen : MonoBehaviour {
             string val = Localization.Localize("online 1");
             return val;
         }
-        // Each unit keeps login modulo its size. For example, 3 gives "3" plus the "day 2" text,
-        // 10 gives week 3, 45 gives month 15, and any value of 365 or more gives only the "year 1"
+        // Each unit is login divided by its size. For example, 3 gives "3" plus the "day 2" text,
+        // 10 gives week 1, 45 gives month 1, and any value of 365 or more gives only the "year 1"
         // text. Exactly 7, 30 and 365 give 1 of that unit.
         long day = login < 7 ? login : 0;
-        long week = (login >= 7 && login < 30) ? ((login == 7) ? 1 : (login % 7)) : 0;
-        long month = (login >= 30 && login < 365) ? ((login == 30) ? 1 : (login % 30)) : 0;
-        long year = login >= 365 ? ((login == 365) ? 1 : (login % 365)) : 0;
+        long week = (login >= 7 && login < 30) ? ((login == 7) ? 1 : (login / 7)) : 0;
+        long month = (login >= 30 && login < 365) ? ((login == 30) ? 1 : (login / 30)) : 0;
+        long year = login >= 365 ? ((login == 365) ? 1 : (login / 365)) : 0;
         if(year > 0)
         {
             string val = Localization.Localize("year 1");
