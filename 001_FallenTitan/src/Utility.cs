@@ -373,9 +373,9 @@ public class Utility {
 			return Color.white;
 		}
 		Color color = Color.white;
-		color.r =  Convert.ToInt32(str.Substring(1, 2), 16);
-		color.g =  Convert.ToInt32(str.Substring(3, 2), 16);
-		color.b =  Convert.ToInt32(str.Substring(5, 2), 16);
+		color.r =  Convert.ToInt32(str.Substring(1, 2), 16) / 255f;
+		color.g =  Convert.ToInt32(str.Substring(3, 2), 16) / 255f;
+		color.b =  Convert.ToInt32(str.Substring(5, 2), 16) / 255f;
 		return color;
 	}
 }
