@@ -148,6 +148,11 @@ public abstract class UtilityDialog : MonoBehaviour
             else
             {
                 dpb.Handler = handler;
+                UIButtonMessage ubm = dpb.transform.GetComponent<UIButtonMessage>();
+                if (ubm != null)
+                {
+                    ubm.enabled = true;
+                }
             }
         }
         return dpb;
