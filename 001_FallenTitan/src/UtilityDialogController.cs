@@ -104,8 +104,8 @@ public abstract class UtilityDialogController
 
     protected void InitParameter(uint typeId, Dictionary<FunctionButton, EventHandler> dicBtn)
     {
-        // This calls itself with the same arguments, so it recurses until the stack overflows.
-        InitParameter(typeId, dicBtn);    
+        // Uses the stored count and back-stop setting with the count-based overload.
+        InitParameter(typeId, goodsNum, dicBtn, If_StopBack);    
     }
 
     protected void OpenWindow()
