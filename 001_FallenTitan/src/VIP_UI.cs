@@ -77,6 +77,7 @@ public class VIP_UI : MonoBehaviour {
             Helper.ChangeSprite(upTrans.gameObject, "vip_9");
             Helper.ChangeSprite(nextvipTrans.gameObject, "vip_1");
             Helper.ChangeSprite(vipTrans.gameObject, "vip_0");
+            vipTrans.gameObject.SetActive(true);
         } else if(vipLevel == 10)
         {
             Helper.ChangeSprite(upTrans.gameObject, "vip_1");
