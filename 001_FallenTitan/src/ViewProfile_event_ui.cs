@@ -724,10 +724,9 @@ public class ViewProfile_event_ui : MonoBehaviour
     {
         if (fashionlist == null)
             return;
-        // Only three grade slots exist, matching m_fashionplace (head, cloth, trouse). The loop
-        // below indexes this list with the costume slot, so a non-zero costume id in the fourth
-        // slot throws.
-        List<int> fashionlevellist = new List<int>() { 0, 0, 0 };
+        // One grade slot per costume slot. Only the first three match m_fashionplace (head, cloth,
+        // trouse); the fourth slot lights no tier icon.
+        List<int> fashionlevellist = new List<int>() { 0, 0, 0, 0 };
 
         for (int i = 0; i < fashionlist.Count; i++)
         {
