@@ -173,7 +173,7 @@ public class VipMachine_UpdateView : MonoBehaviour
             // index.
             long index = Int64.Parse(m_item_manager[i].name.Substring(4));
             
-            if (0 == m_reward_data[index].object_id - pdata.objectid)
+            if (0 == m_reward_data[index].object_id - pdata.objectid && m_reward_data[index].object_number == pdata.count)
             {
                 m_result_index = i;
             }
