@@ -164,6 +164,8 @@ public class Wait  {
 		if(m_IsOpening)
 		{
 			m_IsOpening = false;
+			m_TimeOutDel = null;
+			m_OutTime = -1f;
 			return true;
 		}
 		
