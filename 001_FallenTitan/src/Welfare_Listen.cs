@@ -22,6 +22,8 @@ public class Welfare_Listen : MonoBehaviour
     private int page;
     private int now_page;
     private string page_name = "page_";
+    private Vector3 page_tag_pos;
+    private bool page_tag_pos_set = false;
     private Vector2 size_ = new Vector2(530, 260);
     private List<UnLockSystem> type_list;
 
@@ -237,6 +239,12 @@ public class Welfare_Listen : MonoBehaviour
 
         int w = 12;
 
+        if (!page_tag_pos_set)
+        {
+            page_tag_pos = page_tag.transform.localPosition;
+            page_tag_pos_set = true;
+        }
+
         for (int i = now_page; i < page; i++)
         {
             UISprite page_obj = page_tag.transform.Find("page_none").GetComponent<UISprite>();
@@ -246,11 +254,11 @@ public class Welfare_Listen : MonoBehaviour
             temp.transform.position = page_obj.transform.position;
             temp.transform.localScale = page_obj.transform.localScale;
             temp.transform.localPosition += new Vector3(w * i, 0, 0);
-
-            // The bar shifts left by w/2*page on every loop pass, not just once. With page 3 and w
-            // 12 that is -18 per pass, so -54 in all.
-            page_tag.transform.localPosition += new Vector3(w / 2 * -page, 0, 0);
         }
+
+        // The bar is placed once, shifted left by w/2*page from its original position. With page 3
+        // and w 12 that is -18.
+        page_tag.transform.localPosition = page_tag_pos + new Vector3(w / 2 * -page, 0, 0);
     }
 
    
