@@ -117,25 +117,28 @@ public class XChnageImage : MonoBehaviour
             {
                 icon_name = "icon/titu";
             }
-            name = obj.m_name;
-            // Names longer than 8 characters keep 7 and gain "...", so "ABCDEFGHIJ" shows
-            // "ABCDEFG...".
-            if (name.Length > 8)
+            if (obj != null)
             {
-                name = name.Substring(0, 7) + "...";
+                name = obj.m_name;
+                // Names longer than 8 characters keep 7 and gain "...", so "ABCDEFGHIJ" shows
+                // "ABCDEFG...".
+                if (name.Length > 8)
+                {
+                    name = name.Substring(0, 7) + "...";
+                }
+                object_label.text = obj.s_color + name;
+                GameObject color = new GameObject("color");
+                color.name = "color";
+                color.transform.parent = find_show.transform;
+                Vector3 position = find_texture.transform.localPosition;
+                // The rarity frame sits one unit deeper in z than the icon texture.
+                color.transform.localPosition = new Vector3(position.x, position.y, position.z + 1);
+                UIAtlas coloratlas = Resources.Load("ui/public/details Atlas", typeof(UIAtlas)) as UIAtlas;
+                UISprite color_sprite = color.gameObject.AddComponent<UISprite>();
+                color_sprite.atlas = coloratlas;
+                color_sprite.spriteName = "kuang-" + obj.m_color;
+                color_sprite.MakePixelPerfect();
             }
-            object_label.text = obj.s_color + name;
-            GameObject color = new GameObject("color");
-            color.name = "color";
-            color.transform.parent = find_show.transform;
-            Vector3 position = find_texture.transform.localPosition;
-            // The rarity frame sits one unit deeper in z than the icon texture.
-            color.transform.localPosition = new Vector3(position.x, position.y, position.z + 1);
-            UIAtlas coloratlas = Resources.Load("ui/public/details Atlas", typeof(UIAtlas)) as UIAtlas;
-            UISprite color_sprite = color.gameObject.AddComponent<UISprite>();
-            color_sprite.atlas = coloratlas;
-            color_sprite.spriteName = "kuang-" + obj.m_color;
-            color_sprite.MakePixelPerfect();
             UITexture texture = find_texture.GetComponent<UITexture>();
             texture.mainTexture = pFileManger.getTextureFromPak(icon_name);
             texture.shader = Shader.Find("Unlit/Transparent Colored");
