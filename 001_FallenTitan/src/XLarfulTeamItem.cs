@@ -75,9 +75,11 @@ public class XLarfulTeamItem : MonoBehaviour {
                 teambg = item.getByColumnName("headicon", "0").ToString();
             }
         }
-        // close() runs outside the null check above, so it needs the lookup to have produced an
-        // item.
-        item.close();
+        // close() runs only when the lookup produced an item.
+        if (null != item)
+        {
+            item.close();
+        }
         StartCoroutine(setTexture(teamsprite.gameObject, teambg));
 
         //add or cancel
