@@ -105,8 +105,8 @@ public class XSlider : MonoBehaviour
 	{
 		// Maps slider value 0..1 onto 1..maxrang with rounding by half an increment, e.g. value
 		// 0.5 with maxrang 11 and step 0.5 gives (0.5+0.025)*10 = 5.25, truncated to 5, plus 1 =
-		// 6. A maxrang of 1 divides by zero.
-		currentnum = (int)((slider.sliderValue + step / (maxrang - 1) / 2) * (maxrang - 1)) + 1;
+		// 6. A maxrang of 1 always gives 1.
+		currentnum = maxrang == 1 ? 1 : (int)((slider.sliderValue + step / (maxrang - 1) / 2) * (maxrang - 1)) + 1;
 
 		UILabel text1 = transform.Find("Camera/Panel/text/lb-para1-value").GetComponent<UILabel>();
 		UILabel text2 = transform.Find("Camera/Panel/text/lb-para2-value").GetComponent<UILabel>();
