@@ -9,8 +9,7 @@ namespace ZalveFen
     public class GTGround : GTModel
     {
         /// <summary>
-        /// Sets ambient light and lightmap modes globally; the local lightmap array is never
-        /// assigned to LightmapSettings here.
+        /// Sets ambient light, the lightmap array and lightmap modes globally.
         /// </summary>
         public GTGround()
         {
@@ -18,6 +17,7 @@ namespace ZalveFen
             LightmapData[] datas = new LightmapData[1];
             datas[0] = new LightmapData();
             datas[0].lightmapFar = Resources.Load("test/LightmapFar-2", typeof(Texture)) as Texture2D;
+            LightmapSettings.lightmaps = datas;
             LightmapSettings.lightmapsMode = LightmapsMode.Single;
             LightmapSettings.bakedColorSpace = ColorSpace.Linear;
         }
