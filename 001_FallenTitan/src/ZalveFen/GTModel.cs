@@ -67,9 +67,8 @@ namespace ZalveFen
 
             foreach (Renderer renderer in renderers)
             {
-                // Checks up to two parents; a renderer directly under the root has a null
-                // grandparent and this throws when sceneEffect exists.
-                if( sceneEffectTrans != null && (renderer.transform.IsChildOf(sceneEffectTrans) || renderer.transform.parent.IsChildOf(sceneEffectTrans) || renderer.transform.parent.parent.IsChildOf(sceneEffectTrans) ) )
+                // Checks up to two parents; missing parents near the root are skipped.
+                if( sceneEffectTrans != null && (renderer.transform.IsChildOf(sceneEffectTrans) || (renderer.transform.parent != null && renderer.transform.parent.IsChildOf(sceneEffectTrans)) || (renderer.transform.parent != null && renderer.transform.parent.parent != null && renderer.transform.parent.parent.IsChildOf(sceneEffectTrans)) ) )
                 {
                     continue ;
                 }
@@ -179,7 +178,7 @@ namespace ZalveFen
             gameObject.transform.localScale = new Vector3(zoom * camera.aspect ,-zoom ,1) ;
             // Shifts the origin to the top left corner of the view so destRelative 0,0 maps to the
             // screen's top left.
-            gameObject.transform.Translate(- zoom * camera.aspect  / 2,zoom / 2,0,Space.Self);
+            gameObject.transform.Translate(- zoom * camera.aspect  / 2,zoom / 2,0,camera.transform);
             // Orientation is copied axis by axis; each assignment rotates the whole transform, so
             // the last one set wins on conflicts.
             gameObject.transform.forward = camera.transform.forward;
