@@ -312,7 +312,7 @@ namespace ZalveFen
         public static void OpenWindow(GTScene scene, string prefabPath, GTWindow.WindowLayer layer, Type winType, OpenWindowCallback callback, bool initialEnable, bool stopBackLayerEvent)
         {
 			//如果该窗口类型早已经打开了，就不再打开
-			if (mOpeningWindow || scene.HasTypeOfWindow(winType))
+			if (mOpeningWindow || (scene != null && scene.HasTypeOfWindow(winType)))
             {
                 return;
             }
@@ -427,6 +427,7 @@ namespace ZalveFen
                 // and through CloseWindow → DestroyCacheOnClose.
                 for (int i = type_list.Count - 1; i >= 0; i--)
                 {
+                    if (i >= type_list.Count) continue;
                     GTWindow win = type_list[i];
                     // Destroyed Unity objects compare equal to null, so windows destroyed
                     // elsewhere are pruned from type_list here.
@@ -443,6 +444,7 @@ namespace ZalveFen
                             // CloseWindow can fire a pending close callback and destroys the
                             // window GameObject.
                             CloseWindow(ref win);
+                            break;
                         }
                     }
                 }
@@ -951,6 +953,13 @@ namespace ZalveFen
 			type_list.Add (newwin);
 		}
 
+		private static bool IsWrapped(UILabel label)
+		{
+			string shown = label.processedText ?? string.Empty;
+			string source = label.text ?? string.Empty;
+			return shown.Split('\n').Length > source.Split('\n').Length;
+		}
+
 		private static void SetLabelText(GTDialog win, string para, string compentpath)
 		{
 			Transform lb = win.gameObject.transform.Find (compentpath);
@@ -1035,14 +1044,14 @@ namespace ZalveFen
 			int i = 0;
 
 			// The line width grows by 24 px per pass from 276 until the text is at least three
-			// times wider than it is tall. Example: passes give 276, 300, 324 and so on. If the
-			// ratio never reaches 3, the loop does not end.
+			// times wider than it is tall. Example: passes give 276, 300, 324 and so on. The
+			// loop also ends once the text no longer wraps.
 			do
 			{
 				lbUI.lineWidth = 276 + 24 * i;
 				i++;
 			}
-			while ( lbUI.relativeSize.x / lbUI.relativeSize.y < 3 );
+			while ( lbUI.relativeSize.x / lbUI.relativeSize.y < 3 && IsWrapped(lbUI) );
 
 			Transform okButtonTrans = ancher.Find("Image Button ok");
 			Transform cancelButtonTrans = ancher.Find("Image Button cancel");
@@ -1132,7 +1141,7 @@ namespace ZalveFen
 				lbUI.lineWidth = 276 + 24 * i;
 				i++;
 			}
-			while ( lbUI.relativeSize.x / lbUI.relativeSize.y < 3 );
+			while ( lbUI.relativeSize.x / lbUI.relativeSize.y < 3 && IsWrapped(lbUI) );
 			
 			Transform okButtonTrans = ancher.Find("Image Button ok");
 			Transform cancelButtonTrans = ancher.Find("Image Button cancel");
