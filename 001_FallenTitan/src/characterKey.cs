@@ -19,9 +19,8 @@ public class CharacterKey
 	
 	public override int GetHashCode()
 	{
-		// Reference hash while Equals compares by value, so equal keys usually hash apart in
-		// hash-based collections; use CharacterKeyComparer for dictionaries.
-		return base.GetHashCode();
+		// Value hash built from the same fields that Equals compares.
+		return (id * 397) ^ type.GetHashCode();
 	}
 	
 	public override bool Equals(object other)
@@ -44,13 +43,21 @@ public class CharacterKey
 	
 	public static bool operator!=(CharacterKey lhs,CharacterKey rhs)
 	{
-		// Reads fields directly, so comparing with null throws instead of returning true or false.
+		// Null operands are compared by reference before the fields are read.
+		if((object)lhs == (object)rhs)
+			return false ;
+		if((object)lhs == null || (object)rhs == null)
+			return true ;
 		if(lhs.id == rhs.id && lhs.type == rhs.type)
 			return false ;
 		return true ;
 	}
 	public static bool operator ==(CharacterKey lhs,CharacterKey rhs)
 	{
+		if((object)lhs == (object)rhs)
+			return true ;
+		if((object)lhs == null || (object)rhs == null)
+			return false ;
 		if(lhs.id != rhs.id)
 			return false ;
 		if(lhs.type != rhs.type)
