@@ -203,10 +203,10 @@ public class combine : MonoBehaviour
 			for(int tempuv = 0;tempuv<tempuvs.Length;tempuv++)
 			{
 				// The packed texture is 256x256 and each source gets a rect inside it; the UV is
-				// offset by the rect origin and scaled by a fixed 0.5, not by the rect size. For
-				// example, a rect at (0.5, 0) maps UV (1, 1) to (1.0, 0.5).
-				tempuvs[tempuv].x = rects[tempi-meshsnum].x+tempuvs[tempuv].x*0.5f;
-				tempuvs[tempuv].y = rects[tempi-meshsnum].y+tempuvs[tempuv].y*0.5f;
+				// offset by the rect origin and scaled by the rect size. For example, a rect at
+				// (0.5, 0) of size 0.5x0.5 maps UV (1, 1) to (1.0, 0.5).
+				tempuvs[tempuv].x = rects[tempi-meshsnum].x+tempuvs[tempuv].x*rects[tempi-meshsnum].width;
+				tempuvs[tempuv].y = rects[tempi-meshsnum].y+tempuvs[tempuv].y*rects[tempi-meshsnum].height;
 			}
 
 			BoneWeight[] tempboneWeights = skinmesh.boneWeights;
@@ -440,8 +440,8 @@ public class combine : MonoBehaviour
 			
 			for(int tempuv = 0;tempuv<tempuvs.Length;tempuv++)
 			{
-				tempuvs[tempuv].x = rects[tempi-meshsnum].x+tempuvs[tempuv].x*0.5f;
-				tempuvs[tempuv].y = rects[tempi-meshsnum].y+tempuvs[tempuv].y*0.5f;
+				tempuvs[tempuv].x = rects[tempi-meshsnum].x+tempuvs[tempuv].x*rects[tempi-meshsnum].width;
+				tempuvs[tempuv].y = rects[tempi-meshsnum].y+tempuvs[tempuv].y*rects[tempi-meshsnum].height;
 			}
 			
 			BoneWeight[] tempboneWeights = skinmesh.boneWeights;
