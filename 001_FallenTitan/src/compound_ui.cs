@@ -28,7 +28,7 @@ public class compound_ui : MonoBehaviour {
     private Create3DModelToShow m_create3D;
     /// <summary>
     /// Guards against a second merge request while the 1.2 second effect delay is pending. It is
-    /// reset only in goodsDialog, when the server result arrives.
+    /// reset in goodsDialog, when the server result arrives, or in StartEffect(Gmid) when a slot was cleared.
     /// </summary>
     private bool IsStartEffect;
     private string roletextpath = "Camera/Anchor/Panel/winM/role3d_panel/Role_Texture";
@@ -285,6 +285,11 @@ public class compound_ui : MonoBehaviour {
     //实现合成动画
     void StartEffect()
     {
+        if (m_iteminfo1 == null || m_iteminfo2 == null)
+        {
+            IsStartEffect = false;
+            return;
+        }
         adresscomposeinfo acr = new adresscomposeinfo(); //---设定发送信息
         acr.object1 = m_iteminfo1.gmid;
         acr.object2 = m_iteminfo2.gmid;
@@ -303,6 +308,11 @@ public class compound_ui : MonoBehaviour {
     /// </summary>
     void StartEffectGmid()
     {
+        if (m_iteminfo1 == null || m_iteminfo2 == null)
+        {
+            IsStartEffect = false;
+            return;
+        }
         //---如果已经背包中有则直接使用背包中的
         //---得到背包消耗品中是否有神秘卷轴
         adresscomposeinfo acr = new adresscomposeinfo(); //---设定发送信息
