@@ -28,7 +28,7 @@ public class rank  {
         foreach (GM_PvpRank info in rank_info.rankInfo )
         {
             // The first entry into an empty table is only added, and str is still empty here, so
-            // the method returns after it.
+            // the loop moves on to the next entry.
             if (rankinfo.Count == 0)
             {
                 rankinfo.Add(info.name,info);
@@ -76,9 +76,9 @@ public class rank  {
             }
             else
             {
-                // An entry for a name not yet in the table leaves str empty, which stops the whole
-                // loop and drops the remaining entries.
-                return;
+                // An entry for a name not yet in the table leaves str empty, so the loop moves on
+                // to the next entry.
+                continue;
             }
         }
     }
