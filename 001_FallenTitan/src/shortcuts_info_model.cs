@@ -38,8 +38,6 @@ public class shortcuts_info_model : BaseModel
             core_logic.RegisterMessageHandler(COMMANDS, this.OnRecvMessage);
 		}
 		
-        // Registers the same handlers a second time through InitNetWorkCommand.
-        InitNetWorkCommand();
         comsum = Consumable.getinstance();
     }
 
