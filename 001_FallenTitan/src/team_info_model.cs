@@ -354,9 +354,10 @@ public class team_info_model : BaseModel {
         }
         teammanager.ReceiveTeamList( cmd.teaminfo );
 
-        // When the player has no team, it joins the first listed team with the same difficulty and
-        // type and a free slot, or creates a new one; with a team it only refreshes the view.
-        if ( teammanager.FindMyTeam() == null ) {
+        // When auto-join is on and the player has no team, it joins the first listed team with the
+        // same difficulty and type and a free slot, or creates a new one; otherwise it only
+        // refreshes the view.
+        if ( autoJoin && teammanager.FindMyTeam() == null ) {
             GM_TeamInfo team = null;
             foreach ( var v in teammanager.teamlist ) {
                 // The first match in dictionary order is used, so which of several equal teams is
