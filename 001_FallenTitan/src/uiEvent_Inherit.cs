@@ -50,8 +50,8 @@ public class uiEvent_Inherit : MonoBehaviour
         UILabel temppanle5 = transform.Find(path + "targetEquipText").gameObject.GetComponent<UILabel>();
         localItem _item;
         LocalConifg.getInstance().getLocalItem("type_object", (uint)rhsBluePrintInfo.targetId, out _item);
-        string showtargetname = null;
-        // When the item row is missing, the name stays null, and the IndexOf below then throws.
+        string showtargetname = "";
+        // When the item row is missing, the name stays empty.
         if (_item!=null && _item.read()) 
         {
             showtargetname = _item.getByColumnName("name", "0");
@@ -63,7 +63,10 @@ public class uiEvent_Inherit : MonoBehaviour
             showtargetname = showtargetname.Remove(0, 3);
         }
         temppanle5.text = showtargetname;
-        _item.close();
+        if (_item != null)
+        {
+            _item.close();
+        }
 
 
         // Row spacing in world units: 130 pixels over the screen height, so with a 720 pixel
@@ -110,7 +113,7 @@ public class uiEvent_Inherit : MonoBehaviour
                 UILabel temppanle2 = transform.Find(path + "useEquipText").gameObject.GetComponent<UILabel>();
                 localItem _item2;
                 LocalConifg.getInstance().getLocalItem("type_object", (uint)item.typeId, out _item2);
-                string shoprinname = null;
+                string shoprinname = "";
                 if (_item2 != null && _item2.read())
                 {
                     shoprinname = _item2.getByColumnName("name", "0");
@@ -136,7 +139,10 @@ public class uiEvent_Inherit : MonoBehaviour
                 {
                     temppanle2.text = shoprinname + "（1/1）";
                 }
-                _item2.close();
+                if (_item2 != null)
+                {
+                    _item2.close();
+                }
             }
             else
             {
@@ -156,7 +162,10 @@ public class uiEvent_Inherit : MonoBehaviour
                 {
                     temppanle4.text = _item1.getByColumnName("name", "0");
                 }
-                _item1.close();
+                if (_item1 != null)
+                {
+                    _item1.close();
+                }
 
                 temppanle = parentobj.transform.Find("materialShow").gameObject;
                 tempiconTexture = temppanle.GetComponent<UITexture>();
