@@ -155,6 +155,7 @@ public class ui_merga : MonoBehaviour {
 				if(info == null)
 				{
 					text_.mainTexture = null;
+					return;
 				}
 
 				string icon_ = Local_Type_Object.getInstance().GetObj((uint)info.typeid).m_objecticon;
@@ -166,6 +167,12 @@ public class ui_merga : MonoBehaviour {
 			UITexture text_ = right_.GetComponent<UITexture>();
 			if(text_!=null)
 			{
+				if(info == null)
+				{
+					text_.mainTexture = null;
+					return;
+				}
+
 				string icon_ = Local_Type_Object.getInstance().GetObj((uint)info.typeid).m_objecticon;
 				text_.mainTexture = PakFileManager.getInstance().getTextureFromPak(icon_);
 			}
