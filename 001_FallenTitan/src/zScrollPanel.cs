@@ -221,8 +221,8 @@ public class zScrollPanel : MonoBehaviour {
 			m_GridList[i].Item = item;
 			return true;
 		}
-		// Returns true even when every slot is full and the item was not placed.
-		return true;
+		// Returns false when every slot is full and the item was not placed.
+		return false;
 	}
 	/// <summary>
 	/// 把SampleDragitem设置item需要的值，然后克隆设置到父格子上
