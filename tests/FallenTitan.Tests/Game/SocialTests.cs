@@ -344,6 +344,21 @@ namespace FallenTitan.Tests.Game
         }
 
         [Fact]
+        public void GuildMembersLastLoginInWholeWeeks()
+        {
+            const string gang = "GM_MY_GANG_INFO_RETURN GM_MyGang {\"roleId\":5001,\"baseInfo\":{\"gmid\":7303,\"rank\":3,\"name\":\"Heroes\",\"leaderName\":\"Tester\",\"lv\":1,\"memberNum\":2,\"maxMember\":20}";
+            GameSession.Server.Send(gang + "}");
+            Frames.Run(0.5f);
+            Open(SYSTEM_UNLOCK_LIST.NPG_GUILD);
+            // Gone 14 days: two weeks, not today.
+            GameSession.Server.Send(gang + ",\"roles\":[{\"roleId\":5108,\"name\":\"Ivy\",\"lastLogin\":14}]}");
+            string screen = GameSession.Do("wait 0.5");
+            Assert.Contains("Table/5108/online  \"2week 1\"", screen);
+            screen = GameSession.Do("click ui_scene_union_ui/Camera/Panel/return");
+            Assert.DoesNotContain("ui_scene_union_ui", screen);
+        }
+
+        [Fact]
         public void GuildWarSignUpJoinBattleAndResult()
         {
             // The player is in a guild (the server says so), so the guild button opens the guild window.
