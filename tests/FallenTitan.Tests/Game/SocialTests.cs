@@ -224,6 +224,21 @@ namespace FallenTitan.Tests.Game
         }
 
         [Fact]
+        public void ProfileWithACostumeInTheFourthSlotShowsTheRest()
+        {
+            int mark = GameSession.Mark;
+            GameSession.Do("click right_menu_1", "wait 0.5", "click hall_32", "wait 1", "click Checkbox_power", "click itemlist/item0/check");
+            Sent(mark, "GM_QUERY_OTHERPLAYER (13555) player 0 server 0 GM_QueryOtherPlayer {\"targetid\":6001}");
+            GameSession.Server.Send("GM_OTHERPLAYER_RETURN GM_OtherPlayerResult {\"targetid\":6001,\"roleinfo\":{\"id\":6001,\"name\":\"Aria\",\"level\":45,\"score\":360},\"equip\":[{\"packid\":-2,\"grid\":3,\"type\":250003,\"gmid\":8304}]}");
+            // The costume's grade is read for the fourth slot (grid 3) too; the rest of the reply still shows.
+            string screen = GameSession.Do("wait 0.5");
+            Assert.Contains("Panel outfit/Panel/Label score  \"360\"", screen);
+            screen = GameSession.Do("click Btn_Exit", "click ui_scene_rank_ui/Camera/Panel/Anchor/Button_close");
+            Assert.DoesNotContain("ui_scene_view_profile", screen);
+            Assert.DoesNotContain("ui_scene_rank_ui", screen);
+        }
+
+        [Fact]
         public void TradeAcceptedInTheInboxLockedAndCommitted()
         {
             // The player first asks Dave from his profile (the friends' nearby list): the trade model holds Dave
