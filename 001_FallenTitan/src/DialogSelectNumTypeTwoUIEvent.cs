@@ -69,7 +69,7 @@ public class DialogSelectNumTypeTwoUIEvent : MonoBehaviour {
     {
         // Same mapping as the other select dialogs: slider value rounded to a count from 1 to
         // maxrang.
-        currentnum = (int)((slider.sliderValue + (step/(maxrang-1)/2)) * (maxrang - 1)) + 1;
+        currentnum = maxrang == 1 ? 1 : (int)((slider.sliderValue + (step/(maxrang-1)/2)) * (maxrang - 1)) + 1;
         SetLabelText(currentnum.ToString(), "Camera/Panel/text/lb-para2-value");
         SetNumber(currentnum);
     }
