@@ -74,7 +74,7 @@ public class DialogSelectNumTypeUIEvent : MonoBehaviour {
     {
         // Slider value rounded to a count from 1 to maxrang; for example, with maxrang 99 a value
         // of 0.5 gives 50.
-        currentnum = (int)((slider.sliderValue + (step/(maxrang-1)/2)) * (maxrang - 1)) + 1;
+        currentnum = maxrang == 1 ? 1 : (int)((slider.sliderValue + (step/(maxrang-1)/2)) * (maxrang - 1)) + 1;
         SetLabelText(currentnum.ToString(), "Camera/Panel/text/lb-para2-value");
 
         UILabel dancost = this.transform.Find("Camera/Panel/text/lb-para1-value").GetComponent<UILabel>();
