@@ -177,7 +177,7 @@ public class DialogSelectNumUIEvent : MonoBehaviour
         // Maps the slider value to a count from 1 to maxrang, rounding to the nearest step. With
         // maxrang 99 and step 1 it adds half of 1/98 before scaling by 98, so a value of 0.5 gives
         // 50.
-        currentnum = (int)((slider.sliderValue + (step/(maxrang-1)/2)) * (maxrang - 1)) + 1;
+        currentnum = maxrang == 1 ? 1 : (int)((slider.sliderValue + (step/(maxrang-1)/2)) * (maxrang - 1)) + 1;
         num_label.text = currentnum.ToString();
 
         // int.Parse on price here, while update_DialogScreen uses long.Parse, so a large price
