@@ -543,7 +543,7 @@ public class UI_SystemPlot : MonoBehaviour
         // Rounds the slider value to the nearest page by adding half a step before truncating. For
         // example, with 5 pages, 0.6 becomes (0.6 + 0.125) * 4 = 2.9, truncated to 2, plus 1 gives
         // page 3.
-        int page = (int)((slider.sliderValue + 1f / (lastPage-1) / 2) * (lastPage-1)) + 1;
+        int page = lastPage == 1 ? 1 : (int)((slider.sliderValue + 1f / (lastPage-1) / 2) * (lastPage-1)) + 1;
 
         if (page != curPage)
         {
