@@ -408,6 +408,26 @@ namespace FallenTitan.Tests.Game
         }
 
         [Fact]
+        public void Smithy_ReinforceShowsTheBoundDiamondCostAfterTheDiamondCost()
+        {
+            // The diamond check with no diamonds of either kind shows the diamond row; once the role holds bound
+            // diamonds (property 17), the check shows the bound row in its place.
+            OpenFromHall(SYSTEM_UNLOCK_LIST.NPG_INTENSIFY);
+            ShowsSoon("Knight Greaves");
+            GameSession.Do("click top/2", "wait 0.5");
+            string shown = GameSession.Do("click reinforce/left/Panel/offset/7/Checkbox", "click reinforce/bk/Checkbox");
+            Assert.Contains("reinforce/right/diamond/Label (num)  \"[FF0000]0[-]/5\"", shown);
+            GameSession.Server.Send("GM_NOTIFY_CHANGE_int32 GM_Commonint32ChangeNotify {\"property\":17,\"value\":100}");
+            TestSetup.RunUntil(() => FTPlayerLocal.roleInfo.m_score == 100, 5);
+            shown = GameSession.Do("click reinforce/bk/Checkbox", "click reinforce/bk/Checkbox");
+            GameSession.Server.Send("GM_NOTIFY_CHANGE_int32 GM_Commonint32ChangeNotify {\"property\":17,\"value\":0}");
+            TestSetup.RunUntil(() => FTPlayerLocal.roleInfo.m_score == 0, 5);
+            Assert.Contains("reinforce/right/diamond2/Label (num)  \"100/5\"", shown);
+
+            Close("Panel (bk)/Button_close", "ui_scene_smithy_ui");
+        }
+
+        [Fact]
         public void Smithy_PreviewBelowTheNextLevelShowsOnlyTheExperienceFed()
         {
             // The greaves (level 0, no experience) fed the rusty blade: 60, short of level 1's 100, so no level row.
