@@ -94,6 +94,24 @@ namespace FallenTitan.Tests.Game
             Assert.False(Shown("ui_scene_auction_ui"));
         }
 
+        // A bought lot leaves the other lots of its page where they were: the next lot is still bought.
+        [Fact]
+        public void AuctionHouse_AfterALotIsBought_TheNextLotOfThePageIsBought()
+        {
+            int mark = GameSession.Mark;
+            OpenAuction();
+            GameSession.WaitFor(mark, "GM_AUCTION_QUERY_PAGE_RETURN");
+            SetMoney(1000);
+            Do("wait 0.5", "click 00000000/Table/0/Button (buy)", "click buy/dialog/Button (sure)");
+            GameSession.WaitFor(mark, "GM_AUCTION_BUY_RETURN");
+            mark = GameSession.Mark;
+            Assert.Contains("buy goods inform", Do("wait 0.5", "click 00000000/Table/1/Button (buy)"));
+            Do("click buy/dialog/Button (sure)");
+            Assert.Contains("GM_AuctionBuy {\"saler\":5009,\"gmid\":7002,\"count\":1}", GameSession.WaitFor(mark, "GM_AUCTION_BUY_RETURN"));
+            SetMoney(0);
+            Do("click Button (close)");
+        }
+
         [Fact]
         public void AuctionHouse_ListsTheRolesLots_PutsABagItemUpForSale_AndTakesALotBack()
         {
@@ -144,6 +162,21 @@ namespace FallenTitan.Tests.Game
             Do("click Button (close)");
             Assert.False(Shown("ui_scene_auction_ui"));
             GameSession.Server.Send("GM_PACK_NOTIFY GMObject {" + (held ?? "\"m_GMID\":8001,\"m_TypeID\":4000001,\"m_Count\":0") + place + "}");
+        }
+
+        // A lot already due when the list arrives shows as due; the window does not ask for the list again and again.
+        [Fact]
+        public void AuctionHouse_ALotAlreadyDueIsNotAskedForAgain()
+        {
+            OpenAuction();
+            int mark = GameSession.Mark;
+            Do("click Checkbox (ground)");
+            GameSession.WaitFor(mark, "GM_AUCTION_REQUEST_MINE_RETURN");
+            GameSession.Server.Send("GM_AUCTION_REQUEST_MINE_RETURN GM_AuctionQueryMineResult {\"result\":0,\"items\":[{\"gmid\":7101,\"type\":4000001,\"kind\":60,\"cost\":90,\"count\":3,\"duetime\":1000}]}");
+            mark = GameSession.Mark;
+            Do("wait 1.5");
+            Assert.DoesNotContain("<- GM_AUCTION_REQUEST_MINE (", GameSession.Since(mark));
+            Do("click Button (close)");
         }
 
         [Fact]
