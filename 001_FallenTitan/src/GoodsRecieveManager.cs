@@ -104,7 +104,7 @@ public class GoodsRecieveManager
     
     public void OpenGoodsRecieveUI (List< PBMessage.GM_Object > list , bool isdouble)
     {
-        // The double flag is set even when the list is empty, and it is never reset on close.
+        // The double flag is set even when the list is empty; closing the window resets it.
         m_isdouble = isdouble;
         if(list != null && list.Count > 0)
         {
@@ -164,6 +164,7 @@ public class GoodsRecieveManager
 			m_window = null;
 			m_titlename = string.Empty;
 			m_panelpos = 0.0f;
+			m_isdouble = false;
 		}
 	}
 	
