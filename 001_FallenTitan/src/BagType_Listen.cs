@@ -314,8 +314,8 @@ public class BagType_Listen : MonoBehaviour {
             return;
         }
         
-        // Dots are 18 units apart; each loop pass shifts the tag left by 9 * page, keeping the
-        // strip roughly centered.
+        // Dots are 18 units apart; the tag is shifted left once by 9 * page, keeping the strip
+        // roughly centered.
         const int span = 18;
         go.SetActive(true);
 
@@ -330,9 +330,8 @@ public class BagType_Listen : MonoBehaviour {
             sp_1.transform.position = sp.transform.position;
             sp_1.transform.localScale = sp.transform.localScale;
             sp_1.transform.localPosition += new Vector3(span * i, 0f, 0f);
-        
-            go.transform.localPosition += new Vector3((span / 2) * -page, 0f, 0f);   
         }
+        go.transform.localPosition += new Vector3((span / 2) * -page, 0f, 0f);
     }
 
     /// <summary>
