@@ -190,6 +190,22 @@ namespace FallenTitan.Tests.Game
             Assert.DoesNotContain("ui_scene_fb_battle_jjc_battle", shown);
         }
 
+        // A taken reward grays its button, the collider off: it is not offered again and nothing more is sent.
+        [Fact]
+        public void LadderRewardOnceTakenIsNotOfferedAgain()
+        {
+            int mark = GameSession.Mark;
+            GameSession.FromHall("hall_59");
+            GameSession.WaitFor(mark, "GM_RETURN_LADDER");
+            GameSession.Do("wait 0.5");
+            Assert.Contains("prompt  \"arena sure 4\"", GameSession.Do("click GetReward/Image Button"));
+            mark = GameSession.Mark;
+            Assert.StartsWith("refused", Commands.Run("click GetReward/Image Button"));
+            GameSession.Do("wait 0.5");
+            Assert.DoesNotContain("GM_REQUEST_GETLADDERREWARD", GameSession.Since(mark));
+            Assert.DoesNotContain("ui_scene_fb_battle_jjc_battle", GameSession.Do("click " + Ladder + "Button_close"));
+        }
+
         // The day's tries are 10 and 10 more a bought try; a try costs 10 and 5 more a try bought; after the third the
         // buy is refused with its prompt and nothing is sent.
         [Fact]
