@@ -589,7 +589,6 @@ public class UiEvent_Cloth : MonoBehaviour
 	}
 	void fashionUnequip()
 	{
-		Transform find = gameObject.transform.Find("Anchor bottom/Panel bottom/bottom_obj/Panel dragable");
 		int i = 0;
 		Bag clothes_bag = PlayerBagManager.getInstance().getBagByType(BagType.BT_Clothes);
 		// Scans the costume bag grids for an empty one to receive the unequipped costume.
