@@ -149,7 +149,7 @@ public sealed partial class PBMessageSerializer
       return object_instance;
     }
 
-#if DUPLICATE_COPY // repeats WriteGM_FashionAdjust of PBMessageSerializer.26.cs; never built
+#if DUPLICATE_COPY // repeats WriteGM_FashionAdjust of PBMessageSerializer.GM_ExDressableData-GM_FashionAdjust.cs; never built
     /// <summary>
     /// All eight fields are always written, including zeros, in field-number order.
     /// </summary>

@@ -1,7 +1,7 @@
 using PBMessage;
 
 public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeModel {
-#if DUPLICATE_COPY // repeats the Serialize/Deserialize overrides of PBMessageSerializer.97.cs, forwarding to overloads protobuf-net 2.4.4 lacks; never built
+#if DUPLICATE_COPY // repeats the Serialize/Deserialize overrides of PBMessageSerializer.TypeModelOverrides.cs, forwarding to overloads protobuf-net 2.4.4 lacks; never built
 	/// <summary>
 	/// Kept only so the legacy override still works; it forwards to the overload that takes this
 	/// model, so both paths share one implementation.
