@@ -1,5 +1,5 @@
 // Stand-in for the A* Pathfinding Project (3.x) graph types that the game's Pathfinding interfaces
-// name (see AnimationOrTween/Horribly_bad_trans.cs). This stand-in reads no graph data, so these
+// name (see 001_FallenTitan/src/GameTypes.cs). This stand-in reads no graph data, so these
 // only carry the values a graph would hold.
 using UnityEngine;
 
