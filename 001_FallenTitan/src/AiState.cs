@@ -16,7 +16,7 @@ public class AiStateFactory
     public static AiStateBase createAiState(AiStateType type) 
     {
         // Every type from 99 to 130 inclusive is a skill-casting state.
-        if ((int)type <= 130 && (int)type >= 99)
+        if (type <= AiStateType.AST_SkillEnd && type >= AiStateType.AST_SkillBegin)
         {
             return new AiSkill(type);
         }
