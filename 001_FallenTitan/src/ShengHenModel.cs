@@ -46,9 +46,26 @@ public class ShengHenModel : BaseModel
 
     /// <summary>
     /// Opcodes this model listens for on the logic client; registration and removal both pass the
-    /// whole array, so add any new reply opcode here. 16659 appears twice.
+    /// whole array, so add any new reply opcode here. GM_BLESS_CANCEL_RETURN appears twice.
     /// </summary>
-    private static int[] COMMANDS_LOGIC = new int[] { 16601, 16603, 16605, 16607, 16609, 16651, 16653, 16655, 16657, 16659, 16661, 16663, 16665, 16667, 16669, 16659 };
+    private static int[] COMMANDS_LOGIC = new int[] {
+        (int)GameMessage.GM_REQUEST_ANGEL_RETURN,
+        (int)GameMessage.GM_ANGEL_BLESS_RETURN,
+        (int)GameMessage.GM_ANGEL_VIP_RETURN,
+        (int)GameMessage.GM_ANGEL_PICKBLESS_RETURN,
+        (int)GameMessage.GM_ANGEL_PICKALLBLESS_RETURN,
+        (int)GameMessage.GM_BLESS_RETURN,
+        (int)GameMessage.GM_BLESS_EAT_RETURN,
+        (int)GameMessage.GM_BLESS_ONKEY_EAT_RETURN,
+        (int)GameMessage.GM_BLESS_USED_RETURN,
+        (int)GameMessage.GM_BLESS_CANCEL_RETURN,
+        (int)GameMessage.GM_BLESS_UNLOCK_PACKAGE_RETURN,
+        (int)GameMessage.GM_LOCK_BLESS_RETURN,
+        (int)GameMessage.GM_UNLOCK__BLESS_RETURN,
+        (int)GameMessage.GM_DEBRISEXCHANGE_LIST,
+        (int)GameMessage.GM_EXCHANGE_BLESS_RETURN,
+        (int)GameMessage.GM_BLESS_CANCEL_RETURN,
+    };
 
     /// <summary>
     /// Capacity of the temporary bless grid; JudgeIsFull treats a list of 16 or more entries as
