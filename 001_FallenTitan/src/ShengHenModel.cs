@@ -474,18 +474,18 @@ public class ShengHenModel : BaseModel
                 SendAngelData();
                 break;
             case GameMessage.GM_ANGEL_BLESS_RETURN: //天使祝福回调
-                PBMessage.GM_AngelBlessReturn data1 = FTGameClient.DeserializeProtoBuf<PBMessage.GM_AngelBlessReturn>(packet);
+                PBMessage.GM_AngelBlessReturn bless_return = FTGameClient.DeserializeProtoBuf<PBMessage.GM_AngelBlessReturn>(packet);
                 if (m_angle_bless_return == null)
                 {
                     m_angle_bless_return = new CAngelBlessReturn();
                     m_angle_bless_return.last_angel = -1;
                 }
-                m_angle_bless_return.result = data1.result;
+                m_angle_bless_return.result = bless_return.result;
                 // Save the previous angel before it is overwritten, so the UI can compare the old
                 // and new angel after this bless.
                 m_angle_bless_return.last_angel = m_angle_bless_return.angel;
-                m_angle_bless_return.angel = data1.angel % 5;
-                m_angle_bless_return.blesstype = data1.blesstype;
+                m_angle_bless_return.angel = bless_return.angel % 5;
+                m_angle_bless_return.blesstype = bless_return.blesstype;
                 if (m_angle_bless_return.result == (int)GS_ERROR_CODE.EAngelBlessReturn_Success)
                 {
                     // Free blesses only count down while above zero, so a paid bless with
@@ -525,24 +525,24 @@ public class ShengHenModel : BaseModel
                 SendAngelBlessResult();
                 break;
             case GameMessage.GM_ANGEL_VIP_RETURN:
-                PBMessage.GM_AngelVipReturn data2 = FTGameClient.DeserializeProtoBuf<PBMessage.GM_AngelVipReturn>(packet);
+                PBMessage.GM_AngelVipReturn vip_return = FTGameClient.DeserializeProtoBuf<PBMessage.GM_AngelVipReturn>(packet);
                 if (m_angle_vip_return == null)
                 {
                     m_angle_vip_return = new CAngelVipReturn();
                 }
-                m_angle_vip_return.result = data2.result;
-                m_angle_vip_return.angel = data2.angel % 5;
+                m_angle_vip_return.result = vip_return.result;
+                m_angle_vip_return.angel = vip_return.angel % 5;
                 SendVipAngelBlessResult();
                 break;
             case GameMessage.GM_ANGEL_PICKBLESS_RETURN: //提取祝福回调
-                PBMessage.GM_PickBlessReturn data3 = FTGameClient.DeserializeProtoBuf<PBMessage.GM_PickBlessReturn>(packet);
+                PBMessage.GM_PickBlessReturn pick_return = FTGameClient.DeserializeProtoBuf<PBMessage.GM_PickBlessReturn>(packet);
                 // These two writes are skipped when no angel data has been received yet.
                 if (m_angle_data != null)
                 {
-                    m_angle_data.result = data3.result;
-                    m_angle_data.pos = data3.pos;
+                    m_angle_data.result = pick_return.result;
+                    m_angle_data.pos = pick_return.pos;
                 }
-                if (m_angle_data != null && data3.angel != null)
+                if (m_angle_data != null && pick_return.angel != null)
                 {
                     if (m_angle_data.costblesslist == null)
                     {
@@ -551,44 +551,44 @@ public class ShengHenModel : BaseModel
                     // The picked type is read from the old blesslist before it is replaced below,
                     // so it must run first; a pos at or past the list's end leaves the previous
                     // costblesslist unchanged.
-                    if (m_angle_data.blesslist.Count > data3.pos)
+                    if (m_angle_data.blesslist.Count > pick_return.pos)
                     {
                         CBlessData tmp = new CBlessData();
-                        tmp.pos = data3.pos;
-                        tmp.typeid = m_angle_data.blesslist[data3.pos];
+                        tmp.pos = pick_return.pos;
+                        tmp.typeid = m_angle_data.blesslist[pick_return.pos];
                         m_angle_data.costblesslist.Clear();
                         m_angle_data.costblesslist.Add(tmp);
                     }
-                    if (data3.angel.blesslist!=null)
+                    if (pick_return.angel.blesslist!=null)
                     {
-                        m_angle_data.blesslist = data3.angel.blesslist;
+                        m_angle_data.blesslist = pick_return.angel.blesslist;
                     }
 
-                    m_angle_data.blessdebris = data3.angel.blessdebris;
-                    m_angle_data.blessangel = data3.angel.blessangel;
+                    m_angle_data.blessdebris = pick_return.angel.blessdebris;
+                    m_angle_data.blessangel = pick_return.angel.blessangel;
                 }
                 SendAngelPickBlessResult();
                 break;
             case GameMessage.GM_ANGEL_PICKALLBLESS_RETURN: //一键提取回调
-                PBMessage.GM_PickAllBlessReturn data4 = FTGameClient.DeserializeProtoBuf<PBMessage.GM_PickAllBlessReturn>(packet);
+                PBMessage.GM_PickAllBlessReturn pick_all_return = FTGameClient.DeserializeProtoBuf<PBMessage.GM_PickAllBlessReturn>(packet);
                 if (m_angle_data != null)
                 {
-                    m_angle_data.result = data4.result;
+                    m_angle_data.result = pick_all_return.result;
                     // The positions are resolved against the current blesslist before the server's
                     // new list replaces it; swapping these steps would read types from the list
                     // after the pick.
-                    GetCostBlessList(m_angle_data, data4.pos);
-                    if (data4.angel != null)
+                    GetCostBlessList(m_angle_data, pick_all_return.pos);
+                    if (pick_all_return.angel != null)
                     {
-                        m_angle_data.blessdebris = data4.angel.blessdebris;
-                        m_angle_data.blessangel = data4.angel.blessangel;
-                        m_angle_data.blesslist = data4.angel.blesslist;
+                        m_angle_data.blessdebris = pick_all_return.angel.blessdebris;
+                        m_angle_data.blessangel = pick_all_return.angel.blessangel;
+                        m_angle_data.blesslist = pick_all_return.angel.blesslist;
                     }
                 }
                 SendAngelPickAllBlsesResult();
                 break;
             case GameMessage.GM_BLESS_RETURN:
-                PBMessage.GM_AllBlessInfo data5 = FTGameClient.DeserializeProtoBuf<PBMessage.GM_AllBlessInfo>(packet);
+                PBMessage.GM_AllBlessInfo all_bless = FTGameClient.DeserializeProtoBuf<PBMessage.GM_AllBlessInfo>(packet);
 
                 if (m_all_bless == null)
                 {
@@ -601,11 +601,11 @@ public class ShengHenModel : BaseModel
                     m_all_bless.Clear();
                 }
                 
-                if (data5.blesses != null)
+                if (all_bless.blesses != null)
                 {
-                    for (int i = 0; i < data5.blesses.Count; i++)
+                    for (int i = 0; i < all_bless.blesses.Count; i++)
                     {
-                        PBMessage.GM_BlessData gm_bless_data = data5.blesses[i];
+                        PBMessage.GM_BlessData gm_bless_data = all_bless.blesses[i];
                         if (gm_bless_data != null)
                         {
                             CBlessData bless_data = new CBlessData();
@@ -630,7 +630,7 @@ public class ShengHenModel : BaseModel
                 }
                 break;
             case GameMessage.GM_BLESS_EAT_RETURN:
-                PBMessage.GM_BlessEatReturn data6 = FTGameClient.DeserializeProtoBuf<PBMessage.GM_BlessEatReturn>(packet);
+                PBMessage.GM_BlessEatReturn eat_return = FTGameClient.DeserializeProtoBuf<PBMessage.GM_BlessEatReturn>(packet);
                 if (m_bless_eat_return == null)
                 {
                     m_bless_eat_return = new CBlessEatReturn();
@@ -638,28 +638,28 @@ public class ShengHenModel : BaseModel
                 // A fresh CBlessData is made on every reply, so a failed eat or a missing
                 // dstblessdata gives the UI default values, never the previous result.
                 m_bless_eat_return.bless_data = new CBlessData();
-                m_bless_eat_return.result = data6.result;
-                if (data6.dstblessdata != null)
+                m_bless_eat_return.result = eat_return.result;
+                if (eat_return.dstblessdata != null)
                 {
-                    m_bless_eat_return.bless_data.exp = data6.dstblessdata.exp;
-                    m_bless_eat_return.bless_data.level = data6.dstblessdata.level;
-                    m_bless_eat_return.bless_data.gmid = data6.dstblessdata.gmid;
-                    m_bless_eat_return.bless_data.typeid = data6.dstblessdata.blesstype;
-                    m_bless_eat_return.bless_data.islock = data6.dstblessdata.islock;
+                    m_bless_eat_return.bless_data.exp = eat_return.dstblessdata.exp;
+                    m_bless_eat_return.bless_data.level = eat_return.dstblessdata.level;
+                    m_bless_eat_return.bless_data.gmid = eat_return.dstblessdata.gmid;
+                    m_bless_eat_return.bless_data.typeid = eat_return.dstblessdata.blesstype;
+                    m_bless_eat_return.bless_data.islock = eat_return.dstblessdata.islock;
 
-                    if (data6.result == (int)GS_ERROR_CODE.EBlessEat_Success)
+                    if (eat_return.result == (int)GS_ERROR_CODE.EBlessEat_Success)
                     {
                         // The cache is only touched if a full bless list has been received; before
                         // that, eat results reach the UI but are not stored.
                         if (m_all_bless != null)
                         {
-                            if (m_all_bless.ContainsKey(data6.dstblessdata.gmid))
+                            if (m_all_bless.ContainsKey(eat_return.dstblessdata.gmid))
                             {
-                                m_all_bless[data6.dstblessdata.gmid] = m_bless_eat_return.bless_data;
+                                m_all_bless[eat_return.dstblessdata.gmid] = m_bless_eat_return.bless_data;
                             }
                             else
                             {
-                                m_all_bless.Add(data6.dstblessdata.gmid, m_bless_eat_return.bless_data);
+                                m_all_bless.Add(eat_return.dstblessdata.gmid, m_bless_eat_return.bless_data);
                             }
                         }
                     }
@@ -668,30 +668,30 @@ public class ShengHenModel : BaseModel
                 SendBlessEatResult();
                 break;
             case GameMessage.GM_BLESS_ONKEY_EAT_RETURN:
-                PBMessage.GM_BlessEatAllReturn data7 = FTGameClient.DeserializeProtoBuf<PBMessage.GM_BlessEatAllReturn>(packet);
+                PBMessage.GM_BlessEatAllReturn eat_all_return = FTGameClient.DeserializeProtoBuf<PBMessage.GM_BlessEatAllReturn>(packet);
                 // The protobuf message itself is kept and passed on to the UI, unlike the other
                 // replies, which are copied into client classes.
-                m_bless_eat_all_return = data7;
+                m_bless_eat_all_return = eat_all_return;
                 if (m_bless_eat_all_return.result == (int)GS_ERROR_CODE.EBlessEat_Success)
                 {
-                    if (data7.dstblessdata != null)
+                    if (eat_all_return.dstblessdata != null)
                     {
                         CBlessData bless_data = new CBlessData();
-                        bless_data.exp = data7.dstblessdata.exp;
-                        bless_data.level = data7.dstblessdata.level;
-                        bless_data.gmid = data7.dstblessdata.gmid;
-                        bless_data.islock = data7.dstblessdata.islock;
-                        bless_data.typeid = data7.dstblessdata.blesstype;
+                        bless_data.exp = eat_all_return.dstblessdata.exp;
+                        bless_data.level = eat_all_return.dstblessdata.level;
+                        bless_data.gmid = eat_all_return.dstblessdata.gmid;
+                        bless_data.islock = eat_all_return.dstblessdata.islock;
+                        bless_data.typeid = eat_all_return.dstblessdata.blesstype;
 
                         if (m_all_bless != null)
                         {
-                            if (m_all_bless.ContainsKey(data7.dstblessdata.gmid))
+                            if (m_all_bless.ContainsKey(eat_all_return.dstblessdata.gmid))
                             {
-                                m_all_bless[data7.dstblessdata.gmid] = bless_data;
+                                m_all_bless[eat_all_return.dstblessdata.gmid] = bless_data;
                             }
                             else
                             {
-                                m_all_bless.Add(data7.dstblessdata.gmid, bless_data);
+                                m_all_bless.Add(eat_all_return.dstblessdata.gmid, bless_data);
                             }
                         }
                     }
@@ -700,46 +700,46 @@ public class ShengHenModel : BaseModel
                 SendBlessEatAllReturn();
                 break;
             case GameMessage.GM_BLESS_USED_RETURN:
-                PBMessage.GM_BlessUseReturn data8 = FTGameClient.DeserializeProtoBuf<PBMessage.GM_BlessUseReturn>(packet);
-                m_bless_equip_result = data8.result;
+                PBMessage.GM_BlessUseReturn use_return = FTGameClient.DeserializeProtoBuf<PBMessage.GM_BlessUseReturn>(packet);
+                m_bless_equip_result = use_return.result;
                 SendBlessEquipResult();
                 break;
             case GameMessage.GM_BLESS_CANCEL_RETURN:
-                PBMessage.GM_BlessCancelReturn data9 = FTGameClient.DeserializeProtoBuf<PBMessage.GM_BlessCancelReturn>(packet);
-                m_unload_result = data9.result;
+                PBMessage.GM_BlessCancelReturn cancel_return = FTGameClient.DeserializeProtoBuf<PBMessage.GM_BlessCancelReturn>(packet);
+                m_unload_result = cancel_return.result;
                 SendBlessUnloadRetrun();
                 break;
             case GameMessage.GM_BLESS_UNLOCK_PACKAGE_RETURN:
-                PBMessage.GM_BlessPackageUnlockReturn data10 = FTGameClient.DeserializeProtoBuf<PBMessage.GM_BlessPackageUnlockReturn>(packet);
-                m_bless_unlock_package_return = data10.result;
+                PBMessage.GM_BlessPackageUnlockReturn unlock_package_return = FTGameClient.DeserializeProtoBuf<PBMessage.GM_BlessPackageUnlockReturn>(packet);
+                m_bless_unlock_package_return = unlock_package_return.result;
                 SendBlessUnlockPackageResult();
                 break;
             case GameMessage.GM_LOCK_BLESS_RETURN:
-                PBMessage.GM_LockBlessReturn data11 = FTGameClient.DeserializeProtoBuf<PBMessage.GM_LockBlessReturn>(packet);
-                // bless_data1 stays null when the reply has no blessdata, and that null is what
+                PBMessage.GM_LockBlessReturn lock_return = FTGameClient.DeserializeProtoBuf<PBMessage.GM_LockBlessReturn>(packet);
+                // locked_bless_data stays null when the reply has no blessdata, and that null is what
                 // the UI receives in bless_data.
-                CBlessData bless_data1 = null;
-                if (data11.blessdata != null)
+                CBlessData locked_bless_data = null;
+                if (lock_return.blessdata != null)
                 {
-                    bless_data1 = new CBlessData();
-                    bless_data1.exp = data11.blessdata.exp;
-                    bless_data1.level = data11.blessdata.level;
-                    bless_data1.gmid = data11.blessdata.gmid;
+                    locked_bless_data = new CBlessData();
+                    locked_bless_data.exp = lock_return.blessdata.exp;
+                    locked_bless_data.level = lock_return.blessdata.level;
+                    locked_bless_data.gmid = lock_return.blessdata.gmid;
                     // typeid is not copied here, so the entry that replaces the cached one has the
                     // default typeid until GetBlessDataByGmid fills it in from the bag object.
-                    bless_data1.islock = data11.blessdata.islock;
+                    locked_bless_data.islock = lock_return.blessdata.islock;
                 }
-                if (data11.result == (int)GS_ERROR_CODE.ELockBless_Success)
+                if (lock_return.result == (int)GS_ERROR_CODE.ELockBless_Success)
                 {
-                    if (m_all_bless != null && data11.blessdata != null)
+                    if (m_all_bless != null && lock_return.blessdata != null)
                     {
-                        if (m_all_bless.ContainsKey(data11.blessdata.gmid))
+                        if (m_all_bless.ContainsKey(lock_return.blessdata.gmid))
                         {
-                            m_all_bless[data11.blessdata.gmid] = bless_data1;
+                            m_all_bless[lock_return.blessdata.gmid] = locked_bless_data;
                         }
                         else
                         {
-                            m_all_bless.Add(data11.blessdata.gmid, bless_data1);
+                            m_all_bless.Add(lock_return.blessdata.gmid, locked_bless_data);
                         }
                     }
                 }
@@ -749,32 +749,32 @@ public class ShengHenModel : BaseModel
                 {
                     m_lock_bless_result = new BlessInfo();
                 }
-                m_lock_bless_result.result = data11.result;
-                m_lock_bless_result.bless_data = bless_data1;
+                m_lock_bless_result.result = lock_return.result;
+                m_lock_bless_result.bless_data = locked_bless_data;
                 SendLockBlessReturn();
                 break;
             case GameMessage.GM_UNLOCK__BLESS_RETURN:
-                PBMessage.GM_UnLockBlessReturn data12 = FTGameClient.DeserializeProtoBuf<PBMessage.GM_UnLockBlessReturn>(packet);
-                CBlessData bless_data2 = null;
-                if (data12.blessdata != null)
+                PBMessage.GM_UnLockBlessReturn unlock_return = FTGameClient.DeserializeProtoBuf<PBMessage.GM_UnLockBlessReturn>(packet);
+                CBlessData unlocked_bless_data = null;
+                if (unlock_return.blessdata != null)
                 {
-                    bless_data2 = new CBlessData();
-                    bless_data2.exp = data12.blessdata.exp;
-                    bless_data2.level = data12.blessdata.level;
-                    bless_data2.gmid = data12.blessdata.gmid;
-                    bless_data2.islock = data12.blessdata.islock;
+                    unlocked_bless_data = new CBlessData();
+                    unlocked_bless_data.exp = unlock_return.blessdata.exp;
+                    unlocked_bless_data.level = unlock_return.blessdata.level;
+                    unlocked_bless_data.gmid = unlock_return.blessdata.gmid;
+                    unlocked_bless_data.islock = unlock_return.blessdata.islock;
                 }
-                if (data12.result == (int)GS_ERROR_CODE.EUnLockBless_Success)
+                if (unlock_return.result == (int)GS_ERROR_CODE.EUnLockBless_Success)
                 {
-                    if (m_all_bless != null && data12.blessdata != null)
+                    if (m_all_bless != null && unlock_return.blessdata != null)
                     {
-                        if (m_all_bless.ContainsKey(data12.blessdata.gmid))
+                        if (m_all_bless.ContainsKey(unlock_return.blessdata.gmid))
                         {
-                            m_all_bless[data12.blessdata.gmid] = bless_data2;
+                            m_all_bless[unlock_return.blessdata.gmid] = unlocked_bless_data;
                         }
                         else
                         {
-                            m_all_bless.Add(data12.blessdata.gmid, bless_data2);
+                            m_all_bless.Add(unlock_return.blessdata.gmid, unlocked_bless_data);
                         }
                     }
                 }
@@ -782,12 +782,12 @@ public class ShengHenModel : BaseModel
                 {
                     m_lock_bless_result = new BlessInfo();
                 }
-                m_lock_bless_result.result = data12.result;
-                m_lock_bless_result.bless_data = bless_data2;
+                m_lock_bless_result.result = unlock_return.result;
+                m_lock_bless_result.bless_data = unlocked_bless_data;
                 SendUnlockBlessReturn();
                 break;
             case GameMessage.GM_DEBRISEXCHANGE_LIST:
-                PBMessage.Gm_DebrisExchList data13 = FTGameClient.DeserializeProtoBuf<PBMessage.Gm_DebrisExchList>(packet);
+                PBMessage.Gm_DebrisExchList exch_list = FTGameClient.DeserializeProtoBuf<PBMessage.Gm_DebrisExchList>(packet);
                 // The items list is only created along with the container, so Clear on the else
                 // branch relies on items never having been set to null.
                 if (m_exch_list == null)
@@ -799,14 +799,14 @@ public class ShengHenModel : BaseModel
                 {
                     m_exch_list.items.Clear();
                 }
-                if (data13.item != null)
+                if (exch_list.item != null)
                 {
                     // count is only updated when the item list is present, so a reply without
                     // items keeps the previous count while the items are cleared.
-                    m_exch_list.count = data13.count;
-                    for (int i = 0; i < data13.item.Count; i++)
+                    m_exch_list.count = exch_list.count;
+                    for (int i = 0; i < exch_list.item.Count; i++)
                     {
-                        PBMessage.GM_DebrisExchItem tmp = data13.item[i];
+                        PBMessage.GM_DebrisExchItem tmp = exch_list.item[i];
                         if (tmp != null)
                         {
                             CDebrisWxchItem item = new CDebrisWxchItem();
@@ -819,24 +819,24 @@ public class ShengHenModel : BaseModel
                 SendExchList();
                 break;
             case GameMessage.GM_EXCHANGE_BLESS_RETURN:
-                PBMessage.GM_ExchangeBlessReturn data14 = FTGameClient.DeserializeProtoBuf<PBMessage.GM_ExchangeBlessReturn>(packet);
+                PBMessage.GM_ExchangeBlessReturn exchange_return = FTGameClient.DeserializeProtoBuf<PBMessage.GM_ExchangeBlessReturn>(packet);
                 if (m_exch_result == null)
                 {
                     m_exch_result = new CExchangeBlessReturn();
                 }
-                m_exch_result.result = data14.result;
+                m_exch_result.result = exchange_return.result;
                 if (m_exch_result.result == (int)GS_ERROR_CODE.EDebrisExchangeBless_Success)
                 {
-                    m_exch_result.blesstype = data14.blesstype;
-                    m_exch_result.debrisnum = data14.debrisnum;
+                    m_exch_result.blesstype = exchange_return.blesstype;
+                    m_exch_result.debrisnum = exchange_return.debrisnum;
                     if (m_angle_data != null)
                     {
-                        m_angle_data.result = data14.result;
-                        // data14.angel is read without a null check, so a successful exchange
+                        m_angle_data.result = exchange_return.result;
+                        // exchange_return.angel is read without a null check, so a successful exchange
                         // reply must carry angel data.
-                        m_angle_data.blesslist = data14.angel.blesslist;
-                        m_angle_data.blessdebris = data14.angel.blessdebris;
-                        m_angle_data.blessangel = data14.angel.blessangel;
+                        m_angle_data.blesslist = exchange_return.angel.blesslist;
+                        m_angle_data.blessdebris = exchange_return.angel.blessdebris;
+                        m_angle_data.blessangel = exchange_return.angel.blessangel;
                     }
                 }
                 SendExchResult();
