@@ -283,13 +283,13 @@ public class LoginModel : BaseModel
         switch (cmd)
         {
             case GameMessage.GM_VERSION_RETURN:
-                GM_VerifyVersionReturn gmag = FTGameClient.DeserializeProtoBuf<GM_VerifyVersionReturn>(packet);
-                if (gmag == null)
+                GM_VerifyVersionReturn version_return = FTGameClient.DeserializeProtoBuf<GM_VerifyVersionReturn>(packet);
+                if (version_return == null)
                 {
                     return;
                 }
-                m_verify_version.m_result = gmag.result;
-                m_verify_version.serverversion = gmag.serverversion;
+                m_verify_version.m_result = version_return.result;
+                m_verify_version.serverversion = version_return.serverversion;
 
                 SendVerifyVersionResult();
                 if (m_verify_version.m_result != 0)
@@ -306,14 +306,14 @@ public class LoginModel : BaseModel
                 break;
             case GameMessage.GM_ACCOUNT_VERIFY_RETURN:
                 Helper.Log("Receive Account_Verify_Return");
-                GM_AccountReturn gca = FTGameClient.DeserializeProtoBuf<GM_AccountReturn>(packet);
-                m_account_return.m_account_id = gca.m_AccountID;
-                m_account_return.m_last_login_serverID = gca.m_lastloginServerID;
-                m_account_return.m_last_login_serverID2 = gca.m_lastloginServerID2;
-                m_account_return.m_randstr = gca.m_RandStr;
-                m_account_return.m_result = gca.m_Result;
-                m_account_return.m_state = gca.m_lastloginServerState;
-                Helper.Log("lastloginServerID " + gca.m_lastloginServerID + "lastloginServerID2 " + gca.m_lastloginServerID2);
+                GM_AccountReturn verify_return = FTGameClient.DeserializeProtoBuf<GM_AccountReturn>(packet);
+                m_account_return.m_account_id = verify_return.m_AccountID;
+                m_account_return.m_last_login_serverID = verify_return.m_lastloginServerID;
+                m_account_return.m_last_login_serverID2 = verify_return.m_lastloginServerID2;
+                m_account_return.m_randstr = verify_return.m_RandStr;
+                m_account_return.m_result = verify_return.m_Result;
+                m_account_return.m_state = verify_return.m_lastloginServerState;
+                Helper.Log("lastloginServerID " + verify_return.m_lastloginServerID + "lastloginServerID2 " + verify_return.m_lastloginServerID2);
 
                 SendAccountResult();
                 if (m_account_return.m_result != 0)
@@ -351,11 +351,11 @@ public class LoginModel : BaseModel
                 }
                 break;
             case GameMessage.GM_ACCOUNT_CREATE_RETURN:
-                GM_AccountCreateReturn gaa = FTGameClient.DeserializeProtoBuf<GM_AccountCreateReturn>(packet);
-                m_account_create_return.m_account_name = gaa.m_AccountName;
-                m_account_create_return.m_accountID = gaa.m_AccountID;
-                m_account_create_return.m_password = gaa.m_Password;
-                m_account_create_return.m_result = gaa.m_Result;
+                GM_AccountCreateReturn create_return = FTGameClient.DeserializeProtoBuf<GM_AccountCreateReturn>(packet);
+                m_account_create_return.m_account_name = create_return.m_AccountName;
+                m_account_create_return.m_accountID = create_return.m_AccountID;
+                m_account_create_return.m_password = create_return.m_Password;
+                m_account_create_return.m_result = create_return.m_Result;
 
                 SendAccountCreateResule();
                 if (m_account_create_return.m_result != 0)
@@ -380,22 +380,22 @@ public class LoginModel : BaseModel
             case GameMessage.GM_CHOOSE_AREA_RETURN:
                 Wait.stopWait("Login");
 
-                GM_ChooseAreaReturn gaa_area = FTGameClient.DeserializeProtoBuf<GM_ChooseAreaReturn>(packet);
-                if (gaa_area.m_Result != 0)
+                GM_ChooseAreaReturn area_return = FTGameClient.DeserializeProtoBuf<GM_ChooseAreaReturn>(packet);
+                if (area_return.m_Result != 0)
                 {
-                    string str = Localization.Localize("choose area error " + gaa_area.m_Result);
+                    string str = Localization.Localize("choose area error " + area_return.m_Result);
                     GTWindowManager.DialogBox(GTSceneManager.GetManager().GetCurrentScene(), str, GTDialog.DialogStyle.OK, null);
                 }
                 else
                 {
-                    FTClientManager.GetManager().Connect(FTClientManager.ClientId.Logic, gaa_area.m_ServerIP, gaa_area.m_PortNumber,
-                        LogicServerListener.create(gaa_area.m_ServerIP, gaa_area.m_PortNumber, OnConnectLogicServer, OnDisconnectLogicServer));
+                    FTClientManager.GetManager().Connect(FTClientManager.ClientId.Logic, area_return.m_ServerIP, area_return.m_PortNumber,
+                        LogicServerListener.create(area_return.m_ServerIP, area_return.m_PortNumber, OnConnectLogicServer, OnDisconnectLogicServer));
                 }
-                Helper.Log(gaa_area.m_PortNumber);
-                Helper.Log(gaa_area.m_Result);
-                Helper.Log(gaa_area.m_ServerIP);
+                Helper.Log(area_return.m_PortNumber);
+                Helper.Log(area_return.m_Result);
+                Helper.Log(area_return.m_ServerIP);
 
-                m_area_return = gaa_area;
+                m_area_return = area_return;
 
                 FTServerTimer.Instance().RegisterMessageHandler();
                 ModelManager.GetModelManager().InitModel();
@@ -411,8 +411,8 @@ public class LoginModel : BaseModel
             case GameMessage.GM_IS_EXAMINATION_RETURN:
                 {
                     Helper.Log("LoginModel GM_IS_EXAMINATION_RETURN");
-                    GM_Result gaa_1 = FTGameClient.DeserializeProtoBuf<GM_Result>(packet);
-                    if (gaa_1.m_Result == 1)
+                    GM_Result examination_result = FTGameClient.DeserializeProtoBuf<GM_Result>(packet);
+                    if (examination_result.m_Result == 1)
                     {
                         Helper.Log("LoginModel GM_IS_EXAMINATION_RETURN car.m_Result == 1");
                         GameApplicationInformation.getInstance().ShowAd();
