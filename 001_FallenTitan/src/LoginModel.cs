@@ -403,8 +403,7 @@ public class LoginModel : BaseModel
 
                 break;
             case GameMessage.GM_AREAACCOUNT_INFO_RETURN:
-                SM_DBAreaAccount gaa_account = FTGameClient.DeserializeProtoBuf<SM_DBAreaAccount>(packet);
-                m_area_account = gaa_account;
+                m_area_account = FTGameClient.DeserializeProtoBuf<SM_DBAreaAccount>(packet);
                 SendAreaRoleInfo();
                 break;
 
