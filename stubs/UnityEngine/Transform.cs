@@ -55,7 +55,7 @@ namespace UnityEngine
             {
                 EngineLoop.UnregisterRoot(gameObject);
             }
-            m_parent = (object)newParent == null ? null : newParent;
+            m_parent = newParent;
             if (m_parent != null)
             {
                 m_parent.m_children.Add(this);
