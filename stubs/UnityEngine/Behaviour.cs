@@ -95,7 +95,7 @@ namespace UnityEngine
 
         public void StopCoroutine(Coroutine routine)
         {
-            EngineLoop.StopCoroutines(this, c => c == (object)routine);
+            EngineLoop.StopCoroutines(this, c => c == routine);
         }
 
         public void StopAllCoroutines()
