@@ -14,8 +14,7 @@ namespace FallenTitan.Tests.Game
         // Opens a system from the main screen's hall (right_menu_1, then hall_<system>).
         static string Open(SYSTEM_UNLOCK_LIST system)
         {
-            string screen = GameSession.Do("click right_menu_1", "wait 0.5", "click hall_" + (int)system, "wait 1");
-            return screen;
+            return GameSession.Do("click right_menu_1", "wait 0.5", "click hall_" + (int)system, "wait 1");
         }
 
         // The game's voice codec (Codec.AudioClipConvert, internal to the game), to unpack a recording that was sent.
