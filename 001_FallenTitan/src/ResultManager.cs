@@ -22,9 +22,9 @@ public class ResultManager
     //单例
     private static ResultManager m_instance;
     //合成初级炉
-    private uint compoundid1 = 1306530025;
+    private uint juniorFurnaceId = 1306530025;
     //合成中级炉
-    private uint compoundid2 = 1306530032;
+    private uint intermediateFurnaceId = 1306530032;
     //构造
 	public ResultManager()
 	{
@@ -167,18 +167,18 @@ public class ResultManager
             // The junior furnace takes priority: the intermediate one is used only when no junior
             // one is in the consumable bag. Returns null when neither is present or the bag is
             // missing.
-            BagObject obj1 = bag.getObjectByTypeID(compoundid1);
-            if (obj1 != null)
+            BagObject juniorFurnace = bag.getObjectByTypeID(juniorFurnaceId);
+            if (juniorFurnace != null)
             {
-                info.Gmid = obj1.GMID;
-                info.typeid = (int)obj1.ObjetType;
+                info.Gmid = juniorFurnace.GMID;
+                info.typeid = (int)juniorFurnace.ObjetType;
                 return info;
             }
-            BagObject obj2 = bag.getObjectByTypeID(compoundid2);
-            if (obj2 != null)
+            BagObject intermediateFurnace = bag.getObjectByTypeID(intermediateFurnaceId);
+            if (intermediateFurnace != null)
             {
-                info.Gmid = obj2.GMID;
-                info.typeid = (int)obj2.ObjetType;
+                info.Gmid = intermediateFurnace.GMID;
+                info.typeid = (int)intermediateFurnace.ObjetType;
                 return info;
             }
         }
