@@ -73,22 +73,22 @@ public class PublicModel : MonoBehaviour
                 // passes, and so does a match on the role's profession type from type_profession.
                 if (profession != -1 && profession != FallenTitan.FTPlayerLocal.roleInfo.m_profession)//表示装备是专属的
                 {
-                    localItem item1;
-                    LocalConifg.getInstance().getLocalItem("type_profession", Convert.ToUInt32(FallenTitan.FTPlayerLocal.roleInfo.m_profession), out item1);
-                    if (item1 != null)
+                    localItem professionItem;
+                    LocalConifg.getInstance().getLocalItem("type_profession", Convert.ToUInt32(FallenTitan.FTPlayerLocal.roleInfo.m_profession), out professionItem);
+                    if (professionItem != null)
                     {
-                        if (item1.read())
+                        if (professionItem.read())
                         {
-                            // The early return closes both item1 and temp_item first.
-                            if (item1.getByColumnName("professiontype", 0) != profession)
+                            // The early return closes both professionItem and temp_item first.
+                            if (professionItem.getByColumnName("professiontype", 0) != profession)
                             {
-                                item1.close();
+                                professionItem.close();
                                 temp_item.close();
                                 PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, Localization.Localize("no equip 2"));
                                 return false;
                             }
                         }
-                        item1.close();
+                        professionItem.close();
                     }
                 }
             }
