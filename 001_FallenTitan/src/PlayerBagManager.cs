@@ -287,21 +287,21 @@ class PlayerBagManager
         // phyattack 10, all else 0 gives (100+80)/10 = 18.
         string sql = "select (hp+mp+8*(phyattack+magattack)+3*(phydefense+magdefense)+40*(strength+intellect+stamina+spirit+indattack)) / 10 as fightvalue from type_equip where id={0}";
 
-        localItem item1 = null, item2 = null;
+        localItem undressItem = null, dressItem = null;
 
-        LocalConifg.getInstance().getLocalItem(string.Format(sql, undressId), out item1);
-        LocalConifg.getInstance().getLocalItem(string.Format(sql, dressId), out item2);
+        LocalConifg.getInstance().getLocalItem(string.Format(sql, undressId), out undressItem);
+        LocalConifg.getInstance().getLocalItem(string.Format(sql, dressId), out dressItem);
 
-        if (item1 != null && item1.read())
+        if (undressItem != null && undressItem.read())
         {
-            if (item2 != null && item2.read())
+            if (dressItem != null && dressItem.read())
             {
-                int fight1 = item1.getByColumnName("fightvalue", 0);
-                int fight2 = item2.getByColumnName("fightvalue", 0);
+                int undressFight = undressItem.getByColumnName("fightvalue", 0);
+                int dressFight = dressItem.getByColumnName("fightvalue", 0);
 
                 // Positive means the unworn item is stronger; returns 0 when either id has no row,
                 // so 0 does not prove equal strength.
-                return fight1 - fight2;
+                return undressFight - dressFight;
             }
             else
                 return 0;
