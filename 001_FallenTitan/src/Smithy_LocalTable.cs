@@ -10,7 +10,7 @@ public class Smithy_LocalTable
     /// Shared by every GetInlayProperty call to hold the type_buff row, so that lookup does not
     /// overwrite the outer gem-append cursor.
     /// </summary>
-    private static localItem item2;
+    private static localItem buffItem;
     
     /// <summary>
     /// Taken once when the class is first used; each method still returns its failure value when
@@ -596,15 +596,15 @@ public class Smithy_LocalTable
              else
              {
                  sql = string.Join(string.Empty, new string[] { "select * from type_buff where id=", property_index.ToString() });
-                 LocalConifg.getInstance().getLocalItem(sql, out item2);
-                 if (item2 != null && item2.read())
+                 LocalConifg.getInstance().getLocalItem(sql, out buffItem);
+                 if (buffItem != null && buffItem.read())
                  {
-                     string describe = item2.getByColumnName("describe", string.Empty);
+                     string describe = buffItem.getByColumnName("describe", string.Empty);
                      property = string.Join(string.Empty, new string[] { property, describe ,"\n"});
                  }
-                 if (item2 != null)
+                 if (buffItem != null)
                  {
-                     item2.close();
+                     buffItem.close();
                  }
              }
          }
