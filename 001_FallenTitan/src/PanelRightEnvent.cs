@@ -192,25 +192,25 @@ public class PanelRightEnvent : MonoBehaviour
         if (LocalConifg.getInstance() != null)
         {
 
-            localItem item = null;
+            localItem acceptNpcItem = null;
             // The npc id is concatenated straight into the SQL text; both name lookups assume
             // ReadLocalTableStr sets the item it is given, since close is called on it without a
             // check.
-            string str2 = "SELECT * FROM type_npc WHERE npcid =" + task.m_AcceptNPC + ";";
-            string st1 = FTFunctionClass.ReadLocalTableStr(str2, ref item, "npcname");
+            string sql = "SELECT * FROM type_npc WHERE npcid =" + task.m_AcceptNPC + ";";
+            string acceptNpcName = FTFunctionClass.ReadLocalTableStr(sql, ref acceptNpcItem, "npcname");
 
-            item.close();
-            localItem item1 = null;
-            str2 = "SELECT * FROM type_npc WHERE npcid =" + task.m_CommitNPC + ";";
-            string st2 = FTFunctionClass.ReadLocalTableStr(str2, ref item1, "npcname");
+            acceptNpcItem.close();
+            localItem commitNpcItem = null;
+            sql = "SELECT * FROM type_npc WHERE npcid =" + task.m_CommitNPC + ";";
+            string commitNpcName = FTFunctionClass.ReadLocalTableStr(sql, ref commitNpcItem, "npcname");
 
-            item1.close();
+            commitNpcItem.close();
 
-            ChangeLabelText("Group/Panel Clip/Table/Move_Group/NPC/LabelNpc0", st1);
+            ChangeLabelText("Group/Panel Clip/Table/Move_Group/NPC/LabelNpc0", acceptNpcName);
 
             // An empty giver name hides only its caption; an empty receiver name hides both its
             // caption and its label.
-            if (string.IsNullOrEmpty(st1))
+            if (string.IsNullOrEmpty(acceptNpcName))
             {
                 FTFunctionClass.SetVisible(transform, "Group/Panel Clip/Table/Move_Group/NPC/Label_0", false);
             }
@@ -220,9 +220,9 @@ public class PanelRightEnvent : MonoBehaviour
             }
 
 
-            ChangeLabelText("Group/Panel Clip/Table/Move_Group/NPC/LabelNpc1", st2);
+            ChangeLabelText("Group/Panel Clip/Table/Move_Group/NPC/LabelNpc1", commitNpcName);
 
-            if (string.IsNullOrEmpty(st2))
+            if (string.IsNullOrEmpty(commitNpcName))
             {
                 FTFunctionClass.SetVisible(transform, "Group/Panel Clip/Table/Move_Group/NPC/Label_1", false);
                 FTFunctionClass.SetVisible(transform, "Group/Panel Clip/Table/Move_Group/NPC/LabelNpc1", false);
