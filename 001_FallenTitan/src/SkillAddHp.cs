@@ -52,21 +52,21 @@ class SkillAddHp : SkillPlug
             }
 
             //加载被动技能加成
-            StringBuilder sb1 = new StringBuilder();
-            sb1.AppendFormat("select * from type_skillpassive_damage where skill_id={0} and part_id={1}",skillId, partId);
-            sql = sb1.ToString();
-            localItem item1;
+            StringBuilder passiveQuery = new StringBuilder();
+            passiveQuery.AppendFormat("select * from type_skillpassive_damage where skill_id={0} and part_id={1}",skillId, partId);
+            sql = passiveQuery.ToString();
+            localItem passiveItem;
             // The passive bonus applies only if the owner has the passive skill that the row
             // names.
-            if (LocalConifg.getInstance().getLocalItem(sql, out item1) && item1 != null && item1.read())
+            if (LocalConifg.getInstance().getLocalItem(sql, out passiveItem) && passiveItem != null && passiveItem.read())
             {
-                int passiveId = item1.getByColumnName("passiveskill_id");
+                int passiveId = passiveItem.getByColumnName("passiveskill_id");
                 if (passiveId != 0)
                 {
                     if (owner.hasSkill(passiveId))
                     {
-                        m_ExpectPercent = item1.getByColumnName("percent");
-                        m_ExpectFixed = item1.getByColumnName("fixed");
+                        m_ExpectPercent = passiveItem.getByColumnName("percent");
+                        m_ExpectFixed = passiveItem.getByColumnName("fixed");
                     }
 
                 }
