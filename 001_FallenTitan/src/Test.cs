@@ -125,44 +125,42 @@ public class Test : MonoBehaviour
 		/// </summary>
 		public static string ChangeTime (int time)
 		{
-				string num = string.Empty;
-				int minutes = 0;
-				// Despite its name, this holds whole minutes (time / 60), and minutes below holds
-				// hours.
-				int seconds = time/60;
-				if (seconds>59) {    
-						minutes = seconds / 60;
-						if (minutes.ToString().Length > 1) {
-								num = minutes.ToString ();                                                 
+				string result = string.Empty;
+				int hours = 0;
+				int minutes = time/60;
+				if (minutes>59) {    
+						hours = minutes / 60;
+						if (hours.ToString().Length > 1) {
+								result = hours.ToString ();                                                 
 						} else {
-								num = "0" + minutes.ToString ();
+								result = "0" + hours.ToString ();
 
 						}
-						seconds = seconds % 60;
-						if (seconds.ToString().Length > 1) {
-								num +=seconds.ToString ();
+						minutes = minutes % 60;
+						if (minutes.ToString().Length > 1) {
+								result +=minutes.ToString ();
 						} else {
-								num = num + "0" + seconds.ToString ();
+								result = result + "0" + minutes.ToString ();
 						}
 				} else {                       
-						num = "00";
-						if (seconds.ToString().Length > 1) {
-								num +=seconds.ToString ();
+						result = "00";
+						if (minutes.ToString().Length > 1) {
+								result +=minutes.ToString ();
 						} else {
-								num = num + "0" + seconds.ToString ();
+								result = result + "0" + minutes.ToString ();
 						}
 				        
 				}
 				// The seconds part comes straight from the total, so it is independent of the hour
 				// and minute branches above.
-				int num1 = time % 60;
-				if (num1.ToString().Length > 1) {
-						num += num1.ToString ();
+				int seconds = time % 60;
+				if (seconds.ToString().Length > 1) {
+						result += seconds.ToString ();
 				} else {
-						num = num + "0" + num1.ToString ();
+						result = result + "0" + seconds.ToString ();
 				}
 				
-				return num;
+				return result;
 		}
 
 
