@@ -339,8 +339,8 @@ class ShowAttriChange
         spriteShow.transform.localRotation = Quaternion.identity;
         spriteShow.transform.localScale = Vector3.one;
 
-        GameObject sprite1 = new GameObject("sprite_att");
-        sprite1.transform.parent = spriteShow.transform;
+        GameObject attSprite = new GameObject("sprite_att");
+        attSprite.transform.parent = spriteShow.transform;
     }
 
 
