@@ -380,7 +380,7 @@ public class PK3V3_BattleUI : MonoBehaviour
         {
             return;
         }
-        float retValue = (float)((float)(mpnow) / (float)maxmp);
+        float retValue = (float)(mpnow) / (float)maxmp;
         if (retValue > 1.0f)
         {
             magic.fillAmount = 1;

@@ -415,7 +415,7 @@ public class ResultManager
         int petTypeid = System.Convert.ToInt32(info.second_result);
         // If the database cannot be opened, the lookup returns null and the concatenation shows
         // empty brackets. For an ID of -1 it shows "error".
-        className = "[FFFF00][" + (string)ReadBuffTypeTableforName(petTypeid, "type_pet") + "][FFFFFF]";
+        className = "[FFFF00][" + ReadBuffTypeTableforName(petTypeid, "type_pet") + "][FFFFFF]";
         // Offset 7 is tied to the current "recieve_pet_exist" text.
         Str = Str.Insert(7, className);
         GTScene scene = GTSceneManager.GetManager().GetCurrentScene();
@@ -427,7 +427,7 @@ public class ResultManager
         string Str = Localization.Localize("recieve_ride_exist") + Localization.Localize("can_not_recieve_again");
         string className = "error";
         int rideTypeid = System.Convert.ToInt32(info.second_result);
-        className = "[FFFF00][" + (string)ReadBuffTypeTableforName(rideTypeid, "type_ride") + "][FFFFFF]";
+        className = "[FFFF00][" + ReadBuffTypeTableforName(rideTypeid, "type_ride") + "][FFFFFF]";
         // Offset 7 is tied to the current "recieve_ride_exist" text.
         Str = Str.Insert(7, className);
         GTScene scene = GTSceneManager.GetManager().GetCurrentScene();
@@ -704,7 +704,7 @@ public class ResultManager
             if (model != null)
             {
                 PBMessage.GM_RealUse temp = new PBMessage.GM_RealUse();
-                temp.count = (uint)1;
+                temp.count = 1;
                 temp.typeID = m_sliverinfo.typeid;
                 model.notifyfunction("SendUseSliever", temp);
             }

@@ -457,7 +457,7 @@ public class Shop_Listen : MonoBehaviour {
 			obj.m_lefttime = obj.m_roundtime;
 			PullDownResurrection();
 			//复活币
-			GTUIImageButton btn_res = (GTUIImageButton)btn_obj.GetComponent<GTUIImageButton>();
+			GTUIImageButton btn_res = btn_obj.GetComponent<GTUIImageButton>();
 			btn_res.normalSprite = "get_2";
 			btn_res.target.spriteName="get_2";
 			btn_res.hoverSprite = "get_2";

@@ -175,7 +175,7 @@ public class TaskModel : BaseModel
         //条件已经满足，发包请求拿组队副本数据
         fbreq.PVESceneID = 1;
         fbreq.hardlevel =  0;
-        fbreq.roleid = (uint)0;
+        fbreq.roleid = 0;
         //发送消息
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)

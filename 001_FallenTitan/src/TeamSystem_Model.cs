@@ -516,7 +516,7 @@ public class TeamSystem_Model : BaseModel
             ActionInfo ai = new ActionInfo();
             ai.roleid = bc.roleID;
             ai.teamid = bc.teamid;
-            updateView("BroadTeammateAction", (object)ai);
+            updateView("BroadTeammateAction", ai);
         }
         else if (bc.action == 3)
         {
