@@ -1846,8 +1846,7 @@ public class ShowObjectPropery : UtilityDialog
         find_label.transform.localPosition = new Vector3(X_POSITION, y_position, -5);
         UILabel l_label = find_label.GetComponent<UILabel>();
         l_label.text = color + the_value;
-        float return_ = FTFunctionClass.ComputeLabelSize(find_label).y;
-        return return_;
+        return FTFunctionClass.ComputeLabelSize(find_label).y;
     }
 
 	void CloneLabel(GameObject obj, Vector3 pos, Transform parent)

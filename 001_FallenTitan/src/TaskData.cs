@@ -210,8 +210,7 @@ public class TaskData
     {
         if (state == 2)
             return "txt_0_11";
-        string n = "txt_0_" + category;
-        return n;
+        return "txt_0_" + category;
     }
     //获取任务目标描述，根据任务ID  
     public string GetTaskConditionById(long gmid)

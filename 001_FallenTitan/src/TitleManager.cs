@@ -348,7 +348,6 @@ public class TitleManager
 	private string ReadBuffInfo(int buffid)
 	{
 		//暂时为特殊情况，没数据库
-		string m_str = string.Empty;
-		return m_str;
+		return string.Empty;
 	}
 }
