@@ -349,8 +349,8 @@ public class ShowObjectPropery : UtilityDialog
             UICamera uicamera = NGUITools.FindInParents<UICamera>(ui.gameObject);
             if( uicamera != null )
             {
-                // 256 is 1 << 8, so the bag's UI camera takes events from layer 8 only again.
-                uicamera.eventReceiverMask = 256;
+                // The bag's UI camera takes events from the UI layer (8) only again.
+                uicamera.eventReceiverMask = GTSceneManager.GetLayerMask(GTSceneManager.LAYER.UI);
             }
             
         }

@@ -103,7 +103,7 @@ public class ShowProperyDialog : UtilityDialogController
             UICamera uicamera = NGUITools.FindInParents<UICamera>(bag.gameObject);
             if (uicamera != null)
             {
-                uicamera.eventReceiverMask = 1 << 8;
+                uicamera.eventReceiverMask = GTSceneManager.GetLayerMask(GTSceneManager.LAYER.UI);
             }
         }
 		CloseWindow();
