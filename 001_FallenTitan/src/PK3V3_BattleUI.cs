@@ -92,7 +92,7 @@ public class PK3V3_BattleUI : MonoBehaviour
             //主动退出
             FallenTitan.FTGameClient client = FallenTitan.FTClientManager.GetManager().GetClient(FallenTitan.FTClientManager.ClientId.Logic);
             // 15255 is the leave-battle message. It is sent before returning to the city.
-            client.SendMessageEmpty(15255);
+            client.SendMessageEmpty((int)GameMessage.GM_NOTIFY_3V3PLAYERLEAVE);
             FallenTitan.FTCharacterManager.GetManager().ReturnCity(true);
         }
     }

@@ -48,7 +48,7 @@ public class PK3V3_Compute : MonoBehaviour {
 
         FallenTitan.FTGameClient client = FallenTitan.FTClientManager.GetManager().GetClient(FallenTitan.FTClientManager.ClientId.Logic);
         // 15263 is sent when the results window is closed, before the window is destroyed.
-        client.SendMessageEmpty(15263);
+        client.SendMessageEmpty((int)GameMessage.GM_REQUEST_3V3HOUSEINFO);
 
         GTWindow window = NGUITools.FindInParents<GTWindow>(gameObject);
         if (window != null)

@@ -123,7 +123,7 @@ public class PK3V3_House : MonoBehaviour {
 
 
         FallenTitan.FTGameClient client = FallenTitan.FTClientManager.GetManager().GetClient(FallenTitan.FTClientManager.ClientId.Logic);
-        client.SendMessageEmpty(15255); //发送退出请求
+        client.SendMessageEmpty((int)GameMessage.GM_NOTIFY_3V3PLAYERLEAVE); //发送退出请求
         _PK3V3_Model.ClearSaveInfo();
         _PK3V3_Model.Open3V3FBUI();
         _PK3V3_Model.ByComputeOpenHouse = false;
@@ -148,7 +148,7 @@ public class PK3V3_House : MonoBehaviour {
             PBMessage.GM_3v3Start msg = new PBMessage.GM_3v3Start();
             FallenTitan.FTGameClient client = FallenTitan.FTClientManager.GetManager().GetClient(FallenTitan.FTClientManager.ClientId.Logic);
             msg.roomid = RoomID;
-            client.SendProtoBuf(15257, msg);
+            client.SendProtoBuf((int)GameMessage.GM_REQUEST_START_3V3BATTLE, msg);
             IsPressStart = true;
         }
     }
@@ -162,7 +162,7 @@ public class PK3V3_House : MonoBehaviour {
         PBMessage.GM_3v3Start msg = new PBMessage.GM_3v3Start();
         FallenTitan.FTGameClient client = FallenTitan.FTClientManager.GetManager().GetClient(FallenTitan.FTClientManager.ClientId.Logic);
         msg.roomid = RoomID;
-        client.SendProtoBuf(15257, msg);
+        client.SendProtoBuf((int)GameMessage.GM_REQUEST_START_3V3BATTLE, msg);
 
         GTWindow window = NGUITools.FindInParents<GTWindow>(gameObject);
         if (window != null) {

@@ -84,7 +84,7 @@ public class Pet_model : BaseModel {
         if (null != client)
         {
             // Empty request body; the answer arrives as GM_PET_DATA_RETURN.
-            client.SendMessageEmpty(10300);
+            client.SendMessageEmpty((int)GameMessage.GM_PET_DATA_REQUEST);
         }
     }
 
@@ -97,7 +97,7 @@ public class Pet_model : BaseModel {
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (null != client)
         {
-            client.SendProtoBuf<GM_NPetFight>(10302, send);
+            client.SendProtoBuf<GM_NPetFight>((int)GameMessage.GM_PET_FIGHT, send);
         }
     }
 
@@ -112,7 +112,7 @@ public class Pet_model : BaseModel {
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (null != client)
         {
-            client.SendProtoBuf<GM_NPetRename>(10304, send);
+            client.SendProtoBuf<GM_NPetRename>((int)GameMessage.GM_PET_RENAME, send);
         }
     }
 
@@ -125,7 +125,7 @@ public class Pet_model : BaseModel {
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (null != client)
         {
-            client.SendProtoBuf<GM_NPetUpLevel>(10306, send);
+            client.SendProtoBuf<GM_NPetUpLevel>((int)GameMessage.GM_PET_UPLEVEL, send);
         }
     }
     

@@ -62,7 +62,7 @@ public class Plate_info_model : BaseModel
         request.whichcard = whichcard;
         FTClientManager clientmgr = FTClientManager.GetManager();
         FTGameClient client = clientmgr.GetClient(FTClientManager.ClientId.Logic);
-        client.SendProtoBuf<PBMessage.GM_RequestSwitchCard>(5302, request);
+        client.SendProtoBuf<PBMessage.GM_RequestSwitchCard>((int)GameMessage.GM_FB_REQUEST_SWITCHCARD, request);
     }
 
     //send autoplate(5304)
@@ -72,7 +72,7 @@ public class Plate_info_model : BaseModel
         request.fbid = m_fbid;
         FTClientManager clientmgr = FTClientManager.GetManager();
         FTGameClient client = clientmgr.GetClient(FTClientManager.ClientId.Logic);
-        client.SendProtoBuf<PBMessage.GM_RequestStartSwitchCard>(5304, request);
+        client.SendProtoBuf<PBMessage.GM_RequestStartSwitchCard>((int)GameMessage.GM_FB_REQUEST_START_SWITCHCARD, request);
     }
 
     void OnRecvMessage(FTGameClient client, GTNetPacket packet)

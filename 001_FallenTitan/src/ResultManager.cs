@@ -205,7 +205,7 @@ public class ResultManager
             Info.m_RoleID = FTPlayerLocal.roleInfo.m_RoleID;
             FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
             if (client != null)
-                client.SendProtoBuf(11802, Info);
+                client.SendProtoBuf((int)GameMessage.GM_USE_ITEM_REQUEST, Info);
         }
     }
     //从类型表里读取Buffdesc
@@ -593,7 +593,7 @@ public class ResultManager
                 Info.m_RoleID = FTPlayerLocal.roleInfo.m_RoleID;
                 FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
                 if (client != null)
-                    client.SendProtoBuf(11802, Info);
+                    client.SendProtoBuf((int)GameMessage.GM_USE_ITEM_REQUEST, Info);
             }
             else
             {

@@ -161,7 +161,7 @@ public class RoleBaseInfoModel : BaseModel
     {
 		if (client != null)
 		{
-			client.SendMessageEmpty(10400);
+			client.SendMessageEmpty((int)GameMessage.GM_REQUEST_PLAYERVIP);
 		}        
 	}
 

@@ -335,7 +335,7 @@ public class TeamSystem_Model : BaseModel
     public void SendLeaveRoomRequest()
     {
         FTGameClient m_Client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
-        m_Client.SendMessageEmpty(2022);
+        m_Client.SendMessageEmpty((int)GameMessage.GM_REQUEST_LEAVEROOM);
     }
     #endregion
 

@@ -97,7 +97,7 @@ public class TowerBattle : BattleBase
     public override void onTriggerJumpPoint(int pointId, Character ch)
     {
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
-        client.SendMessageEmpty(100044);
+        client.SendMessageEmpty((int)GameMessage.GM_REQUEST_GOTONEXTFLOOR);
     }
 
     public override void onSceneLoadEnd()

@@ -247,7 +247,7 @@ public class TradeModel : BaseModel
         msg.peerid = m_other_player_id;
         FTGameClient gameClient = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (gameClient != null)
-            gameClient.SendProtoBuf<GM_RequestTrade>(13100, msg);
+            gameClient.SendProtoBuf<GM_RequestTrade>((int)GameMessage.GM_REQUEST_TRADE, msg);
     }
 
     //发送请求交易结果消息
@@ -258,7 +258,7 @@ public class TradeModel : BaseModel
         result_msg.result = result;
         FTGameClient gameClient = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (gameClient != null)
-            gameClient.SendProtoBuf<GM_RequestTradeReturn>(13101, result_msg);
+            gameClient.SendProtoBuf<GM_RequestTradeReturn>((int)GameMessage.GM_REQUEST_TRADE_RETURN, result_msg);
     }
 
     //发送取消交易消息
@@ -270,7 +270,7 @@ public class TradeModel : BaseModel
         msg.tradeid = m_trade_msg.trade_id;
         FTGameClient gameClient = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (gameClient != null)
-            gameClient.SendProtoBuf<GM_TradeMessage>(13102, msg);
+            gameClient.SendProtoBuf<GM_TradeMessage>((int)GameMessage.GM_TRADE_CANCEL, msg);
     }
 
     //发送交易锁定消息
@@ -299,7 +299,7 @@ public class TradeModel : BaseModel
         }
         FTGameClient gameClient = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (gameClient != null)
-            gameClient.SendProtoBuf<GM_TradeContent>(13103, msg);
+            gameClient.SendProtoBuf<GM_TradeContent>((int)GameMessage.GM_TRADE_LOCK, msg);
     }
 
     //发送交易确认消息
@@ -310,7 +310,7 @@ public class TradeModel : BaseModel
         msg.tradeid = m_trade_msg.trade_id;
         FTGameClient gameClient = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (gameClient != null)
-            gameClient.SendProtoBuf<GM_TradeMessage>(13105, msg);
+            gameClient.SendProtoBuf<GM_TradeMessage>((int)GameMessage.GM_TRADE_COMMIT, msg);
     }
 
     void ReceiveRequestTrade(int other_player_id)

@@ -137,7 +137,7 @@ public class team_info_model : BaseModel {
         cmd.hardlevel = m_hardlevel;
         cmd.fbid = m_fbtypeid;
         FTGameClient client = FTClientManager.GetManager().GetClient( FTClientManager.ClientId.Logic );
-        client.SendProtoBuf<GM_JoinRoom>( 2020, cmd );
+        client.SendProtoBuf<GM_JoinRoom>( (int)GameMessage.GM_REQUEST_JOINROOM, cmd );
     }
 
     void SendCreatTeamMsg() {
@@ -147,43 +147,43 @@ public class team_info_model : BaseModel {
         cmd.fbtypeid = m_fbtypeid;
 
         FTGameClient client = FTClientManager.GetManager().GetClient( FTClientManager.ClientId.Logic );
-        client.SendProtoBuf<GM_CreateTeam>( 2007, cmd );
+        client.SendProtoBuf<GM_CreateTeam>( (int)GameMessage.GM_CREATETEAM_REQUEST, cmd );
     }
 
     void SendTeamListMsg() {
         GM_TeamRequest cmd = new GM_TeamRequest();
         cmd.chapterid = m_charpterid;
         FTGameClient client = FTClientManager.GetManager().GetClient( FTClientManager.ClientId.Logic );
-        client.SendProtoBuf<GM_TeamRequest>( 2012, cmd );
+        client.SendProtoBuf<GM_TeamRequest>( (int)GameMessage.GM_TEAMLIST_REQUEST, cmd );
     }
 
     void SendJoinTeamMsg( uint teamid ) {
         GM_JoinTeam cmd = new GM_JoinTeam();
         cmd.teamID = teamid;
         FTGameClient client = FTClientManager.GetManager().GetClient( FTClientManager.ClientId.Logic );
-        client.SendProtoBuf<GM_JoinTeam>( 2005, cmd );
+        client.SendProtoBuf<GM_JoinTeam>( (int)GameMessage.GM_JOINTEAM_REQUEST, cmd );
     }
 
     void SendLeaveMsg() {
         FTGameClient client = FTClientManager.GetManager().GetClient( FTClientManager.ClientId.Logic );
-        client.SendMessageEmpty( 2003 );
+        client.SendMessageEmpty( (int)GameMessage.GM_LEAVETEAM_REQUEST );
     }
     void SendKickOutMsg( uint roleid ) {
         GM_KickOutPlayer cmd = new GM_KickOutPlayer();
         cmd.kickOutRoleID = roleid;
         FTGameClient client = FTClientManager.GetManager().GetClient( FTClientManager.ClientId.Logic );
-        client.SendProtoBuf<GM_KickOutPlayer>( 2000, cmd );
+        client.SendProtoBuf<GM_KickOutPlayer>( (int)GameMessage.GM_KICKOUT_PLAYER_REQUEST, cmd );
     }
     void SendDissolveTeamMsg( uint teamid ) {
         GM_DissolveTeam cmd = new GM_DissolveTeam();
         cmd.teamID = teamid;
         FTGameClient client = FTClientManager.GetManager().GetClient( FTClientManager.ClientId.Logic );
-        client.SendProtoBuf<GM_DissolveTeam>( 2009, cmd );
+        client.SendProtoBuf<GM_DissolveTeam>( (int)GameMessage.GM_DISSOVE_TEAM_REQUEST, cmd );
     }
 
     void SendStartBattleMsg() {
         FTGameClient client = FTClientManager.GetManager().GetClient( FTClientManager.ClientId.Logic );
-        client.SendMessageEmpty( 2014 );
+        client.SendMessageEmpty( (int)GameMessage.GM_TEAMBATTLE_REQUEST );
     }
 
     /// <summary>
@@ -198,7 +198,7 @@ public class team_info_model : BaseModel {
 	    cmd.PVESceneID = (int)fb_PVESceneid;
 	    cmd.roleid = (uint)FTPlayerLocal.roleInfo.m_RoleID;
 	    FTGameClient client = FTClientManager.GetManager().GetClient( FTClientManager.ClientId.Logic );
-	    client.SendProtoBuf<GM_BattlePVE_Request>( 3000, cmd );
+	    client.SendProtoBuf<GM_BattlePVE_Request>( (int)GameMessage.GM_REQUEST_PVEBATTLE, cmd );
     }
     void SendInviteFriendJoinMsg( List<uint> roleid_list ) {
         GM_InvidePlayerJoin cmd = new GM_InvidePlayerJoin();
@@ -210,7 +210,7 @@ public class team_info_model : BaseModel {
             }
         }
         FTGameClient client = FTClientManager.GetManager().GetClient( FTClientManager.ClientId.Logic );
-        client.SendProtoBuf<GM_InvidePlayerJoin>( 2017, cmd );
+        client.SendProtoBuf<GM_InvidePlayerJoin>( (int)GameMessage.GM_INVITEJOINTEAM, cmd );
 
     }
 
@@ -222,7 +222,7 @@ public class team_info_model : BaseModel {
         GM_RequestFBUnlock cmd = new GM_RequestFBUnlock();
 		cmd.chapterid = chapterID;
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
-        client.SendProtoBuf<GM_RequestFBUnlock>(11105, cmd);
+        client.SendProtoBuf<GM_RequestFBUnlock>((int)GameMessage.GM_REQUEST_FBUNLOCKINFO, cmd);
 		Helper.Log("SendFbUnlockInfoMsg" + chapterID);
     }
 
@@ -231,19 +231,19 @@ public class team_info_model : BaseModel {
         cmd.fbid = info.fbid;
         cmd.roleID = info.roleid;
         FTGameClient client = FTClientManager.GetManager().GetClient( FTClientManager.ClientId.Logic );
-        client.SendProtoBuf<GM_NotifyQuit>( 3002, cmd );
+        client.SendProtoBuf<GM_NotifyQuit>( (int)GameMessage.GM_ABORT_FB, cmd );
     }
 
     //发送离开组队大厅
     void SendLeaveRoom() {
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
-        client.SendMessageEmpty(2022);
+        client.SendMessageEmpty((int)GameMessage.GM_REQUEST_LEAVEROOM);
     }
 
     //请求玩家疲劳值消息
     void SendRequestTiredInfoMsg() {
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
-        client.SendMessageEmpty( 10406 );
+        client.SendMessageEmpty( (int)GameMessage.GM_REQUEST_TIREDVALUE_INFO );
     }
 
     /// <summary>
