@@ -280,8 +280,8 @@ public class Smithy_LocalTable
                         ep.property = Localization.Localize(propName);
                         // The value is rounded up, so a rate of 0.5 on a base of 3 gives 2 instead
                         // of 1.5.
-                        ep.curValue = (int)Mathf.CeilToInt(curRate * val);
-                        ep.nextValue = (int)Mathf.CeilToInt(nextRate * val); 
+                        ep.curValue = Mathf.CeilToInt(curRate * val);
+                        ep.nextValue = Mathf.CeilToInt(nextRate * val); 
                         ep.attribute = SmithyManager.GetInstance().GetFightAttributeByName(propName);
                         info.epList.Add(ep);
                     }
