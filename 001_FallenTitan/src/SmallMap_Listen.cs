@@ -105,16 +105,16 @@ public class SmallMap_Listen : MonoBehaviour
 					continue;
 				// State 0 marks the accepting NPC; states 1 and 2 mark the NPC where the quest is
 				// handed in.
-				if(map.Key == (long)taskinfo.m_AcceptNPC && taskinfo.m_State == 0 && uis.spriteName.Equals("npc"))
+				if(map.Key == (long)taskinfo.m_AcceptNPC && taskinfo.m_State == (uint)Task_State.No_Accept && uis.spriteName.Equals("npc"))
 				{
 					uis.spriteName = "question";
 				}
 				//1:TaskState.TaskState_NeedCommit
-				else if(map.Key == (long)taskinfo.m_CommitNPC && taskinfo.m_State == 1 && uis.spriteName.Equals("npc"))
+				else if(map.Key == (long)taskinfo.m_CommitNPC && taskinfo.m_State == (uint)Task_State.Has_Accepted && uis.spriteName.Equals("npc"))
 				{
 					uis.spriteName = "task_not";
 				}
-				else if(map.Key == (long)taskinfo.m_CommitNPC && taskinfo.m_State == 2 && uis.spriteName.Equals("npc"))
+				else if(map.Key == (long)taskinfo.m_CommitNPC && taskinfo.m_State == (uint)Task_State.Accomplished && uis.spriteName.Equals("npc"))
 				{
 					uis.spriteName = "task_end";
 				}
@@ -139,7 +139,7 @@ public class SmallMap_Listen : MonoBehaviour
 		for( int i = 0; i < tasklist.Count;i ++ )
 		{
 			PBMessage.GMTask taskinfo = tasklist[i];
-			if(taskinfo.m_AcceptNPC == npcId && taskinfo.m_State == 0)
+			if(taskinfo.m_AcceptNPC == npcId && taskinfo.m_State == (uint)Task_State.No_Accept)
 			{
 				return true;
 			}
@@ -160,7 +160,7 @@ public class SmallMap_Listen : MonoBehaviour
 		for( int i = 0; i < tasklist.Count;i ++ )
 		{
 			PBMessage.GMTask taskinfo = tasklist[i];
-			if(taskinfo.m_CommitNPC == npcId && taskinfo.m_State == 2)
+			if(taskinfo.m_CommitNPC == npcId && taskinfo.m_State == (uint)Task_State.Accomplished)
 			{
 				return true;
 			}

@@ -25,9 +25,9 @@ public class TaskData
             return task1 == null ? 0 : -1;
         if (task1 == null)
             return 1;
-        if (task0.m_State == 2 && task1.m_State != 2)//可提交
+        if (task0.m_State == (uint)Task_State.Accomplished && task1.m_State != (uint)Task_State.Accomplished)//可提交
             return -1;
-        if (task0.m_State != 2 && task1.m_State == 2)//可提交
+        if (task0.m_State != (uint)Task_State.Accomplished && task1.m_State == (uint)Task_State.Accomplished)//可提交
             return 1;
         if (task0.m_Category == 0 && task1.m_Category != 0)//主线
             return -1;
@@ -208,7 +208,7 @@ public class TaskData
     /// </summary>
     public string GetMainTaskSpriteName(uint state, uint category)
     {
-        if (state == 2)
+        if (state == (uint)Task_State.Accomplished)
             return "txt_0_11";
         return "txt_0_" + category;
     }
