@@ -147,16 +147,16 @@ public class TitleManager
 		// Ids not found in any sublayer are skipped. The search stops at the first sublayer that
 		// holds the id.
 		foreach (int titleid in pdata.titleId) {
-			bool flag = false;
+			bool found = false;
 			foreach (KeyValuePair<Title_layer, SortedDictionary<Title_Sublayer, Dictionary<int, Title_Detail>>> pair in m_title_info_list) {
 				foreach (KeyValuePair<Title_Sublayer, Dictionary<int, Title_Detail>> subPair in pair.Value) {
 					if (subPair.Value.ContainsKey (titleid)) {
 						subPair.Value [titleid].flag_obtain = true;
-						flag = true;
+						found = true;
 						break;
 					}
 				}
-				if(flag){
+				if(found){
 					break;
 				}
 			}
@@ -248,12 +248,12 @@ public class TitleManager
 	public Title_Detail GetTitleInfoByTitleID (int typeid)
 	{
 		Title_Detail m_return = new Title_Detail ();
-		bool flag;
+		bool found;
 		foreach (KeyValuePair<Title_layer, SortedDictionary<Title_Sublayer, Dictionary<int, Title_Detail>>> titleLayerPair in m_title_info_list) {
 			foreach (KeyValuePair<Title_Sublayer, Dictionary<int, Title_Detail>> titleSubLayerPair in titleLayerPair.Value) {
 				if (titleSubLayerPair.Value.ContainsKey (typeid)) {
-					flag = titleSubLayerPair.Value.TryGetValue (typeid, out m_return);
-					if (flag)
+					found = titleSubLayerPair.Value.TryGetValue (typeid, out m_return);
+					if (found)
 						return m_return;
 				}
 			}
