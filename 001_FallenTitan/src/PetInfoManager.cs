@@ -65,8 +65,8 @@ public class PetInfoManager
             else
             {
                 PetInfo temp = new PetInfo();
-                var flag = m_recivepetinfo.TryGetValue(info.gmid, out temp);
-                if (flag)
+                var found = m_recivepetinfo.TryGetValue(info.gmid, out temp);
+                if (found)
                     temp = info;
             }
         }
@@ -131,8 +131,8 @@ public class PetInfoManager
                 else
                 {
                     PetInfo temp;
-                    var flag = m_allpetinfo.TryGetValue(info.gmid, out temp);
-                    if (flag)
+                    var found = m_allpetinfo.TryGetValue(info.gmid, out temp);
+                    if (found)
                         temp = info;
                 }
             }
