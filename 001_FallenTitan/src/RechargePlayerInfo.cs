@@ -59,10 +59,10 @@ public class RechargePlayerInfo : MonoBehaviour {
 			bindGold_label.text = role_.m_score.ToString();
 		}
 
-        bool flag = Guide_Model.SystemIsUnlock(SYSTEM_UNLOCK_LIST.NPG_FRISTBAG, false);
+        bool firstBagUnlocked = Guide_Model.SystemIsUnlock(SYSTEM_UNLOCK_LIST.NPG_FRISTBAG, false);
         if (chargeImg != null)
         {
-            chargeImg.SetActive(flag);
+            chargeImg.SetActive(firstBagUnlocked);
         }
 	}
 	
