@@ -38,10 +38,10 @@ public class SetDelay : MonoBehaviour
             {
                 continue;
             }
-            int num = GetCheckBoxId(temp.gameObject.name, 2);
+            int index = GetCheckBoxId(temp.gameObject.name, 2);
             // Each child is staggered by the two-digit suffix of its name; for example item_03
             // waits 3 * 0.1 + 1.0 = 1.3 seconds.
-            temp.delay = num * m_interal_delay + m_waid_seconds;
+            temp.delay = index * m_interal_delay + m_waid_seconds;
             temp.onFinished = ChangeBg;
         }
     }
@@ -55,10 +55,10 @@ public class SetDelay : MonoBehaviour
             {
                 continue;
             }
-            int num = GetCheckBoxId(temp.gameObject.name, 2);
+            int index = GetCheckBoxId(temp.gameObject.name, 2);
             // An unparseable name yields -1, which always passes this check, so such tweens play
             // as well.
-            if (num <= end_num)
+            if (index <= end_num)
             {
                 temp.enabled = true;
                 temp.Reset();
@@ -109,10 +109,10 @@ public class SetDelay : MonoBehaviour
             return;
         }
 
-        int num = GetCheckBoxId(tween.name, 2);
+        int index = GetCheckBoxId(tween.name, 2);
         // Only the card whose suffix equals the number given to StartPlay fires m_on_finished, so
         // that card must exist.
-        if (num == m_max_num)
+        if (index == m_max_num)
         {
             if (m_on_finished != null)
             {
@@ -144,11 +144,11 @@ public class SetDelay : MonoBehaviour
             return null;
         }
         // The last two characters of the name are appended to the child named Button_level_.
-        string str = name.Substring(name.Length - 2, 2);
+        string suffix = name.Substring(name.Length - 2, 2);
         Transform b = clone.transform.Find("Button_level_");
         if (b != null)
         {
-            b.gameObject.name = b.gameObject.name + str;
+            b.gameObject.name = b.gameObject.name + suffix;
         }
 
         return clone;

@@ -35,9 +35,9 @@ public class SetLabelDelay : MonoBehaviour
             {
                 continue;
             }
-            int num = GetCheckBoxId(temp.gameObject.name, 1);
+            int index = GetCheckBoxId(temp.gameObject.name, 1);
             // One-digit suffix stagger; for example label 2 waits 2 * 0.1 + 1.0 = 1.2 seconds.
-            temp.delay = num * m_interal_delay + m_waid_seconds;
+            temp.delay = index * m_interal_delay + m_waid_seconds;
             temp.onFinished = ChangeBg;
         }
     }
@@ -66,10 +66,10 @@ public class SetLabelDelay : MonoBehaviour
             return;
         }
 
-        int num = GetCheckBoxId(tween.gameObject.name, 1);       
+        int index = GetCheckBoxId(tween.gameObject.name, 1);       
         // With a default of 4, the tween ending on label 3 fires the callback; if no child is
         // named so, it never fires.
-        if (num == m_max_num - 1)
+        if (index == m_max_num - 1)
         {
             if (m_on_finished != null)
             {
@@ -98,11 +98,11 @@ public class SetLabelDelay : MonoBehaviour
         {
             return null;
         }
-        string str = name.Substring(name.Length - 2, 2);
+        string suffix = name.Substring(name.Length - 2, 2);
         Transform b = clone.transform.Find("Button_level_");
         if (b != null)
         {
-            b.gameObject.name = b.gameObject.name + str;
+            b.gameObject.name = b.gameObject.name + suffix;
         }
 
         return clone;
