@@ -328,7 +328,7 @@ public class ShowMaterialPropery : UtilityDialog
 	{
 		if (action == GTDialog.Action.OK)
 		{
-			int num = 0;
+			int emptyGridCount = 0;
 
 			BagObject bo = PlayerBagManager.getInstance().GetObjectByGmid(m_gmid);
 
@@ -346,13 +346,13 @@ public class ShowMaterialPropery : UtilityDialog
 				
 				if (bz == null)
 				{
-					num++;
+					emptyGridCount++;
 				}
 			}
 			
 			if (dialog.selectNumber > 0)
 			{
-				if (num == 0)
+				if (emptyGridCount == 0)
 				{
 
 					PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, Localization.Localize("no split 5"));
