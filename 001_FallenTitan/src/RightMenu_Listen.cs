@@ -746,15 +746,15 @@ public class RightMenu_Listen : MonoBehaviour
         //需要找到她的父角id
         UnLockSystem temp = Guide_Model.m_unLock.GetNowTypeSystem((int)type);
         SYSTEM_UNLOCK_LIST p_type = (SYSTEM_UNLOCK_LIST)temp.m_parentId;
-        int num = 0;
+        int hallNum = 0;
         if (p_type == SYSTEM_UNLOCK_LIST.NPG_HALL)
         {
             DisplayHallEffect(type, is_show);
-            num = NewGuidanceManage.GetInterface().hall_num;
+            hallNum = NewGuidanceManage.GetInterface().hall_num;
             temp.is_showEffect = is_show;
             // Only the hall_num test below decides whether the hall button's ring shows.
             is_show = hall_obj.activeSelf ? false : true;
-            is_show = (num>0)?true:false;
+            is_show = (hallNum>0)?true:false;
         }
         else
         {
