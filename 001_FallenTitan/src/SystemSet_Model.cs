@@ -188,11 +188,11 @@ public class SystemSet_Model : BaseModel {
 			SystemSetting setting = SystemSetting.GetInstance();
 			SystemSetType sst = (SystemSetType)fieldId;
 			if (sst == SystemSetType.SET_PEOPLES) {
-				int num = int.Parse(data);
-				setting.SetPlayerNum(num);
+				int playerNum = int.Parse(data);
+				setting.SetPlayerNum(playerNum);
 				if (flyWordEnum == sst) {
 					string notice = null;
-					if (num == 0) {
+					if (playerNum == 0) {
 						notice = Localization.Localize("screen show myself");
 					} else {
 						if (isShake) {
@@ -200,7 +200,7 @@ public class SystemSet_Model : BaseModel {
 						} else {
 							notice = Localization.Localize("screen show max player");
 						}
-						notice = string.Format(notice, num);
+						notice = string.Format(notice, playerNum);
 					}
 					PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, notice);
 				}
