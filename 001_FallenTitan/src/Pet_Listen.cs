@@ -138,9 +138,9 @@ public class Pet_Listen : MonoBehaviour
 		{
 				box = (m_View.m_InstanceView.transform as Transform).GetComponent<UnityEngine.BoxCollider> ();
 				if (count > onePage_num) {
-						int num = count % onePage_num;
-						zong_page = (int)(count - num) / onePage_num;
-						if (num > 0) {
+						int remainder = count % onePage_num;
+						zong_page = (int)(count - remainder) / onePage_num;
+						if (remainder > 0) {
 								zong_page ++;	
 						}
 				} else {
