@@ -136,7 +136,7 @@ public class Pet_Listen : MonoBehaviour
 		/// </summary>
 		void ScrollBarUpdate (int count)
 		{
-				box = (m_View.m_InstanceView.transform as Transform).GetComponent<UnityEngine.BoxCollider> ();
+				box = m_View.m_InstanceView.transform.GetComponent<UnityEngine.BoxCollider> ();
 				if (count > onePage_num) {
 						int remainder = count % onePage_num;
 						zong_page = (int)(count - remainder) / onePage_num;
