@@ -241,24 +241,24 @@ public class ShopingListen : MonoBehaviour
         }
         // The first reader is closed before the second query opens its own.
         localItem.close();
-        localItem localItem1 = null;
-        string selectcmd1 = "select * from type_fashionproperty where equipplace=" + equipplace + " and fashiongrade=" + fashiongrade + ";";
-        ret = localConfig.getLocalItem(selectcmd1, out localItem1);
+        localItem propertyItem = null;
+        string propertyCmd = "select * from type_fashionproperty where equipplace=" + equipplace + " and fashiongrade=" + fashiongrade + ";";
+        ret = localConfig.getLocalItem(propertyCmd, out propertyItem);
         string str = string.Empty;
-        if (localItem1 == null)
+        if (propertyItem == null)
         {
             Helper.LogError("read database fashion_item is null!!!!");
             return string.Empty;
         }
-        while (ret && localItem1 != null && localItem1.read())
+        while (ret && propertyItem != null && propertyItem.read())
 
         {
 
-            int propertytype = localItem1.getByColumnName("propertytype", -1);
+            int propertytype = propertyItem.getByColumnName("propertytype", -1);
 
-            int propertyid = localItem1.getByColumnName("propertyid", -1);
+            int propertyid = propertyItem.getByColumnName("propertyid", -1);
 
-            int propertyvalue = localItem1.getByColumnName("propertyvalue", -1);
+            int propertyvalue = propertyItem.getByColumnName("propertyvalue", -1);
 
             string attributeName = Localization.Localize("enFightAttribute "+ propertyid.ToString());
             str += attributeName + "  +" + propertyvalue.ToString() + "\n";
@@ -266,7 +266,7 @@ public class ShopingListen : MonoBehaviour
 
         }
 
-        localItem1.close();
+        propertyItem.close();
 
         return str;
     }
