@@ -234,19 +234,19 @@ public class Smithy_LocalTable
             // so both rates share the same grade filter.
             sql = "select * from type_intensifypropertyratio where intensifytype = 0 and intensifylevel={0} and equipgrade = {1}";
             //当前等级加成率
-            string sql2 = string.Format(sql, info.level, equipGrade);
+            string curLevelSql = string.Format(sql, info.level, equipGrade);
             //下级加成率
-            string sql3 = string.Format(sql, info.nLevel, equipGrade);
+            string nextLevelSql = string.Format(sql, info.nLevel, equipGrade);
             float curRate = 0;
             float nextRate = 0;
             // Each query reassigns item without closing the previous cursor; only the last one is
             // closed at the end.
-            config.getLocalItem(sql2, out item);
+            config.getLocalItem(curLevelSql, out item);
             if (item != null && item.read())
             {
                 curRate = item.getByColumnName("propertyratio", 0.0f);
             }
-            config.getLocalItem(sql3, out item);
+            config.getLocalItem(nextLevelSql, out item);
             if (item != null && item.read())
             {
                 nextRate = item.getByColumnName("propertyratio", 0.0f);
