@@ -48,14 +48,14 @@ public class RechargeSort_Button : MonoBehaviour {
             string money_ = cost.Substring(1, cost.Length-4);
             // A failed parse leaves money at 0 and the order still goes out.
             int.TryParse(money_, out money);
-            int temp2 = 0;
-            int.TryParse(ValueGetted_label.text.ToString(), out temp2);
+            int gotten = 0;
+            int.TryParse(ValueGetted_label.text.ToString(), out gotten);
             // A tap always orders one pack; the count can change only later in the order window.
             buyNum = 1;
             // Left unconfirmed so DealChargeOrder may ask for a quantity.
             order.m_bSureCount = false;
             order.m_Cost = money;
-            order.m_Gettted = temp2;
+            order.m_Gettted = gotten;
             order.m_count = buyNum;
             order.m_FreeSend = freeSend;
             if(Img_Item != null)
