@@ -334,13 +334,13 @@ public class PublicResult : MonoBehaviour {
             ShopKind retu = ShopModle.m_Kinds.getShopKindByID(12);
             // Type 2 items are removed from kind 12 whatever the result; the special messages show
             // only if the removal succeeded.
-            bool a1 = retu.removeShopById(a.id);
+            bool removed = retu.removeShopById(a.id);
             
-            if (a1 && a.m_result == 0)
+            if (removed && a.m_result == 0)
             {
                 PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, Localization.Localize("shop 100"));
             }
-            else if(a1 && a.m_result == 12)
+            else if(removed && a.m_result == 12)
             {
                 PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, Localization.Localize("shop 102"));
             }
@@ -353,13 +353,13 @@ public class PublicResult : MonoBehaviour {
         else if (item != null && item.m_type == 2 && item.m_itemtypeid == 1308230048)
         {
             ShopKind retu = ShopModle.m_Kinds.getShopKindByID(12);
-            bool a1 =retu.removeShopById(a.id);
+            bool removed =retu.removeShopById(a.id);
            
-            if (a1 && a.m_result == 0)
+            if (removed && a.m_result == 0)
             {
                 PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, Localization.Localize("shop 200"));
             }
-            else if (a1 && a.m_result == 12)
+            else if (removed && a.m_result == 12)
             {
                 PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, Localization.Localize("shop 202"));
             }
