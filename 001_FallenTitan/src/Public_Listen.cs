@@ -204,9 +204,9 @@ public class Public_Listen : MonoBehaviour
         {
            // Rounds up: 20 items give 2 full pages plus a remainder of 2, so 3 pages and a bar
            // size of 1/3.
-           int temp_1 = count % onePage_num;
-           zong_page= (count - temp_1) / onePage_num;
-           if(temp_1 > 0)
+           int remainder = count % onePage_num;
+           zong_page= (count - remainder) / onePage_num;
+           if(remainder > 0)
            {
                zong_page++;
            }
@@ -324,16 +324,16 @@ public class Public_Listen : MonoBehaviour
         }
     }
 
-    private int getPage(int num)
+    private int getPage(int count)
     {
         // Rounds up like ScrollBarUpdate, and returns 1 even for 0 items so an empty list still
         // has one page.
         int page = 0;
-        if (num > onePage_num)
+        if (count > onePage_num)
         {
-            int temp_1 = num % onePage_num;
-            page = (num - temp_1) / onePage_num;
-            if (temp_1 > 0)
+            int remainder = count % onePage_num;
+            page = (count - remainder) / onePage_num;
+            if (remainder > 0)
             {
                 page++;
             }
