@@ -668,9 +668,9 @@ public class ShowClothProperty : UtilityDialog
             + this.m_typeid + ");";
 
         localItem type_fashionproperty = null;
-        bool isok1 = LocalConifg.getInstance().getLocalItem(strsql, out type_fashionproperty);
+        bool queryOk = LocalConifg.getInstance().getLocalItem(strsql, out type_fashionproperty);
         string ttt = string.Empty;
-        if (isok1 && type_fashionproperty != null)
+        if (queryOk && type_fashionproperty != null)
         {
             while (type_fashionproperty.read())
             {
