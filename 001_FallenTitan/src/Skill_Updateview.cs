@@ -925,13 +925,13 @@ public class Skill_Updateview : MonoBehaviour
         }
         if (m_info != null)
         {
-             bool istrue1 = FindTextInput("SkillInofDialog/name", m_info.skillname);
-             if (!istrue1)
+             bool nameSet = FindTextInput("SkillInofDialog/name", m_info.skillname);
+             if (!nameSet)
              {
                  Helper.LogError("skill name putin error!");
              }
-             bool istrue2 = FindTextInput("SkillInofDialog/skillinfo/skillremark",skilltext);
-             if (!istrue2)
+             bool remarkSet = FindTextInput("SkillInofDialog/skillinfo/skillremark",skilltext);
+             if (!remarkSet)
              {
                  Helper.LogError("skill describ putin error!");
              } 
