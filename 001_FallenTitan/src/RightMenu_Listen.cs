@@ -393,13 +393,13 @@ public class RightMenu_Listen : MonoBehaviour
     Rect GetRect(GameObject obj)
     {
         Vector3 pos = UICamera.currentCamera.WorldToScreenPoint(obj.transform.position);
-        Vector3 v1 = obj.transform.localScale;
+        Vector3 scale = obj.transform.localScale;
 
         // Example: for a screen point (400, 300), scale (200, 100) and screenScale 1, the
         // rectangle starts at x 400, y 200, and is 200 wide and 100 high.
         float wd = pos.x;
-        float wd_f = v1.x * FTSceneManager.screenScale;
-        float wd_h = v1.y * FTSceneManager.screenScale;
+        float wd_f = scale.x * FTSceneManager.screenScale;
+        float wd_h = scale.y * FTSceneManager.screenScale;
         float wd_y = pos.y - wd_h;
         //计算矩形的真实坐标
         Rect rect = new Rect(wd, wd_y, wd_f, wd_h);
@@ -411,10 +411,10 @@ public class RightMenu_Listen : MonoBehaviour
     {
         Vector3 pos = UICamera.currentCamera.WorldToScreenPoint(obj.transform.position);
 
-        Vector3 v1= obj.transform.localScale;
+        Vector3 scale= obj.transform.localScale;
 
-        float wd = v1.x;
-        float hd = v1.y;
+        float wd = scale.x;
+        float hd = scale.y;
         // Example: for a screen point (500, 80) and scale (60, 60), the rectangle starts at (470,
         // 50) and is 60 by 60.
         float x = pos.x-wd/2;
