@@ -667,9 +667,9 @@ public class TaskManageEnvent : MonoBehaviour
     {
         if (StartGuide)
         {
-            string judge = "Tween/task" + gmid.ToString();
-            Transform judge2 = obj.transform.parent.Find(judge);
-            if (judge2 != null)
+            string taskPath = "Tween/task" + gmid.ToString();
+            Transform taskNode = obj.transform.parent.Find(taskPath);
+            if (taskNode != null)
             {
                 number++;
                 // The guide pointer shows only on every second toggle of the group that holds the
