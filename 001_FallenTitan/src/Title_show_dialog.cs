@@ -74,10 +74,10 @@ public class Title_show_dialog : MonoBehaviour
 
         //计算地二个Label的长度
         Vector2 label2_size = FallenTitan.FTFunctionClass.ComputeLabelSize(propery_label2.transform);
-        Vector3 vect3 = m_infopanel.Find("EquipInfo/InfoList/Info2").localPosition;
+        Vector3 info2Pos = m_infopanel.Find("EquipInfo/InfoList/Info2").localPosition;
         // Bottom edge of the second label, in panel coordinates (y decreases downward). For
         // example, Info2 at y -40 with a 100-high label gives -140.
-        float desaly = vect3.y - label2_size.y;
+        float desaly = info2Pos.y - label2_size.y;
 
         //重新设置长度
         SetUIShowInfoData(desaly);
