@@ -504,8 +504,8 @@ public class PanelRightEnvent : MonoBehaviour
 
         FTFunctionClass.ClearIcon(m_award);
 
-        Transform t1 = m_award.transform.parent.Find("Bottom");
-        t1.localPosition = new Vector3(t1.localPosition.x, -47f, t1.localPosition.z);
+        Transform bottom = m_award.transform.parent.Find("Bottom");
+        bottom.localPosition = new Vector3(bottom.localPosition.x, -47f, bottom.localPosition.z);
 
         // The grid is rebuilt before filling: ClearGrid destroys every UIImageButton under
         // m_award, then the template is cloned count times.
