@@ -201,10 +201,10 @@ public class Skill_Updateview : MonoBehaviour
             }
             t.gameObject.SetActive(true);
         }
-        Transform t1 = this.transform.Find("Role_texture");
-        if (t1 != null)
+        Transform roleTextureNode = this.transform.Find("Role_texture");
+        if (roleTextureNode != null)
         {
-            UITexture roletexture = t1.GetComponent<UITexture>();
+            UITexture roletexture = roleTextureNode.GetComponent<UITexture>();
             if (roletexture != null)
             {
                 // This uses tmp_camera without a null check, which relies on AddComponent having
