@@ -432,15 +432,15 @@ public class ShowClothProperty : UtilityDialog
             Helper.Log(dt);
             //以未知字符串截取年月日
             string temp = dt.ToString("M/d/yyyy h:mm:ss tt", CultureInfo.InvariantCulture);
-            int lastSlash = temp.ToString().LastIndexOf("/");
-            string year = temp.ToString().Substring(lastSlash + 1, 4);
-            int firstSlash = temp.ToString().IndexOf("/");
-            string month = temp.ToString().Substring(0, firstSlash);
-            string day = temp.ToString().Substring(firstSlash + 1, lastSlash - firstSlash - 1);
+            int lastSlash = temp.LastIndexOf("/");
+            string year = temp.Substring(lastSlash + 1, 4);
+            int firstSlash = temp.IndexOf("/");
+            string month = temp.Substring(0, firstSlash);
+            string day = temp.Substring(firstSlash + 1, lastSlash - firstSlash - 1);
             //截取时分秒
             int lastColon = temp.LastIndexOf(":");
-            string timeText = year.ToString() + "/" + month.ToString() + "/" + day.ToString() + " " + temp.ToString().Substring(lastSlash + 5, lastColon - lastSlash - 5) + " " + dt.ToString("tt", CultureInfo.InvariantCulture);
-            SetInfo(timeText.ToString(), "four/Label time");
+            string timeText = year + "/" + month + "/" + day + " " + temp.Substring(lastSlash + 5, lastColon - lastSlash - 5) + " " + dt.ToString("tt", CultureInfo.InvariantCulture);
+            SetInfo(timeText, "four/Label time");
         }
     }
 
@@ -625,15 +625,15 @@ public class ShowClothProperty : UtilityDialog
                     Helper.Log(dt);
                     //以未知字符串截取年月日
                     string temp = dt.ToString("M/d/yyyy h:mm:ss tt", CultureInfo.InvariantCulture);
-                    int lastSlash = temp.ToString().LastIndexOf("/");
-                    string year = temp.ToString().Substring(lastSlash + 1, 4);
-                    int firstSlash = temp.ToString().IndexOf("/");
-                    string month = temp.ToString().Substring(0, firstSlash);
-                    string day = temp.ToString().Substring(firstSlash + 1, lastSlash - firstSlash - 1);
+                    int lastSlash = temp.LastIndexOf("/");
+                    string year = temp.Substring(lastSlash + 1, 4);
+                    int firstSlash = temp.IndexOf("/");
+                    string month = temp.Substring(0, firstSlash);
+                    string day = temp.Substring(firstSlash + 1, lastSlash - firstSlash - 1);
                     //截取时分秒
                     int lastColon = temp.LastIndexOf(":");
-                    string timeText = year.ToString() + "/" + month.ToString() + "/" + day.ToString() + " " + temp.ToString().Substring(lastSlash + 5, lastColon - lastSlash - 5) + " " + dt.ToString("tt", CultureInfo.InvariantCulture);
-                    SetInfo(timeText.ToString(), "four/Label time");
+                    string timeText = year + "/" + month + "/" + day + " " + temp.Substring(lastSlash + 5, lastColon - lastSlash - 5) + " " + dt.ToString("tt", CultureInfo.InvariantCulture);
+                    SetInfo(timeText, "four/Label time");
                 }
             }
             else
