@@ -249,13 +249,13 @@ public class RightMenu_Listen : MonoBehaviour
                 //点在按钮上
                 return;
             }
-            GameObject temp_obj_1 = hall_obj.transform.Find("frame/brack").gameObject;
-            if (temp_obj_1 == null)
+            GameObject frameBrack = hall_obj.transform.Find("frame/brack").gameObject;
+            if (frameBrack == null)
             {
                 return;
             }
 
-            Rect rect1 = GetRect(temp_obj_1);
+            Rect rect1 = GetRect(frameBrack);
             // The hall closes only when the click falls outside the "frame/brack" area. Only
             // hall_obj gets the finish callback, which deactivates it.
             if (!rect1.Contains(pos))
