@@ -314,7 +314,7 @@ public class PublicResult : MonoBehaviour {
         GM_SingleResult a = singler[0];
         // Kind 12 is the only kind searched, so items from other kinds fall to the final branch
         // with the plain "shop <result>" message.
-        ShopKind kind = ShopModle.m_Kinds.getShopKindByID(12);
+        ShopKind kind = ShopModle.m_Kinds.getShopKindByID((int)ShopType.HotShop);
         ShopObject item = kind.getShopObjectById((int)a.id);
         string per = "shop " + a.m_result.ToString();
         if (item != null && item.m_type == 1)
@@ -331,7 +331,7 @@ public class PublicResult : MonoBehaviour {
         }
         else if(item != null && item.m_type == 2 && item.m_itemtypeid == 1308230044)
         {
-            ShopKind retu = ShopModle.m_Kinds.getShopKindByID(12);
+            ShopKind retu = ShopModle.m_Kinds.getShopKindByID((int)ShopType.HotShop);
             // Type 2 items are removed from kind 12 whatever the result; the special messages show
             // only if the removal succeeded.
             bool removed = retu.removeShopById(a.id);
@@ -352,7 +352,7 @@ public class PublicResult : MonoBehaviour {
         }
         else if (item != null && item.m_type == 2 && item.m_itemtypeid == 1308230048)
         {
-            ShopKind retu = ShopModle.m_Kinds.getShopKindByID(12);
+            ShopKind retu = ShopModle.m_Kinds.getShopKindByID((int)ShopType.HotShop);
             bool removed =retu.removeShopById(a.id);
            
             if (removed && a.m_result == 0)
