@@ -123,7 +123,7 @@ public class ShowMaterialPropery : UtilityDialog
                 MoveFunctionBtn(button);
                 if (button.functionBtn == FunctionButton.useBtn && button.gameObject.activeSelf)
                 {
-                    UIButtonMessage uibtnmsg = button.transform.GetComponent<UIButtonMessage>() as UIButtonMessage;
+                    UIButtonMessage uibtnmsg = button.transform.GetComponent<UIButtonMessage>();
                     if (uibtnmsg == null)
                     {
                         uibtnmsg = button.gameObject.AddComponent<UIButtonMessage>();
@@ -134,7 +134,7 @@ public class ShowMaterialPropery : UtilityDialog
                         uibtnmsg.functionName = "use";
                         // The click listener is cleared so that a handler left from an earlier
                         // guided display does not fire as well.
-                        UIEventListener eventlistener = button.transform.GetComponent<UIEventListener>() as UIEventListener;
+                        UIEventListener eventlistener = button.transform.GetComponent<UIEventListener>();
                         if (eventlistener != null)
                             eventlistener.onClick = null;
                     }
@@ -143,7 +143,7 @@ public class ShowMaterialPropery : UtilityDialog
                         // Clearing the message name stops use() from running, so only the guide
                         // button handles the click.
                         uibtnmsg.functionName = null;
-                        UI_GuideBtn guidebtn = button.transform.GetComponent<UI_GuideBtn>() as UI_GuideBtn;
+                        UI_GuideBtn guidebtn = button.transform.GetComponent<UI_GuideBtn>();
                         if (guidebtn == null)
                         {
                             guidebtn = button.gameObject.AddComponent<UI_GuideBtn>();
