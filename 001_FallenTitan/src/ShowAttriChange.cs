@@ -241,11 +241,11 @@ class ShowAttriChange
 
             // Timeline: fade in over 0.2 s, rise 150 units over 1 s, then fade out from 0.7 s to
             // 1.0 s.
-            TweenAlpha tweenAlpha1 = panelShow.AddComponent<TweenAlpha>();
-            tweenAlpha1.style = UITweener.Style.Once;
-            tweenAlpha1.duration = 0.2f;
-            tweenAlpha1.from = 0f;
-            tweenAlpha1.to = 1;
+            TweenAlpha fadeIn = panelShow.AddComponent<TweenAlpha>();
+            fadeIn.style = UITweener.Style.Once;
+            fadeIn.duration = 0.2f;
+            fadeIn.from = 0f;
+            fadeIn.to = 1;
 
 
             TweenPosition tweenPosition = panelShow.AddComponent<TweenPosition>();
@@ -258,15 +258,15 @@ class ShowAttriChange
            
 
           
-            TweenAlpha tweenAlpha = panelShow.AddComponent<TweenAlpha>();
-            tweenAlpha.style = UITweener.Style.Once;
-            tweenAlpha.duration = 0.3f;
-            tweenAlpha.from = 1;
-            tweenAlpha.to = 0;
-            tweenAlpha.delay = 0.7f;
+            TweenAlpha fadeOut = panelShow.AddComponent<TweenAlpha>();
+            fadeOut.style = UITweener.Style.Once;
+            fadeOut.duration = 0.3f;
+            fadeOut.from = 1;
+            fadeOut.to = 0;
+            fadeOut.delay = 0.7f;
             // When the fade-out ends, the whole PanelShow is destroyed, so finished entries do not
             // pile up under m_Object.
-            tweenAlpha.onFinished = showFinish;
+            fadeOut.onFinished = showFinish;
 
 
             this.m_ShowBuff.Remove(showBuff);
