@@ -802,10 +802,10 @@ public class Skill_Updateview : MonoBehaviour
                     }
                     // The collider is turned on only for learnable skills; for locked ones it is
                     // left as set on the clone.
-                    BoxCollider tmp1 = temp_transform.GetComponent<BoxCollider>();
-                    if (tmp1 != null)
+                    BoxCollider boxCollider = temp_transform.GetComponent<BoxCollider>();
+                    if (boxCollider != null)
                     {
-                        tmp1.enabled = true;
+                        boxCollider.enabled = true;
                     }
                 }
                 else
