@@ -274,8 +274,8 @@ public class team_info_model : BaseModel {
                 processJoinTeam( packet );
                 break;
             case GameMessage.GM_LEAVETEAM_RETURN:
-                GM_TeamResult cmd4 = FTGameClient.DeserializeProtoBuf<GM_TeamResult>( packet );
-                if ( cmd4 == null ) {
+                GM_TeamResult leaveResult = FTGameClient.DeserializeProtoBuf<GM_TeamResult>( packet );
+                if ( leaveResult == null ) {
                     return;
                 }
 
