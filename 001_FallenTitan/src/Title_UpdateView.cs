@@ -354,10 +354,10 @@ public class Title_UpdateView : MonoBehaviour {
             // Other entries are told apart by name, which is unique because each holds its list
             // position.
             if (obj.name != game_obj.name) {
-                UIButtonTween tween2 = game_obj.GetComponent<UIButtonTween>();
-                if (tween2 != null && tween2.playDirection == AnimationOrTween.Direction.Toggle) {
-                    tween2.playDirection = AnimationOrTween.Direction.Reverse;
-                    tween2.Play(true);
+                UIButtonTween otherTween = game_obj.GetComponent<UIButtonTween>();
+                if (otherTween != null && otherTween.playDirection == AnimationOrTween.Direction.Toggle) {
+                    otherTween.playDirection = AnimationOrTween.Direction.Reverse;
+                    otherTween.Play(true);
                 }
                 GameObject game_blue_light = game_obj.transform.Find("Bluelight").gameObject;
                 if (game_blue_light != null) {
