@@ -570,10 +570,10 @@ public class RightMenu_Listen : MonoBehaviour
         obj.SetActive(true);
         UIPanel pa = obj.GetComponent<UIPanel>();
         // Any earlier TweenAlpha is destroyed, so only one fade drives the alpha at a time.
-        TweenAlpha pa_tween_2 = pa.gameObject.GetComponent<TweenAlpha>();
-        if (pa_tween_2 != null)
+        TweenAlpha oldTween = pa.gameObject.GetComponent<TweenAlpha>();
+        if (oldTween != null)
         {
-            GameObject.Destroy(pa_tween_2);
+            GameObject.Destroy(oldTween);
         }
         TweenAlpha pa_tween = pa.gameObject.AddComponent<TweenAlpha>();
         pa_tween.method = UITweener.Method.EaseIn;
