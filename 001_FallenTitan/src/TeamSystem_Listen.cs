@@ -639,7 +639,7 @@ public class TeamSystem_Listen : MonoBehaviour
 
         Transform start = tran.transform.Find("ImgBtn_Start");               //开始按钮
         Transform invite = tran.transform.Find("Image Button invite");        //邀请按钮
-        Transform create1 = tran.transform.Find("ImgBtn_Start create");      //创建按钮
+        Transform createButton = tran.transform.Find("ImgBtn_Start create");      //创建按钮
 
         Transform inviteBack = invite.transform.Find("Background");           //邀请按钮背景
         Transform inviteSprite = invite.transform.Find("Sprite invite");      //邀请按钮图标
@@ -650,7 +650,7 @@ public class TeamSystem_Listen : MonoBehaviour
         {
             invite.gameObject.SetActive(!create);
 
-            create1.gameObject.SetActive(create);
+            createButton.gameObject.SetActive(create);
             start.gameObject.SetActive(!create);
         }
         else
@@ -664,7 +664,7 @@ public class TeamSystem_Listen : MonoBehaviour
             start.gameObject.SetActive(true);
             FTFunctionClass.ChangeSpriteColor(startBack,start_gray);
             FTFunctionClass.ChangeSpriteColor(startSprite,start_gray);
-            create1.gameObject.SetActive(create);
+            createButton.gameObject.SetActive(create);
         }
     }
 
