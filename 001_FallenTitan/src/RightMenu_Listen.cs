@@ -641,18 +641,18 @@ public class RightMenu_Listen : MonoBehaviour
         {
             // Fixed unlock ids make up the right menu. They are added here unordered, and the sort
             // below sets their slots.
-            UnLockSystem temp_unlock = Guide_Model.m_unLock.GetNowTypeSystem(2);
+            UnLockSystem temp_unlock = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_BACKPACK);
             type_list.Add(temp_unlock);
             UnLockSystem temp_unlock_second = null;
 
-            temp_unlock_second=Guide_Model.m_unLock.GetNowTypeSystem(7);
+            temp_unlock_second=Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_MARKET);
             type_list.Add(temp_unlock_second);
           
-            UnLockSystem temp_unlock_1 = Guide_Model.m_unLock.GetNowTypeSystem(3);
+            UnLockSystem temp_unlock_1 = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_SYSTEM);
             type_list.Add(temp_unlock_1);
-            UnLockSystem temp_unlock_2 = Guide_Model.m_unLock.GetNowTypeSystem(6);
+            UnLockSystem temp_unlock_2 = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_WELFAREACTIVITY);
             type_list.Add(temp_unlock_2);
-            UnLockSystem temp_unlock_3 = Guide_Model.m_unLock.GetNowTypeSystem(13);
+            UnLockSystem temp_unlock_3 = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_HALL);
             type_list.Add(temp_unlock_3);
         }
        
