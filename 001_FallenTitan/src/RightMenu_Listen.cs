@@ -641,19 +641,19 @@ public class RightMenu_Listen : MonoBehaviour
         {
             // Fixed unlock ids make up the right menu. They are added here unordered, and the sort
             // below sets their slots.
-            UnLockSystem temp_unlock = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_BACKPACK);
-            type_list.Add(temp_unlock);
-            UnLockSystem temp_unlock_second = null;
+            UnLockSystem backpackUnlock = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_BACKPACK);
+            type_list.Add(backpackUnlock);
+            UnLockSystem marketUnlock = null;
 
-            temp_unlock_second=Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_MARKET);
-            type_list.Add(temp_unlock_second);
+            marketUnlock=Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_MARKET);
+            type_list.Add(marketUnlock);
           
-            UnLockSystem temp_unlock_1 = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_SYSTEM);
-            type_list.Add(temp_unlock_1);
-            UnLockSystem temp_unlock_2 = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_WELFAREACTIVITY);
-            type_list.Add(temp_unlock_2);
-            UnLockSystem temp_unlock_3 = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_HALL);
-            type_list.Add(temp_unlock_3);
+            UnLockSystem systemUnlock = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_SYSTEM);
+            type_list.Add(systemUnlock);
+            UnLockSystem welfareUnlock = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_WELFAREACTIVITY);
+            type_list.Add(welfareUnlock);
+            UnLockSystem hallUnlock = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_HALL);
+            type_list.Add(hallUnlock);
         }
        
 
