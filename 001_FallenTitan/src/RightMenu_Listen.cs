@@ -867,10 +867,10 @@ public class RightMenu_Listen : MonoBehaviour
         lck.m_num = num;
         // A child of parent 13 shows a "new" badge in the hall. The total across parent 13's
         // children goes on the NPG_HALL button, also capped at 99.
-        if (lck.m_parentId == 13)
+        if (lck.m_parentId == (int)SYSTEM_UNLOCK_LIST.NPG_HALL)
         {
             setHallNumber(type, num);
-            UnLockSystem hall_lock = Guide_Model.m_unLock.GetNowTypeSystem(13);
+            UnLockSystem hall_lock = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_HALL);
             num = hall_lock.GetParentTypeNum(hall_lock.m_Id);
             if (num > 99)
             {
@@ -878,12 +878,12 @@ public class RightMenu_Listen : MonoBehaviour
             }
             setParentNumber(SYSTEM_UNLOCK_LIST.NPG_HALL, num);
         }
-        else if (lck.m_parentId == 6)
+        else if (lck.m_parentId == (int)SYSTEM_UNLOCK_LIST.NPG_WELFAREACTIVITY)
         {
             // The same applies to children of parent 6, whose total is shown on the welfare
             // button.
             setWelfareNumber(type, num);
-            UnLockSystem welfare_lock = Guide_Model.m_unLock.GetNowTypeSystem(6);
+            UnLockSystem welfare_lock = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_WELFAREACTIVITY);
             num = welfare_lock.GetParentTypeNum(welfare_lock.m_Id);
             if (num > 99)
             {

@@ -352,7 +352,7 @@ public class ShengHenPanelMain : MonoBehaviour {
             Helper.SetVisible(transform, angel_path + "/LabelFree", angel_bless_return.freebless > 0);
 
             bool has_guide = Guide_Model.guide_num[30];
-            UnLockSystem unLock = Guide_Model.m_unLock.GetNowTypeSystem(58);// 是否解锁圣魂系统
+            UnLockSystem unLock = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_WISH);// 是否解锁圣魂系统
             // Finishes the blessing guide once, only while guide 30 is pending and system 58 is
             // unlocked.
             if (has_guide && unLock != null && unLock.is_open)
@@ -468,7 +468,7 @@ public class ShengHenPanelMain : MonoBehaviour {
         // 圣魂第一次引导(第一次完成召唤英雄的时候触发) 
 
         bool has_guide = Guide_Model.GetHasGuide(NewGuidelines.NG_Bless);
-        UnLockSystem unLock = Guide_Model.m_unLock.GetNowTypeSystem(58);// 是否解锁圣魂系统
+        UnLockSystem unLock = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_WISH);// 是否解锁圣魂系统
         if (has_guide && unLock != null && unLock.is_open)
         {
             Helper.SetVisible(transform, angel_path + "/guideplayer", true);

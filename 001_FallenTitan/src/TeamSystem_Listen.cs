@@ -331,7 +331,7 @@ public class TeamSystem_Listen : MonoBehaviour
 
         // What the empty gang list shows depends on unlock entry 37: the no-members tip when it is
         // open, the gang tip otherwise.
-        UnLockSystem tem = Guide_Model.m_unLock.GetNowTypeSystem(37);
+        UnLockSystem tem = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_GUILD);
         if (tem.is_open)
         {
             SetNoneFriendTip(2);
