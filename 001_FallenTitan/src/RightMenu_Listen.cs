@@ -236,15 +236,15 @@ public class RightMenu_Listen : MonoBehaviour
                 return;
             }
             Vector2 pos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
-            GameObject temp_obj = getRightMenuButton(SYSTEM_UNLOCK_LIST.NPG_HALL);
-            if (temp_obj == null)
+            GameObject hallButton = getRightMenuButton(SYSTEM_UNLOCK_LIST.NPG_HALL);
+            if (hallButton == null)
             {
                 return;
             }
-            Rect rect2 = GetRectCenter(temp_obj);
+            Rect hallButtonRect = GetRectCenter(hallButton);
             // A click on the hall button itself is left to OnClick_Hall. Closing here as well
             // would make that toggle reopen the menu at once.
-            if (rect2.Contains(pos))
+            if (hallButtonRect.Contains(pos))
             {
                 //点在按钮上
                 return;
@@ -255,10 +255,10 @@ public class RightMenu_Listen : MonoBehaviour
                 return;
             }
 
-            Rect rect1 = GetRect(frameBrack);
+            Rect frameRect = GetRect(frameBrack);
             // The hall closes only when the click falls outside the "frame/brack" area. Only
             // hall_obj gets the finish callback, which deactivates it.
-            if (!rect1.Contains(pos))
+            if (!frameRect.Contains(pos))
             {
                 HiddenDisplay(1, 0, hall_obj, true);
                 HiddenDisplay(1, 0, hallView_obj, false);
