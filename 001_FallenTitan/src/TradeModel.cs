@@ -12,21 +12,21 @@ public class TradeModel : BaseModel
 {
     #region command
     /// <summary>
-    /// Only these commands reach OnRecvMessage; the switch also handles GM_NOTIFY_TRADE_FAILED and
-    /// GM_NOTIFY_FINISH_TRADE, which arrive only if their codes are registered here as well.
+    /// Only these commands reach OnRecvMessage; the switch also handles GM_REQUEST_TRADE and
+    /// GM_REQUEST_TRADE_RETURN, which arrive only if their codes are registered here as well.
     /// </summary>
     static int[] COMMANDS =
     {
-        13108, //GM_REQUEST_TRADE
-        13110, //GM_REQUEST_TRADE_RETURN
-        13104, //GM_NOTIFY_BEGIN_TRADE
-        13109, //GM_NOTIFY_CANCEL_TRADE
-        13111, //GM_TRADE_LOCK_RETURN
-        13112, //GM_NOTIFY_TRADE_ITEM
-        13106, //GM_NOTIFY_LOCK_TRADE
-        13113, //GM_NOTIFY_CAN_COMMIT
-        13114, //GM_NOTIFY_TRADE_UNLOCK
-        13115  //GM_NOTIFY_COMMIT_TRADE
+        (int)GameMessage.GM_NOTIFY_BEGIN_TRADE,
+        (int)GameMessage.GM_NOTIFY_CANCEL_TRADE,
+        (int)GameMessage.GM_TRADE_LOCK_RETURN,
+        (int)GameMessage.GM_NOTIFY_TRADE_ITEM,
+        (int)GameMessage.GM_NOTIFY_LOCK_TRADE,
+        (int)GameMessage.GM_NOTIFY_CAN_COMMIT,
+        (int)GameMessage.GM_NOTIFY_TRADE_UNLOCK,
+        (int)GameMessage.GM_NOTIFY_COMMIT_TRADE,
+        (int)GameMessage.GM_NOTIFY_TRADE_FAILED,
+        (int)GameMessage.GM_NOTIFY_FINISH_TRADE
     };
     #endregion
 
