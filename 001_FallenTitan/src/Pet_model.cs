@@ -15,10 +15,10 @@ public class Pet_model : BaseModel {
 	
 	private static int[] COMMANDS = new int[]{
 
-        10301,
-        10303,
-        10305,
-        10307,
+        (int)GameMessage.GM_PET_DATA_RETURN,
+        (int)GameMessage.GM_PET_FIGHT_RETURN,
+        (int)GameMessage.GM_PET_RENAME_RETURN,
+        (int)GameMessage.GM_PET_UPLEVEL_RETURN,
         
 	};
 

@@ -14,7 +14,7 @@ public class Plate_info_model : BaseModel
     /// </summary>
     static int[] COMMANDS = new int[]
     {
-        5301,5300,5303
+        (int)GameMessage.GM_FB_NOTIFYSTARTSWITCHCARD,(int)GameMessage.GM_FB_BROADCAST_SWITCHCARD,(int)GameMessage.GM_FB_RETURN_SWITCHCARD
     };
 
     /// <summary>

@@ -23,9 +23,9 @@ public class RoleBaseInfoModel : BaseModel
     /// unregister, so any id added here has to be handled in OnRecvMessage's switch.
     /// </summary>
     static int[] COMMANDS = new int[]{
-        10700, 10701, 10702, 10708, 10705, 10706,
-        10401, 10714, 10715, 10718, 10720, 10719,
-        10721, 10717, 522};
+        (int)GameMessage.GM_NOTIFY_MONEYCHANGE, (int)GameMessage.GM_NOTIFY_GOLDCHANGE, (int)GameMessage.GM_NOTIFY_SCORECHANGE, (int)GameMessage.GM_NOTIFY_COMMON_CHANGE, (int)GameMessage.GM_NOTIFY_EXPCHANGE, (int)GameMessage.GM_NOTIFY_TIREDVALUE_CHANGE,
+        (int)GameMessage.GM_REQUEST_PLAYERVIP_RETURN, (int)GameMessage.GM_NOTIFY_HONOR_CHANGE, (int)GameMessage.GM_NOTIFY_FIGHTVAL_CHANGE, (int)GameMessage.GM_NOTIFY_CHANGE_int32, (int)GameMessage.GM_NOTIFY_CHANGE_float, (int)GameMessage.GM_NOTIFY_CHANGE_LONG64,
+        (int)GameMessage.GM_NOTIFY_CHANGE_xstring, (int)GameMessage.GM_NOTIFY_FIGHTDATA_CHANGE, (int)GameMessage.GM_ROLE_BASEINFO_RETURN};
     public void registerBloodDelegate(UpdateMutableDelegate del)
     {
     }

@@ -25,23 +25,23 @@ public class TeamSystem_Model : BaseModel
     /// </summary>
     static int[] COMMANDS = new int[]
     {
-        2021,
-        2023,
-        2019,
-        2018,
-        2016,
-        2015,
-        2013,
-        2011,
-        2010,
-        2002,
-        2001,
-        2004,
-        2006,
-        2008,
-        11106,
-        10407,
-        2024
+        (int)GameMessage.GM_RETURN_JOINROOM,
+        (int)GameMessage.GM_RETURN_LEAVEROOM,
+        (int)GameMessage.GM_NOTIFYINVIDE_JOIN,
+        (int)GameMessage.GM_INVITEJOINTEAM_RETURN,
+        (int)GameMessage.GM_BROADCAST_TEAMACTION,
+        (int)GameMessage.GM_TEAMBATTLE_RETURN,
+        (int)GameMessage.GM_TEAMLIST_RETURN,
+        (int)GameMessage.GM_NOTIFY_DISSOLVE_TEAM,
+        (int)GameMessage.GM_DISSOVE_TEAM_RETURN,
+        (int)GameMessage.GM_NOTIFY_KICKOUT,
+        (int)GameMessage.GM_KICKOUT_PLAYER_RETURN,
+        (int)GameMessage.GM_LEAVETEAM_RETURN,
+        (int)GameMessage.GM_JOINTEAM_RETURN,
+        (int)GameMessage.GM_CREATETEAM_RETURN,
+        (int)GameMessage.GM_RETURN_FBUNLOCKINFO,
+        (int)GameMessage.GM_RETURN_TIREDVALUE_INFO,
+        (int)GameMessage.GM_REFUSE_JOINTEAM
     };
     #endregion
 

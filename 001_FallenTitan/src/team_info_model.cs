@@ -64,21 +64,21 @@ public class team_info_model : BaseModel {
     /// in its switch.
     /// </summary>
     private static int[] COMMANDS = new int[]{
-        2021,
-        2013,
-        2008,
-        2006,
-        2004,
-        2016,
-        2001,
-        2002,
-        2011,
-        2015,
-        2018,
-        2019,
-		2023,
-        11106,
-        10407,
+        (int)GameMessage.GM_RETURN_JOINROOM,
+        (int)GameMessage.GM_TEAMLIST_RETURN,
+        (int)GameMessage.GM_CREATETEAM_RETURN,
+        (int)GameMessage.GM_JOINTEAM_RETURN,
+        (int)GameMessage.GM_LEAVETEAM_RETURN,
+        (int)GameMessage.GM_BROADCAST_TEAMACTION,
+        (int)GameMessage.GM_KICKOUT_PLAYER_RETURN,
+        (int)GameMessage.GM_NOTIFY_KICKOUT,
+        (int)GameMessage.GM_NOTIFY_DISSOLVE_TEAM,
+        (int)GameMessage.GM_TEAMBATTLE_RETURN,
+        (int)GameMessage.GM_INVITEJOINTEAM_RETURN,
+        (int)GameMessage.GM_NOTIFYINVIDE_JOIN,
+		(int)GameMessage.GM_RETURN_LEAVEROOM,
+        (int)GameMessage.GM_RETURN_FBUNLOCKINFO,
+        (int)GameMessage.GM_RETURN_TIREDVALUE_INFO,
 	};
 
 

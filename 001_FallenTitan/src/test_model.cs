@@ -8,7 +8,7 @@ public class test_model : BaseModel {
         : base( modeltype ) { }
 
     private static int[] COMMANDS = new int[]{
-		1402
+		(int)GameMessage.GM_PVP_TEMP_RANK
 				
 	};
 
