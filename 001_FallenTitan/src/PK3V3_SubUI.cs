@@ -100,7 +100,7 @@ public class PK3V3_SubUI : MonoBehaviour
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         Info.type = 0;
         Info.newhouse = IsJoin;
-        client.SendProtoBuf<GM_RequestStart3V3>(15250, Info);
+        client.SendProtoBuf<GM_RequestStart3V3>((int)GameMessage.GM_REQUEST_TAKE3V3HOUSE, Info);
     }
 
     /// <summary>
