@@ -155,8 +155,8 @@ public class Union_Fight : MonoBehaviour
             {
                 // Counts down by whole seconds based on Time.time. If a frame takes longer than a
                 // second, only one second is taken off.
-                float num = Time.time - this.now_time;
-                if (num >= 1f)
+                float elapsed = Time.time - this.now_time;
+                if (elapsed >= 1f)
                 {
                     this.vs_detail_data.readyTime--;
                     this.now_time = Time.time;
@@ -180,8 +180,8 @@ public class Union_Fight : MonoBehaviour
         // it reaches 0 instead of showing 00:00:00.
         if (this.is_fightTable_time && this.fightTable_time != null)
         {
-            float num2 = Time.time - this.star_fightTable_time;
-            if (num2 >= 1f)
+            float tableElapsed = Time.time - this.star_fightTable_time;
+            if (tableElapsed >= 1f)
             {
                 this.star_fightTable_time = Time.time;
                 this.now_fight_tableTime--;
@@ -206,14 +206,14 @@ public class Union_Fight : MonoBehaviour
 
     public void HiddenAllPanel()
     {
-        UIPanel component = this.fight_apply_obj.GetComponent<UIPanel>();
-        component.alpha = 0f;
+        UIPanel applyPanel = this.fight_apply_obj.GetComponent<UIPanel>();
+        applyPanel.alpha = 0f;
         this.fight_apply_obj.SetActive(false);
-        UIPanel component2 = this.ready_fight_obj.GetComponent<UIPanel>();
-        component2.alpha = 0f;
+        UIPanel readyPanel = this.ready_fight_obj.GetComponent<UIPanel>();
+        readyPanel.alpha = 0f;
         this.ready_fight_obj.SetActive(false);
-        UIPanel component3 = this.vs_detail_obj.GetComponent<UIPanel>();
-        component3.alpha = 0f;
+        UIPanel vsPanel = this.vs_detail_obj.GetComponent<UIPanel>();
+        vsPanel.alpha = 0f;
         this.vs_detail_obj.SetActive(false);
     }
 
@@ -228,7 +228,7 @@ public class Union_Fight : MonoBehaviour
             UnityEngine.Object.DestroyImmediate(this.apply_obj_list[i]);
         }
         this.apply_obj_list.Clear();
-        int num = 0;
+        int rowOffset = 0;
         this.DisplayGameObject(this.fight_apply_obj);
         if (this.apply_btn == null)
         {
@@ -240,8 +240,8 @@ public class Union_Fight : MonoBehaviour
             this.state_obj = this.fight_apply_obj.transform.Find("state").gameObject;
             this.apply_template_obj.SetActive(false);
         }
-        // A result of 0 means our guild has already applied. Its row is pinned at the top, and num
-        // = 1 pushes the other rows down one slot, which is 55 units per row.
+        // A result of 0 means our guild has already applied. Its row is pinned at the top, and
+        // rowOffset = 1 pushes the other rows down one slot, which is 55 units per row.
         if (apply_info.result != 0)
         {
             this.apply_btn.gameObject.SetActive(true);
@@ -251,16 +251,16 @@ public class Union_Fight : MonoBehaviour
         {
             this.state_obj.SetActive(true);
             this.apply_btn.gameObject.SetActive(false);
-            num = 1;
-            GameObject gameObject = UnityEngine.Object.Instantiate(this.apply_template_obj) as GameObject;
-            gameObject.SetActive(true);
-            gameObject.transform.parent = this.apply_template_obj.transform.parent;
-            gameObject.transform.localScale = Vector3.one;
-            gameObject.transform.localPosition = Vector3.zero;
-            gameObject.name = apply_info.myganginfo[0].gmid.ToString();
-            UILabel component = gameObject.transform.Find("Label").GetComponent<UILabel>();
-            component.text = apply_info.myganginfo[0].name.ToString();
-            this.apply_obj_list.Add(gameObject);
+            rowOffset = 1;
+            GameObject ownRow = UnityEngine.Object.Instantiate(this.apply_template_obj) as GameObject;
+            ownRow.SetActive(true);
+            ownRow.transform.parent = this.apply_template_obj.transform.parent;
+            ownRow.transform.localScale = Vector3.one;
+            ownRow.transform.localPosition = Vector3.zero;
+            ownRow.name = apply_info.myganginfo[0].gmid.ToString();
+            UILabel ownLabel = ownRow.transform.Find("Label").GetComponent<UILabel>();
+            ownLabel.text = apply_info.myganginfo[0].name.ToString();
+            this.apply_obj_list.Add(ownRow);
         }
         // Reads myganginfo[0] even when the result is not 0, so the server must always send our
         // guild's entry.
@@ -269,18 +269,18 @@ public class Union_Fight : MonoBehaviour
         this.playerNum_label.text = apply_info.totalapply.ToString();
         for (int j = 0; j < apply_info.gangsinfo.Count; j++)
         {
-            GM_GangSimpleInfo gM_GangSimpleInfo = apply_info.gangsinfo[j];
-            GameObject gameObject2 = UnityEngine.Object.Instantiate(this.apply_template_obj) as GameObject;
-            gameObject2.SetActive(true);
-            gameObject2.transform.parent = this.apply_template_obj.transform.parent;
-            gameObject2.transform.localScale = Vector3.one;
-            gameObject2.transform.localPosition = (float)(j + num) * Vector3.down * 55f;
+            GM_GangSimpleInfo gangInfo = apply_info.gangsinfo[j];
+            GameObject row = UnityEngine.Object.Instantiate(this.apply_template_obj) as GameObject;
+            row.SetActive(true);
+            row.transform.parent = this.apply_template_obj.transform.parent;
+            row.transform.localScale = Vector3.one;
+            row.transform.localPosition = (float)(j + rowOffset) * Vector3.down * 55f;
             // The row name holds the guild gmid. Click_LookGangInfo parses the name back into a
             // long, so it must stay numeric.
-            gameObject2.name = gM_GangSimpleInfo.gmid.ToString();
-            UILabel component2 = gameObject2.transform.Find("Label").GetComponent<UILabel>();
-            component2.text = gM_GangSimpleInfo.name;
-            this.apply_obj_list.Add(gameObject2);
+            row.name = gangInfo.gmid.ToString();
+            UILabel rowLabel = row.transform.Find("Label").GetComponent<UILabel>();
+            rowLabel.text = gangInfo.name;
+            this.apply_obj_list.Add(row);
         }
     }
 
@@ -307,132 +307,133 @@ public class Union_Fight : MonoBehaviour
         this.self_starNum.text = gangRace_data.yourgangname;
         this.enemy_gang_name.text = gangRace_data.othergangname;
         // The localization key uses race - 1. Race 1 looks up "union race 0".
-        int num = gangRace_data.race - 1;
-        this.vs_label.text = gangRace_data.yourgangname + Localization.Localize("union race " + num.ToString());
+        int raceKeyIndex = gangRace_data.race - 1;
+        this.vs_label.text = gangRace_data.yourgangname + Localization.Localize("union race " + raceKeyIndex.ToString());
         // The loop starts at 1, so marchinfo[0] gets no ring label. Ring i in the scene must exist
         // for every later entry, or Find returns null and the next line throws.
         for (int i = 1; i < gangRace_data.marchinfo.Count; i++)
         {
-            GM_MarchInfo gM_MarchInfo = gangRace_data.marchinfo[i];
-            GameObject gameObject = base.transform.Find("vs_detail/schedule/ring_" + i.ToString()).gameObject;
-            UILabel component = gameObject.transform.Find("time").GetComponent<UILabel>();
-            string str = Localization.Localize("union zhou") + Localization.Localize("union fight num " + gM_MarchInfo.weekstart.ToString());
-            string str2 = this.getTimeHour(gM_MarchInfo.starttime);
-            component.text = str + str2;
+            GM_MarchInfo marchInfo = gangRace_data.marchinfo[i];
+            GameObject ring = base.transform.Find("vs_detail/schedule/ring_" + i.ToString()).gameObject;
+            UILabel timeLabel = ring.transform.Find("time").GetComponent<UILabel>();
+            string weekText = Localization.Localize("union zhou") + Localization.Localize("union fight num " + marchInfo.weekstart.ToString());
+            string hourText = this.getTimeHour(marchInfo.starttime);
+            timeLabel.text = weekText + hourText;
         }
         DateTime serverDataTime = FTServerTimer.Instance().getServerDataTime();
-        int num2 = (int)serverDataTime.DayOfWeek;
-        float num3 = 0.217f;
-        float num4 = 0.174f;
-        float num5 = 0.174f;
-        float num6 = 0.175f;
-        GM_MarchInfo gM_MarchInfo2 = gangRace_data.marchinfo[0];
-        GM_MarchInfo gM_MarchInfo3 = gangRace_data.marchinfo[1];
-        GM_MarchInfo gM_MarchInfo4 = gangRace_data.marchinfo[2];
-        GM_MarchInfo gM_MarchInfo5 = gangRace_data.marchinfo[3];
-        GM_MarchInfo gM_MarchInfo6 = gangRace_data.marchinfo[4];
-        int num7 = serverDataTime.Hour * 60 + serverDataTime.Minute;
-        float num8 = 0f;
-        int num9 = 0;
+        int dayOfWeek = (int)serverDataTime.DayOfWeek;
+        float firstSegment = 0.217f;
+        float secondSegment = 0.174f;
+        float thirdSegment = 0.174f;
+        float fourthSegment = 0.175f;
+        GM_MarchInfo march0 = gangRace_data.marchinfo[0];
+        GM_MarchInfo march1 = gangRace_data.marchinfo[1];
+        GM_MarchInfo march2 = gangRace_data.marchinfo[2];
+        GM_MarchInfo march3 = gangRace_data.marchinfo[3];
+        GM_MarchInfo march4 = gangRace_data.marchinfo[4];
+        int nowMinutes = serverDataTime.Hour * 60 + serverDataTime.Minute;
+        float fill = 0f;
+        int spanMinutes = 0;
         // A start time of 0 is replaced by 24 before the division below, so marchinfo[0] to
         // marchinfo[4] must all exist or this block throws. These writes also change the stored
         // race data.
-        if (gM_MarchInfo2.starttime == 0)
+        if (march0.starttime == 0)
         {
-            gM_MarchInfo2.starttime = 24;
+            march0.starttime = 24;
         }
-        if (gM_MarchInfo3.starttime == 0)
+        if (march1.starttime == 0)
         {
-            gM_MarchInfo3.starttime = 24;
+            march1.starttime = 24;
         }
-        if (gM_MarchInfo4.starttime == 0)
+        if (march2.starttime == 0)
         {
-            gM_MarchInfo4.starttime = 24;
+            march2.starttime = 24;
         }
-        if (gM_MarchInfo5.starttime == 0)
+        if (march3.starttime == 0)
         {
-            gM_MarchInfo5.starttime = 24;
+            march3.starttime = 24;
         }
-        if (gM_MarchInfo6.starttime == 0)
+        if (march4.starttime == 0)
         {
-            gM_MarchInfo6.starttime = 24;
+            march4.starttime = 24;
         }
-        // starttime is divided by 60 and compared with num7, which counts minutes since midnight.
-        // Example: starttime 72000 gives 1200, the same as 20:00 in num7.
-        int num10 = gM_MarchInfo2.starttime / 60;
-        int num11 = gM_MarchInfo3.starttime / 60;
-        int num12 = gM_MarchInfo4.starttime / 60;
-        int num13 = gM_MarchInfo5.starttime / 60;
-        int num14 = gM_MarchInfo6.starttime / 60;
+        // starttime is divided by 60 and compared with nowMinutes, which counts minutes since
+        // midnight. Example: starttime 72000 gives 1200, the same as 20:00 in nowMinutes.
+        int start0 = march0.starttime / 60;
+        int start1 = march1.starttime / 60;
+        int start2 = march2.starttime / 60;
+        int start3 = march3.starttime / 60;
+        int start4 = march4.starttime / 60;
         // Weekly progress bar: DayOfWeek 3 to 6 (Wednesday to Saturday) each map to one segment;
         // the segment widths 0.217, 0.174, 0.174 and 0.175 sum to 0.74, so the bar never passes
         // 0.74. Any other day leaves the fill at 0.
-        if (num2 == 3)
+        if (dayOfWeek == 3)
         {
-            if (num7 <= num11)
+            if (nowMinutes <= start1)
             {
                 // Before today's start, the span runs from the previous start time, across
                 // midnight (1440 minutes), to today's start. Example: both starts at 1200 and now
-                // 600 give num9 = 1440 and num7 = 840, so fill = 0.217 / 1440 * 840 ≈ 0.127.
-                num9 = 1440 - num10;
-                num7 += num9;
-                num9 += num11;
-                num8 = num3 / (float)num9 * (float)num7;
+                // 600 give spanMinutes = 1440 and nowMinutes = 840, so fill = 0.217 / 1440 * 840
+                // ≈ 0.127.
+                spanMinutes = 1440 - start0;
+                nowMinutes += spanMinutes;
+                spanMinutes += start1;
+                fill = firstSegment / (float)spanMinutes * (float)nowMinutes;
             }
-            else if (num7 > num11)
+            else if (nowMinutes > start1)
             {
                 // After today's start, the next span runs from today's start to the next day's
-                // start, and num7 becomes the minutes elapsed since today's start.
-                num9 = 1440 - num11;
-                num9 += num12;
-                num7 -= num11;
-                num8 = num3 + num4 / (float)num9 * (float)num7;
+                // start, and nowMinutes becomes the minutes elapsed since today's start.
+                spanMinutes = 1440 - start1;
+                spanMinutes += start2;
+                nowMinutes -= start1;
+                fill = firstSegment + secondSegment / (float)spanMinutes * (float)nowMinutes;
             }
         }
-        else if (num2 == 4)
+        else if (dayOfWeek == 4)
         {
-            if (num7 <= num12)
+            if (nowMinutes <= start2)
             {
-                num9 = 1440 - num11;
-                num7 += num9;
-                num9 += num12;
-                num8 = num3 + num4 / (float)num9 * (float)num7;
+                spanMinutes = 1440 - start1;
+                nowMinutes += spanMinutes;
+                spanMinutes += start2;
+                fill = firstSegment + secondSegment / (float)spanMinutes * (float)nowMinutes;
             }
-            else if (num7 > num12)
+            else if (nowMinutes > start2)
             {
-                num9 = 1440 - num12;
-                num9 += num13;
-                num7 -= num12;
-                num8 = num3 + num4 + num5 / (float)num9 * (float)num7;
+                spanMinutes = 1440 - start2;
+                spanMinutes += start3;
+                nowMinutes -= start2;
+                fill = firstSegment + secondSegment + thirdSegment / (float)spanMinutes * (float)nowMinutes;
             }
         }
-        else if (num2 == 5)
+        else if (dayOfWeek == 5)
         {
-            if (num7 <= num13)
+            if (nowMinutes <= start3)
             {
-                num9 = 1440 - num12;
-                num7 += num9;
-                num9 += num13;
-                num8 = num3 + num4 + num5 / (float)num9 * (float)num7;
+                spanMinutes = 1440 - start2;
+                nowMinutes += spanMinutes;
+                spanMinutes += start3;
+                fill = firstSegment + secondSegment + thirdSegment / (float)spanMinutes * (float)nowMinutes;
             }
-            else if (num7 > num13)
+            else if (nowMinutes > start3)
             {
-                num9 = 1440 - num13;
-                num9 += num14;
-                num7 -= num13;
-                num8 = num3 + num4 + num5 + num6 / (float)num9 * (float)num7;
+                spanMinutes = 1440 - start3;
+                spanMinutes += start4;
+                nowMinutes -= start3;
+                fill = firstSegment + secondSegment + thirdSegment + fourthSegment / (float)spanMinutes * (float)nowMinutes;
             }
         }
-        else if (num2 == 6)
+        else if (dayOfWeek == 6)
         {
             // On Saturday the last segment fills across the whole day with no split at a start
-            // time, and num9 reuses num13 on both ends.
-            num9 = 1440 - num13;
-            num7 += num9;
-            num9 += num13;
-            num8 = num3 + num4 + num5 + num6 / (float)num9 * (float)num7;
+            // time, and spanMinutes reuses start3 on both ends.
+            spanMinutes = 1440 - start3;
+            nowMinutes += spanMinutes;
+            spanMinutes += start3;
+            fill = firstSegment + secondSegment + thirdSegment + fourthSegment / (float)spanMinutes * (float)nowMinutes;
         }
-        this.fill_sprite.fillAmount = num8;
+        this.fill_sprite.fillAmount = fill;
     }
 
     private void returnApplyResult(GM_GangRaceResult raceResult)
@@ -447,16 +448,16 @@ public class Union_Fight : MonoBehaviour
     private void returnNowRacePare(GM_GangRacePare reacePare)
     {
         this.DisplayGameObject(this.ready_fight_obj);
-        GameObject gameObject = base.transform.Find("ready_fight/fight_btn").gameObject;
+        GameObject fightButton = base.transform.Find("ready_fight/fight_btn").gameObject;
         // The fight button is shown only after race data has arrived, which is when vs_detail_data
         // is set.
         if (this.vs_detail_data == null)
         {
-            gameObject.SetActive(false);
+            fightButton.SetActive(false);
         }
         else
         {
-            gameObject.SetActive(true);
+            fightButton.SetActive(true);
         }
         this.fightTable_time = base.transform.Find("ready_fight/count_down_time").GetComponent<UILabel>();
         this.now_fight_tableTime = reacePare.timelast;
@@ -471,46 +472,46 @@ public class Union_Fight : MonoBehaviour
             this.is_fightTable_time = true;
         }
         int race = reacePare.race;
-        string text = string.Empty;
+        string championName = string.Empty;
         for (int i = 0; i < reacePare.racelist.Count; i++)
         {
-            GM_GangRace gM_GangRace = reacePare.racelist[i];
-            if (gM_GangRace.level == 5)
+            GM_GangRace gangRace = reacePare.racelist[i];
+            if (gangRace.level == 5)
             {
-                text = gM_GangRace.name;
+                championName = gangRace.name;
             }
             // On first use each bracket slot is still named "btn_1" and gets renamed to its gmid.
             // Later refreshes look it up by that gmid, so if the gmid in a slot changes, Find
             // returns null and .gameObject throws.
-            Transform transform = base.transform.Find("ready_fight/fight_table/teams_" + i.ToString() + "/btn_1");
-            GameObject gameObject2;
-            if (transform != null)
+            Transform slot = base.transform.Find("ready_fight/fight_table/teams_" + i.ToString() + "/btn_1");
+            GameObject slotButton;
+            if (slot != null)
             {
-                gameObject2 = transform.gameObject;
-                gameObject2.name = gM_GangRace.gmid.ToString();
+                slotButton = slot.gameObject;
+                slotButton.name = gangRace.gmid.ToString();
             }
             else
             {
-                gameObject2 = base.transform.Find("ready_fight/fight_table/teams_" + i.ToString() + "/" + gM_GangRace.gmid.ToString()).gameObject;
+                slotButton = base.transform.Find("ready_fight/fight_table/teams_" + i.ToString() + "/" + gangRace.gmid.ToString()).gameObject;
             }
-            if (gameObject2 == null)
+            if (slotButton == null)
             {
                 continue;
             }
-            UILabel component = gameObject2.transform.Find("Label").GetComponent<UILabel>();
+            UILabel slotLabel = slotButton.transform.Find("Label").GetComponent<UILabel>();
             // A gmid of 0 is an empty slot, shown in red as having no entrant.
-            if (gM_GangRace.gmid == 0L)
+            if (gangRace.gmid == 0L)
             {
-                component.text = "[ff0000]" + Localization.Localize("union fight no");
+                slotLabel.text = "[ff0000]" + Localization.Localize("union fight no");
             }
             else
             {
-                component.text = gM_GangRace.name;
+                slotLabel.text = gangRace.name;
                 // A guild whose level is below the current race has been knocked out, so its stars
                 // come from the "false" group.
-                string name = (gM_GangRace.level < race) ? "false" : "true";
-                GameObject gameObject3 = gameObject2.transform.Find(name).gameObject;
-                for (int j = 1; j <= gM_GangRace.level; j++)
+                string name = (gangRace.level < race) ? "false" : "true";
+                GameObject starGroup = slotButton.transform.Find(name).gameObject;
+                for (int j = 1; j <= gangRace.level; j++)
                 {
                     // Stars only go up to 4, so level 5, the champion, activates at most four
                     // stars.
@@ -518,8 +519,8 @@ public class Union_Fight : MonoBehaviour
                     {
                         break;
                     }
-                    GameObject gameObject4 = gameObject3.transform.Find(j.ToString()).gameObject;
-                    gameObject4.SetActive(true);
+                    GameObject star = starGroup.transform.Find(j.ToString()).gameObject;
+                    star.SetActive(true);
                 }
             }
         }
@@ -527,10 +528,10 @@ public class Union_Fight : MonoBehaviour
         // current match.
         if (race == 5 && this.vs_detail_data == null)
         {
-            GameObject gameObject5 = base.transform.Find("ready_fight/now_champion").gameObject;
-            gameObject5.SetActive(true);
-            UILabel component2 = gameObject5.transform.Find("name").GetComponent<UILabel>();
-            component2.text = text;
+            GameObject championBanner = base.transform.Find("ready_fight/now_champion").gameObject;
+            championBanner.SetActive(true);
+            UILabel championLabel = championBanner.transform.Find("name").GetComponent<UILabel>();
+            championLabel.text = championName;
         }
     }
 
@@ -676,18 +677,18 @@ public class Union_Fight : MonoBehaviour
             this.union_detail_obj = base.transform.Find("union_detail").gameObject;
         }
         this.DisplayGameObject(this.union_detail_obj);
-        UILabel component = this.union_detail_obj.transform.Find("Boss/Label").GetComponent<UILabel>();
-        component.text = gangIntrod.gangLeader;
-        UILabel component2 = this.union_detail_obj.transform.Find("level/Label").GetComponent<UILabel>();
-        component2.text = gangIntrod.gangLevel.ToString();
-        UILabel component3 = this.union_detail_obj.transform.Find("rank/Label").GetComponent<UILabel>();
-        component3.text = gangIntrod.gangRank.ToString();
-        UILabel component4 = this.union_detail_obj.transform.Find("union_name/Label").GetComponent<UILabel>();
-        component4.text = gangIntrod.gangName.ToString();
-        UILabel component5 = this.union_detail_obj.transform.Find("playerNum/Label").GetComponent<UILabel>();
-        component5.text = gangIntrod.gangMembers.ToString() + "/" + gangIntrod.maxMembers.ToString();
-        UILabel component6 = this.union_detail_obj.transform.Find("Label").GetComponent<UILabel>();
-        component6.text = gangIntrod.gangNotice;
+        UILabel leaderLabel = this.union_detail_obj.transform.Find("Boss/Label").GetComponent<UILabel>();
+        leaderLabel.text = gangIntrod.gangLeader;
+        UILabel levelLabel = this.union_detail_obj.transform.Find("level/Label").GetComponent<UILabel>();
+        levelLabel.text = gangIntrod.gangLevel.ToString();
+        UILabel rankLabel = this.union_detail_obj.transform.Find("rank/Label").GetComponent<UILabel>();
+        rankLabel.text = gangIntrod.gangRank.ToString();
+        UILabel nameLabel = this.union_detail_obj.transform.Find("union_name/Label").GetComponent<UILabel>();
+        nameLabel.text = gangIntrod.gangName.ToString();
+        UILabel membersLabel = this.union_detail_obj.transform.Find("playerNum/Label").GetComponent<UILabel>();
+        membersLabel.text = gangIntrod.gangMembers.ToString() + "/" + gangIntrod.maxMembers.ToString();
+        UILabel noticeLabel = this.union_detail_obj.transform.Find("Label").GetComponent<UILabel>();
+        noticeLabel.text = gangIntrod.gangNotice;
         // Kept so the mail window opened later can be addressed to this leader.
         this.now_leadername = gangIntrod.gangLeader;
     }
@@ -884,19 +885,19 @@ public class Union_Fight : MonoBehaviour
     /// </summary>
     private string getTimeHour(int second)
     {
-        int num = (second - second % 3600) / 3600;
-        int num2 = second % 3600 / 60;
-        string text = num.ToString();
-        if (num < 10)
+        int hours = (second - second % 3600) / 3600;
+        int minutes = second % 3600 / 60;
+        string hourText = hours.ToString();
+        if (hours < 10)
         {
-            text = "0" + num.ToString();
+            hourText = "0" + hours.ToString();
         }
-        string text2 = num2.ToString();
-        if (num2 < 10)
+        string minuteText = minutes.ToString();
+        if (minutes < 10)
         {
-            text2 = "0" + num2.ToString();
+            minuteText = "0" + minutes.ToString();
         }
-        return text + ":" + text2;
+        return hourText + ":" + minuteText;
     }
 
     /// <summary>
@@ -904,19 +905,19 @@ public class Union_Fight : MonoBehaviour
     /// </summary>
     private string getTimeSecond(int second)
     {
-        int num = second % 3600 / 60;
+        int minutes = second % 3600 / 60;
         second %= 60;
-        string text = num.ToString();
-        if (num < 10)
+        string minuteText = minutes.ToString();
+        if (minutes < 10)
         {
-            text = "0" + num.ToString();
+            minuteText = "0" + minutes.ToString();
         }
-        string text2 = second.ToString();
+        string secondText = second.ToString();
         if (second < 10)
         {
-            text2 = "0" + second.ToString();
+            secondText = "0" + second.ToString();
         }
-        return text + ":" + text2;
+        return minuteText + ":" + secondText;
     }
 
     /// <summary>
@@ -924,26 +925,26 @@ public class Union_Fight : MonoBehaviour
     /// </summary>
     private string CountDownTime(int second)
     {
-        int num = (second - second % 3600) / 3600;
-        int num2 = second % 3600 / 60;
+        int hours = (second - second % 3600) / 3600;
+        int minutes = second % 3600 / 60;
         second %= 60;
         string str = string.Empty;
-        if (num < 10)
+        if (hours < 10)
         {
-            str = str + "0" + num.ToString();
+            str = str + "0" + hours.ToString();
         }
         else
         {
-            str += num.ToString();
+            str += hours.ToString();
         }
         str += ":";
-        if (num2 < 10)
+        if (minutes < 10)
         {
-            str = str + "0" + num2.ToString();
+            str = str + "0" + minutes.ToString();
         }
         else
         {
-            str += num2.ToString();
+            str += minutes.ToString();
         }
         str += ":";
         if (second < 10)
