@@ -148,14 +148,14 @@ public class Welfare_Listen : MonoBehaviour
     }
 
     /* 生成某一页的所有按钮 */
-    private void crateHallButton(int num)
+    private void crateHallButton(int buttonCount)
     {
         for (int i = now_page; i < page; i++)
         {
             int cnt = 0;
-            // Ten icons per page; the last page holds num % 10, and 0 means a full page. With num
-            // 23 and page 3, the last page gets 3.
-            cnt = (((i + 1) >= page) ? (num % 10) : 10);
+            // Ten icons per page; the last page holds buttonCount % 10, and 0 means a full page.
+            // With buttonCount 23 and page 3, the last page gets 3.
+            cnt = (((i + 1) >= page) ? (buttonCount % 10) : 10);
             if (cnt == 0)
                 cnt = 10;
 
@@ -169,9 +169,9 @@ public class Welfare_Listen : MonoBehaviour
                 int _id = data.m_Id;
                 SYSTEM_UNLOCK_LIST type = (SYSTEM_UNLOCK_LIST)_id;
 
-                int num1 = data.m_position + 1;
+                int giftNumber = data.m_position + 1;
 
-                string name = "gift_" + num1.ToString();
+                string name = "gift_" + giftNumber.ToString();
 
                 GameObject table_obj = page_list[i].transform.Find("table").gameObject;
                 table_obj.SetActive(true);
@@ -290,23 +290,23 @@ public class Welfare_Listen : MonoBehaviour
     }
 
     //拉伸面板
-    private void stretchBrack(int num)
+    private void stretchBrack(int buttonCount)
     {
         int w = 10;
         int h = 30;
-        int num1 = 0;
-        int num2 = 0;
+        int columns = 0;
+        int rows = 0;
         // One row shows up to five icons at 108 wide plus a margin of 10; from six icons on, a
         // second row is used and the fixed size 530x260 applies.
-        num1 = ((num >= 5) ? 5 : num % 5);
-        num2 = ((num > 5) ? 2 : 1);
+        columns = ((buttonCount >= 5) ? 5 : buttonCount % 5);
+        rows = ((buttonCount > 5) ? 2 : 1);
 
-        float x = num1 * 108 + w;
-        float y = num2 * 106 + h;
+        float x = columns * 108 + w;
+        float y = rows * 106 + h;
 
         Vector3 v = new Vector3(x, y, 1.0f);
 
-        if (num2 >= 2)
+        if (rows >= 2)
         {
             v = new Vector3(size_.x, size_.y, 1.0f);
         }
@@ -321,19 +321,19 @@ public class Welfare_Listen : MonoBehaviour
      */
     private void SortButtonTable()
     {
-        int num = type_list.Count; // 可用的数量
+        int buttonCount = type_list.Count; // 可用的数量
 
-        if (num == 0)
+        if (buttonCount == 0)
             return;
 
         //计算生成的页数
-        if (num > 10)
+        if (buttonCount > 10)
         {
-            int num2 = num % 10;
+            int remainder = buttonCount % 10;
             // A ceiling divide: 23 gives 3 pages and 20 gives 2. A count of 10 or fewer is one
             // page.
-            page = (num - num2) / 10;
-            if (num2 > 0)
+            page = (buttonCount - remainder) / 10;
+            if (remainder > 0)
                 page++;
         }
         else
@@ -342,8 +342,8 @@ public class Welfare_Listen : MonoBehaviour
         }
 
         crateHallPage();
-        crateHallButton(num);
-        stretchBrack(num);
+        crateHallButton(buttonCount);
+        stretchBrack(buttonCount);
         
         deleteUIPanel();
         DrawPage();
