@@ -45,11 +45,11 @@ public class XSlider : MonoBehaviour
 
 	void Init()
 	{
-		UILabel text1 = transform.Find("Camera/Panel/text/lb-para1-value").GetComponent<UILabel>();
-		UILabel text2 = transform.Find("Camera/Panel/text/lb-para2-value").GetComponent<UILabel>();
+		UILabel leftLabel = transform.Find("Camera/Panel/text/lb-para1-value").GetComponent<UILabel>();
+		UILabel chosenLabel = transform.Find("Camera/Panel/text/lb-para2-value").GetComponent<UILabel>();
 
-		text1.text = maxrang.ToString();
-		text2.text = "0";
+		leftLabel.text = maxrang.ToString();
+		chosenLabel.text = "0";
 
 		UILabel limitlable = transform.Find("Camera/Panel/text/limit").GetComponent<UILabel>();
 		limitlable.text = maxrang.ToString();
@@ -108,12 +108,12 @@ public class XSlider : MonoBehaviour
 		// 6. A maxrang of 1 always gives 1.
 		currentnum = maxrang == 1 ? 1 : (int)((slider.sliderValue + step / (maxrang - 1) / 2) * (maxrang - 1)) + 1;
 
-		UILabel text1 = transform.Find("Camera/Panel/text/lb-para1-value").GetComponent<UILabel>();
-		UILabel text2 = transform.Find("Camera/Panel/text/lb-para2-value").GetComponent<UILabel>();
+		UILabel leftLabel = transform.Find("Camera/Panel/text/lb-para1-value").GetComponent<UILabel>();
+		UILabel chosenLabel = transform.Find("Camera/Panel/text/lb-para2-value").GetComponent<UILabel>();
 
-		text2.text = currentnum.ToString();
+		chosenLabel.text = currentnum.ToString();
 		// The first label shows how many are left after the current choice.
-		text1.text = (maxrang - currentnum).ToString();
+		leftLabel.text = (maxrang - currentnum).ToString();
 
 		SetNumber( currentnum );
 	}
