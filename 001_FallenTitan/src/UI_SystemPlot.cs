@@ -714,13 +714,13 @@ public class UI_SystemPlot : MonoBehaviour
             //截取了多少
             int count = 0;
 
-            int num;
+            int index;
             int blanks = 0;
-            int num3 = 0;
-            for (num = 0; num < content.Length; num++)
+            int keptChars = 0;
+            for (index = 0; index < content.Length; index++)
             {
 
-                string str = content.Substring(num, 1);
+                string str = content.Substring(index, 1);
 
                 if (str == " ")
                 {
@@ -739,7 +739,7 @@ public class UI_SystemPlot : MonoBehaviour
                         count++;
                     }
 
-                    num3++;
+                    keptChars++;
 
                     if (count == length)
                     {
@@ -751,21 +751,21 @@ public class UI_SystemPlot : MonoBehaviour
                     // them (6 bytes).
                     if (count > length)
                     {
-                        num3--;
+                        keptChars--;
                         break;
                     }
                 }
             }
 
-            // The text walked (its spaces and the num3 characters counted) is kept, with only
+            // The text walked (its spaces and the keptChars characters counted) is kept, with only
             // its leading spaces dropped.
-            if (blanks + num3 > content.Length)
+            if (blanks + keptChars > content.Length)
             {
                 content = "...".Insert(0,content.TrimStart(' '));
             }
             else
             {
-                content = "...".Insert(0, content.Substring(0, blanks + num3).TrimStart(' '));
+                content = "...".Insert(0, content.Substring(0, blanks + keptChars).TrimStart(' '));
             }
 
         }
