@@ -151,9 +151,9 @@ public class UI_ComposeView : MonoBehaviour
 
         if (!this.finishGuide)
         {
-            string text1 = Localization.Localize("click compose");
-            string text2 = Localization.Localize("click good");
-            string text3 = Localization.Localize("click find path");
+            string composeHint = Localization.Localize("click compose");
+            string goodHint = Localization.Localize("click good");
+            string findPathHint = Localization.Localize("click find path");
             this.guideList = new List<Transform>();
             for (int i = 1; i <= 5; ++i)
             {
@@ -164,15 +164,15 @@ public class UI_ComposeView : MonoBehaviour
                 }
                 if (1 == i)
                 {
-                    FTFunctionClass.ChangeLabeText(t, "Label", text1);
+                    FTFunctionClass.ChangeLabeText(t, "Label", composeHint);
                 }
                 else if (i < 5)
                 {
-                    FTFunctionClass.ChangeLabeText(t, "Label", text2);
+                    FTFunctionClass.ChangeLabeText(t, "Label", goodHint);
                 }
                 else
                 {
-                    FTFunctionClass.ChangeLabeText(t, "Label", text3);
+                    FTFunctionClass.ChangeLabeText(t, "Label", findPathHint);
                 }
             }
         }
