@@ -1412,8 +1412,8 @@ public class UI_Active : MonoBehaviour
 
             msg.m_buy.Add(tempMsg);
 
-            PublicResult obj1 = FindDetailActive(ActivityEnum.LUCKY_REQUEST).GetComponent<PublicResult>();
-            obj1.SeendMessage(msg);            
+            PublicResult luckyResult = FindDetailActive(ActivityEnum.LUCKY_REQUEST).GetComponent<PublicResult>();
+            luckyResult.SeendMessage(msg);            
         }
     }
 
@@ -1672,12 +1672,12 @@ public class UI_Active : MonoBehaviour
         string notes1 = Localization.Localize("cost price").Substring(0,3);
         string notes2 = Localization.Localize("current price").Substring(0, 3);
         string notes3 = Localization.Localize("total price");
-        Transform obj1 = middle.Find("item");
+        Transform itemTemplate = middle.Find("item");
         for (int i = 0; i < list.Count; i++)
         {
             GM_FlashSaleObject item = list[i];
             RewardObj ro = new RewardObj(item.objectid, item.count);
-            Transform pgds = MathOperation.Clone(obj1, ro.TypeId.ToString()).transform;
+            Transform pgds = MathOperation.Clone(itemTemplate, ro.TypeId.ToString()).transform;
             pgds.localPosition += 238*i*Vector3.right;
 
             Active_Goods ags = pgds.gameObject.AddComponent<Active_Goods>();
@@ -1973,11 +1973,11 @@ public class UI_Active : MonoBehaviour
     /// </summary>
     void ReceiveResult(int result)
     {
-        string str; //结果失败
-        str = result == 3 ? "bag full receive error 1" : "receive fail";
+        string textKey; //结果失败
+        textKey = result == 3 ? "bag full receive error 1" : "receive fail";
 
-        string str2 = Localization.Localize(str);
-        PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, str2);
+        string message = Localization.Localize(textKey);
+        PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, message);
     }
 
     public static void MoveToBag(Transform target)
