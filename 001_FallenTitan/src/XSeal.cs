@@ -80,11 +80,11 @@ public class XSeal : MonoBehaviour
 			Transform tran3 = tran2.transform.Find("Label yinbi");
 			UILabel lable = tran3.GetComponent<UILabel>();
 			Local_Type_Object typeobject = Local_Type_Object.getInstance();
-			Type_Object obj1 = typeobject.GetObj((uint)dragitem.UserData1);
-			if (obj1 != null)
+			Type_Object itemType = typeobject.GetObj((uint)dragitem.UserData1);
+			if (itemType != null)
 			{
 				// The fee is the item's usage level times 30, e.g. level 12 costs 360 gold.
-				int gold = obj1.m_usedlevel * 30;
+				int gold = itemType.m_usedlevel * 30;
 				// The NGUI colour prefix turns the number red when the player holds less gold than
 				// the fee.
 				if (gold > FallenTitan.FTPlayerLocal.roleInfo.m_gold)
@@ -100,9 +100,9 @@ public class XSeal : MonoBehaviour
 				UISprite sp4 = tran4.GetComponent<UISprite>();
 				// Colour zero means no quality frame; any other value picks the sprite "kuang-"
 				// plus the colour, e.g. "kuang-3".
-				if (obj1.m_color != 0)
+				if (itemType.m_color != 0)
 				{
-					sp4.spriteName = "kuang-"+obj1.m_color.ToString();
+					sp4.spriteName = "kuang-"+itemType.m_color.ToString();
 					tran4.gameObject.SetActive(true);
 				}
 				else
