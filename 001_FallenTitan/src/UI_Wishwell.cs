@@ -96,25 +96,25 @@ public class UI_Wishwell : MonoBehaviour
 		switch((WishWellResult)pdata.result)
 		{
 			case WishWellResult.WishWell_Success:
-				string str = string.Format(Localization.Localize("gain silver"), gainSilver).Insert(0, "[00FF00]");
-				WishSuccess(str, pdata.useBDJ);
+				string successText = string.Format(Localization.Localize("gain silver"), gainSilver).Insert(0, "[00FF00]");
+				WishSuccess(successText, pdata.useBDJ);
 				break;
 			case WishWellResult.WishWell_Double:
 				CancelInvoke("HideCrit");
 				ShowCrit();
 				// A double result shows twice the last computed gainSilver; the server sends no
 				// amount.
-				string str2 = string.Format(Localization.Localize("Wish double"), gainSilver * 2).Insert(0, "[00FF00]");
-				WishSuccess(str2, pdata.useBDJ);
+				string doubleText = string.Format(Localization.Localize("Wish double"), gainSilver * 2).Insert(0, "[00FF00]");
+				WishSuccess(doubleText, pdata.useBDJ);
 				break;
 			case WishWellResult.WishWell_NoEnoughGold:
 				GTScene crtScene = GTSceneManager.GetManager().GetCurrentScene();
 				GTWindowManager.DialogBox(crtScene, Localization.Localize("WishWellResult 1"), GTDialog.DialogStyle.OKCancel, NoEnoughMoneyDialog);
 				break;
 			default:
-				string str3 = pdata.result.ToString();
-				str3 = str3.Insert(0, "WishWellResult ");
-				PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, Localization.Localize(str3));
+				string resultKey = pdata.result.ToString();
+				resultKey = resultKey.Insert(0, "WishWellResult ");
+				PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, Localization.Localize(resultKey));
 				break;
 		}
 	}
