@@ -883,9 +883,9 @@ public class UI_OnlineReward : UnityEngine.MonoBehaviour
                     else
                     {
                         string iconName = to != null ? to.m_objecticon : "titu.png";
-                        UnityEngine.Texture2D sprite1 = PakFileManager.getInstance().getTextureFromPak(string.Join("/", new string[] { "icon", iconName }));
-                        goodsDic.Add(typeId, sprite1);
-                        sprite.mainTexture = sprite1;
+                        UnityEngine.Texture2D iconTexture = PakFileManager.getInstance().getTextureFromPak(string.Join("/", new string[] { "icon", iconName }));
+                        goodsDic.Add(typeId, iconTexture);
+                        sprite.mainTexture = iconTexture;
                     }
                 }
                 UnityEngine.Transform frameTrans = rewardGood.Find("Sprite (kuang)");
