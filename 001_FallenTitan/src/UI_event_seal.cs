@@ -168,13 +168,13 @@ public class UI_event_seal : MonoBehaviour
         if (name == null || name == null) return;
         Type_Object typeobject = Local_Type_Object.getInstance().GetObj((uint)m_iteminfo.typeid);
         if (typeobject == null) return;
-        string flag = "icon/" + typeobject.m_objecticon;
+        string iconPath = "icon/" + typeobject.m_objecticon;
         UISprite colorsprite = color.GetComponent<UISprite>();
         colorsprite.spriteName = "kuang-" + colorsprite;
-        UITexture texture1 = icon.GetComponent<UITexture>();
-        texture1.mainTexture = PakFileManager.getInstance().getTextureFromPak(flag);
-        UILabel label1 = name.GetComponent<UILabel>();
-        label1.text = typeobject.s_color + typeobject.m_name;
+        UITexture iconTexture = icon.GetComponent<UITexture>();
+        iconTexture.mainTexture = PakFileManager.getInstance().getTextureFromPak(iconPath);
+        UILabel nameLabel = name.GetComponent<UILabel>();
+        nameLabel.text = typeobject.s_color + typeobject.m_name;
 
     }
     /// <summary>
