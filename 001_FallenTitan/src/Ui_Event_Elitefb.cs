@@ -333,8 +333,8 @@ public class Ui_Event_Elitefb : MonoBehaviour {
                     level.gameObject.SetActive(false);
                 }
 
-                UILabel label1 = outwater.transform.Find("bossname").GetComponent<UILabel>();	
-				label1.text = itemdata.getByColumnName("name","0");
+                UILabel bossNameLabel = outwater.transform.Find("bossname").GetComponent<UILabel>();	
+				bossNameLabel.text = itemdata.getByColumnName("name","0");
 				
 				UILabel typeid = outwater.transform.Find("Label fbid").GetComponent<UILabel>();
 				typeid.text = itemdata.getByColumnName("id",0).ToString();
@@ -789,8 +789,8 @@ public class Ui_Event_Elitefb : MonoBehaviour {
                     }
                 }
 
-                UILabel label1 = outwater.transform.Find("bossname").GetComponent<UILabel>();	
-				label1.text = itemdata.getByColumnName("name","0");
+                UILabel bossNameLabel = outwater.transform.Find("bossname").GetComponent<UILabel>();	
+				bossNameLabel.text = itemdata.getByColumnName("name","0");
 				
 				UILabel typeid = outwater.transform.Find("Label fbid").GetComponent<UILabel>();
 				typeid.text = itemdata.getByColumnName("id",0).ToString();
