@@ -75,10 +75,10 @@ public class UI_EquipCompose : MonoBehaviour
         pageInterval = 870f;
         pageSize = 9;
         GetDataFromTabel();
-        Transform transform1 = clonePage.parent.Find("top/bag");
-        if (transform1 != null)
+        Transform bagButton = clonePage.parent.Find("top/bag");
+        if (bagButton != null)
         {
-            GTUIImageButton btn = transform1.GetComponent<GTUIImageButton>();
+            GTUIImageButton btn = bagButton.GetComponent<GTUIImageButton>();
             if (btn != null)
                 btn.EnableAnim(false);
         }
