@@ -293,7 +293,7 @@ public class UI_event_pet : MonoBehaviour
 		{
 			// Sending gmid 0 asks the server to rest the current pet; a nonzero gmid sends that
 			// pet to fight.
-			m_petmodel.notifyfunction("SendPetFightRequest",(object)(0));
+			m_petmodel.notifyfunction("SendPetFightRequest",0);
 		}
         StartCoroutine(AudioManager.singleton().playEff("uieffect/OpenWindow.mp3"));
 	}
@@ -305,7 +305,7 @@ public class UI_event_pet : MonoBehaviour
             ShowGuideObjActive(true);
 		if (m_petmodel != null && m_currentpet != null) 
 		{
-			m_petmodel.notifyfunction("SendPetFightRequest",(object)(m_currentpet.gmid));
+			m_petmodel.notifyfunction("SendPetFightRequest",m_currentpet.gmid);
 		}
         StartCoroutine(AudioManager.singleton().playEff("uieffect/OpenWindow.mp3"));
 	}
@@ -328,7 +328,7 @@ public class UI_event_pet : MonoBehaviour
 			isplay = false;
 		}
 		else if (m_petmodel != null && m_currentpet != null && !isplay) {
-			m_petmodel.notifyfunction("SendPetTrainRequest",(object)(m_currentpet.gmid));
+			m_petmodel.notifyfunction("SendPetTrainRequest",m_currentpet.gmid);
 			isplay = true;
 			Invoke("ResetPlayerState",2.0f);
 		}

@@ -241,7 +241,7 @@ public class XTeamItem : MonoBehaviour
             UILabel labelid = find_ID.GetComponent<UILabel>();
             // The team id is read back from the row's "Label ID" text set in ReceiveTeamInfo.
             uint teamid = Convert.ToUInt32(labelid.text);
-            localmodel.notifyfunction("SendJoinTeamMsg", (object)teamid);
+            localmodel.notifyfunction("SendJoinTeamMsg", teamid);
         }
     }
     public void setUserData(uint date1, uint date2, uint date3)
