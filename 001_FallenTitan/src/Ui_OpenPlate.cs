@@ -34,11 +34,11 @@ public class Ui_OpenPlate : MonoBehaviour {
         StartCoroutine(CountDown());
         plate = plateinfo.getintance();
         ModelManager.GetModelManager();
-        localmodel = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_plate) as BaseModel;
+        localmodel = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_plate);
         // Without the plate model nothing registers for SwitchCard or ToNotifySwitchCard, so no
         // server reply is shown.
         if (localmodel == null) return;
-        teammodel = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_Team) as BaseModel;
+        teammodel = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_Team);
         Plate_info_model model = (Plate_info_model)localmodel;
         model.m_fbid = (uint)BattleBase.singleton().fbId;
         model.notifyfunction("SendAutoPlate", null);

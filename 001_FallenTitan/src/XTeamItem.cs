@@ -49,7 +49,7 @@ public class XTeamItem : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		localmodel = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_Team) as BaseModel;
+		localmodel = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_Team);
         UIPanel p = NGUITools.FindInParents<UIPanel>(gameObject);
         panel_parent = p.transform.parent; 
         find_player_details = panel_parent.transform.parent.Find("Panel playerinfo");
