@@ -132,7 +132,7 @@ public class UI_event_goodsrecieve : MonoBehaviour
 				// adds only new ones.
 				if(IsExistItem(m_clone.parent,"item" +  i.ToString()))
 					continue;
-				GameObject clone_item = (GameObject)Instantiate((m_clone as Component).gameObject) as GameObject;
+				GameObject clone_item = (GameObject)Instantiate(m_clone.gameObject);
 				clone_item.transform.parent = m_clone.parent;
 				// Every cloned row, including those beyond the third, is stacked 110 units lower
 				// than the previous.
