@@ -323,8 +323,7 @@ public class UnionLog_Listen : MonoBehaviour
 	{
 		// The value is read as DateTime ticks (100 ns units), not as Unix seconds.
 		System.DateTime time_logClass = new System.DateTime(time);
-		string ti = time_logClass.ToString ("yyyy-MM-dd HH:mm:ss");
-		return ti;
+		return time_logClass.ToString ("yyyy-MM-dd HH:mm:ss");
 	}
 	/// <summary>
 	/// A panel that is already transparent is only deactivated. Otherwise the alpha tween fades it

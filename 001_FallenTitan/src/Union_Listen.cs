@@ -703,8 +703,7 @@ public class Union_Listen : MonoBehaviour {
         // -1 means the player is online now. Other values are read as days since last login.
         if(login == -1)
         {
-            string val = Localization.Localize("online 1");
-            return val;
+            return Localization.Localize("online 1");
         }
         // Each unit is login divided by its size. For example, 3 gives "3" plus the "day 2" text,
         // 10 gives week 1, 45 gives month 1, and any value of 365 or more gives only the "year 1"
@@ -715,34 +714,27 @@ public class Union_Listen : MonoBehaviour {
         long year = login >= 365 ? ((login == 365) ? 1 : (login / 365)) : 0;
         if(year > 0)
         {
-            string val = Localization.Localize("year 1");
-            return val;
+            return Localization.Localize("year 1");
         }else if(month > 0)
         {
-            string val = month.ToString() + Localization.Localize("month 1");
-            return val;
+            return month.ToString() + Localization.Localize("month 1");
         }else if(week > 0)
         {
-            string val = week.ToString() + Localization.Localize("week 1");
-            return val;
+            return week.ToString() + Localization.Localize("week 1");
         }else
         {
             if(day == 0)
             {
-                string val = Localization.Localize("day 0");
-                return val;
+                return Localization.Localize("day 0");
             }else if(day == 1)
             {
-                string val = Localization.Localize("day 1");
-                return val;
+                return Localization.Localize("day 1");
             }else if(day > 1)
             {
-                string val = day.ToString() + Localization.Localize("day 2");
-                return val;
+                return day.ToString() + Localization.Localize("day 2");
             }else
             {
-                string val = day.ToString() + Localization.Localize("hour 1");
-                return val;
+                return day.ToString() + Localization.Localize("hour 1");
             }
         }
     }

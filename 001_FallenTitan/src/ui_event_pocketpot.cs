@@ -541,8 +541,7 @@ public class ui_event_pocketpot : MonoBehaviour
             char temp = titlename[i];
             returntitlename += temp;
         }
-        string showtitlename = returntitlename + "...";
-        return showtitlename;
+        return returntitlename + "...";
     }
 
     /// <summary>
