@@ -602,18 +602,18 @@ public class Union_Fight : MonoBehaviour
         this.all_ready_player.Clear();
         for (int j = 0; j < joinGangFight.playerList.Count; j++)
         {
-            GM_PlayerReady gM_PlayerReady = joinGangFight.playerList[j];
-            GameObject gameObject = UnityEngine.Object.Instantiate(this.template_label) as GameObject;
-            gameObject.name = gM_PlayerReady.roleID.ToString();
-            gameObject.SetActive(true);
-            gameObject.transform.parent = this.template_label.transform.parent;
+            GM_PlayerReady player = joinGangFight.playerList[j];
+            GameObject row = UnityEngine.Object.Instantiate(this.template_label) as GameObject;
+            row.name = player.roleID.ToString();
+            row.SetActive(true);
+            row.transform.parent = this.template_label.transform.parent;
             // Rows are stacked 25 units apart, matching updateAllreadyPosition. The 20x20 scale
             // sets the label size.
-            gameObject.transform.localPosition = (float)j * Vector3.down * 25f;
-            gameObject.transform.localScale = new Vector3(20f, 20f, 1f);
-            UILabel component = gameObject.GetComponent<UILabel>();
-            component.text = gM_PlayerReady.name;
-            this.all_ready_player.Add(gameObject);
+            row.transform.localPosition = (float)j * Vector3.down * 25f;
+            row.transform.localScale = new Vector3(20f, 20f, 1f);
+            UILabel nameLabel = row.GetComponent<UILabel>();
+            nameLabel.text = player.name;
+            this.all_ready_player.Add(row);
         }
         this.ready_playNum.text = joinGangFight.playerList.Count.ToString();
     }
@@ -636,15 +636,15 @@ public class Union_Fight : MonoBehaviour
                 return;
             }
         }
-        GameObject gameObject = UnityEngine.Object.Instantiate(this.template_label) as GameObject;
-        gameObject.name = newReadyPlayer.newplayer.roleID.ToString();
-        gameObject.SetActive(true);
-        gameObject.transform.parent = this.template_label.transform.parent;
-        gameObject.transform.localScale = new Vector3(20f, 20f, 1f);
-        UILabel component = gameObject.GetComponent<UILabel>();
-        component.text = newReadyPlayer.newplayer.name;
+        GameObject row = UnityEngine.Object.Instantiate(this.template_label) as GameObject;
+        row.name = newReadyPlayer.newplayer.roleID.ToString();
+        row.SetActive(true);
+        row.transform.parent = this.template_label.transform.parent;
+        row.transform.localScale = new Vector3(20f, 20f, 1f);
+        UILabel nameLabel = row.GetComponent<UILabel>();
+        nameLabel.text = newReadyPlayer.newplayer.name;
         Helper.LogError(newReadyPlayer.newplayer.name);
-        this.all_ready_player.Add(gameObject);
+        this.all_ready_player.Add(row);
         // ready_playNum is looked up above if returnAllJoinGangFight has not set it yet.
         this.updateAllreadyPosition();
     }
@@ -697,8 +697,8 @@ public class Union_Fight : MonoBehaviour
     {
         for (int i = 0; i < this.all_ready_player.Count; i++)
         {
-            GameObject gameObject = this.all_ready_player[i];
-            gameObject.transform.localPosition = (float)i * Vector3.down * 25f;
+            GameObject row = this.all_ready_player[i];
+            row.transform.localPosition = (float)i * Vector3.down * 25f;
         }
         this.ready_playNum.text = this.all_ready_player.Count.ToString();
     }
@@ -723,16 +723,16 @@ public class Union_Fight : MonoBehaviour
     private void Click_LookGangInfo(GameObject obj)
     {
         this.PlayAudio(true);
-        GM_GmidRequest gM_GmidRequest = new GM_GmidRequest();
+        GM_GmidRequest request = new GM_GmidRequest();
         // The clicked row's name is its gmid. A 0 gmid, which is an empty bracket slot, sends no
         // request.
-        gM_GmidRequest.gmid = long.Parse(obj.name);
-        if (gM_GmidRequest.gmid == 0L)
+        request.gmid = long.Parse(obj.name);
+        if (request.gmid == 0L)
         {
             return;
         }
-        gM_GmidRequest.roleId = FTPlayerLocal.roleInfo.m_RoleID;
-        this.model.notifyfunction("requestUnionDetail", gM_GmidRequest);
+        request.roleId = FTPlayerLocal.roleInfo.m_RoleID;
+        this.model.notifyfunction("requestUnionDetail", request);
     }
 
     private void Click_GameRule()
@@ -823,15 +823,15 @@ public class Union_Fight : MonoBehaviour
         {
             return;
         }
-        UIPanel component = obj.GetComponent<UIPanel>();
-        if (component.alpha == 0f)
+        UIPanel panel = obj.GetComponent<UIPanel>();
+        if (panel.alpha == 0f)
         {
             obj.SetActive(false);
         }
         else
         {
             obj.SetActive(true);
-            component.alpha = 0f;
+            panel.alpha = 0f;
             TweenAlpha tweenAlpha = obj.GetComponent<TweenAlpha>();
             if (tweenAlpha != null)
             {
@@ -856,8 +856,8 @@ public class Union_Fight : MonoBehaviour
     private void DisplayGameObject(GameObject obj)
     {
         obj.SetActive(true);
-        UIPanel component = obj.GetComponent<UIPanel>();
-        component.alpha = 0f;
+        UIPanel panel = obj.GetComponent<UIPanel>();
+        panel.alpha = 0f;
         TweenAlpha tweenAlpha = obj.GetComponent<TweenAlpha>();
         if (tweenAlpha != null)
         {
