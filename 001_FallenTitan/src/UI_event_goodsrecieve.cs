@@ -179,7 +179,7 @@ public class UI_event_goodsrecieve : MonoBehaviour
 
 						if(iconTexture != null)
 						{
-							Texture myicon = (Texture)PakFileManager.getInstance().getTextureFromPak(draw_icon_file);
+							Texture myicon = PakFileManager.getInstance().getTextureFromPak(draw_icon_file);
 							iconTexture.mainTexture = myicon;
 						}
 					}

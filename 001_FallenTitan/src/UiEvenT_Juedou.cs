@@ -63,7 +63,7 @@ public class UiEvenT_Juedou : MonoBehaviour {
 		count = 0;
 		timecount =0;
 
-		UIRoot rootui = (UIRoot)NGUITools.FindInParents<UIRoot>(gameObject);
+		UIRoot rootui = NGUITools.FindInParents<UIRoot>(gameObject);
 		// Moves the UI root to z = -5 so this HUD sits in front of other UI at the same depth.
 		rootui.transform.localPosition = new Vector3 (0, 0, -5);
 		//注册监听敌人信息变化
