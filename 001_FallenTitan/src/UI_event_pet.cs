@@ -193,13 +193,13 @@ public class UI_event_pet : MonoBehaviour
         {
             int PetLevelAll = 0;
             Dictionary<long, PetInfo>.ValueCollection Pet_InfoValueCollection = Pet_InfoDictionary.Values;
-            Dictionary<long, PetInfo>.ValueCollection.Enumerator mgoto = Pet_InfoValueCollection.GetEnumerator();
+            Dictionary<long, PetInfo>.ValueCollection.Enumerator petEnumerator = Pet_InfoValueCollection.GetEnumerator();
             // The loop runs Count times with a manual enumerator rather than foreach; null entries
             // add nothing.
             for (int i = 0; i != Pet_InfoValueCollection.Count; ++i)
             {
-                mgoto.MoveNext();
-                PetInfo itemInfo = mgoto.Current;
+                petEnumerator.MoveNext();
+                PetInfo itemInfo = petEnumerator.Current;
                 if (itemInfo != null)
                 {
                     // Level 1 counts as zero upgrades, so the sum is the total number of level-ups
@@ -734,8 +734,8 @@ public class UI_event_pet : MonoBehaviour
         localItem item;
         // petid is an int, so concatenating it into the SQL cannot inject text. The join pulls the
         // name and description from type_skill for each skill id the pet has.
-        string mgoto = "select * from type_petskill,type_skill where type_petskill.petid = " + petid.ToString() + " and type_petskill.petskillid = type_skill.id";
-        bool isfind = localdatabase.getLocalItem(mgoto, out item);
+        string sql = "select * from type_petskill,type_skill where type_petskill.petid = " + petid.ToString() + " and type_petskill.petskillid = type_skill.id";
+        bool isfind = localdatabase.getLocalItem(sql, out item);
         // Every matching row becomes one skill entry, in the order the database returns them.
         while (isfind && item.read())
         {
@@ -829,8 +829,8 @@ public class UI_event_pet : MonoBehaviour
             return describename;
         }
         localItem item;
-        string mgoto = "select * from type_skill where id = " + skillid.ToString();
-        bool isfind = localdatabase.getLocalItem(mgoto, out item);
+        string sql = "select * from type_skill where id = " + skillid.ToString();
+        bool isfind = localdatabase.getLocalItem(sql, out item);
         if (isfind && item.read())
         {
             describename = item.getByColumnName("description",string.Empty);
@@ -986,8 +986,8 @@ public class UI_event_pet : MonoBehaviour
         localItem item;
         // The query joins the pet type to its property row by pettype and level; a level with no
         // matching row returns a PetAttribute of all zeros.
-        string mgoto = "select * from type_pet,type_petproperty where type_pet.id = " + typeid.ToString() + " and type_pet.pettype = type_petproperty.pettype and level = "+level.ToString();
-        bool isfind = localdatabase.getLocalItem(mgoto, out item);
+        string sql = "select * from type_pet,type_petproperty where type_pet.id = " + typeid.ToString() + " and type_pet.pettype = type_petproperty.pettype and level = "+level.ToString();
+        bool isfind = localdatabase.getLocalItem(sql, out item);
         if (isfind && item.read())
         {
             // -1 is returned for any column missing from the row, so a partly filled row shows -1
