@@ -36,8 +36,7 @@ public class Utility {
 		GetInstance();
 		Type guiUtiltyType = guiUtilityInstance.GetType();
 		System.Reflection.PropertyInfo propertyInfo = guiUtiltyType.GetProperty("systemCopyBuffer", searchStaticMember);
-		string m_clipBoard = (string)propertyInfo.GetValue(guiUtilityInstance, null);
-		return m_clipBoard;
+		return (string)propertyInfo.GetValue(guiUtilityInstance, null);
 	}
 
 	/// <summary>

@@ -500,8 +500,7 @@ public class WinOrClose : MonoBehaviour
     /// </summary>
     Dictionary<FunctionButton, EventHandler> InitDownDialogBtn()
     {
-        Dictionary<FunctionButton, EventHandler> d = new Dictionary<FunctionButton, EventHandler>();
-        return d;
+        return new Dictionary<FunctionButton, EventHandler>();
     }
 
     private void CloseDialogIcon(GameObject obj)
