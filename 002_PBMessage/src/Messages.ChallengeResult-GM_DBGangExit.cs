@@ -1,4 +1,4 @@
-// Message classes that PBMessageSerializer reads and writes but no file declared (ChallengeResult .. GM_DBGangExit).
+// Message classes by name from ChallengeResult to GM_DBGangExit (one of five such files).
 // Members, field numbers and types are those of the serializer's Read*/Write* methods for each class.
 namespace PBMessage
 {

@@ -1,4 +1,4 @@
-// Message classes that PBMessageSerializer reads and writes but no file declared (GM_DBGangSkill .. GM_GemHole).
+// Message classes by name from GM_DBGangSkill to GM_GemHole (one of five such files).
 // Members, field numbers and types are those of the serializer's Read*/Write* methods for each class.
 namespace PBMessage
 {

@@ -1,4 +1,4 @@
-// Message classes that PBMessageSerializer reads and writes but no file declared (GM_SmithyUpdateReinforce .. SM_TopFightSinglePlayer).
+// Message classes by name from GM_SmithyUpdateReinforce to SM_TopFightSinglePlayer (one of five such files).
 // Members, field numbers and types are those of the serializer's Read*/Write* methods for each class.
 namespace PBMessage
 {
