@@ -153,27 +153,27 @@ public class LimitedAcitvity_UpdateView : MonoBehaviour {
 		DateTime startTime =  System.TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
 		long totalSeconds = (long)(currentTime - startTime).TotalSeconds;
 
-		foreach(KeyValuePair<LimitedActivity_Layer, Dictionary<int, LimitedActivity_Detail>> item1 in pdata)
+		foreach(KeyValuePair<LimitedActivity_Layer, Dictionary<int, LimitedActivity_Detail>> layerEntry in pdata)
 		{
-			foreach(KeyValuePair<int , LimitedActivity_Detail> item2 in item1.Value)
+			foreach(KeyValuePair<int , LimitedActivity_Detail> activityEntry in layerEntry.Value)
 			{
-				if(item2.Value.Isever==0)
+				if(activityEntry.Value.Isever==0)
 				{
-					if(!forever_data.ContainsKey(item2.Value.activity_id))
-						forever_data.Add(item2.Value.activity_id,item2.Value);
+					if(!forever_data.ContainsKey(activityEntry.Value.activity_id))
+						forever_data.Add(activityEntry.Value.activity_id,activityEntry.Value);
 
 				}
 				else
 				{
-					if(item2.Value.activity_start)
+					if(activityEntry.Value.activity_start)
 					{
-						if(!start_data.ContainsKey(item2.Value.activity_id))
-							start_data.Add(item2.Value.activity_id,item2.Value);
+						if(!start_data.ContainsKey(activityEntry.Value.activity_id))
+							start_data.Add(activityEntry.Value.activity_id,activityEntry.Value);
 					}
 					else
 					{
-						if(!end_data.ContainsKey(item2.Value.activity_id))
-							end_data.Add(item2.Value.activity_id,item2.Value);
+						if(!end_data.ContainsKey(activityEntry.Value.activity_id))
+							end_data.Add(activityEntry.Value.activity_id,activityEntry.Value);
 					}
 				}
 			}
@@ -185,22 +185,22 @@ public class LimitedAcitvity_UpdateView : MonoBehaviour {
 
 
 		if (forever_data != null)
-			foreach(KeyValuePair<int , LimitedActivity_Detail> item3 in forever_data)
+			foreach(KeyValuePair<int , LimitedActivity_Detail> entry in forever_data)
 			{
-				if(!all_data.ContainsKey(item3.Value.activity_id))
-					all_data.Add(item3.Value.activity_id,item3.Value);
+				if(!all_data.ContainsKey(entry.Value.activity_id))
+					all_data.Add(entry.Value.activity_id,entry.Value);
 			}
 		if (start_data != null)
-			foreach(KeyValuePair<int , LimitedActivity_Detail> item3 in start_data)
+			foreach(KeyValuePair<int , LimitedActivity_Detail> entry in start_data)
 			{
-				if(!all_data.ContainsKey(item3.Value.activity_id))
-					all_data.Add(item3.Value.activity_id,item3.Value);
+				if(!all_data.ContainsKey(entry.Value.activity_id))
+					all_data.Add(entry.Value.activity_id,entry.Value);
 			}
 		if (end_data != null)
-			foreach(KeyValuePair<int , LimitedActivity_Detail> item3 in end_data)
+			foreach(KeyValuePair<int , LimitedActivity_Detail> entry in end_data)
 			{
-				if(!all_data.ContainsKey(item3.Value.activity_id))
-					all_data.Add(item3.Value.activity_id,item3.Value);
+				if(!all_data.ContainsKey(entry.Value.activity_id))
+					all_data.Add(entry.Value.activity_id,entry.Value);
 			}
 		return all_data;
 	}
@@ -215,14 +215,14 @@ public class LimitedAcitvity_UpdateView : MonoBehaviour {
 		{
 			Dictionary<int , LimitedActivity_Detail> all_data=new Dictionary<int, LimitedActivity_Detail>();
 			List<limtactivetyorder> list=new List<limtactivetyorder> ();
-			foreach(KeyValuePair<int , LimitedActivity_Detail> item1 in pdata)
+			foreach(KeyValuePair<int , LimitedActivity_Detail> entry in pdata)
 			{
-				long durtime = LimitedActivityManager.GetManager().Getdurtime(item1.Value.Timelist, nowtime, isstart);
+				long durtime = LimitedActivityManager.GetManager().Getdurtime(entry.Value.Timelist, nowtime, isstart);
 				limtactivetyorder torder=new limtactivetyorder();
-				torder.activityid=item1.Value.activity_id;
+				torder.activityid=entry.Value.activity_id;
 				torder.timedur=durtime;
 				// Written on the shared detail object, so later reads of tipstime see this value.
-				item1.Value.tipstime=durtime;
+				entry.Value.tipstime=durtime;
 				list.Add(torder);
 			}
 			int listcount=list.Count;
