@@ -46,8 +46,8 @@ public class NPCChartUIEvent : MonoBehaviour
 
     private int CheckNPCFunction(int npcid)
     {
-        int num = this.GetIntFieldValueByFieldName("npc_type", "type_npc");
-        return ((num != -1) ? num : 0);
+        int npcType = this.GetIntFieldValueByFieldName("npc_type", "type_npc");
+        return ((npcType != -1) ? npcType : 0);
     }
 
     /// <summary>
@@ -349,9 +349,9 @@ public class NPCChartUIEvent : MonoBehaviour
     /// </summary>
     private void ConsumableGuide()
     {
-        bool flag = Guide_Model.guide_num[0x15];
-        bool flag2 = Guide_Model.m_unLock.GetNowTypeSystem(10).is_open;
-        if (flag && flag2)
+        bool guideFlagSet = Guide_Model.guide_num[0x15];
+        bool systemOpen = Guide_Model.m_unLock.GetNowTypeSystem(10).is_open;
+        if (guideFlagSet && systemOpen)
         {
             string objectpath = "Camera/AnchorBottom/Panel/npc-store/TaskGuide";
             Transform transform = base.transform.Find(objectpath);
@@ -419,15 +419,15 @@ public class NPCChartUIEvent : MonoBehaviour
     /// </summary>
     private List<GMTask> GetAllTasksByNPCID(int npcid)
     {
-        List<GMTask> list = new List<GMTask>();
+        List<GMTask> tasks = new List<GMTask>();
         foreach (GMTask task in this.listTasks)
         {
             if (((task.m_AcceptNPC == npcid) && (task.m_State == 0)) || ((task.m_CommitNPC == npcid) && ((task.m_State == 1) || (task.m_State == 2))))
             {
-                list.Add(task);
+                tasks.Add(task);
             }
         }
-        return list;
+        return tasks;
     }
 
     /// <summary>
@@ -436,28 +436,28 @@ public class NPCChartUIEvent : MonoBehaviour
     /// </summary>
     private List<GMTask> GetAcceptTasksByNPCID(int npcid)
     {
-        List<GMTask> list = new List<GMTask>();
+        List<GMTask> tasks = new List<GMTask>();
         foreach (GMTask task in this.listTasks)
         {
             if (task.m_AcceptNPC == npcid)
             {
-                list.Add(task);
+                tasks.Add(task);
             }
         }
-        return list;
+        return tasks;
     }
 
     private List<GMTask> GetCommitTasksByNPCID(int npcid)
     {
-        List<GMTask> list = new List<GMTask>();
+        List<GMTask> tasks = new List<GMTask>();
         foreach (GMTask task in this.listTasks)
         {
             if (task.m_CommitNPC == npcid)
             {
-                list.Add(task);
+                tasks.Add(task);
             }
         }
-        return list;
+        return tasks;
     }
 
     /// <summary>
@@ -476,17 +476,17 @@ public class NPCChartUIEvent : MonoBehaviour
     {
         string sqlStr = "select * from " + tablename + " where npcid =" + this.currentnpcid + ";";
         localItem item = null;
-        bool flag = LocalConifg.getInstance().getLocalItem(sqlStr, out item);
-        if (!flag || ((item == null) || !item.read()))
+        bool found = LocalConifg.getInstance().getLocalItem(sqlStr, out item);
+        if (!found || ((item == null) || !item.read()))
         {
             return null;
         }
-        string local = item.getByColumnName(strFieldName, string.Empty);
+        string value = item.getByColumnName(strFieldName, string.Empty);
         if (item != null)
         {
             item.close();
         }
-        return local;
+        return value;
     }
 
     /// <summary>
@@ -501,8 +501,8 @@ public class NPCChartUIEvent : MonoBehaviour
         forthFieldValue = null;
         string sqlStr = "select * from " + tableName + " where npcid =" + this.currentnpcid + ";";
         localItem item = null;
-        bool flag = LocalConifg.getInstance().getLocalItem(sqlStr, out item);
-        if ((!flag || (item == null)) || !item.read())
+        bool found = LocalConifg.getInstance().getLocalItem(sqlStr, out item);
+        if ((!found || (item == null)) || !item.read())
         {
             firstFieldValue = null;
             secondFiledValue = null;
@@ -548,10 +548,10 @@ public class NPCChartUIEvent : MonoBehaviour
     /// </summary>
     private string GetIconNameByTypeID(uint ntypeid)
     {
-        Type_Object obj2 = Local_Type_Object.getInstance().GetObj(ntypeid);
-        if (obj2 != null)
+        Type_Object typeObject = Local_Type_Object.getInstance().GetObj(ntypeid);
+        if (typeObject != null)
         {
-            return ("icon/" + obj2.m_actobject.ToString());
+            return ("icon/" + typeObject.m_actobject.ToString());
         }
         return "icon/1000010001.png";
     }
@@ -564,17 +564,17 @@ public class NPCChartUIEvent : MonoBehaviour
     {
         string sqlStr = "select * from " + tablename + " where npcid =" + this.currentnpcid + ";";
         localItem item = null;
-        bool flag = LocalConifg.getInstance().getLocalItem(sqlStr, out item);
-        if (!flag || ((item == null) || !item.read()))
+        bool found = LocalConifg.getInstance().getLocalItem(sqlStr, out item);
+        if (!found || ((item == null) || !item.read()))
         {
             return -1;
         }
-        int local = item.getByColumnName(strFieldName, -1);
+        int value = item.getByColumnName(strFieldName, -1);
         if (item != null)
         {
             item.close();
         }
-        return local;
+        return value;
     }
 
     public void GetNPCID()
@@ -608,19 +608,19 @@ public class NPCChartUIEvent : MonoBehaviour
     /// </summary>
     private int GetNpcTypeIntable(int npcid)
     {
-        int num = -1;
+        int shopType = -1;
         string sqlStr = "select * from type_npcshop where npcid =" + npcid + ";";
         localItem item = null;
         if (!LocalConifg.getInstance().getLocalItem(sqlStr, out item) || ((item == null) || !item.read()))
         {
             return -1;
         }
-        num = item.getByColumnName("shoptype", -1);
+        shopType = item.getByColumnName("shoptype", -1);
         if (item != null)
         {
             item.close();
         }
-        return num;
+        return shopType;
     }
 
     /// <summary>
@@ -676,17 +676,17 @@ public class NPCChartUIEvent : MonoBehaviour
     {
         string sqlStr = "select * from " + tablename + " where task_id ='" + (taskID ?? string.Empty).Replace("'", "''") + "';";
         localItem item = null;
-        bool flag = LocalConifg.getInstance().getLocalItem(sqlStr, out item);
-        if (!flag || ((item == null) || !item.read()))
+        bool found = LocalConifg.getInstance().getLocalItem(sqlStr, out item);
+        if (!found || ((item == null) || !item.read()))
         {
             return null;
         }
-        string local = item.getByColumnName(strFieldName, string.Empty);
+        string value = item.getByColumnName(strFieldName, string.Empty);
         if (item != null)
         {
             item.close();
         }
-        return local;
+        return value;
     }
 
     /// <summary>
@@ -699,8 +699,8 @@ public class NPCChartUIEvent : MonoBehaviour
         thirdFieldValue = string.Empty;
         string sqlStr = "select * from " + tableName + " where npcid =" + this.currentnpcid + ";";
         localItem item = null;
-        bool flag = LocalConifg.getInstance().getLocalItem(sqlStr, out item);
-        if ((!flag || (item == null)) || !item.read())
+        bool found = LocalConifg.getInstance().getLocalItem(sqlStr, out item);
+        if ((!found || (item == null)) || !item.read())
         {
             firstFieldValue = null;
             secondFiledValue = null;
@@ -727,8 +727,8 @@ public class NPCChartUIEvent : MonoBehaviour
         secondFiledValue = string.Empty;
         string sqlStr = "select * from " + tableName + " where npcid =" + this.currentnpcid + ";";
         localItem item = null;
-        bool flag = LocalConifg.getInstance().getLocalItem(sqlStr, out item);
-        if ((!flag || (item == null)) || !item.read())
+        bool found = LocalConifg.getInstance().getLocalItem(sqlStr, out item);
+        if ((!found || (item == null)) || !item.read())
         {
             firstFieldValue = null;
             secondFiledValue = null;
@@ -767,8 +767,8 @@ public class NPCChartUIEvent : MonoBehaviour
         GMTask task = TaskModel.m_task_data.GetTaskByGMID(id);
         if (((task != null) && (task.m_FinishObject != null)) && ((task.m_FinishObject.Count != 0) && ((task.m_FinishObject[0] != null) && (task.m_FinishObject[0].m_ObjectTypeID != 0))))
         {
-            Type_Object obj2 = Local_Type_Object.getInstance().GetObj(task.m_FinishObject[0].m_ObjectTypeID);
-            if ((obj2 != null) && !PlayerBagManager.getInstance().IsFull(obj2.m_kind))
+            Type_Object typeObject = Local_Type_Object.getInstance().GetObj(task.m_FinishObject[0].m_ObjectTypeID);
+            if ((typeObject != null) && !PlayerBagManager.getInstance().IsFull(typeObject.m_kind))
             {
                 this.MoveRecieveGoodsInBag();
             }
@@ -777,12 +777,12 @@ public class NPCChartUIEvent : MonoBehaviour
 
     private bool LoadDataFromDB()
     {
-        bool flag = LocalConifg.getInstance().open("game.db");
-        if (!flag)
+        bool opened = LocalConifg.getInstance().open("game.db");
+        if (!opened)
         {
             Helper.LogError("open database failed");
         }
-        return flag;
+        return opened;
     }
 
     /// <summary>
@@ -987,9 +987,9 @@ public class NPCChartUIEvent : MonoBehaviour
 
     private void PocketPotGuide()
     {
-        bool flag = Guide_Model.guide_num[14];
-        bool flag2 = Guide_Model.m_unLock.GetNowTypeSystem(10).is_open;
-        if (flag && flag2)
+        bool guideFlagSet = Guide_Model.guide_num[14];
+        bool systemOpen = Guide_Model.m_unLock.GetNowTypeSystem(10).is_open;
+        if (guideFlagSet && systemOpen)
         {
             string objectpath = "Camera/AnchorBottom/Panel/npc-store/TaskGuide";
             Transform transform = base.transform.Find(objectpath);
@@ -1054,9 +1054,9 @@ public class NPCChartUIEvent : MonoBehaviour
             ItemInfo goodsInfo = component.GetGoodsInfo();
             if ((goodsInfo != null) && (goodsInfo.typeid != 0))
             {
-                Type_Object obj2 = Local_Type_Object.getInstance().GetObj((uint) goodsInfo.typeid);
+                Type_Object typeObject = Local_Type_Object.getInstance().GetObj((uint) goodsInfo.typeid);
                 UtilityDialogFactory.pos = new Vector3(55f, -110f, 0f);
-                UtilityDialogFactory.ShowGoodsDialog(obj2, 1, null, false);
+                UtilityDialogFactory.ShowGoodsDialog(typeObject, 1, null, false);
             }
         }
     }
@@ -1358,10 +1358,10 @@ public class NPCChartUIEvent : MonoBehaviour
     /// </summary>
     private void ShowNoTaskChart()
     {
-        int num = this.GetIntFieldValueByFieldName("npc_type", "type_npc");
+        int npcType = this.GetIntFieldValueByFieldName("npc_type", "type_npc");
         string picname = this.GetFieldValueByFieldName("npcicon", "type_npc");
         this.PanelOutInMove("AnchorBottom/Panel", "Panel", new Vector3(10f, 0f, 0f), new Vector3(50f, 0f, 0f), true);
-        if (num == 1)
+        if (npcType == 1)
         {
             base.StartCoroutine(this.LoadTexture("Camera/AnchorBottom/Panel/npc-store/header/Texture", "icon/" + picname));
             this.ShowHideGameobject("Camera/AnchorBottom/Panel/npc-task", false);
@@ -1454,16 +1454,16 @@ public class NPCChartUIEvent : MonoBehaviour
         string picname = this.GetFieldValueByFieldName("npcicon", "type_npc");
         base.StartCoroutine(this.LoadTexture("Camera/AnchorBottom/Panel/npc-task/header/Texture", "icon/" + picname));
         List<GMTask> acceptTasksByNPCID = this.GetAcceptTasksByNPCID(this.currentnpcid);
-        List<GMTask> list2 = this.GetCommitTasksByNPCID(this.currentnpcid);
+        List<GMTask> commitTasksByNPCID = this.GetCommitTasksByNPCID(this.currentnpcid);
         GMTask task = this.GetTaskByNPCID(this.currentnpcid);
         // The task this npc can act on comes first. Only without one does a task to hand in here
         // take priority over one to accept here. Neither list is filtered by state, so index 0 is
         // simply the earliest entry in listTasks.
-        if ((task == null) && (list2.Count > 0))
+        if ((task == null) && (commitTasksByNPCID.Count > 0))
         {
-            task = list2[0];
+            task = commitTasksByNPCID[0];
         }
-        if ((task == null) && (list2.Count == 0) && (acceptTasksByNPCID.Count != 0))
+        if ((task == null) && (commitTasksByNPCID.Count == 0) && (acceptTasksByNPCID.Count != 0))
         {
             task = acceptTasksByNPCID[0];
         }
@@ -1509,12 +1509,12 @@ public class NPCChartUIEvent : MonoBehaviour
             // objects than slots, ChangeTexture returning null makes the loop skip them.
             for (int i = 0; i < task.m_FinishObject.Count; i++)
             {
-                Type_Object obj2 = Local_Type_Object.getInstance().GetObj(task.m_FinishObject[i].m_ObjectTypeID);
-                if (obj2 == null)
+                Type_Object typeObject = Local_Type_Object.getInstance().GetObj(task.m_FinishObject[i].m_ObjectTypeID);
+                if (typeObject == null)
                 {
                     continue;
                 }
-                string iconName = obj2.m_objecticon;
+                string iconName = typeObject.m_objecticon;
                 uint repeat = task.m_FinishObject[i].m_ObjectRepeat;
                 Transform textureTransform = FTFunctionClass.ChangeTexture(base.transform, "Camera/AnchorBottom/Panel/npc-task/BottomPanel/bottom/reward-items/btn" + (i + 1) + "/Texture", iconName);
                 if (textureTransform == null)
@@ -1543,7 +1543,7 @@ public class NPCChartUIEvent : MonoBehaviour
                     UISprite colorSprite = colorTransform.GetComponent<UISprite>();
                     if (colorSprite != null)
                     {
-                        colorSprite.spriteName = "kuang-" + obj2.m_color.ToString();
+                        colorSprite.spriteName = "kuang-" + typeObject.m_color.ToString();
                         colorTransform.localScale = new Vector3(57f, 57f, 1f);
                         // The quality frame sprite is chosen from m_color and sized to 57x57, but
                         // it is left hidden.
@@ -1557,7 +1557,7 @@ public class NPCChartUIEvent : MonoBehaviour
                     // find the item type; gimd and packid are 0 because the item is only a
                     // preview, not an owned item.
                     ItemInfo info = new ItemInfo();
-                    info.typeid = (int) obj2.m_id;
+                    info.typeid = (int) typeObject.m_id;
                     info.gimd = 0L;
                     info.packid = 0;
                     goodsInfo.SetGoodsInfo(info);
@@ -1638,8 +1638,8 @@ public class NPCChartUIEvent : MonoBehaviour
     void Start()
     {
         this.listTasks = new List<GMTask>();
-        bool flag = ModelManager.GetModelManager().CheckModelByName(Model_Type.Model_Task);
-        if (flag)
+        bool hasTaskModel = ModelManager.GetModelManager().CheckModelByName(Model_Type.Model_Task);
+        if (hasTaskModel)
         {
             this.model = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_Task);
         }
