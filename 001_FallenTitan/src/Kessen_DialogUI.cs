@@ -287,23 +287,23 @@ public class Kessen_DialogUI : MonoBehaviour
         {
             CancelInvoke("StartTimeAdd");
         }
-        int tmp1 = (int)(timee / 60);
-        int tmp2 = (int)(timee % 60);
-        if (tmp1 < 10)
+        int minutes = (int)(timee / 60);
+        int seconds = (int)(timee % 60);
+        if (minutes < 10)
         {
-            militer_label.text = "0" + tmp1;
+            militer_label.text = "0" + minutes;
         }
         else
         {
-            militer_label.text = tmp1 + "";
+            militer_label.text = minutes + "";
         }
-        if (tmp2 < 10)
+        if (seconds < 10)
         {
-            militer_label.text += ":0" + tmp2.ToString();
+            militer_label.text += ":0" + seconds.ToString();
         }
         else
         {
-            militer_label.text += ":" + tmp2.ToString();
+            militer_label.text += ":" + seconds.ToString();
         }
     }
 
