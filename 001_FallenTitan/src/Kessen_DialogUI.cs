@@ -287,8 +287,8 @@ public class Kessen_DialogUI : MonoBehaviour
         {
             CancelInvoke("StartTimeAdd");
         }
-        int minutes = (int)(timee / 60);
-        int seconds = (int)(timee % 60);
+        int minutes = timee / 60;
+        int seconds = timee % 60;
         if (minutes < 10)
         {
             militer_label.text = "0" + minutes;
