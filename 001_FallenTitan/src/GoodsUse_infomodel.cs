@@ -236,16 +236,16 @@ public class GoodsUse_infomodel : BaseModel
                 Type_Object typeinfo = Local_Type_Object.getInstance().GetObj((uint)info.typeid);
                 if (typeinfo != null)
                 {
-                    string info1 = info.count.ToString() + Localization.Localize("npc_shop_currentnum 0");
-                    string info2 = info1 + typeinfo.s_color + typeinfo.m_name+"[-]";
-                    string info3 = Localization.Localize("SlieverUse_success 0");
+                    string countText = info.count.ToString() + Localization.Localize("npc_shop_currentnum 0");
+                    string itemText = countText + typeinfo.s_color + typeinfo.m_name+"[-]";
+                    string usedText = Localization.Localize("SlieverUse_success 0");
                     // Both inserts put the text at character index 2 of the localized template, so
                     // the templates must have at least two characters before the insertion point.
-                    info3 = info3.Insert(2, info2);
-                    string info4 = Localization.Localize("SlieverUse_success 1");
-                    info4 = info4.Insert(2, info.amount.ToString());
-                    string info5 = info3 + "," + info4;
-                    PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, info5);
+                    usedText = usedText.Insert(2, itemText);
+                    string amountText = Localization.Localize("SlieverUse_success 1");
+                    amountText = amountText.Insert(2, info.amount.ToString());
+                    string message = usedText + "," + amountText;
+                    PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, message);
                 }
                 // The bag refresh runs on success even when the type lookup fails and no prompt is
                 // shown.
