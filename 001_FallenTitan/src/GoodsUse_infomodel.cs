@@ -227,7 +227,7 @@ public class GoodsUse_infomodel : BaseModel
     /// <param name="packet"></param>
     void ProcessSlieverReturn(GTNetPacket packet)
     {
-        PBMessage.GM_MultiUseReturn info = FTGameClient.DeserializeProtoBuf<PBMessage.GM_MultiUseReturn>(packet); ;
+        PBMessage.GM_MultiUseReturn info = FTGameClient.DeserializeProtoBuf<PBMessage.GM_MultiUseReturn>(packet);
         if (info != null)
         {
             // Zero is success here; every other value goes to the generic localized prompt.
