@@ -120,20 +120,20 @@ public class GoldFBModel : BaseModel
                 case 0:
                     break;
                 case 1:
-                    string str0 = Localization.Localize("GoldFB Tip Level Limit");
-                    PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, str0, true);
+                    string levelLimitTip = Localization.Localize("GoldFB Tip Level Limit");
+                    PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, levelLimitTip, true);
                     break;
                 case 2:
-                    string str1 = Localization.Localize("GoldFB Tip Count Limit");
-                    PromptMessage.GetInterface().notifyOneEvent(Vector3.zero,str1,true);
+                    string countLimitTip = Localization.Localize("GoldFB Tip Count Limit");
+                    PromptMessage.GetInterface().notifyOneEvent(Vector3.zero,countLimitTip,true);
                     break;
                 case 3:
                     // Code 3 opens the fatigue purchase window instead of showing a message.
                     OpenBuyTiredPanel();
                     break;
                 case 4:
-                    string str3 = Localization.Localize("GoldFB Tip unkonwError");
-                    PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, str3, true);
+                    string unknownErrorTip = Localization.Localize("GoldFB Tip unkonwError");
+                    PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, unknownErrorTip, true);
                     break;
             }
         }
