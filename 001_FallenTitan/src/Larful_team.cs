@@ -518,16 +518,16 @@ public class Larful_team : MonoBehaviour {
 		// A result of 0 is success and shows no dialog. Any other code picks the localized text
 		// "create team result N".
 		if(result != 0) {
-			string str1 = Localization.Localize("create team result " + result);
-			GTWindowManager.DialogBox (tempScene, str1, GTDialog.DialogStyle.OK, null);
+			string message = Localization.Localize("create team result " + result);
+			GTWindowManager.DialogBox (tempScene, message, GTDialog.DialogStyle.OK, null);
 		}
 	}
 
 	private void ShowTeamSystemResult(uint result) {
 		GTScene tempScene = FTCharacterManager.GetManager().GetScene();
 		if(result != 0) {
-			string str1 = Localization.Localize("team result " + result);
-			GTWindowManager.DialogBox (tempScene, str1, GTDialog.DialogStyle.OK, null);
+			string message = Localization.Localize("team result " + result);
+			GTWindowManager.DialogBox (tempScene, message, GTDialog.DialogStyle.OK, null);
 		}
 	}
 
