@@ -137,7 +137,7 @@ namespace FallenTitan
                 phyDefRate= Math.Min(phyDefRate, 0.8f);
 
                 hurt = ((attacker.details.phyattack + attacker.details.strength * 5f) * attackInfoPush.skillpercent / 100f
-                    + attackInfoPush.fixdamage * attacker.details.indattack / (long)attacker.details.level) * ((float)1 - phyDefRate);
+                    + attackInfoPush.fixdamage * attacker.details.indattack / (long)attacker.details.level) * (1 - phyDefRate);
             }
             else
             {
@@ -145,7 +145,7 @@ namespace FallenTitan
                 phyDefRate = Math.Min(phyDefRate, 0.8f);
 
                 hurt = ((attacker.details.magattack + attacker.details.intellect * 5f) * attackInfoPush.skillpercent / 100f 
-                    + attackInfoPush.fixdamage * attacker.details.indattack / (long)attacker.details.level) * ((float)1 - phyDefRate);
+                    + attackInfoPush.fixdamage * attacker.details.indattack / (long)attacker.details.level) * (1 - phyDefRate);
             }
             if (attackInfoPush.isDounter)
             {
