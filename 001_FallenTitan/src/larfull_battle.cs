@@ -166,8 +166,8 @@ internal class Larfull_battle : BattleBase
 			// that get no tower hatred.
 			if(m_start == true){
 				if(ch.GetType() == typeof(Monster)) {
-					ch.ai.addHatred(m_tower, (float)1);
-					ch.ai.registerHatredAutoGrowth(m_tower, (float)1);
+					ch.ai.addHatred(m_tower, 1);
+					ch.ai.registerHatredAutoGrowth(m_tower, 1);
 					// The monster visible scope is widened to 500 for this battle and set back to
 					// 15 in destory.
 					Monster.p_VisibleScope = 500;
