@@ -362,11 +362,11 @@ public class Guide_Model : BaseModel
         }
         while (res && item != null && item.read())
         {
-            int id = item.getByColumnName("id", (int)-1);
+            int id = item.getByColumnName("id", -1);
             string name = item.getByColumnName("name", (string)String.Empty);
-            int parentId = item.getByColumnName("parentid", (int)-1);
-            int positon = item.getByColumnName("gradeposition", (int)-1);
-            int gradetier = item.getByColumnName("gradetier", (int)-1);
+            int parentId = item.getByColumnName("parentid", -1);
+            int positon = item.getByColumnName("gradeposition", -1);
+            int gradetier = item.getByColumnName("gradetier", -1);
             m_unLock.AddOneLockSystem(id, parentId, name, positon, gradetier);
         }
 
