@@ -446,8 +446,7 @@ public class GTUpdateManager : MonoBehaviour {
 
         if (File.Exists(xmlPath))
         {
-            GTGamePackage lGame = GTGamePackage.ReadXml(File.ReadAllBytes(xmlPath));
-            return lGame;
+            return GTGamePackage.ReadXml(File.ReadAllBytes(xmlPath));
         }
         return null;
     }

@@ -291,7 +291,6 @@ public class HotShop_Listen : MonoBehaviour
 				int s = seconds;
 				string secsString = s > 0 ? s.ToString () + secStr : string.Empty;
 				
-				string info = dayString + hourString + minsString + secsString;
-				return info;
+				return dayString + hourString + minsString + secsString;
 		}
 }

@@ -564,8 +564,7 @@ public class MainChat_Listen : MonoBehaviour {
 		// y 220 to 620.
 		float left = world_pos.x - width;
 		float top = world_pos.y - 80;
-		Rect rect = new Rect(left,top,width,height+80);
-		return rect;
+		return new Rect(left,top,width,height+80);
 	}
 
 	/*

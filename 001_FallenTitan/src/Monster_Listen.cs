@@ -404,8 +404,7 @@ public class Monster_Listen : MonoBehaviour {
         int hpNumberI = row % 10;
         hpNumberI = hpNumberI == 0 ? 10 : hpNumberI;
 
-        string spriteName = "boss" + hpNumberI.ToString();
-        return spriteName;
+        return "boss" + hpNumberI.ToString();
     }
 
     void RemoveOneObj( int roleId )

@@ -64,15 +64,13 @@ public class NpcTopShow : TopShow
         localItem locaNpcItem = null;
         // The npc id is put straight into the SQL text, so it must be the integer typeId.
         string query = "select functionicon from type_npc where npcid =" + npcid;
-        string functionicon = Helper.readLocalTableToStr(query,ref locaNpcItem,"functionicon");
-        return functionicon;
+        return Helper.readLocalTableToStr(query,ref locaNpcItem,"functionicon");
     }
     string getNpcName(int npcid)
     {
         localItem locaNpcItem = null;
         string query = "select name_icon from type_npc where npcid =" + npcid;
-        string name_icon = Helper.readLocalTableToStr(query, ref locaNpcItem, "name_icon");
-        return name_icon;
+        return Helper.readLocalTableToStr(query, ref locaNpcItem, "name_icon");
     }
 	/// <summary>
 	/// Returns false, leaving the default sprite, when the table has no name icon or the child or
