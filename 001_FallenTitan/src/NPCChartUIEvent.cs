@@ -350,7 +350,7 @@ public class NPCChartUIEvent : MonoBehaviour
     private void ConsumableGuide()
     {
         bool guideFlagSet = Guide_Model.guide_num[0x15];
-        bool systemOpen = Guide_Model.m_unLock.GetNowTypeSystem(10).is_open;
+        bool systemOpen = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_NPCSTORE).is_open;
         if (guideFlagSet && systemOpen)
         {
             string objectpath = "Camera/AnchorBottom/Panel/npc-store/TaskGuide";
@@ -988,7 +988,7 @@ public class NPCChartUIEvent : MonoBehaviour
     private void PocketPotGuide()
     {
         bool guideFlagSet = Guide_Model.guide_num[14];
-        bool systemOpen = Guide_Model.m_unLock.GetNowTypeSystem(10).is_open;
+        bool systemOpen = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_NPCSTORE).is_open;
         if (guideFlagSet && systemOpen)
         {
             string objectpath = "Camera/AnchorBottom/Panel/npc-store/TaskGuide";

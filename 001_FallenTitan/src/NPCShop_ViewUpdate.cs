@@ -323,7 +323,7 @@ public class NPCShop_ViewUpdate : MonoBehaviour
             // Both guide hints need their guide flag set and unlock system 10 open; the hint
             // position and text depend on which guide is active.
             bool isguide = Guide_Model.guide_num[14];
-            UnLockSystem tempun = Guide_Model.m_unLock.GetNowTypeSystem(10);
+            UnLockSystem tempun = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_NPCSTORE);
             bool if_isopens = tempun.is_open;
             if (isguide && if_isopens)
             {
@@ -335,7 +335,7 @@ public class NPCShop_ViewUpdate : MonoBehaviour
         if (m_current_shop_info.npcshop_type == 4)
         {
                 bool isguide = Guide_Model.guide_num[21];
-                UnLockSystem tempun = Guide_Model.m_unLock.GetNowTypeSystem(10);
+                UnLockSystem tempun = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_NPCSTORE);
                 bool if_isopens = tempun.is_open;
                 if (isguide && if_isopens)
                 {
@@ -591,7 +591,7 @@ public class NPCShop_ViewUpdate : MonoBehaviour
 		if(m_currentguide==CurrentGuideType.pocketpot)//新手引导
 		{        
 		    bool isguide = Guide_Model.guide_num[14];
-		    UnLockSystem tempun = Guide_Model.m_unLock.GetNowTypeSystem(10);
+		    UnLockSystem tempun = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_NPCSTORE);
 		    bool if_isopens = tempun.is_open;
 		    if (if_isopens && isguide)
 		    {
@@ -626,7 +626,7 @@ public class NPCShop_ViewUpdate : MonoBehaviour
 		else if(m_currentguide==CurrentGuideType.consumable)//消耗品
 		{        
 		    bool isguide = Guide_Model.guide_num[21];
-		    UnLockSystem tempun = Guide_Model.m_unLock.GetNowTypeSystem(10);
+		    UnLockSystem tempun = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_NPCSTORE);
 		    bool if_isopens = tempun.is_open;
 		    if (if_isopens && isguide)
 		    {
