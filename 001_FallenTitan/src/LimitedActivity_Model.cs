@@ -218,7 +218,7 @@ public class LimitedActivity_Model : BaseModel
         // Only the one changed activity is redrawn, not the whole layer.
         updateView("UpdateCurrentActivityInfo", data.activityid);
 
-        UnLockSystem mUnlock = Guide_Model.m_unLock.GetNowTypeSystem(35);
+        UnLockSystem mUnlock = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_ACTIVITY);
         if (mUnlock != null)
         {
             // The effect is shown only for an active activity on an unlocked system whose effect
