@@ -153,7 +153,7 @@ public class GemstoneModel : BaseModel
 
         FTGameClient gameClient = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (gameClient != null && hole.HoleID.Count != 0)
-            gameClient.SendProtoBuf(16202, hole);
+            gameClient.SendProtoBuf((int)GameMessage.GM_JEWEL_HOLE_REQUEST, hole);
     }
 
     // 打开一个宝石孔返回
@@ -267,7 +267,7 @@ public class GemstoneModel : BaseModel
             {
                 // Recorded before sending so the reply handler can pass it to the result view.
                 this.curBesetObj = curGemObj;
-                gameClient.SendProtoBuf(16204, toJewel);
+                gameClient.SendProtoBuf((int)GameMessage.GM_JEWEL_INSERT_REQUEST, toJewel);
             }
         }
     }
@@ -375,7 +375,7 @@ public class GemstoneModel : BaseModel
             // Kept so the success reply can look up the target gem and the result-3 dialog can
             // show the request.
             this.changeStoneObj = obj;
-            gameClient.SendProtoBuf(16208, sendObj);
+            gameClient.SendProtoBuf((int)GameMessage.GM_JEWEL_CONVERT_REQUEST, sendObj);
         }
     }
 
@@ -445,7 +445,7 @@ public class GemstoneModel : BaseModel
         {
             // Kept so a result-3 reply can attach the gold cost to the same request and resend it.
             curSendComposeObj = obj;
-            gameClient.SendProtoBuf(16206, info);
+            gameClient.SendProtoBuf((int)GameMessage.GM_JEWEL_COMPOSE_REQUEST, info);
         }
     }
 

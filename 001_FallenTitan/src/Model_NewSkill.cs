@@ -166,7 +166,7 @@ public class Skill_Model : global::BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if(client != null)
         {
-            client.SendProtoBuf<GM_SkillUpgrade>(10802, message);
+            client.SendProtoBuf<GM_SkillUpgrade>((int)GameMessage.GM_SKILL_UPGRADE, message);
         }
     }
 
@@ -177,7 +177,7 @@ public class Skill_Model : global::BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if(client != null)
         {
-            client.SendProtoBuf<GM_Request>(10809, message);
+            client.SendProtoBuf<GM_Request>((int)GameMessage.GM_SKILL_RESET, message);
         }
     }
 

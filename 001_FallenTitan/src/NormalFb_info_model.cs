@@ -62,7 +62,7 @@ public class NormalFb_info_model : BaseModel
 		task_result.comborank = result.comborank;
 		task_result.beattackrank = result.beattackrank;
 		// No null check is made on the client here, unlike in Start.
-		client.SendProtoBuf<PBMessage.GM_FBFinishResult>(13018,task_result);
+		client.SendProtoBuf<PBMessage.GM_FBFinishResult>((int)GameMessage.GM_FINISHFB_INFO,task_result);
 	}
 	
 	void SendRetryFb()

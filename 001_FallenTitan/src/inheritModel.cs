@@ -43,7 +43,7 @@ public class inheritModel : BaseModel
         pmsg.userGmid = scrollGMID;
         pmsg.roleId = FTPlayerLocal.roleInfo.m_RoleID;
         FTGameClient pClient = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);            
-        pClient.SendProtoBuf<PBMessage.GM_RoleIdRequest>(11901, pmsg);
+        pClient.SendProtoBuf<PBMessage.GM_RoleIdRequest>((int)GameMessage.GM_LVUP_EQUIP_REQUEST, pmsg);
     }
 
     /// <summary>
