@@ -64,7 +64,7 @@ public class Map_Model : BaseModel
     {
         if (m_Client != null)
         {
-            m_Client.SendMessageEmpty(12402);
+            m_Client.SendMessageEmpty((int)GameMessage.GM_OPEN_REWARDTASK_BOARD_REQUEST);
         }
     }
 

@@ -144,7 +144,7 @@ public class Skill_Model : global::BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
         {
-            client.SendMessageEmpty(10800);
+            client.SendMessageEmpty((int)GameMessage.GM_READ_SKILLINFO);
         }
     }
 
@@ -153,7 +153,7 @@ public class Skill_Model : global::BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if(client != null)
         {
-            client.SendMessageEmpty(10805);
+            client.SendMessageEmpty((int)GameMessage.GM_READ_SKILL_HOTKEY);
         }
     }
 

@@ -68,7 +68,7 @@ public class NormalFb_info_model : BaseModel
 	void SendRetryFb()
 	{
 		FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
-		client.SendMessageEmpty(13014);
+		client.SendMessageEmpty((int)GameMessage.GM_REQUEST_RETRY);
 	}
     void OnRecvMessage(FTGameClient client, GTNetPacket packet)
     {
