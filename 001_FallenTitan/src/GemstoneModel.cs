@@ -38,14 +38,14 @@ public class GemstoneModel : BaseModel
 // NetWork ==============================================================
     private static int[] COMMANDS = new int[]
     {
-        16202,
-        16203,
-        16204,
-        16205,
-        16208,
-        16209,
-        16206,
-        16207,
+        (int)GameMessage.GM_JEWEL_HOLE_REQUEST,
+        (int)GameMessage.GM_JEWEL_HOLE_RETURN,
+        (int)GameMessage.GM_JEWEL_INSERT_REQUEST,
+        (int)GameMessage.GM_JEWEL_INSERT_RETURN,
+        (int)GameMessage.GM_JEWEL_CONVERT_REQUEST,
+        (int)GameMessage.GM_JEWEL_CONVERT_RETRUN,
+        (int)GameMessage.GM_JEWEL_COMPOSE_REQUEST,
+        (int)GameMessage.GM_JEWEL_COMPOSE_RETURN,
     };
 
     /// <summary>

@@ -40,7 +40,7 @@ public class GoodsUse_infomodel : BaseModel
        (int)GameMessage.GM_USE_SEAL_RETURN,//使用封印装备
        (int)GameMessage.GM_USE_FORGET_WATER_RETURN,//使用忘情水
        (int)GameMessage.GM_OPEN_GIFTBAG_RETURN,
-       11911,
+       (int)GameMessage.GM_FASHION_COMPOSE_RETURN,
        (int)GameMessage.GM_OPEN_GEMBAG_RETURN,
        (int)GameMessage.GM_REAL_USE_SILVER_RETURN, //使用银子返回
         (int)GameMessage.GM_NOTIFY_CLIENT_USEITEM, //任务物品使用

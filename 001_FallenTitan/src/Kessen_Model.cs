@@ -18,7 +18,7 @@ public class Kessen_Model : BaseModel
         (int) GameMessage.GM_RETURN_PVPMATCH_RESULT,
         (int) GameMessage.GM_SEND_PVP_RESULT,
         (int) GameMessage.GM_REQUEST_BUY_VIP_REQUEST,
-        13013,
+        (int) GameMessage.GM_NOTIFY_BATTLEENDTIME,
         (int) GameMessage.GM_NOTIFY_BATTLEENDTIME,
         (int) GameMessage.GM_NOTIFY_BAGFULL_CANTPICK,
         (int) GameMessage.GM_RETURN_BUY_TOPFIGHT_TIME,

@@ -7,10 +7,10 @@ public class Map_Model : BaseModel
 {
     private static int[] COMMANDS = new int[] 
     {
-        100010,
-        1306,
-        12407,
-        12409
+        (int)GameMessage.GM_LOGINFB_RETURN,
+        (int)GameMessage.GM_LOGIN_SCENE_RETURN,
+        (int)GameMessage.GM_DELETE_REWARDTASK_RETURN,
+        (int)GameMessage.GM_SPEEDUP_REWARDTASK_RETURN
     };
 
     private FTGameClient m_Client;

@@ -63,12 +63,12 @@ public class Skill_Model : global::BaseModel
     /// </summary>
     static int[] COMMANDS = new int[]
     {
-        10801,
-        10803,
-        10810,
-        10806,
-        11102,
-        10804,
+        (int)GameMessage.GM_READ_SKILLINFO_RETURN,
+        (int)GameMessage.GM_SKILL_UPGRADE_RETURN,
+        (int)GameMessage.GM_SKILL_RESET_RETURN,
+        (int)GameMessage.GM_READ_SKILL_HOTKEY_RETURN,
+        (int)GameMessage.GM_UPDATE_SKILLPOINT,
+        (int)GameMessage.GM_NEW_SKILL_NOTIFY,
     };
 
     void Start()
