@@ -175,7 +175,7 @@ internal class LogicServerListener : FallenTitan.FTGameClient.NetStateListner
         byte[] buffer = new byte[1];
         // The heartbeat reply is a one-byte zeroed payload sent back to the request's playerId and
         // serverId.
-        client.SendMessage(1307, buffer, pack.playerId, (uint)pack.serverId);
+        client.SendMessage((int)GameMessage.GM_ROLE_HEARTBEAT_MESSAGE, buffer, pack.playerId, (uint)pack.serverId);
     }
 
     private void restoreConnectOk(FTGameClient client, GTNetPacket pack)
