@@ -1189,7 +1189,7 @@ public class Main_Listen : MonoBehaviour
         {
             // Unlock ids 35, 53 and 19 gate the active, yuebao and first-charge buttons. A button
             // is shown only when its entry exists and is open.
-            UnLockSystem unLock_active = Guide_Model.m_unLock.GetNowTypeSystem(35);
+            UnLockSystem unLock_active = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_ACTIVITY);
             if (unLock_active != null)
             {
                 if (unLock_active.is_open == true)
@@ -1198,7 +1198,7 @@ public class Main_Listen : MonoBehaviour
                     obj_active.SetActive(true);
                 }
             }
-            UnLockSystem unLock_yuebao = Guide_Model.m_unLock.GetNowTypeSystem(53);
+            UnLockSystem unLock_yuebao = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_YuXBao);
             if (unLock_yuebao != null)
             {
                 if (unLock_yuebao.is_open == true)
@@ -1207,7 +1207,7 @@ public class Main_Listen : MonoBehaviour
                     yuebao.SetActive(true);
                 }
             }
-            UnLockSystem unLock_first = Guide_Model.m_unLock.GetNowTypeSystem(19);
+            UnLockSystem unLock_first = Guide_Model.m_unLock.GetNowTypeSystem((int)SYSTEM_UNLOCK_LIST.NPG_FRISTBAG);
             if (unLock_first != null)
             {
                 if (unLock_first.is_open == true)
