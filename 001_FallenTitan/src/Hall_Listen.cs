@@ -161,8 +161,8 @@ public class Hall_Listen : MonoBehaviour
                 SYSTEM_UNLOCK_LIST type = (SYSTEM_UNLOCK_LIST)sys_id;
 
                 // Name uses the position plus one, for example position 0 gives hall_1.
-                int num = sys.m_position + 1;
-                string btn_string = "hall_" + num.ToString();
+                int hallNumber = sys.m_position + 1;
+                string btn_string = "hall_" + hallNumber.ToString();
                 string ico_name = "the_" + sys.m_Id.ToString();
 
                 GTUIImageButton hall_btn = GameObject.Instantiate(m_template_button) as GTUIImageButton;
@@ -322,17 +322,17 @@ public class Hall_Listen : MonoBehaviour
 
     void SortButtonTable()
     {
-        int num = type_list.Count;
-        if (num == 0)
+        int buttonCount = type_list.Count;
+        if (buttonCount == 0)
         {
             return;
         }
-        // Ceiling of num/8. For example, 17 gives 3 pages.
-        if (num > 8)
+        // Ceiling of buttonCount/8. For example, 17 gives 3 pages.
+        if (buttonCount > 8)
         {
-            int x = num % 8;
-            page = (num - x) / 8;
-            if (x > 0)
+            int remainder = buttonCount % 8;
+            page = (buttonCount - remainder) / 8;
+            if (remainder > 0)
             {
                 page++;
             }
@@ -344,7 +344,7 @@ public class Hall_Listen : MonoBehaviour
         NewGuidanceManage.GetInterface().hall_num = 0;
         crateHallPage();
         crateHallButton();
-        stretchBrack(num);
+        stretchBrack(buttonCount);
         DrawPage();
         // Recorded after DrawPage, so the next DrawPage redraws only when the page count changes.
         now_page = page;
