@@ -126,8 +126,8 @@ public class HotShop_Listen : MonoBehaviour
 						float underline_w = underline_label.relativeSize.x * underline_label.transform.localScale.x;
 						// Repeats "_" enough times to cover the old price; e.g. a 90-wide price
 						// with a 10-wide "_" gives 10 extra, 11 in all.
-						int num = (int)(w / underline_w) + 1;
-						for (int j = 0; j < num; j ++) {
+						int underscoreCount = (int)(w / underline_w) + 1;
+						for (int j = 0; j < underscoreCount; j ++) {
 							underline_label.text += "_";
 						}
 						
@@ -175,9 +175,9 @@ public class HotShop_Listen : MonoBehaviour
 				ShopObject hot = shop_list [shopIndex];
 				string path = hot.m_objecticon;
 				// Offers with m_mount of -1 or less have the selectable count capped at 99.
-				int num = hot.m_mount <= -1 ? 99 : hot.m_mount;
+				int maxCount = hot.m_mount <= -1 ? 99 : hot.m_mount;
 				GTScene scene = FTCharacterManager.GetManager ().GetScene ();
-				ZalveFen.GTWindowManager.DialogBoxSelectNum (scene, hot.m_hotprice.ToString (), path, hot.m_limit, num, GTDialog.DialogStyle.OKCancel, ClickOk);
+				ZalveFen.GTWindowManager.DialogBoxSelectNum (scene, hot.m_hotprice.ToString (), path, hot.m_limit, maxCount, GTDialog.DialogStyle.OKCancel, ClickOk);
 		}
 
 		void ClickOk (GTDialog dialog, GTDialog.Action action, object obj)
