@@ -1120,7 +1120,7 @@ public class Main_Listen : MonoBehaviour
             objbottle.SetActive(false);
             return;
         }
-        int num = 0;
+        int filledSlotCount = 0;
         // Six slots, bottle_1 to bottle_6, are each matched by Id through getConsumable.
         for (int i = 0; i < 6; i++)
         {
@@ -1143,7 +1143,7 @@ public class Main_Listen : MonoBehaviour
                 {
                     continue;
                 }
-                num++;
+                filledSlotCount++;
                 Bag bagType = PlayerBagManager.getInstance().getBagByType(BagType.BT_Consumable);
                 int count = bagType.getAllcountBytypeid(objecttypeid);
                 if (icon == null)
