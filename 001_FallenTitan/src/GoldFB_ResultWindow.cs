@@ -94,17 +94,17 @@ public class GoldFB_ResultWindow : GTWindow{
 				UITexture texture = go.transform.Find("Image Button/show").GetComponent<UITexture>();
                 SetTexture(to, texture);
 				UILabel label = go.transform.Find("Image Button/Label").GetComponent<UILabel>();
-				int num = 0;
+				int share = 0;
 				if( i == 1)
-					num = one;
+					share = one;
 				if( i == 2)
-					num = two;
+					share = two;
 				if( i == 3)
-					num = thr;
+					share = thr;
 				if( i == 4)
-					num = fro;
+					share = fro;
 					
-				label.text = num+string.Empty;
+				label.text = share+string.Empty;
 				// Parent is set before scale and position so those values are local to goods_list.
 				// Slots sit 100 units apart starting at x = 0.
 				go.transform.parent = goodsUI;
