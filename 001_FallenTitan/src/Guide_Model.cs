@@ -102,18 +102,18 @@ public class UnLockSystem
     /// </summary>
     public int GetParentTypeNum(int Id)
     {
-        int num = 0;
+        int total = 0;
         foreach (UnLockSystem sys in lock_list)
         {
             if (sys != null)
             {
                 if (sys.m_parentId == Id && sys.is_open)
                 {
-                    num += sys.m_num;
+                    total += sys.m_num;
                 }
             }
         }
-        return num;
+        return total;
     }
 
     /// <summary>
