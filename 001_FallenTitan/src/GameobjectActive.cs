@@ -15,7 +15,7 @@ public class GameobjectActive : MonoBehaviour {
     Vector3 m_pos = Vector3.zero;
     UIPanel m_panel;
     TweenAlpha m_twAlpha;
-    bool flag = false;
+    bool inBand = false;
 
     // Use this for initialization
     void Start()
@@ -33,9 +33,9 @@ public class GameobjectActive : MonoBehaviour {
             if (m_pos.y < position_up && m_pos.y > position_down)
             {
                 // Restarts the fade only on entering the band, so it does not replay every frame.
-                if (!flag)
+                if (!inBand)
                 {
-                    flag = true;
+                    inBand = true;
                     m_twAlpha.enabled = true;
                     m_twAlpha.Reset();
                     m_twAlpha.Play(true);
@@ -43,7 +43,7 @@ public class GameobjectActive : MonoBehaviour {
             }
             else if (m_pos.y > position_up || m_pos.y < position_down)
             {
-                flag = false;
+                inBand = false;
                 m_twAlpha.enabled = false;
                 m_panel.alpha = 0f;
             }
