@@ -31,8 +31,8 @@ internal class MachineFog : MachineType
         m_PatrolPoints.Clear();
 
         m_Speed = System.Convert.ToSingle(param[0]);
-        int num = System.Convert.ToInt32(param[1]);
-        m_PathType = (PatrolPathType)(num);
+        int pathType = System.Convert.ToInt32(param[1]);
+        m_PathType = (PatrolPathType)(pathType);
 
         for (int i = 0; i != (param.Count - 1) / 2; ++i)
         {

@@ -53,8 +53,8 @@ class MachineTeemo : MachineType
 
         // param[0] is skipped. The layout is path type, view scope, then position and stay time in
         // pairs. For example, 7 entries give (7-2)/2 = 2 points.
-        int num = System.Convert.ToInt32(param[1]);
-        m_PathType = (PatrolPathType)(num);
+        int pathType = System.Convert.ToInt32(param[1]);
+        m_PathType = (PatrolPathType)(pathType);
         m_ViewScope = System.Convert.ToSingle(param[2]);
 
         for (int i = 0; i != (param.Count - 2) / 2; ++i)
