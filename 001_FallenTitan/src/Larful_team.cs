@@ -141,11 +141,11 @@ public class Larful_team : MonoBehaviour {
 
 	private bool LoadDataFromDB()
 	{
-		bool flag = LocalConifg.getInstance().open("game.db");
-		if(!(flag)){
+		bool opened = LocalConifg.getInstance().open("game.db");
+		if(!(opened)){
 			Helper.LogError("open database failed");
 		}
-		return flag;
+		return opened;
 	}
 
 	public void ShowTeamList()
