@@ -31,10 +31,10 @@ public class NPCChartUIEvent : MonoBehaviour
 
     private void AutoLookRoad()
     {
-        FTWindowNPCChart component = base.gameObject.GetComponent<FTWindowNPCChart>();
-        if (component != null)
+        FTWindowNPCChart chartWindow = base.gameObject.GetComponent<FTWindowNPCChart>();
+        if (chartWindow != null)
         {
-            component.CloseWindow();
+            chartWindow.CloseWindow();
         }
     }
 
@@ -127,81 +127,81 @@ public class NPCChartUIEvent : MonoBehaviour
 
     private void ClickConsumeStore()
     {
-        FTWindowNPCChart component = base.gameObject.GetComponent<FTWindowNPCChart>();
-        if (component != null)
+        FTWindowNPCChart chartWindow = base.gameObject.GetComponent<FTWindowNPCChart>();
+        if (chartWindow != null)
         {
             int currentnpcid = this.currentnpcid;
             int npcTypeIntable = this.GetNpcTypeIntable(currentnpcid);
-            component.OpenNpcShopUI(currentnpcid, npcTypeIntable);
+            chartWindow.OpenNpcShopUI(currentnpcid, npcTypeIntable);
         }
     }
 
     private void ClickDoubleExp()
     {
-        FTWindowNPCChart component = base.gameObject.GetComponent<FTWindowNPCChart>();
-        if (component != null)
+        FTWindowNPCChart chartWindow = base.gameObject.GetComponent<FTWindowNPCChart>();
+        if (chartWindow != null)
         {
-            component.FuntionNotOpenPromotion();
+            chartWindow.FuntionNotOpenPromotion();
         }
     }
 
     private void ClickDropTask()
     {
-        FTWindowNPCChart component = base.gameObject.GetComponent<FTWindowNPCChart>();
-        if (component != null)
+        FTWindowNPCChart chartWindow = base.gameObject.GetComponent<FTWindowNPCChart>();
+        if (chartWindow != null)
         {
-            component.FuntionNotOpenPromotion();
+            chartWindow.FuntionNotOpenPromotion();
         }
     }
 
     private void ClickInhertPaperStore()
     {
-        FTWindowNPCChart component = base.gameObject.GetComponent<FTWindowNPCChart>();
-        if (component != null)
+        FTWindowNPCChart chartWindow = base.gameObject.GetComponent<FTWindowNPCChart>();
+        if (chartWindow != null)
         {
             int currentnpcid = this.currentnpcid;
             int npcTypeIntable = this.GetNpcTypeIntable(currentnpcid);
-            component.OpenNpcShopUI(currentnpcid, npcTypeIntable);
+            chartWindow.OpenNpcShopUI(currentnpcid, npcTypeIntable);
         }
     }
 
     private void ClickJobPaperStore()
     {
-        FTWindowNPCChart component = base.gameObject.GetComponent<FTWindowNPCChart>();
-        if (component != null)
+        FTWindowNPCChart chartWindow = base.gameObject.GetComponent<FTWindowNPCChart>();
+        if (chartWindow != null)
         {
             int currentnpcid = this.currentnpcid;
             int npcTypeIntable = this.GetNpcTypeIntable(currentnpcid);
-            component.OpenNpcShopUI(currentnpcid, npcTypeIntable);
+            chartWindow.OpenNpcShopUI(currentnpcid, npcTypeIntable);
         }
     }
 
     private void ClickjewelryStore()
     {
-        FTWindowNPCChart component = base.gameObject.GetComponent<FTWindowNPCChart>();
-        if (component != null)
+        FTWindowNPCChart chartWindow = base.gameObject.GetComponent<FTWindowNPCChart>();
+        if (chartWindow != null)
         {
             int currentnpcid = this.currentnpcid;
             int npcTypeIntable = this.GetNpcTypeIntable(currentnpcid);
-            component.OpenNpcShopUI(currentnpcid, npcTypeIntable);
+            chartWindow.OpenNpcShopUI(currentnpcid, npcTypeIntable);
         }
     }
 
     private void ClickMeterialStore()
     {
-        FTWindowNPCChart component = base.gameObject.GetComponent<FTWindowNPCChart>();
-        if (component != null)
+        FTWindowNPCChart chartWindow = base.gameObject.GetComponent<FTWindowNPCChart>();
+        if (chartWindow != null)
         {
             int currentnpcid = this.currentnpcid;
             int npcTypeIntable = this.GetNpcTypeIntable(currentnpcid);
-            component.OpenNpcShopUI(currentnpcid, npcTypeIntable);
+            chartWindow.OpenNpcShopUI(currentnpcid, npcTypeIntable);
         }
     }
 
     private void ClickMeterialUpgradeStore()
     {
-        FTWindowNPCChart component = base.gameObject.GetComponent<FTWindowNPCChart>();
-        if (component != null)
+        FTWindowNPCChart chartWindow = base.gameObject.GetComponent<FTWindowNPCChart>();
+        if (chartWindow != null)
         {
             GTScene currentScene = ZalveFen.GTSceneManager.GetManager().GetCurrentScene();
             if (currentScene != null)
@@ -214,12 +214,12 @@ public class NPCChartUIEvent : MonoBehaviour
 
     private void ClickMegicStore()
     {
-        FTWindowNPCChart component = base.gameObject.GetComponent<FTWindowNPCChart>();
-        if (component != null)
+        FTWindowNPCChart chartWindow = base.gameObject.GetComponent<FTWindowNPCChart>();
+        if (chartWindow != null)
         {
             int currentnpcid = this.currentnpcid;
             int npcTypeIntable = this.GetNpcTypeIntable(currentnpcid);
-            component.OpenNpcShopUI(currentnpcid, npcTypeIntable);
+            chartWindow.OpenNpcShopUI(currentnpcid, npcTypeIntable);
         }
     }
 
@@ -246,24 +246,24 @@ public class NPCChartUIEvent : MonoBehaviour
 
     private void ClickOpenDefenseStore()
     {
-        FTWindowNPCChart component = base.gameObject.GetComponent<FTWindowNPCChart>();
-        if (component != null)
+        FTWindowNPCChart chartWindow = base.gameObject.GetComponent<FTWindowNPCChart>();
+        if (chartWindow != null)
         {
             int currentnpcid = this.currentnpcid;
             int npcTypeIntable = this.GetNpcTypeIntable(currentnpcid);
-            component.OpenNpcShopUI(currentnpcid, npcTypeIntable);
+            chartWindow.OpenNpcShopUI(currentnpcid, npcTypeIntable);
         }
         base.StartCoroutine(AudioManager.singleton().playEff("uieffect/OpenWindow.mp3"));
     }
 
     private void ClickOpenWeapenStore()
     {
-        FTWindowNPCChart component = base.gameObject.GetComponent<FTWindowNPCChart>();
-        if (component != null)
+        FTWindowNPCChart chartWindow = base.gameObject.GetComponent<FTWindowNPCChart>();
+        if (chartWindow != null)
         {
             int currentnpcid = this.currentnpcid;
             int npcTypeIntable = this.GetNpcTypeIntable(currentnpcid);
-            component.OpenNpcShopUI(currentnpcid, npcTypeIntable);
+            chartWindow.OpenNpcShopUI(currentnpcid, npcTypeIntable);
         }
         base.StartCoroutine(AudioManager.singleton().playEff("uieffect/OpenWindow.mp3"));
     }
@@ -274,12 +274,12 @@ public class NPCChartUIEvent : MonoBehaviour
     /// </summary>
     private void ClickShenQiStore()
     {
-        FTWindowNPCChart component = base.gameObject.GetComponent<FTWindowNPCChart>();
-        if (component != null)
+        FTWindowNPCChart chartWindow = base.gameObject.GetComponent<FTWindowNPCChart>();
+        if (chartWindow != null)
         {
             int currentnpcid = this.currentnpcid;
             this.GetNpcTypeIntable(currentnpcid);
-            component.OpenRelieveSeal();
+            chartWindow.OpenRelieveSeal();
         }
     }
 
@@ -289,8 +289,8 @@ public class NPCChartUIEvent : MonoBehaviour
     /// </summary>
     private void ClickStorage()
     {
-        FTWindowNPCChart component = base.gameObject.GetComponent<FTWindowNPCChart>();
-        if (component != null)
+        FTWindowNPCChart chartWindow = base.gameObject.GetComponent<FTWindowNPCChart>();
+        if (chartWindow != null)
         {
             GTScene currentScene = ZalveFen.GTSceneManager.GetManager().GetCurrentScene();
             if (currentScene != null)
@@ -306,12 +306,12 @@ public class NPCChartUIEvent : MonoBehaviour
 
     private void ClickSuiPianStore()
     {
-        FTWindowNPCChart component = base.gameObject.GetComponent<FTWindowNPCChart>();
-        if (component != null)
+        FTWindowNPCChart chartWindow = base.gameObject.GetComponent<FTWindowNPCChart>();
+        if (chartWindow != null)
         {
             int currentnpcid = this.currentnpcid;
             int npcTypeIntable = this.GetNpcTypeIntable(currentnpcid);
-            component.OpenNpcShopUI(currentnpcid, npcTypeIntable);
+            chartWindow.OpenNpcShopUI(currentnpcid, npcTypeIntable);
         }
     }
 
@@ -324,21 +324,21 @@ public class NPCChartUIEvent : MonoBehaviour
 
     private void ClickZhenguanStore()
     {
-        FTWindowNPCChart component = base.gameObject.GetComponent<FTWindowNPCChart>();
-        if (component != null)
+        FTWindowNPCChart chartWindow = base.gameObject.GetComponent<FTWindowNPCChart>();
+        if (chartWindow != null)
         {
             int currentnpcid = this.currentnpcid;
             int npcTypeIntable = this.GetNpcTypeIntable(currentnpcid);
-            component.OpenNpcShopUI(currentnpcid, npcTypeIntable);
+            chartWindow.OpenNpcShopUI(currentnpcid, npcTypeIntable);
         }
     }
 
     private void CloseWindow()
     {
-        FTWindowNPCChart component = base.gameObject.GetComponent<FTWindowNPCChart>();
-        if (component != null)
+        FTWindowNPCChart chartWindow = base.gameObject.GetComponent<FTWindowNPCChart>();
+        if (chartWindow != null)
         {
-            component.CloseWindow();
+            chartWindow.CloseWindow();
         }
         base.StartCoroutine(AudioManager.singleton().playEff("uieffect/CloseWindow.mp3"));
     }
@@ -579,10 +579,10 @@ public class NPCChartUIEvent : MonoBehaviour
 
     public void GetNPCID()
     {
-        FTWindowNPCChart component = base.gameObject.GetComponent<FTWindowNPCChart>();
-        if (component != null)
+        FTWindowNPCChart chartWindow = base.gameObject.GetComponent<FTWindowNPCChart>();
+        if (chartWindow != null)
         {
-            this.currentnpcid = component.GetNPCID();
+            this.currentnpcid = chartWindow.GetNPCID();
         }
     }
 
