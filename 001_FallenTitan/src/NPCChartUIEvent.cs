@@ -56,24 +56,24 @@ public class NPCChartUIEvent : MonoBehaviour
     /// </summary>
     private void ChangeImageButton(string btnpath, string picname, bool bSH)
     {
-        Transform transform = base.transform.Find(btnpath);
-        if (transform != null)
+        Transform button = base.transform.Find(btnpath);
+        if (button != null)
         {
-            GTUIImageButton componentInChildren = transform.gameObject.GetComponentInChildren<GTUIImageButton>();
-            if (componentInChildren != null)
+            GTUIImageButton imageButton = button.gameObject.GetComponentInChildren<GTUIImageButton>();
+            if (imageButton != null)
             {
-                componentInChildren.normalSprite = picname;
-                componentInChildren.hoverSprite = picname;
-                componentInChildren.pressedSprite = picname;
-                componentInChildren.EnableAnim(bSH);
-                UISprite sprite = componentInChildren.GetComponentInChildren<UISprite>();
+                imageButton.normalSprite = picname;
+                imageButton.hoverSprite = picname;
+                imageButton.pressedSprite = picname;
+                imageButton.EnableAnim(bSH);
+                UISprite sprite = imageButton.GetComponentInChildren<UISprite>();
                 if (sprite != null)
                 {
                     sprite.spriteName = picname;
                     sprite.MakePixelPerfect();
-                    componentInChildren.enabled = bSH;
+                    imageButton.enabled = bSH;
                 }
-                UIButtonMessage message = componentInChildren.GetComponent<UIButtonMessage>();
+                UIButtonMessage message = imageButton.GetComponent<UIButtonMessage>();
                 if (message != null)
                 {
                     message.enabled = bSH;
@@ -84,26 +84,26 @@ public class NPCChartUIEvent : MonoBehaviour
 
     private void ChangeSprite(string sppath, string spname)
     {
-        Transform transform = base.transform.Find(sppath);
-        if (transform != null)
+        Transform spriteTransform = base.transform.Find(sppath);
+        if (spriteTransform != null)
         {
             // Sprite names "31", "33", "29" and "79" need a fixed x offset so the icon lines up;
             // every other sprite keeps its position. The parent is always made visible afterwards.
             if ((spname == "31") || (spname == "33"))
             {
-                transform.localPosition = new Vector3(-93f, transform.localPosition.y, transform.localPosition.z);
+                spriteTransform.localPosition = new Vector3(-93f, spriteTransform.localPosition.y, spriteTransform.localPosition.z);
             }
             if ((spname == "29") || (spname == "79"))
             {
-                transform.localPosition = new Vector3(-100f, transform.localPosition.y, transform.localPosition.z);
+                spriteTransform.localPosition = new Vector3(-100f, spriteTransform.localPosition.y, spriteTransform.localPosition.z);
             }
-            UISprite component = transform.gameObject.GetComponent<UISprite>();
-            if (component != null)
+            UISprite sprite = spriteTransform.gameObject.GetComponent<UISprite>();
+            if (sprite != null)
             {
-                component.spriteName = spname;
-                component.MakePixelPerfect();
+                sprite.spriteName = spname;
+                sprite.MakePixelPerfect();
             }
-            transform.parent.gameObject.SetActive(true);
+            spriteTransform.parent.gameObject.SetActive(true);
         }
     }
 
@@ -354,10 +354,10 @@ public class NPCChartUIEvent : MonoBehaviour
         if (guideFlagSet && systemOpen)
         {
             string objectpath = "Camera/AnchorBottom/Panel/npc-store/TaskGuide";
-            Transform transform = base.transform.Find(objectpath);
-            if (transform != null)
+            Transform guide = base.transform.Find(objectpath);
+            if (guide != null)
             {
-                transform.gameObject.SetActive(true);
+                guide.gameObject.SetActive(true);
             }
         }
     }
@@ -944,22 +944,22 @@ public class NPCChartUIEvent : MonoBehaviour
     /// </summary>
     private void PanelOutInMove(string panelName, string obj_name, Vector3 start, Vector3 end, bool isIn)
     {
-        Transform transform = base.gameObject.transform.Find("Camera/" + panelName);
-        if (transform == null)
+        Transform panel = base.gameObject.transform.Find("Camera/" + panelName);
+        if (panel == null)
         {
             return;
         }
-        GameObject gameObject = transform.gameObject;
-        if (gameObject.activeSelf)
+        GameObject panelObject = panel.gameObject;
+        if (panelObject.activeSelf)
         {
             if (!isIn)
             {
-                TweenPosition tweenPosition = gameObject.GetComponent<TweenPosition>();
+                TweenPosition tweenPosition = panelObject.GetComponent<TweenPosition>();
                 if (tweenPosition != null)
                 {
                     UnityEngine.Object.Destroy(tweenPosition);
                 }
-                tweenPosition = gameObject.AddComponent<TweenPosition>();
+                tweenPosition = panelObject.AddComponent<TweenPosition>();
                 tweenPosition.from = start;
                 tweenPosition.to = end;
                 tweenPosition.duration = 0.5f;
@@ -969,13 +969,13 @@ public class NPCChartUIEvent : MonoBehaviour
         }
         else if (isIn)
         {
-            TweenPosition tweenPosition = gameObject.GetComponent<TweenPosition>();
+            TweenPosition tweenPosition = panelObject.GetComponent<TweenPosition>();
             if (tweenPosition != null)
             {
                 UnityEngine.Object.Destroy(tweenPosition);
                 Helper.Log(tweenPosition);
             }
-            tweenPosition = gameObject.AddComponent<TweenPosition>();
+            tweenPosition = panelObject.AddComponent<TweenPosition>();
             tweenPosition.from = end;
             tweenPosition.to = start;
             tweenPosition.duration = 0.5f;
@@ -992,10 +992,10 @@ public class NPCChartUIEvent : MonoBehaviour
         if (guideFlagSet && systemOpen)
         {
             string objectpath = "Camera/AnchorBottom/Panel/npc-store/TaskGuide";
-            Transform transform = base.transform.Find(objectpath);
-            if (transform != null)
+            Transform guide = base.transform.Find(objectpath);
+            if (guide != null)
             {
-                transform.gameObject.SetActive(true);
+                guide.gameObject.SetActive(true);
             }
         }
     }
@@ -1063,16 +1063,16 @@ public class NPCChartUIEvent : MonoBehaviour
 
     private void SetButtonFunnctionName(string gameobjectpath, string funcname)
     {
-        Transform transform = base.transform.Find(gameobjectpath);
-        if (transform != null)
+        Transform button = base.transform.Find(gameobjectpath);
+        if (button != null)
         {
-            GTUIImageButton componentInChildren = transform.gameObject.GetComponentInChildren<GTUIImageButton>();
-            if (componentInChildren != null)
+            GTUIImageButton imageButton = button.gameObject.GetComponentInChildren<GTUIImageButton>();
+            if (imageButton != null)
             {
-                UIButtonMessage component = componentInChildren.GetComponent<UIButtonMessage>();
-                if (component != null)
+                UIButtonMessage buttonMessage = imageButton.GetComponent<UIButtonMessage>();
+                if (buttonMessage != null)
                 {
-                    component.functionName = funcname;
+                    buttonMessage.functionName = funcname;
                 }
             }
         }
@@ -1080,13 +1080,13 @@ public class NPCChartUIEvent : MonoBehaviour
 
     private void SetLabelContent(string gamepath, string content)
     {
-        Transform transform = base.transform.Find(gamepath);
-        if (transform != null)
+        Transform labelTransform = base.transform.Find(gamepath);
+        if (labelTransform != null)
         {
-            UILabel component = transform.gameObject.GetComponent<UILabel>();
-            if (((component != null) && (content != null)))
+            UILabel label = labelTransform.gameObject.GetComponent<UILabel>();
+            if (((label != null) && (content != null)))
             {
-                component.text = content;
+                label.text = content;
             }
         }
     }
@@ -1293,19 +1293,19 @@ public class NPCChartUIEvent : MonoBehaviour
 
     private void ShowHideBottomButton(string btnpath, bool bSH)
     {
-        Transform transform = base.transform.Find(btnpath);
-        if (transform != null)
+        Transform button = base.transform.Find(btnpath);
+        if (button != null)
         {
-            transform.gameObject.SetActive(bSH);
+            button.gameObject.SetActive(bSH);
         }
     }
 
     private void ShowHideGameobject(string objectpath, bool bSH)
     {
-        Transform transform = base.transform.Find(objectpath);
-        if (transform != null)
+        Transform target = base.transform.Find(objectpath);
+        if (target != null)
         {
-            transform.gameObject.SetActive(bSH);
+            target.gameObject.SetActive(bSH);
         }
     }
 
