@@ -40,8 +40,8 @@ public class NPCChartUIEvent : MonoBehaviour
 
     private int CheckBeforeChart(int npcid)
     {
-        int intFieldValueByFieldName = this.GetIntFieldValueByFieldName("chartflag", "type_npc_before_chart");
-        return ((intFieldValueByFieldName != -1) ? intFieldValueByFieldName : 0);
+        int chartFlag = this.GetIntFieldValueByFieldName("chartflag", "type_npc_before_chart");
+        return ((chartFlag != -1) ? chartFlag : 0);
     }
 
     private int CheckNPCFunction(int npcid)
@@ -837,10 +837,10 @@ public class NPCChartUIEvent : MonoBehaviour
             Transform selectObject = base.transform.Find("Camera/AnchorBottom/Panel/npc-task/BottomPanel/bottom/reward-items/btn" + (i + 1));
             if (selectObject != null)
             {
-                ItemGoodsInfo component = selectObject.GetComponent<ItemGoodsInfo>();
-                if (component != null)
+                ItemGoodsInfo itemGoodsInfo = selectObject.GetComponent<ItemGoodsInfo>();
+                if (itemGoodsInfo != null)
                 {
-                    ItemInfo goodsInfo = component.GetGoodsInfo();
+                    ItemInfo goodsInfo = itemGoodsInfo.GetGoodsInfo();
                     if ((goodsInfo != null) && (goodsInfo.typeid > 0))
                     {
                         Transform texture = null;
@@ -886,17 +886,17 @@ public class NPCChartUIEvent : MonoBehaviour
     /// </summary>
     private void PanelOutIn(string panelName, bool isIn)
     {
-        GameObject gameObject = base.gameObject.transform.Find("Camera/" + panelName).gameObject;
-        if (gameObject == null)
+        GameObject panelObject = base.gameObject.transform.Find("Camera/" + panelName).gameObject;
+        if (panelObject == null)
         {
             return;
         }
-        if (gameObject.activeSelf)
+        if (panelObject.activeSelf)
         {
             if (!isIn)
             {
-                UIPanel[] componentsInChildren = gameObject.GetComponentsInChildren<UIPanel>(true);
-                foreach (UIPanel panel in componentsInChildren)
+                UIPanel[] panels = panelObject.GetComponentsInChildren<UIPanel>(true);
+                foreach (UIPanel panel in panels)
                 {
                     TweenAlpha tweenAlpha = panel.gameObject.GetComponent<TweenAlpha>();
                     if (tweenAlpha != null)
@@ -919,8 +919,8 @@ public class NPCChartUIEvent : MonoBehaviour
         }
         else if (isIn)
         {
-            UIPanel[] componentsInChildren = gameObject.GetComponentsInChildren<UIPanel>(true);
-            foreach (UIPanel panel in componentsInChildren)
+            UIPanel[] panels = panelObject.GetComponentsInChildren<UIPanel>(true);
+            foreach (UIPanel panel in panels)
             {
                 panel.gameObject.SetActive(true);
                 TweenAlpha tweenAlpha = panel.gameObject.GetComponent<TweenAlpha>();
@@ -1048,10 +1048,10 @@ public class NPCChartUIEvent : MonoBehaviour
 
     private void RecieveGoodsOnclicked(GameObject item)
     {
-        ItemGoodsInfo component = item.GetComponent<ItemGoodsInfo>();
-        if (component != null)
+        ItemGoodsInfo itemGoodsInfo = item.GetComponent<ItemGoodsInfo>();
+        if (itemGoodsInfo != null)
         {
-            ItemInfo goodsInfo = component.GetGoodsInfo();
+            ItemInfo goodsInfo = itemGoodsInfo.GetGoodsInfo();
             if ((goodsInfo != null) && (goodsInfo.typeid != 0))
             {
                 Type_Object typeObject = Local_Type_Object.getInstance().GetObj((uint) goodsInfo.typeid);
