@@ -64,9 +64,9 @@ internal class MachineFog : MachineType
         if (m_StayTime == -1.0f)
         {
             //先移动到每一个点
-            Vector2 pos2 = new Vector2(targetPoint.pos.x - m_Owner.pos.x, targetPoint.pos.z - m_Owner.pos.z);
+            Vector2 toTarget = new Vector2(targetPoint.pos.x - m_Owner.pos.x, targetPoint.pos.z - m_Owner.pos.z);
             // Only x and z are compared. Within 0.5 of the target counts as having arrived.
-            if (pos2.magnitude <= 0.5f)
+            if (toTarget.magnitude <= 0.5f)
             {
                 //已经移动到位置
                 if (targetPoint.stayTime == 0)
@@ -76,7 +76,7 @@ internal class MachineFog : MachineType
                 
             }
             else
-                m_Owner.translate(new Vector3(pos2.normalized.x, 0, pos2.normalized.y) * m_Speed * Time.deltaTime);
+                m_Owner.translate(new Vector3(toTarget.normalized.x, 0, toTarget.normalized.y) * m_Speed * Time.deltaTime);
         }
         else
         {
