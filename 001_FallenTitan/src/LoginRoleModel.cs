@@ -108,10 +108,10 @@ public class LoginRoleModel : BaseModel
             UILabel label = FTFunctionClass.ChangeLabeText(m_win.transform, "Camera/Panel/AnchorCenter/Background/Label2", Localization.Localize("login queen txt1"));
             if (label != null)
             {
-                Transform tran1 = label.transform.parent.Find("Label3");
-                if (tran1 != null)
+                Transform child = label.transform.parent.Find("Label3");
+                if (child != null)
                 {
-                    m_timer = tran1.GetComponent<GTTimer>();
+                    m_timer = child.GetComponent<GTTimer>();
                     if (m_timer != null)
                     {
                         // The countdown restarts from the server's waiting seconds on each update.
@@ -119,12 +119,12 @@ public class LoginRoleModel : BaseModel
                         m_timer.m_OnFiished = ReceiveTimeFinished;
                     }
                 }
-                tran1 = label.transform.parent.Find("Button Cancel");
-                if(tran1!=null)
+                child = label.transform.parent.Find("Button Cancel");
+                if(child!=null)
                 {
                     // Assigning rather than adding the handler keeps one click handler however
                     // many updates arrive.
-                    UIEventListener.Get(tran1.gameObject).onClick = OnClickCancel;
+                    UIEventListener.Get(child.gameObject).onClick = OnClickCancel;
                 }
             }
         }
