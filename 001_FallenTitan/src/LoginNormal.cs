@@ -126,8 +126,8 @@ public class LoginNormal : LoginInterface{
 		{
 			PlayerPrefs.SetInt("login remember", 1);
 		}
-		int flag = PlayerPrefs.GetInt("login remember", -1);
-		bool remember_state = flag != 0;
+		int rememberSetting = PlayerPrefs.GetInt("login remember", -1);
+		bool remember_state = rememberSetting != 0;
 		Helper.SetCheckBoxState(this.m_win.transform, this.m_remember_path, remember_state);
 		if (remember_state)
 		{
