@@ -155,7 +155,7 @@ public class LimitedActivity_Model : BaseModel
 		PBMessage.GM_Result data = FallenTitan.FTGameClient.DeserializeProtoBuf<PBMessage.GM_Result>(packet);
 		// A result code of 0 means the join succeeded; any other code is shown as a localized
 		// error below.
-		bool result = data.m_Result == 0 ? true : false;
+		bool result = data.m_Result == 0;
         updateView("JoinActivityResult", result);
 		if(result)
 		{

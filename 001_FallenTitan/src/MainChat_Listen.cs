@@ -414,7 +414,7 @@ public class MainChat_Listen : MonoBehaviour {
 		GameObject msg_box = transform.Find("chat/channel_panel").gameObject;
 		// Toggles the panel. The open or close sound is chosen from the new state before the panel
 		// is switched.
-		bool is_box = msg_box.activeSelf?false:true;
+		bool is_box = !msg_box.activeSelf;
 		PlayAudio(is_box);
 		msg_box.SetActive(is_box);
 
@@ -452,7 +452,7 @@ public class MainChat_Listen : MonoBehaviour {
 			}
 		}
 
-		bool is_border = is_show?false:true;
+		bool is_border = !is_show;
 		GameObject border = transform.Find("chat_com").gameObject;
 		border.SetActive(is_border);
 		
@@ -460,7 +460,7 @@ public class MainChat_Listen : MonoBehaviour {
 		//设定聊天面板的大小
 		GameObject border1 = transform.Find("chat/channel_panel/chatRecard_border").gameObject;
 		GameObject chat_menu = transform.Find("chat/channel_panel/menu").gameObject;
-		bool is_menu = is_show?false:true;
+		bool is_menu = !is_show;
 		chat_menu.SetActive(is_menu);
 		GameObject chat = transform.Find("chat").gameObject;
 		if(is_show) {

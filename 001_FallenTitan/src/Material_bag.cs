@@ -227,11 +227,11 @@ public class Material_bag : MonoBehaviour
         // townaccess does. Both stay at -1, meaning not usable, when the table row is missing.
         if (BattleBase.singleton() != null)
         {
-            is_usered = county_access == 1 ? true : false;     //战斗场景
+            is_usered = county_access == 1;     //战斗场景
         }
         else
         {
-            is_usered = town_access == 1 ? true : false;
+            is_usered = town_access == 1;
         }
 
         // VictoryMedal items can never be deleted. Every other item can.

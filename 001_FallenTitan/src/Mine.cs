@@ -57,7 +57,7 @@ public class Mine : MonoBehaviour
         Vector3 pos = FTCharacterManager.GetManager().PosServerToWorld(new Vector2(data.posX, data.posY), 0);
         transform.position = FTCharacterManager.GetManager().ComputeCharacterPosY(pos);
         // Any non-zero isSelf counts as the player's own.
-        m_IsSelf = data.isSelf != 0 ? true : false;
+        m_IsSelf = data.isSelf != 0;
         m_Id = data.mineId;
        
         m_Ui = ui;

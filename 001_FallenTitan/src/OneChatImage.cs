@@ -387,7 +387,7 @@ public class OneChatImage : MonoBehaviour
 
         bool is_numeric = isNumberic(str.Substring(star, length), ref index);
 
-        bool is_vipGrade = PlayerVipMessage.getInterface().getVip().m_viplv > 0 ? true : false;
+        bool is_vipGrade = PlayerVipMessage.getInterface().getVip().m_viplv > 0;
         if ((!is_numeric) || (index > 1148 || index < 1101) || (!is_vipGrade && is_face))
         {          
             TextStruct Temp_text = new TextStruct();

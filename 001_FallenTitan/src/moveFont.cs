@@ -89,7 +89,7 @@ public class moveFont : MonoBehaviour
         // than 18, so it moves +14 to -36. At y = -60 the remainder is -24, so it moves -12 to
         // -72.
         tmpPost = tmpPost % padding;
-        isUp = System.Math.Abs(tmpPost) > padding / 2 ? true : false;
+        isUp = System.Math.Abs(tmpPost) > padding / 2;
         if (isUp)
         {
             int post_1 = -padding - tmpPost;
