@@ -34,7 +34,7 @@ public class GoldFB_DeathWind : GTWindow{
 		if(imgButton != null ){
 			imgButton.GetComponent<UILabel>().text = Localization.Localize("death result 8");
 		}
-		model = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_GoldFB) as BaseModel;
+		model = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_GoldFB);
 		model.RegisterViewObject("goldFBRelieveResult", gameObject );
 		
 		imgButton = transform.Find("Camera/Anchor/Sprite digital");

@@ -124,7 +124,7 @@ public class GoodsChooseManager {
 				int type = FallenTitan.FTPlayerLocal.roleInfo.m_profession;
 				foreach(BagObject temp in tmplist)
 				{
-					int rs = GetFashionProfession((uint)temp.ObjetType);
+					int rs = GetFashionProfession(temp.ObjetType);
 					if(rs == -1)
 						continue;
 					if(rs == type)

@@ -329,7 +329,7 @@ public class Guide_Model : BaseModel
     {
         foreach (Int32 id in lock_list.enumID)
         {
-            UnLockSystem sys = m_unLock.GetNowTypeSystem((int)id);
+            UnLockSystem sys = m_unLock.GetNowTypeSystem(id);
             if (sys != null)
             {
                 sys.is_open = true;
@@ -363,7 +363,7 @@ public class Guide_Model : BaseModel
         while (res && item != null && item.read())
         {
             int id = item.getByColumnName("id", -1);
-            string name = item.getByColumnName("name", (string)String.Empty);
+            string name = item.getByColumnName("name", String.Empty);
             int parentId = item.getByColumnName("parentid", -1);
             int positon = item.getByColumnName("gradeposition", -1);
             int gradetier = item.getByColumnName("gradetier", -1);

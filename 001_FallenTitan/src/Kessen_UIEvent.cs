@@ -389,7 +389,7 @@ public class Kessen_UIEvent : MonoBehaviour
 			return 0;
 		}
 		float wintimes = win / (float)count * 100;
-		return (int)Mathf.RoundToInt(wintimes);
+		return Mathf.RoundToInt(wintimes);
 	}
 	
 	void UpdateEnemyInfoTime(PBMessage.GM_StartMatch pdata)	//匹配对手

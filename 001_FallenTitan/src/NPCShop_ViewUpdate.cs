@@ -583,7 +583,7 @@ public class NPCShop_ViewUpdate : MonoBehaviour
         // first 3 characters leaves the Shop_layer value; renaming the tab clones breaks this
         // parse.
         int layer = Int32.Parse(obj.name.Substring(3));
-        Shop_layer tempShopLayer = (Shop_layer)(Shop_layer)(Enum.ToObject(typeof(Shop_layer), (Int32)layer));
+        Shop_layer tempShopLayer = (Shop_layer)(Enum.ToObject(typeof(Shop_layer), (Int32)layer));
 		#region new guide
 
 		// While a guide is active, clicking the right tab moves the hint onto the goods list; any
@@ -602,7 +602,7 @@ public class NPCShop_ViewUpdate : MonoBehaviour
 		            if (panel != null && panel.gameObject.activeSelf)
 		            {
 		                Vector3 pos = Vector3.zero;
-		                int pro = (int)FallenTitan.FTPlayerLocal.roleInfo.m_profession;
+		                int pro = FallenTitan.FTPlayerLocal.roleInfo.m_profession;
 		                // Hint position per profession; any other value leaves it at the origin.
 		                switch (pro)
 		                {
@@ -855,7 +855,7 @@ public class NPCShop_ViewUpdate : MonoBehaviour
 		    if (m_currentguide == CurrentGuideType.pocketpot)//新手引导
 		    {
                 int potid = 0;
-		        int pro = (int)FTPlayerLocal.roleInfo.m_profession;
+		        int pro = FTPlayerLocal.roleInfo.m_profession;
                 // Professions with no entry leave potid at 0 and end here, after the purchase has
                 // already been sent.
                 m_guide_pot.TryGetValue(pro, out potid);

@@ -93,7 +93,7 @@ public class NewGuidanceManage
             return;
         }
         unlock.is_showEffect = false;
-        displayMenu((SYSTEM_UNLOCK_LIST)type, false);
+        displayMenu(type, false);
     }
 
     /// <summary>
@@ -115,7 +115,7 @@ public class NewGuidanceManage
             return;
         }
         unlock.is_showEffect = true;
-        displayMenu((SYSTEM_UNLOCK_LIST)type, is_show);
+        displayMenu(type, is_show);
     }
 
     public void notifyDisplayParentEffect(SYSTEM_UNLOCK_LIST type, bool is_show)
@@ -124,7 +124,7 @@ public class NewGuidanceManage
         {
             return;
         }
-        displayParentMenu((SYSTEM_UNLOCK_LIST)type, is_show);
+        displayParentMenu(type, is_show);
     }
 
     public void notifyHiddenExit(bool is_show)
@@ -151,7 +151,7 @@ public class NewGuidanceManage
         {
             return;
         }
-        finishGuide((NewGuidelines)type);
+        finishGuide(type);
     }
 
     public void nofityHiddenGuide(bool is_show)

@@ -213,7 +213,7 @@ class NormalFb : BattleBase
 		// is never set up again.
 		if(TimeCount>=10)
 		{
-			FTSceneMain main = FTSceneManager.GetManager().getMainScene() as FTSceneMain;
+			FTSceneMain main = FTSceneManager.GetManager().getMainScene();
 			if(main != null)
 			{
 				Transform m_activejoy = main.getUICamera().transform;
