@@ -60,19 +60,19 @@ public class LoginRoleModel : BaseModel
     }
     void UnRegisterMsg()
     {
-        FTGameClient client2 = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
-        if (client2 != null)
+        FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
+        if (client != null)
         {
-            client2.UnRegisterMessageHandler(COMMANDS_LOGIC, OnRecvMessageLogic);
+            client.UnRegisterMessageHandler(COMMANDS_LOGIC, OnRecvMessageLogic);
         }
     }
 
     void RegisterMsg()
     {
-        FTGameClient client2 = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
-        if (client2 != null)
+        FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
+        if (client != null)
         {
-            client2.RegisterMessageHandler(COMMANDS_LOGIC, OnRecvMessageLogic);
+            client.RegisterMessageHandler(COMMANDS_LOGIC, OnRecvMessageLogic);
         }
     }
 
