@@ -307,8 +307,8 @@ public class Information_Source_Model : BaseModel
         {
             if (FTPlayerLocal.roleInfo.m_RoleID != pdata.peerid)
             {
-                string message1 = Localization.Localize("trade_send_msg");
-                PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, message1);
+                string message = Localization.Localize("trade_send_msg");
+                PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, message);
             }
         }
         else
