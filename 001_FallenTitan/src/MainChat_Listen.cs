@@ -171,8 +171,8 @@ public class MainChat_Listen : MonoBehaviour {
 
 
 		string Head = string.Empty;
-		string message2 = string.Empty;
-		string message3 = string.Empty;
+		string fullText = string.Empty;
+		string speakerText = string.Empty;
 
 		int vip_grade = acr.vip;
 		if(acr.vip <= 0 ) {
@@ -206,11 +206,11 @@ public class MainChat_Listen : MonoBehaviour {
 		//私聊
 		if(acr.channel-1 == 2 ) {
 			if(acr.roleId != FallenTitan.FTPlayerLocal.roleInfo.m_RoleID ) {
-				message3 = acr.name;
+				speakerText = acr.name;
 				if( isVip ) {
-					message3 = "vip" + "[FADC00]"+ message3+ "[-]" + Localization.Localize("chat left") + ":[-]";
+					speakerText = "vip" + "[FADC00]"+ speakerText+ "[-]" + Localization.Localize("chat left") + ":[-]";
 				} else {
-					message3 = "[FFFFFF]"+ message3+ "[-]" + Localization.Localize("chat left") + ":[-]";
+					speakerText = "[FFFFFF]"+ speakerText+ "[-]" + Localization.Localize("chat left") + ":[-]";
 				}
 			} else {
 
@@ -220,25 +220,25 @@ public class MainChat_Listen : MonoBehaviour {
 					isVip = true;
 				}
 				vip_grade = acr.recevip;
-				message3 = acr.receName;
+				speakerText = acr.receName;
 				if(isVip  )  {
-					message3 = Localization.Localize("chat right") + "vip" + "[FADC00]"+ message3+ "[-]"+ Localization.Localize("say")+ ":[-]";
+					speakerText = Localization.Localize("chat right") + "vip" + "[FADC00]"+ speakerText+ "[-]"+ Localization.Localize("say")+ ":[-]";
 				} else {
-					message3 = Localization.Localize("chat right") + "[FA42FF]"+ message3+ "[-]"+ Localization.Localize("say")+ ":[-]";
+					speakerText = Localization.Localize("chat right") + "[FA42FF]"+ speakerText+ "[-]"+ Localization.Localize("say")+ ":[-]";
 				}
 			}
 		} else {
 			//当玩家为VIP时
-			message3 = acr.name;
+			speakerText = acr.name;
 			if(isVip) {
-				message3 ="vip" + "[FADC00]"+ message3+ ":[-]";
+				speakerText ="vip" + "[FADC00]"+ speakerText+ ":[-]";
 			} else {
-				message3 ="[FFFFFF]"+ message3+ ":[-]";
+				speakerText ="[FFFFFF]"+ speakerText+ ":[-]";
 			}
 		}
 	
 
-		message2 = Head + message3+acr.word;
+		fullText = Head + speakerText+acr.word;
 		//除了综合频道，全加一下
 		if(acr.channel >1 && acr.channel-1 != 2  ) {
 			//增加消息
@@ -249,7 +249,7 @@ public class MainChat_Listen : MonoBehaviour {
 			if( message.Id  == ChannelType.System  ) {
 				message.is_system = true;
 			}
-			message.message = message2;
+			message.message = fullText;
 			message.is_new = true;
 			message.itemId = chat_msg.chat_num[acr.channel-1];
 			message.is_vip = isVip;
@@ -270,7 +270,7 @@ public class MainChat_Listen : MonoBehaviour {
 		if( cmessage.Id  == ChannelType.System  ) {
 			cmessage.is_system = true;
 		}
-		cmessage.message = message2;
+		cmessage.message = fullText;
 		cmessage.is_new = true;
 		cmessage.itemId = chat_msg.chat_num[0];
 		cmessage.is_vip = isVip;
