@@ -641,19 +641,19 @@ public class Main_Listen : MonoBehaviour
         }
         if(task_list != null)
         {
-            Vector3 v3 = task_list.localPosition;
+            Vector3 listPosition = task_list.localPosition;
             if(taskCount < 4)
             {
                 // Row offset for fewer than four tasks: 35 - 77 * (count - 1). One task gives 35,
                 // two give -42, three give -119, and zero gives 112.
-                v3.y = 35 - 77 * (taskCount - 1);
-                task_list.localPosition = v3;
+                listPosition.y = 35 - 77 * (taskCount - 1);
+                task_list.localPosition = listPosition;
             }else
             {
                 // Four or more tasks pin the list at -196, which is the value the formula gives
                 // for four. 77 is the same row step that CloneTask subtracts.
-                v3.y = -196;
-                task_list.localPosition = v3;
+                listPosition.y = -196;
+                task_list.localPosition = listPosition;
             }
         }
 	}
