@@ -113,7 +113,7 @@ public class ItemTopShow : TopShow
         Helper.Log(labelSize.x);
         showBg.transform.localScale = new Vector3(labelSize.x + 25, showBg.transform.localScale.y, showBg.transform.localScale.z);
         Helper.Log(Label.GetComponent<UILabel>().text);
-        Vector2 size1 = FallenTitan.FTFunctionClass.ComputeLabelSize(Label.gameObject);
-        Helper.Log(size1.x);
+        Vector2 computedSize = FallenTitan.FTFunctionClass.ComputeLabelSize(Label.gameObject);
+        Helper.Log(computedSize.x);
     }
 }
