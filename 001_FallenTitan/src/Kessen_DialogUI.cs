@@ -44,10 +44,10 @@ public class Kessen_DialogUI : MonoBehaviour
     /// </summary>
     void InSearch_Object()
     {
-        Transform info = transform.Find("Camera/Panel/Anchor/center_Panel");
-        if (info != null)
+        Transform child = transform.Find("Camera/Panel/Anchor/center_Panel");
+        if (child != null)
         {
-            center_panel = info;
+            center_panel = child;
         }
 
         if (center_panel == null)
@@ -55,94 +55,94 @@ public class Kessen_DialogUI : MonoBehaviour
             return;
         }
 
-        info = center_panel.transform.Find("Close");
-        if (info != null)
+        child = center_panel.transform.Find("Close");
+        if (child != null)
         {
-            Close = info;
+            Close = child;
         }
 
-        info = center_panel.transform.Find("Win");
-        if (info != null)
+        child = center_panel.transform.Find("Win");
+        if (child != null)
         {
-            Win = info;
+            Win = child;
         }
 
-        info = center_panel.transform.Find("Right_info/Roleinfo");
-        if (info != null)
+        child = center_panel.transform.Find("Right_info/Roleinfo");
+        if (child != null)
         {
-            roleinfo = info;
+            roleinfo = child;
         }
 
-        info = roleinfo.transform.Find("Statistics_militer/double_hit/tabel_label");
-        if (info != null)
+        child = roleinfo.transform.Find("Statistics_militer/double_hit/tabel_label");
+        if (child != null)
         {
-            double_label = info.gameObject;
+            double_label = child.gameObject;
         }
 
-        info = roleinfo.transform.Find("Statistics_militer/hurt_total/tabel_label");
-        if (info != null)
+        child = roleinfo.transform.Find("Statistics_militer/hurt_total/tabel_label");
+        if (child != null)
         {
-            hurt_label = info.gameObject;
+            hurt_label = child.gameObject;
         }
 
-        info = roleinfo.transform.Find("Statistics_militer/hit_num/tabel_label");
-        if (info != null)
+        child = roleinfo.transform.Find("Statistics_militer/hit_num/tabel_label");
+        if (child != null)
         {
-            hitnum_label = info.gameObject;
+            hitnum_label = child.gameObject;
         }
 
-        info = roleinfo.transform.Find("Statistics_militer/militer_time/Label_value");
-        if (info != null)
+        child = roleinfo.transform.Find("Statistics_militer/militer_time/Label_value");
+        if (child != null)
         {
-            militer_label = info.GetComponent<UILabel>();
+            militer_label = child.GetComponent<UILabel>();
         }
 
-        info = center_panel.transform.Find("Left_info/Role/Label_name");
-        if (info != null)
+        child = center_panel.transform.Find("Left_info/Role/Label_name");
+        if (child != null)
         {
-            Role_name = info.GetComponent<UILabel>();
+            Role_name = child.GetComponent<UILabel>();
         }
 
-        info = center_panel.transform.Find("Left_info/Role/Role_image_win/Role");
-        if (info != null)
+        child = center_panel.transform.Find("Left_info/Role/Role_image_win/Role");
+        if (child != null)
         {
-            Role = info.GetComponent<UISprite>();
+            Role = child.GetComponent<UISprite>();
         }
 
-        info = center_panel.transform.Find("Win/item1");
-        if (info != null)
+        child = center_panel.transform.Find("Win/item1");
+        if (child != null)
         {
-            item1 = info;
+            item1 = child;
         }
 
-        info = item1.transform.Find("icon");
-        if (info != null)
+        child = item1.transform.Find("icon");
+        if (child != null)
         {
-            icon_1 = info;
+            icon_1 = child;
         }
 
-        info = item1.transform.Find("Label");
-        if (info != null)
+        child = item1.transform.Find("Label");
+        if (child != null)
         {
-            label1 = info.GetComponent<UILabel>();
+            label1 = child.GetComponent<UILabel>();
         }
 
-        info = center_panel.transform.Find("Win/item0/icon");
-        if (info != null)
+        child = center_panel.transform.Find("Win/item0/icon");
+        if (child != null)
         {
-            icon_0 = info;
+            icon_0 = child;
         }
 
-        info = center_panel.transform.Find("tabel");
-        if (info != null)
+        child = center_panel.transform.Find("tabel");
+        if (child != null)
         {
-            tabel = info.gameObject;
+            tabel = child.gameObject;
         }
 
-        info = tabel.transform.Find("Sprite4");
-        if (info != null)
+        child = tabel.transform.Find("Sprite4");
+        if (child != null)
         {
-            m_SpriteHundred = info.GetComponent<UISprite>();
+            m_SpriteHundred = child.GetComponent<UISprite>();
         }
     }
 
