@@ -24,46 +24,46 @@ public class BuffBase
         m_Owner = owner;
         m_Id = id;
 
-        string sql1 = "select * from type_buff where id=" + id;
-        localItem item;
-        LocalConifg.getInstance().getLocalItem(sql1, out item);
-        if (item.read())
+        string buffSql = "select * from type_buff where id=" + id;
+        localItem buffRow;
+        LocalConifg.getInstance().getLocalItem(buffSql, out buffRow);
+        if (buffRow.read())
         {
-            int showId = item.getByColumnName("show_id", 0);
+            int showId = buffRow.getByColumnName("show_id", 0);
             if (showId != 0)
             {
                 m_Show = new BuffShow(showId, m_Owner);
             }
 
-            m_BuffType = item.getByColumnName("type", 0);
-            m_BuffRank = item.getByColumnName("rank", 0);
-            m_AvailableType = item.getByColumnName("available_type", 0);
+            m_BuffType = buffRow.getByColumnName("type", 0);
+            m_BuffRank = buffRow.getByColumnName("rank", 0);
+            m_AvailableType = buffRow.getByColumnName("available_type", 0);
             // A keepTime of 0 asks for the table value.
             if (keepTime == 0)
             {
-                m_KeepTime = item.getByColumnName("keep_time", 0);
+                m_KeepTime = buffRow.getByColumnName("keep_time", 0);
             }
         }
 
-        string sql2 = "select * from type_buff_client where buffid=" + id;
-        localItem item2 = null;
-        LocalConifg.getInstance().getLocalItem(sql2, out item2);
-        if (item2 != null)
+        string clientSql = "select * from type_buff_client where buffid=" + id;
+        localItem clientRow = null;
+        LocalConifg.getInstance().getLocalItem(clientSql, out clientRow);
+        if (clientRow != null)
         {
-            while (item2.read())
+            while (clientRow.read())
             {
-                int structureId = item2.getByColumnName("structureid", 0);
+                int structureId = clientRow.getByColumnName("structureid", 0);
                 if (structureId != 0)
                 {
-                    string sql3 = "select * from type_buff_structure where id=" + structureId;
-                    localItem item3;
-                    LocalConifg.getInstance().getLocalItem(sql3, out item3);
-                    if (item3.read())
+                    string structureSql = "select * from type_buff_structure where id=" + structureId;
+                    localItem structureRow;
+                    LocalConifg.getInstance().getLocalItem(structureSql, out structureRow);
+                    if (structureRow.read())
                     {
 
-                        string className = item3.getByColumnName("class_name", string.Empty);
+                        string className = structureRow.getByColumnName("class_name", string.Empty);
                         bool	controlOnly = false;
-                        int isControlOnly = item3.getByColumnName("control_only", 0);
+                        int isControlOnly = structureRow.getByColumnName("control_only", 0);
                         if (isControlOnly == 0)
                         {
                             controlOnly = false;
@@ -94,7 +94,7 @@ public class BuffBase
                                 {
                                     // Each effect receives the type_buff_client row, which its
                                     // parseParam reads.
-                                    newEffect.init(structureId, m_Id, m_Owner, item2, controlOnly);
+                                    newEffect.init(structureId, m_Id, m_Owner, clientRow, controlOnly);
                                     if (newEffect != null)
                                     {
                                         m_Effects.Add(newEffect);
