@@ -303,28 +303,28 @@ public class ApplyUnion_Listen :MonoBehaviour
             obj.transform.localScale = m_template_obj.transform.localScale;
             obj.transform.localPosition += Vector3.down * 61 * i;
 
-            UILabel label = obj.transform.Find("name").GetComponent<UILabel>();
-            label.text = ganginfo.name;
+            UILabel nameLabel = obj.transform.Find("name").GetComponent<UILabel>();
+            nameLabel.text = ganginfo.name;
 
-            UILabel label2 = obj.transform.Find("boss").GetComponent<UILabel>();
-            label2.text = ganginfo.leaderName;
+            UILabel leaderLabel = obj.transform.Find("boss").GetComponent<UILabel>();
+            leaderLabel.text = ganginfo.leaderName;
 
-            UILabel label3 = obj.transform.Find("number").GetComponent<UILabel>();
-            label3.text = ganginfo.memberNum.ToString() + "/" + ganginfo.maxMember.ToString();
+            UILabel memberLabel = obj.transform.Find("number").GetComponent<UILabel>();
+            memberLabel.text = ganginfo.memberNum.ToString() + "/" + ganginfo.maxMember.ToString();
 
-            UILabel label4 = obj.transform.Find("lb_rank").GetComponent<UILabel>();
+            UILabel rankLabel = obj.transform.Find("lb_rank").GetComponent<UILabel>();
             // Ranks 1 to 3 use a sprite named after the rank number instead of text.
             if (ganginfo.rank > 3)
             {
-                label4.text = ganginfo.rank.ToString();
+                rankLabel.text = ganginfo.rank.ToString();
             }
             else
             {
-                label4.text = string.Empty;
-                GameObject obj2 = obj.transform.Find("rank").gameObject;
-                obj2.SetActive(true);
-                UISprite label5 = obj2.GetComponent<UISprite>();
-                label5.spriteName = ganginfo.rank.ToString();
+                rankLabel.text = string.Empty;
+                GameObject rankIcon = obj.transform.Find("rank").gameObject;
+                rankIcon.SetActive(true);
+                UISprite rankSprite = rankIcon.GetComponent<UISprite>();
+                rankSprite.spriteName = ganginfo.rank.ToString();
             }
 
             GTUIImageButton applybtn = obj.transform.Find("btn-apply").gameObject.GetComponent<GTUIImageButton>();
