@@ -59,15 +59,15 @@ public class Contribution_Listen : MonoBehaviour
 			// units.
 			obj.transform.localPosition = Vector3.down * 56 * i;
 			obj.transform.localScale = Vector3.one;
-			UILabel label = obj.transform.Find("name").GetComponent<UILabel>();
-			label.text = rank.name;
-			UILabel label2 = obj.transform.Find("honor").GetComponent<UILabel>();
-			label2.text = rank.present.ToString();
-			UILabel label3 = obj.transform.Find("job").GetComponent<UILabel>();
+			UILabel nameLabel = obj.transform.Find("name").GetComponent<UILabel>();
+			nameLabel.text = rank.name;
+			UILabel honorLabel = obj.transform.Find("honor").GetComponent<UILabel>();
+			honorLabel.text = rank.present.ToString();
+			UILabel jobLabel = obj.transform.Find("job").GetComponent<UILabel>();
 			// Localization keys are 1-based: job 0 reads "job 1".
-			label3.text = Localization.Localize("job "+(rank.job+1).ToString());
-			UILabel label4 = obj.transform.Find("rank").GetComponent<UILabel>();
-			label4.text = rank.rank.ToString();
+			jobLabel.text = Localization.Localize("job "+(rank.job+1).ToString());
+			UILabel rankLabel = obj.transform.Find("rank").GetComponent<UILabel>();
+			rankLabel.text = rank.rank.ToString();
 			obj_list.Add(obj);
 		}
 	}		
