@@ -224,29 +224,29 @@ public class Boss_FBStrat : MonoBehaviour {
 	
 	void BossFBStartReturn(GM_BossFightReturn MyInfo)
 	{
-		string text5 = string.Empty;
+		string tip = string.Empty;
 		switch(MyInfo.result)
 		{
 		case 0 :
 			break;
 		case  1:
-			text5 = Localization.Localize("Boss_FB_NotKey");
-			AddFlySpriteAndLabel(text5,Panel).PrepareFly();
+			tip = Localization.Localize("Boss_FB_NotKey");
+			AddFlySpriteAndLabel(tip,Panel).PrepareFly();
 			break;
 		case  2:
-			text5 = Localization.Localize("Boss_FB_NotAllKey");
-			AddFlySpriteAndLabel(text5,Panel).PrepareFly();
+			tip = Localization.Localize("Boss_FB_NotAllKey");
+			AddFlySpriteAndLabel(tip,Panel).PrepareFly();
 			// On this result the tier usage is requested again so the counts refresh.
 			FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
 			client.SendMessageEmpty(15102);
 			break;
 		case 3:
-			text5 = Localization.Localize("Boss_FB_No_Start");
-			AddFlySpriteAndLabel(text5,Panel).PrepareFly();
+			tip = Localization.Localize("Boss_FB_No_Start");
+			AddFlySpriteAndLabel(tip,Panel).PrepareFly();
 			break;
 		case 4:
-			text5 = Localization.Localize("Boss_FB_LevelErro");
-			AddFlySpriteAndLabel(text5,Panel).PrepareFly();
+			tip = Localization.Localize("Boss_FB_LevelErro");
+			AddFlySpriteAndLabel(tip,Panel).PrepareFly();
 			break;
 		}
 	}
