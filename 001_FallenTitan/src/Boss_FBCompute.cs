@@ -144,14 +144,10 @@ public class Boss_FBCompute : MonoBehaviour {
 			Close(null);
 			break;
 		case 1 :
-			string text5 = string.Empty;
-			text5 = Localization.Localize("Boss_FB_Resur");
-			AddFlySpriteAndLabel(text5,Panel).PrepareFly();
+			AddFlySpriteAndLabel(Localization.Localize("Boss_FB_Resur"),Panel).PrepareFly();
 			break;
 		case 2 :
-			string text2 = string.Empty;
-			text2 = Localization.Localize("Boss_FB_Resur");
-			AddFlySpriteAndLabel(text2,Panel).PrepareFly();
+			AddFlySpriteAndLabel(Localization.Localize("Boss_FB_Resur"),Panel).PrepareFly();
 			break;
 		}
 	}
@@ -195,9 +191,7 @@ public class Boss_FBCompute : MonoBehaviour {
 			FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
 			client.SendMessageEmpty(15106);
 		}else {
-			string text5 = string.Empty;
-			text5 = Localization.Localize("Boss_FB_Resur");
-			AddFlySpriteAndLabel(text5,Panel).PrepareFly();
+			AddFlySpriteAndLabel(Localization.Localize("Boss_FB_Resur"),Panel).PrepareFly();
 		}
 	}
 	
