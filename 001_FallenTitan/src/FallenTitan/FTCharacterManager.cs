@@ -1834,10 +1834,10 @@ namespace FallenTitan
 			// input position is returned.
 			for (int i = 0; i <= 30; i++)
 			{
-				float num1 = Random.Range(-1.5f, 1.5f);
-				float num2 = Random.Range(-1.5f, 1.5f);
+				float offsetX = Random.Range(-1.5f, 1.5f);
+				float offsetZ = Random.Range(-1.5f, 1.5f);
 				
-				Ray ray = new Ray(new Vector3(pos.x + num1, pos.y + 100f, pos.z + num2), new Vector3(0.0f, -1.0f, 0.0f));
+				Ray ray = new Ray(new Vector3(pos.x + offsetX, pos.y + 100f, pos.z + offsetZ), new Vector3(0.0f, -1.0f, 0.0f));
 				if (Physics.Raycast(ray, out hitInfo, Mathf.Infinity, ZalveFen.GTSceneManager.GetLayerMask(ZalveFen.GTSceneManager.LAYER.GROUND)))
 				{
 					return new Vector3(hitInfo.point.x, hitInfo.point.y, hitInfo.point.z);
