@@ -888,15 +888,15 @@ public class EmailUIEvent : MonoBehaviour
         {
             //email send error -11
             //email send error 0
-            string str = Localization.Localize(string.Join(" ", new string[] { "email send error", result.ToString() }));
-            PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, str);
+            string prompt = Localization.Localize(string.Join(" ", new string[] { "email send error", result.ToString() }));
+            PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, prompt);
         }
         else if (result >= -28 && result <= -21)
         {
             //email item error -28
             //email item error -21
-            string str1 = Localization.Localize(string.Join(" ", new string[] { "email item error", result.ToString() }));
-            PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, str1);
+            string prompt = Localization.Localize(string.Join(" ", new string[] { "email item error", result.ToString() }));
+            PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, prompt);
         }
     }
 
@@ -908,8 +908,8 @@ public class EmailUIEvent : MonoBehaviour
             // After a successful delete the selection is cleared before the rebuild, so no row
             // keeps the highlight.
             FTSceneManager.GetManager().StartCoroutine(AudioManager.singleton().playEff("uieffect/10017.mp3", 1f));
-            string str = Localization.Localize("email delete success");
-            PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, str);
+            string prompt = Localization.Localize("email delete success");
+            PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, prompt);
             selectReMailid = 0;
             Transform right = transform.Find("Camera/Panel-Receive/Panel-R/word");
             UILabel sender = right.Find("sender/Label").GetComponent<UILabel>();
@@ -923,8 +923,8 @@ public class EmailUIEvent : MonoBehaviour
         }
         else
         {
-            string str1 = Localization.Localize(string.Join(" ", new string[] { "mailDeleteResult", result.ToString() }));
-            PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, str1);
+            string prompt = Localization.Localize(string.Join(" ", new string[] { "mailDeleteResult", result.ToString() }));
+            PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, prompt);
         }
     }
 
