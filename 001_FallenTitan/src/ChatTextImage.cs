@@ -758,13 +758,13 @@ public class ChatTextImage : MonoBehaviour
             }
             str1 = Localization.Localize("goodsBorder 0") + tmp_obj.m_name + Localization.Localize("goodsBorder 1");
             str1 = tmp_obj.s_color + str1 + "[-]";
-            TextStruct tmp1 = new TextStruct();
-            tmp1.info = str1;
-            tmp1.funtionName = "DebugLog";
-            tmp1.content = str1;
-            tmp1.typeId = tmp_id;
-            tmp1.type = TextType.Select;
-            str_list.Add(tmp1);
+            TextStruct link = new TextStruct();
+            link.info = str1;
+            link.funtionName = "DebugLog";
+            link.content = str1;
+            link.typeId = tmp_id;
+            link.type = TextType.Select;
+            str_list.Add(link);
             text = text.Remove(0, index + 1);
         }
         return;
@@ -1206,16 +1206,16 @@ public class ChatTextImage : MonoBehaviour
             }
             str1 = Localization.Localize("goodsBorder 0") + tmp_obj.m_name + Localization.Localize("goodsBorder 1");
             str1 = tmp_obj.s_color + str1 + "[-]";
-            TextStruct tmp1 = new TextStruct();
-            tmp1.info = str1;
-            tmp1.roleId = oneChat.roleId;
-            tmp1.funtionName = "DebugLog";
-            tmp1.content = "111111";
-            tmp1.type = TextType.Select;
-            tmp1.typeId = tmp_obj.m_id;
+            TextStruct link = new TextStruct();
+            link.info = str1;
+            link.roleId = oneChat.roleId;
+            link.funtionName = "DebugLog";
+            link.content = "111111";
+            link.type = TextType.Select;
+            link.typeId = tmp_obj.m_id;
             str = str.Remove(0, index + 1);
-            tmp1.GMId = splitGMId(ref str);
-            str_list.Add(tmp1);
+            link.GMId = splitGMId(ref str);
+            str_list.Add(link);
         }
     }
 
@@ -1226,10 +1226,10 @@ public class ChatTextImage : MonoBehaviour
         {
             return 0;
         }
-        string str1 = str.Substring(0, index);
+        string gmIdText = str.Substring(0, index);
         str = str.Remove(0, index + 1);
         Int64 gmId;
-        if (!Int64.TryParse(str1, out gmId))
+        if (!Int64.TryParse(gmIdText, out gmId))
         {
             return 0;
         }
