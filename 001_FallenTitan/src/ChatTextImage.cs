@@ -183,13 +183,13 @@ public class ChatTextImage : MonoBehaviour
         StringHandle(oneChat);
         FindHight();
 
-        OneMessage obj = new OneMessage();
-        obj.obj = father;
-        obj.obj_postion = father.transform.localPosition;
-        obj.postion = pos;
-        obj.itemId = itemId;
-        obj.line = mLine;
-        oneMessge_List.Add(obj);
+        OneMessage message = new OneMessage();
+        message.obj = father;
+        message.obj_postion = father.transform.localPosition;
+        message.postion = pos;
+        message.itemId = itemId;
+        message.line = mLine;
+        oneMessge_List.Add(message);
 		updateChatPostion();
         pos = new Vector3(0, pos.y, -3);
         mLine = 0;
@@ -319,11 +319,11 @@ public class ChatTextImage : MonoBehaviour
     {
         int low = 0;
         int high = MaxLength - 1;
-        bool flag = true;
+        bool swapped = true;
         int k;
-        while (flag)
+        while (swapped)
         {
-            flag = false;
+            swapped = false;
             for (k = low; k < high; k++)
             {
                 if (keyNum[k] > keyNum[k + 1])
@@ -331,7 +331,7 @@ public class ChatTextImage : MonoBehaviour
                     int tmp = keyNum[k];
                     keyNum[k] = keyNum[k + 1];
                     keyNum[k + 1] = tmp;
-                    flag = true;
+                    swapped = true;
                 }
             }
 
@@ -343,7 +343,7 @@ public class ChatTextImage : MonoBehaviour
                     int tmp = keyNum[k];
                     keyNum[k] = keyNum[k - 1];
                     keyNum[k - 1] = tmp;
-                    flag = true;
+                    swapped = true;
                 }
             }
 
@@ -367,17 +367,17 @@ public class ChatTextImage : MonoBehaviour
     private void vipPlayer(ref string str, OneChatMessage oneChat)
     {
         string subStr = string.Empty;
-        int flag = 3;
+        int vipLength = 3;
         int position = 0; 
         if (FTPlayerLocal.roleInfo.m_RoleID == oneChat.roleId && oneChat.is_private)
         {
             position = 17;
-            subStr = str.Substring(position, flag);
+            subStr = str.Substring(position, vipLength);
         }
         else
         {
             position = 15;
-            subStr = str.Substring(position, flag);
+            subStr = str.Substring(position, vipLength);
         }
         if (subStr.Equals("vip"))
         {
@@ -386,7 +386,7 @@ public class ChatTextImage : MonoBehaviour
             s.info = str_tmp;
             s.type = TextType.None;
             str_list.Add(s);
-            str = str.Remove(0, position + flag);
+            str = str.Remove(0, position + vipLength);
 
             // vip
             TextStruct icon_s = new TextStruct();
@@ -426,8 +426,8 @@ public class ChatTextImage : MonoBehaviour
             Helper.LogError("read player name fail!!!");
             return;
         }
-        int flag = index + player_name.Length;
-        string str_tmp = str.Substring(0, flag);
+        int nameEnd = index + player_name.Length;
+        string str_tmp = str.Substring(0, nameEnd);
         TextStruct s = new TextStruct();
         s.info = str_tmp;
         s.funtionName = "PrivateChat";
@@ -436,7 +436,7 @@ public class ChatTextImage : MonoBehaviour
         s.roleId = roleId;
         s.vip_lv = oneChat.vip_grade;
         str_list.Add(s);
-        str = str.Remove(0, flag);
+        str = str.Remove(0, nameEnd);
     }
     /// <summary>
     /// 解析表情格式
@@ -703,8 +703,8 @@ public class ChatTextImage : MonoBehaviour
         label_.text = "_";
 		float line_size = label_.relativeSize.x * (label_.transform.localScale.x + 2);
         label_.text = color + "_";
-		int num = (int)(size / line_size);
-	    for (int i = 0; i < num; i++)
+		int underscoreCount = (int)(size / line_size);
+	    for (int i = 0; i < underscoreCount; i++)
 		{
 			label_.text += "_";
 		}
