@@ -123,7 +123,7 @@ public class Consumable
     //这个函数是由操作面板产生更改的，如果此类型的物品没有了就显示没有，如果重复设置了同一个物品就替换以前的
     public void ChangeConsumable(int posi, int type)
     {
-        bool flag = false;
+        bool sameTypeFound = false;
         ShortCutGoods updata = new ShortCutGoods();
         Bag pBag = PlayerBagManager.getInstance().getBagByType( BagType.BT_Consumable );
         updata.typeid = type;
@@ -145,7 +145,7 @@ public class Consumable
             {
                 if(m_consumable[i] != null &&  type == m_consumable[i].typeid )
                 {
-                    flag = true;
+                    sameTypeFound = true;
 
                     m_consumable[i] = null;
                     m_consumable[posi] = updata;
@@ -153,7 +153,7 @@ public class Consumable
             }
         }
         
-        if(!flag)
+        if(!sameTypeFound)
         {
             m_consumable[posi] = updata;
         }
