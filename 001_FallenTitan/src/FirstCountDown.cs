@@ -66,36 +66,36 @@ public class FirstCountDown : MonoBehaviour {
 		StartCoroutine(CloseWindow());				
 	}
 	
-	public void FirstFloorNum(int num){
+	public void FirstFloorNum(int floor){
 		panel.gameObject.SetActive(true);
 		Search_Object();
 		// Every fifth floor shows the boss banner and no number.
-		if(num % 5 == 0){
+		if(floor % 5 == 0){
 			countdown.gameObject.SetActive(false);
 			Boss.gameObject.SetActive(true);
 		}else{
 			cen.gameObject.SetActive(true);
 			countdown.gameObject.SetActive(false);			
-			string st = num.ToString();
+			string floorText = floor.ToString();
 			// Splits the floor into its decimal digits: 123 becomes {1, 2, 3}.
-			int[] st_str = new int[st.Length];
-			for(int y = 0;y< st.Length;y++){
-				st_str[y] = int.Parse(st[y].ToString());
+			int[] digits = new int[floorText.Length];
+			for(int y = 0;y< floorText.Length;y++){
+				digits[y] = int.Parse(floorText[y].ToString());
 				// Floors above 666 return before the panel is scheduled to close.
-				if(num > 666){
+				if(floor > 666){
 					return;
-				}else if(num < 10){
-					num1.spriteName = "c" + num.ToString();				
-				}else if(num >= 10 && num < 100){
-					FallenTitan.FTFunctionClass.ChangeSprite(num0.gameObject, "c" + st_str[0].ToString());       
-					FallenTitan.FTFunctionClass.ChangeSprite(num1.gameObject, "c" + st_str[1].ToString());       
+				}else if(floor < 10){
+					num1.spriteName = "c" + floor.ToString();				
+				}else if(floor >= 10 && floor < 100){
+					FallenTitan.FTFunctionClass.ChangeSprite(num0.gameObject, "c" + digits[0].ToString());       
+					FallenTitan.FTFunctionClass.ChangeSprite(num1.gameObject, "c" + digits[1].ToString());       
 					num0.gameObject.SetActive(true);
 					// Two-digit floors shift the number group to x = 18.
 					Num.localPosition = new Vector3(18f,0f,0f);     //判断层数改变图片的位置
-				}else if(num >= 100 && num <= 666){
-                    FallenTitan.FTFunctionClass.ChangeSprite(num0.gameObject, "c" + st_str[0].ToString());
-                    FallenTitan.FTFunctionClass.ChangeSprite(num1.gameObject, "c" + st_str[1].ToString());
-                    FallenTitan.FTFunctionClass.ChangeSprite(num2.gameObject, "c" + st_str[2].ToString());
+				}else if(floor >= 100 && floor <= 666){
+                    FallenTitan.FTFunctionClass.ChangeSprite(num0.gameObject, "c" + digits[0].ToString());
+                    FallenTitan.FTFunctionClass.ChangeSprite(num1.gameObject, "c" + digits[1].ToString());
+                    FallenTitan.FTFunctionClass.ChangeSprite(num2.gameObject, "c" + digits[2].ToString());
 					num0.gameObject.SetActive(true);	
 					num2.gameObject.SetActive(true);													
 				}	
