@@ -25,9 +25,9 @@ public class ActivenessModel : BaseModel
 	/// </summary>
 	private static int[] COMMANDS = 
 	{
-		16001,
-		16003,
-		16004
+		(int)GameMessage.GM_Activeness_Return,
+		(int)GameMessage.GM_Activeness_BoxReturn,
+		(int)GameMessage.GM_Activeness_FinishOne
 	};
 
 	private void Start()
@@ -173,7 +173,7 @@ public class ActivenessModel : BaseModel
 
 		if (client != null)
 		{
-			client.SendMessageEmpty(16000);
+			client.SendMessageEmpty((int)GameMessage.GM_Activeness_Open);
 		}
 	}
 
@@ -183,7 +183,7 @@ public class ActivenessModel : BaseModel
 
 		if (client != null)
 		{
-			client.SendMessageEmpty(16005);
+			client.SendMessageEmpty((int)GameMessage.GM_Activeness_Login_Request);
 		}
 	}
 
