@@ -14,16 +14,16 @@ public class Arena_info_model : BaseModel
     /// OnRecvMessage, so add new arena replies to this list too.
     /// </summary>
     private static int[] COMMANDS = new int[]{
-        16501,
-        16503,
-        16505,
-        16507,
-        16509,
-        16511,
-        16513,
-        522,
-        16515,
-        16516,
+        (Int32)GameMessage.GM_RETURN_LADDER,
+        (Int32)GameMessage.GM_RETURN_REPORT,
+        (Int32)GameMessage.GM_RETURN_CHALLENGE,
+        (Int32)GameMessage.GM_RETURN_CHALLENGE_RESULT,
+        (Int32)GameMessage.GM_REQUEST_KILLCD_RETURN,
+        (Int32)GameMessage.GM_RETURN_ADDCHALLENGENUM,
+        (Int32)GameMessage.GM_RETURN_TOPLIST,
+        (Int32)GameMessage.GM_ROLE_BASEINFO_RETURN,
+        (Int32)GameMessage.GM_RETURN_GETLADDERREWARD,
+        (Int32)GameMessage.GM_NOTIFY_REWARD_PRESTIGE,
     };
     /// <summary>
     /// Last battle outcome, reported together with the prestige value when the prestige notice
