@@ -189,7 +189,7 @@ public class Boss_FBCompute : MonoBehaviour {
 		if(FTPlayerLocal.roleInfo.m_money >= 20)
 		{
 			FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
-			client.SendMessageEmpty(15106);
+			client.SendMessageEmpty((int)GameMessage.GM_REQUEST_BOSSFIGHT_RELIVE);
 		}else {
 			AddFlySpriteAndLabel(Localization.Localize("Boss_FB_Resur"),Panel).PrepareFly();
 		}
@@ -211,7 +211,7 @@ public class Boss_FBCompute : MonoBehaviour {
 		_computeKind = (ComputeKind)Kind;
 		
 		FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
-		client.SendMessageEmpty(100055);
+		client.SendMessageEmpty((int)GameMessage.GM_REQUEST_FBINFO);
 	}
 	
 	/// <summary>
