@@ -157,7 +157,7 @@ public class Boss_FBStrat : MonoBehaviour {
 		LoadBossFBInfo();
 		
 		FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
-		client.SendMessageEmpty(15102);
+		client.SendMessageEmpty((int)GameMessage.GM_REQUEST_HARDLEVELINFO);
 	}
 	
 	void LoadBossFBInfo()
@@ -171,7 +171,7 @@ public class Boss_FBStrat : MonoBehaviour {
 		LoadInfo.rankliststart = StartPage;
 		LoadInfo.ranklistcount = EndPageCount;
 		
-		client.SendProtoBuf<GM_GetBossFightInfoRequest>(15100,LoadInfo);	
+		client.SendProtoBuf<GM_GetBossFightInfoRequest>((int)GameMessage.GM_REQUEST_BOSSFIGHT_DATA,LoadInfo);	
 		
 	}
 	
@@ -238,7 +238,7 @@ public class Boss_FBStrat : MonoBehaviour {
 			AddFlySpriteAndLabel(tip,Panel).PrepareFly();
 			// On this result the tier usage is requested again so the counts refresh.
 			FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
-			client.SendMessageEmpty(15102);
+			client.SendMessageEmpty((int)GameMessage.GM_REQUEST_HARDLEVELINFO);
 			break;
 		case 3:
 			tip = Localization.Localize("Boss_FB_No_Start");
@@ -294,7 +294,7 @@ public class Boss_FBStrat : MonoBehaviour {
 			
 			StartInfo.level = DiffIndex - 1;
 			
-			client.SendProtoBuf<GM_BossFightRequest>(15104,StartInfo);
+			client.SendProtoBuf<GM_BossFightRequest>((int)GameMessage.GM_REQUEST_TAKEBOSSFIGHT,StartInfo);
 		}
 	}
 	
