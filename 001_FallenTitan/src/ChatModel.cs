@@ -100,7 +100,7 @@ public class ChatModel : BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
         {
-            client.SendProtoBuf<GM_GetChatInfo>(1400, ac);
+            client.SendProtoBuf<GM_GetChatInfo>((int)GameMessage.GM_SEND_CHAT_WORD, ac);
         }
     }
 
