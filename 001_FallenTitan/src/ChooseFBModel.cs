@@ -26,14 +26,14 @@ public class ChooseFBModel : BaseModel
     }
 
     private static int[] COMMANDS = new int[]{
-        11106,
-        100008,
-        3010,
-        13023,
-        110101,
-        11165,
-        11167,
-        13026,
+        (int)GameMessage.GM_RETURN_FBUNLOCKINFO,
+        (int)GameMessage.GM_FBSERVERINFO_RETURN,
+        (int)GameMessage.GM_RETURN_TIREDVALUELOW,
+        (int)GameMessage.GM_RETURN_BUY_TIREDVALUE,
+        (int)GameMessage.GM_NOVIP_ATTACK_VIPBOX_NOTIFY,
+        (int)GameMessage.GM_NOTIFY_FB_UNLOCK,
+        (int)GameMessage.GM_NEW_FB_UNLOCK_NOTIFY,
+        (int)GameMessage.GM_TIRED_VALUE_BUY_DATA_RETURN,
     };
 
     public bool Unlock
@@ -91,7 +91,7 @@ public class ChooseFBModel : BaseModel
 		FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
         {
-			client.SendProtoBuf<GM_RequestFBUnlock>(11105, pve);
+			client.SendProtoBuf<GM_RequestFBUnlock>((int)GameMessage.GM_REQUEST_FBUNLOCKINFO, pve);
         }
     }
 
@@ -100,7 +100,7 @@ public class ChooseFBModel : BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
         {
-			client.SendProtoBuf<GM_BattlePVE_Request>(3000, pve);
+			client.SendProtoBuf<GM_BattlePVE_Request>((int)GameMessage.GM_REQUEST_PVEBATTLE, pve);
             // FBId and chapterId are remembered so the battle reply handler can look up the chosen
             // stage, for example its minimum level.
             FBId = pve.PVESceneID;
@@ -113,7 +113,7 @@ public class ChooseFBModel : BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
         {
-            client.SendProtoBuf<GM_BattlePVE_Request>(16002, pve);
+            client.SendProtoBuf<GM_BattlePVE_Request>((int)GameMessage.GM_Activeness_BoxOpen, pve);
             FBId = pve.PVESceneID;
             chapterId = pve.chapterid;
         }
@@ -125,7 +125,7 @@ public class ChooseFBModel : BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
         {
-            client.SendProtoBuf<GM_BattlePVE_Request>(15504, pve);
+            client.SendProtoBuf<GM_BattlePVE_Request>((int)GameMessage.GM_JOININ_ELITEBOSS_REQUEST, pve);
             FBId = pve.PVESceneID;
 			chapterId = pve.chapterid;
         }
@@ -136,7 +136,7 @@ public class ChooseFBModel : BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
         {
-			client.SendMessageEmpty(13022);
+			client.SendMessageEmpty((int)GameMessage.GM_REQUEST_BUY_TIREDVALUE);
         }
     }
 
@@ -145,7 +145,7 @@ public class ChooseFBModel : BaseModel
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (client != null)
         {
-			client.SendMessageEmpty(13025);
+			client.SendMessageEmpty((int)GameMessage.GM_TIRED_VALUE_BUY_DATA_REQUEST);
         }
     }
 
