@@ -23,7 +23,7 @@ public class Dungeon_Loading_Model : BaseModel
 	/// </summary>
 	private static int[] COMMANDS = new int[]
 	{
-		100050
+		(int)GameMessage.GM_NOTIFY_ROLE_LOADREADY
 	};
 	
 	// Use this for initialization
@@ -55,7 +55,7 @@ public class Dungeon_Loading_Model : BaseModel
 	private void RequestRewardTaskInfor()
 	{
 		if (m_Client!=null)
-			m_Client.SendMessageEmpty(12402);
+			m_Client.SendMessageEmpty((int)GameMessage.GM_OPEN_REWARDTASK_BOARD_REQUEST);
 	}
 	
 	/// <summary>
