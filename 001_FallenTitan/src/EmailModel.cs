@@ -111,7 +111,7 @@ class EmailModel : BaseModel
         if (client != null)
         {
             // Sent with a raw command number rather than a GameMessage value.
-            client.SendProtoBuf<GM_MailOperate>(10202, operate);
+            client.SendProtoBuf<GM_MailOperate>((int)GameMessage.GM_DELETE_MAIL_REQUEST, operate);
         }
     }
 
