@@ -168,7 +168,7 @@ public class EquipExtras_Model : BaseModel
             request.gmid = (long)obj[1];
             request.type = (int)obj[2];
             
-            gameClient.SendProtoBuf<PBMessage.GM_QueryExDressable>(13550, request);
+            gameClient.SendProtoBuf<PBMessage.GM_QueryExDressable>((int)GameMessage.GM_QUERY_DRESSABLE_DATA, request);
         }
     }
 
@@ -184,7 +184,7 @@ public class EquipExtras_Model : BaseModel
         PBMessage.GM_EquipGradeRequest request = new PBMessage.GM_EquipGradeRequest();
         request.roleid = roleId;
         
-        gameClient.SendProtoBuf<PBMessage.GM_EquipGradeRequest>(13552, request);
+        gameClient.SendProtoBuf<PBMessage.GM_EquipGradeRequest>((int)GameMessage.GM_EQUIP_GRADE_REQUEST, request);
     }
 
     #region new repair
@@ -195,7 +195,7 @@ public class EquipExtras_Model : BaseModel
         FTGameClient gameClient = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         request.roleId = extradetails.roleid;
         request.userGmid = extradetails.gmid;
-        gameClient.SendProtoBuf<PBMessage.GM_RoleIdRequest>(12213, request);
+        gameClient.SendProtoBuf<PBMessage.GM_RoleIdRequest>((int)GameMessage.GM_SINGLE_DURABILITY_REQUEST, request);
 
     }
 	//try to get eqiuped durability
@@ -204,7 +204,7 @@ public class EquipExtras_Model : BaseModel
         PBMessage.GM_RoleIdRequest request = new PBMessage.GM_RoleIdRequest();
         FTGameClient gameClient = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         request.roleId = FTPlayerLocal.roleInfo.m_RoleID;
-        gameClient.SendProtoBuf<PBMessage.GM_RoleIdRequest>(12215, request);
+        gameClient.SendProtoBuf<PBMessage.GM_RoleIdRequest>((int)GameMessage.GM_ALL_EQUIP_DURABILITY_REQUEST, request);
     }
 
     /// <summary>
@@ -217,7 +217,7 @@ public class EquipExtras_Model : BaseModel
         FTGameClient gameClient = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         request.roleId = FTPlayerLocal.roleInfo.m_RoleID;
 
-        gameClient.SendProtoBuf<PBMessage.GM_RoleIdRequest>(12217, request);
+        gameClient.SendProtoBuf<PBMessage.GM_RoleIdRequest>((int)GameMessage.GM_ROLE_REPAIR_ALL_EQUIP_REQUEST, request);
     }
     //after getting sepnd money,need know for repair
     private void SendRepairAlllOutfit()
@@ -225,7 +225,7 @@ public class EquipExtras_Model : BaseModel
         PBMessage.GM_RoleIdRequest request = new PBMessage.GM_RoleIdRequest();
         FTGameClient gameClient = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         request.roleId = FTPlayerLocal.roleInfo.m_RoleID;
-        gameClient.SendProtoBuf<PBMessage.GM_RoleIdRequest>(12219, request);
+        gameClient.SendProtoBuf<PBMessage.GM_RoleIdRequest>((int)GameMessage.GM_ROLE_ENTRUE_REPAIR_ALL_REQUEST, request);
 
     }
     private void SendAllEquipLowWarning()
@@ -233,7 +233,7 @@ public class EquipExtras_Model : BaseModel
         PBMessage.GM_RoleIdRequest request = new PBMessage.GM_RoleIdRequest();
         FTGameClient gameClient = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         request.roleId = FTPlayerLocal.roleInfo.m_RoleID;
-        gameClient.SendProtoBuf<PBMessage.GM_RoleIdRequest>(12221, request);
+        gameClient.SendProtoBuf<PBMessage.GM_RoleIdRequest>((int)GameMessage.GM_BELOW_WARING_VALUE_REQUEST, request);
     }
 
     private void RequestRepairAllEquipInfo()
@@ -243,7 +243,7 @@ public class EquipExtras_Model : BaseModel
         request.roleId = FTPlayerLocal.roleInfo.m_RoleID;
         if (gameClient != null)
         {
-            gameClient.SendProtoBuf<PBMessage.GM_RoleIdRequest>(12202, request);
+            gameClient.SendProtoBuf<PBMessage.GM_RoleIdRequest>((int)GameMessage.GM_REPAIR_ALL_REQUEST, request);
         }
     }
 
@@ -254,7 +254,7 @@ public class EquipExtras_Model : BaseModel
         request.roleId = FTPlayerLocal.roleInfo.m_RoleID;
         if (gameClient != null)
         {
-            gameClient.SendProtoBuf<PBMessage.GM_RoleIdRequest>(12204, request);
+            gameClient.SendProtoBuf<PBMessage.GM_RoleIdRequest>((int)GameMessage.GM_ENSURE_REPAIR_ALL_REQUEST, request);
         }
     }
 
@@ -266,7 +266,7 @@ public class EquipExtras_Model : BaseModel
         request.roleId = FTPlayerLocal.roleInfo.m_RoleID;
         if (gameClient != null)
         {
-            gameClient.SendProtoBuf<PBMessage.GM_RoleIdRequest>(12206, request);
+            gameClient.SendProtoBuf<PBMessage.GM_RoleIdRequest>((int)GameMessage.GM_REPAIR_SINGLE_REQUEST, request);
         }
     }
     /// <summary>
@@ -281,7 +281,7 @@ public class EquipExtras_Model : BaseModel
         FTGameClient gameClient = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
         if (gameClient != null)
         {
-            gameClient.SendProtoBuf<PBMessage.GM_SingleList>(12208, singlelist);
+            gameClient.SendProtoBuf<PBMessage.GM_SingleList>((int)GameMessage.GM_ENSURE_REPAIR_SINGLE_REQUEST, singlelist);
         }
     }
     #endregion
