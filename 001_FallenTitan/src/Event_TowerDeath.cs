@@ -114,7 +114,7 @@ public class Event_TowerDeath : MonoBehaviour {
         StartCoroutine(AudioManager.singleton().playEff("uieffect/OpenWindow.mp3"));
         if (Type == 1) {
             FallenTitan.FTGameClient Client = FallenTitan.FTClientManager.GetManager().GetClient(FallenTitan.FTClientManager.ClientId.Logic);
-            Client.SendMessageEmpty(15264);
+            Client.SendMessageEmpty((int)GameMessage.GM_REQUEST_3V3RELIVE);
             return;
         }
         if (towerModel != null) {
