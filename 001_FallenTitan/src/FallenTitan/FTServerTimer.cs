@@ -245,7 +245,7 @@ namespace FallenTitan
             {
                 return;
             }
-            client.SendMessageEmpty(1324);
+            client.SendMessageEmpty((int)GameMessage.GM_CHECKTIME_REQUEST);
         }
         /// <summary>
         ///接受到信息
