@@ -13,21 +13,21 @@ public class Friend_Model : BaseModel
     /// both received and released. OnRecvMessage must also have a case for it.
     /// </summary>
     private static int[] COMMANDS = new int[] {
-        11405,
-        11409,
-        11407,
-        11429,
-        11411,
-        11430,
-        11417,
-        11419,
-        11431,
-        11420,
-        11434,
-        11435,
-        11439,
-        11441,
-        11443
+        (int)GameMessage.GM_GS_SEND_FRIEND_DATA_TO_CLIENT,
+        (int)GameMessage.GM_GS_SEND_NEARBY_DATA_TO_CLIENT,
+        (int)GameMessage.GM_GS_SEND_BLACKLIST_DATA_TO_CLIENT,
+        (int)GameMessage.GM_ADD_FRIEND_REQUEST_RESULT,
+        (int)GameMessage.GM_GS_SEND_ADD_FRIEND_NOTIFY,
+        (int)GameMessage.GM_GS_SEND_FRIEND_TO_CLIENT,
+        (int)GameMessage.GM_GS_SEND_DELETE_FRIEND_RETURN_TO_CLIENT,
+        (int)GameMessage.GM_GS_SEND_ADD_BLACKLIST_RETURN_TO_CLIENT,
+        (int)GameMessage.GM_GS_SEND_BLACKLIST_TO_CLIENT,
+        (int)GameMessage.GM_GS_SEND_DELETE_BLACKLIST_RETURN_TO_CLIENT,
+        (int)GameMessage.GM_FRIEND_ONLINE_TO_CLIENT,
+        (int)GameMessage.GM_FRIEND_FB_TO_CLIENT,
+        (int)GameMessage.GM_GET_PLAYER_LIST_RETURN,
+        (int)GameMessage.GM_ADD_LIST_FRIENDS_RETURN,
+        (int)GameMessage.GM_GET_PLAYER_ID_BY_NAME_RETURN
     };
 
     void Start()
