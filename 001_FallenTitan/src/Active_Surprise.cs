@@ -11,8 +11,8 @@ using ZalveFen;
 /// </summary>
 public class Active_Surprise : MonoBehaviour
 {
-    private const int RequestSevenDaysMsgId = 14802;
-    private const int GetSevenDayRewardMsgId = 14804;
+    private const int RequestSevenDaysMsgId = (int)GameMessage.GM_SEVEN_SURPRISE_REQUEST;
+    private const int GetSevenDayRewardMsgId = (int)GameMessage.GM_SEVEN_SURPRISE_REWARD_REQUEST;
 
     /// <summary>
     /// Z offsets for cards pushed back, indexed by their distance from the selected card (1 to 6).
