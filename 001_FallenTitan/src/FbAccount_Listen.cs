@@ -347,7 +347,7 @@ public class FbAccount_Listen : MonoBehaviour
 		// Snaps to the start position right away so the first frame doesn't flash the old
 		// position.
 		t_rotation.transform.localPosition = t_rotation.from;
-		PanelOutIn (panelName,obj_name, isIn,(float)1);
+		PanelOutIn (panelName,obj_name, isIn,1f);
 	}
 	private void PanelOutIn(string panelName,string obj_name ,bool isIn, float time)
 	{
@@ -422,7 +422,7 @@ public class FbAccount_Listen : MonoBehaviour
 		}
 		if( isIn )
 		{
-			PanelOutIn (panelName,obj_name, true,(float)0.1);
+			PanelOutIn (panelName,obj_name, true,0.1f);
 		}
 	}
 	
