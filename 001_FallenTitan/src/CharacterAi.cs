@@ -367,7 +367,7 @@ public class CharacterAi : MonoBehaviour {
 		}
 		
 		Character ch = null;
-		float hval = (float)0;
+		float hval = 0f;
 		// Highest threat wins. Because the test is >=, a tie goes to the entry enumerated last,
 		// and a zero maximum turns the AI off.
 		foreach(KeyValuePair<Character,HatredInfo> pair in m_Hatred)
