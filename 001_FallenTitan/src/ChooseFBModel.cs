@@ -64,7 +64,7 @@ public class ChooseFBModel : BaseModel
         if (FBManage.getInitialize().city_list == null || FBManage.getInitialize().city_list.Count <= 0)
             return;
         requestNowBuyNum();
-        RequestAllFBState((uint)1);
+        RequestAllFBState(1);
     }
 
     public override void OnPlayerLogout()
@@ -372,7 +372,7 @@ public class ChooseFBModel : BaseModel
         // Unlock state is requested only after the layout is loaded, because UpdateFBDetail needs
         // the city list to attach states to.
         requestNowBuyNum();
-        RequestAllFBState((uint)1);
+        RequestAllFBState(1);
     }
 
     /// <summary>
