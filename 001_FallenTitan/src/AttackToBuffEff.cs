@@ -79,17 +79,16 @@ class AttackToBuffEff : BuffEffect
 
 	private	bool	fillDamageType(FallenTitan.postAttack attackInfo)
 	{
-		bool flag = true;
 		switch (m_DamageType)
 		{
 		case DamageType.DT_All:
 			return true;
 		case DamageType.DT_Block:
-			return attackInfo.postBlock == flag;
+			return attackInfo.postBlock;
 		case DamageType.DT_Crit:
-			return attackInfo.postCritical == flag;
+			return attackInfo.postCritical;
 		case DamageType.DT_Dodge:
-			return attackInfo.postDodge == flag;
+			return attackInfo.postDodge;
 		default:
 			return false;
 		}
