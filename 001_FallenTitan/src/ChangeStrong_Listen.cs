@@ -33,11 +33,11 @@ public class ChangeStrong_Listen : MonoBehaviour {
 	}
 
     void Click_Kind(GameObject btn) {
-        string num = btn.name;
+        string kindDigit = btn.name;
         // Takes the sixth character of a name such as "kind_2", giving 2 and index 1; other names
         // make int.Parse throw or give an index out of range that returns.
-        num = btn.name.Substring(5, 1);
-        int i = int.Parse(num) - 1;
+        kindDigit = btn.name.Substring(5, 1);
+        int i = int.Parse(kindDigit) - 1;
         if (i < 0 || i > 2) {
             return;
         }
