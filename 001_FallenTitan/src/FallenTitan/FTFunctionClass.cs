@@ -1483,86 +1483,86 @@ namespace FallenTitan
         public static bool WhetherCanEquip(uint id)
         {
 
-            localItem localItem;
-            localItem localItem1;
+            localItem equipRow;
+            localItem fashionRow;
             Local_Type_Object local_Type_Object = Local_Type_Object.getInstance();
 			Type_Object obj = local_Type_Object.GetObj(id);
             // An id that is not in Local_Type_Object skips the kind checks and reaches the null
             // check further down.
             if (obj != null && (obj.m_kind == Convert.ToInt32(BagType.BT_Equip)||obj.m_kind==Convert.ToInt32(BagType.BT_Dress)))
             {
-                LocalConifg.getInstance().getLocalItem("type_equip", id, out localItem);
-                if (localItem != null)
+                LocalConifg.getInstance().getLocalItem("type_equip", id, out equipRow);
+                if (equipRow != null)
                 {                    
-                    if (localItem.read())
+                    if (equipRow.read())
                     {
-                        int proession = localItem.getByColumnName("profession", 0);
+                        int proession = equipRow.getByColumnName("profession", 0);
                         // A profession of -1 in the item row means any profession may wear it.
                         if (proession != -1)
                         {
                             if (proession != FTPlayerLocal.roleInfo.m_profession)
                             {
-                                localItem localItem2;
-                                LocalConifg.getInstance().getLocalItem("type_profession", Convert.ToUInt32(FTPlayerLocal.roleInfo.m_profession), out localItem2);
-                                if (localItem2 != null)
+                                localItem professionRow;
+                                LocalConifg.getInstance().getLocalItem("type_profession", Convert.ToUInt32(FTPlayerLocal.roleInfo.m_profession), out professionRow);
+                                if (professionRow != null)
                                 {
-                                    if (localItem2.read())
+                                    if (professionRow.read())
                                     {
                                         // If the item's profession is not the player's own, it is
                                         // compared with the player's professiontype row, so an
                                         // item tagged with the class type still passes.
-                                        if (localItem2.getByColumnName("professiontype", 0) != proession)
+                                        if (professionRow.getByColumnName("professiontype", 0) != proession)
                                         {
                                             PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, Localization.Localize("no equip 2"));
-                                            // This return skips the close() calls on localItem2
-                                            // and localItem further down.
+                                            // This return skips the close() calls on professionRow
+                                            // and equipRow further down.
                                             return false;
                                         }
                                     }
                                 }
-                                localItem2.close();
+                                professionRow.close();
                             }
                         }
                     }
                 }
-                // localItem is closed only when getLocalItem found a row.
-                if (localItem != null)
-                    localItem.close();
+                // equipRow is closed only when getLocalItem found a row.
+                if (equipRow != null)
+                    equipRow.close();
 
             }
             else
                 if (obj != null && (obj.m_kind == Convert.ToInt32(BagType.BT_Clothes)||obj.m_kind==Convert.ToInt32(BagType.BT_Clothed)))
                 {
 
-                    LocalConifg.getInstance().getLocalItem("type_fashion", id, out localItem1);
-                    if (localItem1 != null)
+                    LocalConifg.getInstance().getLocalItem("type_fashion", id, out fashionRow);
+                    if (fashionRow != null)
                     {
-                        if (localItem1.read())
+                        if (fashionRow.read())
                         {
-                            int proession = localItem1.getByColumnName("profession", 0);
+                            int proession = fashionRow.getByColumnName("profession", 0);
                             if (proession != -1)
                             {
                                 if (proession != FTPlayerLocal.roleInfo.m_profession)
                                 {
-                                    localItem localItem2;
-                                    LocalConifg.getInstance().getLocalItem("type_profession", Convert.ToUInt32(FTPlayerLocal.roleInfo.m_profession), out localItem2);
-                                    if (localItem2 != null)
+                                    localItem professionRow;
+                                    LocalConifg.getInstance().getLocalItem("type_profession", Convert.ToUInt32(FTPlayerLocal.roleInfo.m_profession), out professionRow);
+                                    if (professionRow != null)
                                     {
-                                        if (localItem2.read())
+                                        if (professionRow.read())
                                         {
-                                            if (localItem2.getByColumnName("professiontype", 0) != proession)
+                                            if (professionRow.getByColumnName("professiontype", 0) != proession)
                                             {
                                                 PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, Localization.Localize("no equip 2"));
                                                 return false;
                                             }
                                         }
                                     }
-                                    localItem2.close();
+                                    professionRow.close();
                                 }
                             }
                         }
                     }
-                    localItem1.close();
+                    fashionRow.close();
                 }
 
             // The level rule applies to every item kind, including kinds that skip the profession
@@ -1608,75 +1608,75 @@ namespace FallenTitan
         public static bool JustShowWhetherCanEquip(uint id)
         {
 
-            localItem localItem;
-            localItem localItem1;
+            localItem equipRow;
+            localItem fashionRow;
             Local_Type_Object local_Type_Object = Local_Type_Object.getInstance();
             Type_Object obj = local_Type_Object.GetObj(id);
             if (obj.m_kind == Convert.ToInt32(BagType.BT_Equip) || obj.m_kind == Convert.ToInt32(BagType.BT_Dress))
             {
-                LocalConifg.getInstance().getLocalItem("type_equip", id, out localItem);
-                if (localItem != null)
+                LocalConifg.getInstance().getLocalItem("type_equip", id, out equipRow);
+                if (equipRow != null)
                 {
-                    if (localItem.read())
+                    if (equipRow.read())
                     {
-                        int proession = localItem.getByColumnName("profession", 0);
+                        int proession = equipRow.getByColumnName("profession", 0);
                         if (proession != -1)
                         {
                             if (proession != FTPlayerLocal.roleInfo.m_profession)
                             {
-                                localItem localItem2;
-                                LocalConifg.getInstance().getLocalItem("type_profession", Convert.ToUInt32(FTPlayerLocal.roleInfo.m_profession), out localItem2);
-                                if (localItem2 != null)
+                                localItem professionRow;
+                                LocalConifg.getInstance().getLocalItem("type_profession", Convert.ToUInt32(FTPlayerLocal.roleInfo.m_profession), out professionRow);
+                                if (professionRow != null)
                                 {
-                                    if (localItem2.read())
+                                    if (professionRow.read())
                                     {
-                                        if (localItem2.getByColumnName("professiontype", 0) != proession)
+                                        if (professionRow.getByColumnName("professiontype", 0) != proession)
                                         {
                                             return false;
                                         }
                                     }
                                 }
-                                localItem2.close();
+                                professionRow.close();
                             }
                         }
                     }
                 }
-                if (localItem != null)
-                    localItem.close();
+                if (equipRow != null)
+                    equipRow.close();
 
             }
             else
                 if (obj.m_kind == Convert.ToInt32(BagType.BT_Clothes) || obj.m_kind == Convert.ToInt32(BagType.BT_Clothed))
                 {
 
-                    LocalConifg.getInstance().getLocalItem("type_fashion", id, out localItem1);
-                    if (localItem1 != null)
+                    LocalConifg.getInstance().getLocalItem("type_fashion", id, out fashionRow);
+                    if (fashionRow != null)
                     {
-                        if (localItem1.read())
+                        if (fashionRow.read())
                         {
-                            int proession = localItem1.getByColumnName("profession", 0);
+                            int proession = fashionRow.getByColumnName("profession", 0);
                             if (proession != -1)
                             {
                                 if (proession != FTPlayerLocal.roleInfo.m_profession)
                                 {
-                                    localItem localItem2;
-                                    LocalConifg.getInstance().getLocalItem("type_profession", Convert.ToUInt32(FTPlayerLocal.roleInfo.m_profession), out localItem2);
-                                    if (localItem2 != null)
+                                    localItem professionRow;
+                                    LocalConifg.getInstance().getLocalItem("type_profession", Convert.ToUInt32(FTPlayerLocal.roleInfo.m_profession), out professionRow);
+                                    if (professionRow != null)
                                     {
-                                        if (localItem2.read())
+                                        if (professionRow.read())
                                         {
-                                            if (localItem2.getByColumnName("professiontype", 0) != proession)
+                                            if (professionRow.getByColumnName("professiontype", 0) != proession)
                                             {
                                                 return false;
                                             }
                                         }
                                     }
-                                    localItem2.close();
+                                    professionRow.close();
                                 }
                             }
                         }
                     }
-                    localItem1.close();
+                    fashionRow.close();
                 }
 
             if (obj != null)
@@ -1718,37 +1718,37 @@ namespace FallenTitan
         /// </summary>
         public static bool WhetherProfessionSuit(uint id)
         {
-            localItem localItem;
-            LocalConifg.getInstance().getLocalItem("type_equip", id, out localItem);
-            if (localItem != null)
+            localItem equipRow;
+            LocalConifg.getInstance().getLocalItem("type_equip", id, out equipRow);
+            if (equipRow != null)
             {
-                if (localItem.read())
+                if (equipRow.read())
                 {
-                    int proession = localItem.getByColumnName("profession", 0);
+                    int proession = equipRow.getByColumnName("profession", 0);
                     if (proession != -1)
                     {
                         if (proession != FTPlayerLocal.roleInfo.m_profession)
                         {
-                            localItem localItem2;
-                            LocalConifg.getInstance().getLocalItem("type_profession", Convert.ToUInt32(FTPlayerLocal.roleInfo.m_profession), out localItem2);
-                            if (localItem2 != null)
+                            localItem professionRow;
+                            LocalConifg.getInstance().getLocalItem("type_profession", Convert.ToUInt32(FTPlayerLocal.roleInfo.m_profession), out professionRow);
+                            if (professionRow != null)
                             {
-                                if (localItem2.read())
+                                if (professionRow.read())
                                 {
-                                    if (localItem2.getByColumnName("professiontype", 0) != proession)
+                                    if (professionRow.getByColumnName("professiontype", 0) != proession)
                                     {
                                         return false;
                                     }
                                 }
                             }
-                            localItem2.close();
+                            professionRow.close();
                         }
                     }
                 }
             }
-            // This runs only when localItem is not null.
-            if (localItem != null)
-                localItem.close();
+            // This runs only when equipRow is not null.
+            if (equipRow != null)
+                equipRow.close();
             return true;
         }
 
