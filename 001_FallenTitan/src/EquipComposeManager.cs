@@ -69,15 +69,15 @@ public class ComposeGood
 		}
 		// A child type id already present is skipped and its first count is kept. A recipe listing
 		// one material twice keeps only the first row.
-		bool flag = true;
+		bool isNew = true;
 		for(int i=0; i<childList.Count; i++){
 			if(childList[i].typeId == id){
 				//添加过该元素
-				flag = false;
+				isNew = false;
 				break;
 			}
 		}
-		if(flag){
+		if(isNew){
 			ComposeGood cg = new ComposeGood(id, count);
 			cg.composeLevel = composeLevel;
 			cg.silver = silver;
@@ -94,13 +94,13 @@ public class ComposeGood
 	public int GetLayerNum(){
 		// The root is layer 1 and each parent above adds one. A material of a material of an
 		// equipment is layer 3.
-		int num = 1;
-		ComposeGood parent2 = parent;
-		while(parent2 != null){
-			parent2 = parent2.parent;
-			num++;
+		int layer = 1;
+		ComposeGood ancestor = parent;
+		while(ancestor != null){
+			ancestor = ancestor.parent;
+			layer++;
 		}
-		return num;
+		return layer;
 	}
 
 	public int GetChildCount()
@@ -157,13 +157,13 @@ public class ComposeGood
 	{
 		// A leaf compares its own count with the bag. Other nodes check only their direct
 		// children, not deeper layers.
-		int num = GetChildCount();
-		if(num == 0) {
+		int childCount = GetChildCount();
+		if(childCount == 0) {
 			// 叶子节点
 			if(count > GetGoodInBagNum()) return false;
 			return true;
 		}
-		for(int i=0; i<num; i++){
+		for(int i=0; i<childCount; i++){
 			ComposeGood cg = childList[i];
 			if(cg.count > cg.GetGoodInBagNum()) return false;
 		}
@@ -272,8 +272,8 @@ public class EquipComposeManager{
 		// materials, or this never ends.
 		ReadChildItemFromTable(cg, profession);
 		for(int i=0; i<cg.GetChildCount(); i++) {
-			ComposeGood cg2 = cg.GetChild(i);
-			if(cg2 != null) ReadChildItem(cg2, profession);
+			ComposeGood child = cg.GetChild(i);
+			if(child != null) ReadChildItem(child, profession);
 		}
 	}
 
