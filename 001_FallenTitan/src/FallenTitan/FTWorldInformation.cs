@@ -91,9 +91,9 @@ namespace FallenTitan
             // Rebuilt from scratch on every parse, so a reload drops all earlier data.
             citys = new Dictionary<int, City>();
 
-            foreach (XmlNode node in ((XmlNode)xml.DocumentElement).ChildNodes)
+            foreach (XmlNode cityNode in ((XmlNode)xml.DocumentElement).ChildNodes)
             {
-                XmlElement city = node as XmlElement;
+                XmlElement city = cityNode as XmlElement;
                 // Only <city> elements directly under the root are read. Every child of a city is
                 // taken as a chapter, and every child of a chapter as a dungeon.
                 if (city.Name != "city")
@@ -120,16 +120,16 @@ namespace FallenTitan
                 c.description = city.GetAttribute("description");
 
                 Dictionary<int, Chapter> chapters = new Dictionary<int, Chapter>();
-                foreach (XmlNode node2 in ((XmlNode)city).ChildNodes)
+                foreach (XmlNode chapterNode in ((XmlNode)city).ChildNodes)
                 {
-                    XmlElement chapter = node2 as XmlElement;
+                    XmlElement chapter = chapterNode as XmlElement;
                     Chapter cp = new Chapter();
                     cp.name = chapter.GetAttribute("name");
                     cp.id = System.Convert.ToInt32(chapter.GetAttribute("id"));
                     Dictionary<int, Dungeon> dungeons = new Dictionary<int, Dungeon>();
-                    foreach (XmlNode node3 in ((XmlNode)chapter).ChildNodes)
+                    foreach (XmlNode dungeonNode in ((XmlNode)chapter).ChildNodes)
                     {
-                        XmlElement dungeon = node3 as XmlElement;
+                        XmlElement dungeon = dungeonNode as XmlElement;
                         Dungeon dg = new Dungeon();
                         dg.name = dungeon.GetAttribute("name");
                         dg.id = System.Convert.ToInt32(dungeon.GetAttribute("id"));
@@ -140,13 +140,13 @@ namespace FallenTitan
                         dg.type = dungeon.GetAttribute("type");
                         dg.description = dungeon.GetAttribute("description");
 
-                        string[] pos2 = dungeon.GetAttribute("pos").Split(new char[] { ',' });
-                        if (pos2.Length == 2)
+                        string[] posParts = dungeon.GetAttribute("pos").Split(new char[] { ',' });
+                        if (posParts.Length == 2)
                         {
                             // "x,y" becomes (x - 1024, 495 - y), flipping the y axis. For example
                             // "1100,400" gives (76, 95). Any other number of parts leaves pos at
                             // zero.
-                            dg.pos = new Vector2(System.Convert.ToSingle(pos2[0]) - 1024, -System.Convert.ToSingle(pos2[1]) + 495);
+                            dg.pos = new Vector2(System.Convert.ToSingle(posParts[0]) - 1024, -System.Convert.ToSingle(posParts[1]) + 495);
                         }
                         // Dictionary.Add throws on a duplicate id, so dungeon ids must be unique
                         // within a chapter. The same applies to chapters in a city and to cities.
