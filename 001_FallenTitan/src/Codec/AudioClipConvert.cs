@@ -120,16 +120,16 @@ namespace Codec
 		{
 			int rescaleFactor = 32767; //to convert float to Int16
 			
-			float[] data2 = new float[data.Length];
+			float[] floatData = new float[data.Length];
 			for (int i = 0; i<data.Length; i++)
 			{
 				// Dividing by 32767 maps back to about [-1, 1]; -32768 gives slightly below -1.
-				data2[i] = (float)data[i] / (float)rescaleFactor;
+				floatData[i] = (float)data[i] / (float)rescaleFactor;
 			}
 			
 			// The clip length is in samples per channel, so the total is divided by channels.
 			AudioClip tempClip = AudioClip.Create("clip", data.Length/channels, channels, frequency, is3d, false);
-			tempClip.SetData(data2, 0);
+			tempClip.SetData(floatData, 0);
 			
 			return tempClip;
 		}
