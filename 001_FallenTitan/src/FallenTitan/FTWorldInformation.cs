@@ -91,7 +91,7 @@ namespace FallenTitan
             // Rebuilt from scratch on every parse, so a reload drops all earlier data.
             citys = new Dictionary<int, City>();
 
-            foreach (XmlNode cityNode in ((XmlNode)xml.DocumentElement).ChildNodes)
+            foreach (XmlNode cityNode in xml.DocumentElement.ChildNodes)
             {
                 XmlElement city = cityNode as XmlElement;
                 // Only <city> elements directly under the root are read. Every child of a city is
@@ -120,14 +120,14 @@ namespace FallenTitan
                 c.description = city.GetAttribute("description");
 
                 Dictionary<int, Chapter> chapters = new Dictionary<int, Chapter>();
-                foreach (XmlNode chapterNode in ((XmlNode)city).ChildNodes)
+                foreach (XmlNode chapterNode in city.ChildNodes)
                 {
                     XmlElement chapter = chapterNode as XmlElement;
                     Chapter cp = new Chapter();
                     cp.name = chapter.GetAttribute("name");
                     cp.id = System.Convert.ToInt32(chapter.GetAttribute("id"));
                     Dictionary<int, Dungeon> dungeons = new Dictionary<int, Dungeon>();
-                    foreach (XmlNode dungeonNode in ((XmlNode)chapter).ChildNodes)
+                    foreach (XmlNode dungeonNode in chapter.ChildNodes)
                     {
                         XmlElement dungeon = dungeonNode as XmlElement;
                         Dungeon dg = new Dungeon();
@@ -164,7 +164,7 @@ namespace FallenTitan
 		{
 			m_OtherSceneData = new Dictionary<int, SceneInfo>();
 
-			foreach (XmlNode node in ((XmlNode)xml.DocumentElement).ChildNodes)
+			foreach (XmlNode node in xml.DocumentElement.ChildNodes)
 			{
 				XmlElement sceneNode = node as XmlElement;
 				SceneInfo sceneinfo = new SceneInfo();
