@@ -109,8 +109,8 @@ public class CoolingSkill : MonoBehaviour{
 	/// </summary>
 	private int CorrectToSecond (float time)
 	{
-		int time1 = (int)(time * 100);
-		time = time1/100.0f;
+		int hundredths = (int)(time * 100);
+		time = hundredths/100.0f;
 		return (int)time + 1;
 	}
 
