@@ -1528,9 +1528,9 @@ public class Character : MonoBehaviour
   {
     GTSceneManager.SetLayerRecursively(obj, GTSceneManager.GetLayer(m_Layer));
     GTSceneManager.SetLayerRecursively(m_Collider, GTSceneManager.GetLayer(GTSceneManager.LAYER.ROLE_COLLIDER));
-    foreach (List<GameObject> wcolliders1 in m_WeaponColliders.Values)
+    foreach (List<GameObject> wcolliders in m_WeaponColliders.Values)
     {
-        foreach (GameObject wcollider in wcolliders1)
+        foreach (GameObject wcollider in wcolliders)
         {
             // Weapon colliders use a fixed physics layer, 22, and not the character's own layer.
             wcollider.layer = 22;
