@@ -135,8 +135,8 @@ public class BagType_Listen : MonoBehaviour {
                     break; ;
                 }
 
-                GameObject table = (GameObject)go_table.transform.Find("table").gameObject;
-                GameObject btnObj = (GameObject)UnityEngine.Object.Instantiate(m_template_btn) as GameObject;
+                GameObject table = go_table.transform.Find("table").gameObject;
+                GameObject btnObj = (GameObject)UnityEngine.Object.Instantiate(m_template_btn);
                 // Zero-padded names keep the table's name ordering equal to slot order, e.g. slot
                 // 12 becomes "0000000012".
                 btnObj.name = idx.ToString("D10") ;
@@ -146,7 +146,7 @@ public class BagType_Listen : MonoBehaviour {
                 btnObj.transform.position = m_template_btn.transform.position;
                 btnObj.transform.localScale = m_template_btn.transform.localScale;
                 
-                UICheckbox btn = (UICheckbox)btnObj.transform.Find("btn").GetComponent<UICheckbox>();
+                UICheckbox btn = btnObj.transform.Find("btn").GetComponent<UICheckbox>();
                 // All checkboxes on one page share a radio root, so only one slot per page is
                 // selected.
                 btn.radioButtonRoot = table.transform;
@@ -175,7 +175,7 @@ public class BagType_Listen : MonoBehaviour {
 
                 string texturename = "icon/" + obj.m_objecticon;
 
-                UILabel NumLabel = (UILabel)btnObj.transform.Find("limit").GetComponent<UILabel>();
+                UILabel NumLabel = btnObj.transform.Find("limit").GetComponent<UILabel>();
                 if (bo.Count <= 1)
                 {
                     NumLabel.text = "";
@@ -185,7 +185,7 @@ public class BagType_Listen : MonoBehaviour {
                     NumLabel.text = "x" + bo.Count.ToString();
                 }
 
-                UITexture texture = (UITexture)btnObj.transform.Find("icon").GetComponent<UITexture>();
+                UITexture texture = btnObj.transform.Find("icon").GetComponent<UITexture>();
                 StartCoroutine(setTexture(texturename, texture));
 
                 UIPanel panel = btnObj.GetComponent<UIPanel>();
@@ -194,7 +194,7 @@ public class BagType_Listen : MonoBehaviour {
 
             }
 
-            UITable uitable = (UITable)go_table.transform.Find("table").GetComponent<UITable>();
+            UITable uitable = go_table.transform.Find("table").GetComponent<UITable>();
             uitable.Reposition();
         }
 	}
