@@ -212,10 +212,10 @@ public class FTAudioSource : FTSceneObject
 			if(!obj.name.Equals(gameObject.name))
 			{
 				UILabel label = null;
-				label = (UILabel)obj.gameObject.GetComponent<UILabel>();
+				label = obj.gameObject.GetComponent<UILabel>();
 				if(label==null)
 				{	
-					label = (UILabel)obj.gameObject.AddComponent<UILabel>();
+					label = obj.gameObject.AddComponent<UILabel>();
 				}
 				AudioSource audio = obj.GetComponent<AudioSource>();
 
