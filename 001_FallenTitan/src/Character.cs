@@ -2941,7 +2941,7 @@ public class Character : MonoBehaviour
           BaseModel model = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_PlayerBuff);
           if (model != null)
           {
-              PlayerBuffModel en = (PlayerBuffModel)model as PlayerBuffModel;
+              PlayerBuffModel en = (PlayerBuffModel)model;
               en.notifyAddBuff(pack);
           }
 
@@ -2985,7 +2985,7 @@ public class Character : MonoBehaviour
           BaseModel model = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_PlayerBuff);
           if (model != null)
           {
-              PlayerBuffModel en = (PlayerBuffModel)model as PlayerBuffModel;
+              PlayerBuffModel en = (PlayerBuffModel)model;
               en.notifyAddBuff(pack);
           }
       }
@@ -3007,7 +3007,7 @@ public class Character : MonoBehaviour
           BaseModel model = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_PlayerBuff);
           if (model != null)
           {
-              PlayerBuffModel en = (PlayerBuffModel)model as PlayerBuffModel;
+              PlayerBuffModel en = (PlayerBuffModel)model;
               en.notifyRemoveBuff(pack);
           }
       }
@@ -3038,7 +3038,7 @@ public class Character : MonoBehaviour
           BaseModel model = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_PlayerBuff);
           if (model != null)
           {
-              PlayerBuffModel en = (PlayerBuffModel)model as PlayerBuffModel;
+              PlayerBuffModel en = (PlayerBuffModel)model;
               en.notifyRemoveBuff(pack);
           }
 
@@ -3075,7 +3075,7 @@ public class Character : MonoBehaviour
       BaseModel model = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_PlayerBuff);
       if (model != null)
       {
-          PlayerBuffModel en = (PlayerBuffModel)model as PlayerBuffModel;
+          PlayerBuffModel en = (PlayerBuffModel)model;
           en.notifyRemoveBuff(pack);
       }
 
