@@ -133,10 +133,10 @@ public class FTGameScene:FTComponent
 				// GetAttribute call throw.
 				XmlElement childElement = child as XmlElement;
 				if (childElement.GetAttribute ("typeName") == "FTNPCStronghold"){
-					foreach (XmlNode child1 in childElement.ChildNodes) {
-						XmlElement child1Element = child1 as XmlElement;
-						if (child1Element.GetAttribute ("type") == "NPC" && child1Element.GetAttribute("npcId") ==npcId.ToString() ){
-							return Helper.stringToVector3(child1Element.GetAttribute("position"));
+					foreach (XmlNode entry in childElement.ChildNodes) {
+						XmlElement entryElement = entry as XmlElement;
+						if (entryElement.GetAttribute ("type") == "NPC" && entryElement.GetAttribute("npcId") ==npcId.ToString() ){
+							return Helper.stringToVector3(entryElement.GetAttribute("position"));
 						}
 					}
 				}
