@@ -105,13 +105,13 @@ public class DialogSelectNumTypeTwoUIEvent : MonoBehaviour {
 
     private void LoadIcon()
     {
-        Transform transform =this.transform.Find("Camera/Panel/bk");
-        if (transform == null)
+        Transform bk =this.transform.Find("Camera/Panel/bk");
+        if (bk == null)
             return;
 
         // Index 1 assumes the icon is the second UISprite found under bk, including inactive ones,
         // so the order of the children matters.
-        UISprite[] iconSprite = transform.GetComponentsInChildren<UISprite>(true);
+        UISprite[] iconSprite = bk.GetComponentsInChildren<UISprite>(true);
         if (loadicontype == 0)
         {
             if (iconSprite != null)
@@ -120,7 +120,7 @@ public class DialogSelectNumTypeTwoUIEvent : MonoBehaviour {
         else
         { 
             iconSprite[1].gameObject.SetActive(false);
-            Transform texturetransform= transform.Find("Texture");
+            Transform texturetransform= bk.Find("Texture");
             if(texturetransform!=null)
             {
                 texturetransform.gameObject.SetActive(true);
