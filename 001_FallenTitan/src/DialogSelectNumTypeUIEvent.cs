@@ -116,10 +116,10 @@ public class DialogSelectNumTypeUIEvent : MonoBehaviour {
 
     private void LoadIcon()
     {
-        Transform transform =this.transform.Find("Camera/Panel/bk");
-        if (transform == null)
+        Transform bk =this.transform.Find("Camera/Panel/bk");
+        if (bk == null)
             return;
-        UITexture icon = transform.GetComponentInChildren<UITexture>();
+        UITexture icon = bk.GetComponentInChildren<UITexture>();
         if (icon != null)
         {
             GetTexture(icon_path, ref icon);
