@@ -71,8 +71,8 @@ public class CanEquipList : MonoBehaviour
         EquipList equiplist = find_Panel_equiplist.GetComponent<EquipList>();
 
         List<GameObject> listObj = new List<GameObject>();
-        Transform transform = find_Panel_equiplist.transform.Find("Panel");
-        foreach (Transform node in transform)
+        Transform listPanel = find_Panel_equiplist.transform.Find("Panel");
+        foreach (Transform node in listPanel)
         {
             // Removes rows from previous calls while keeping the template and highlight objects.
             if (node.name != "sample" && node.name != "bright")
