@@ -1828,10 +1828,10 @@ namespace FallenTitan
             }
             if (root != null)
             {
-                Transform transform = root.Find(path);
-                if (transform != null)
+                Transform spriteTransform = root.Find(path);
+                if (spriteTransform != null)
                 {
-                    UISprite uiSprite = transform.GetComponent<UISprite>();
+                    UISprite uiSprite = spriteTransform.GetComponent<UISprite>();
                     if (uiSprite != null)
                     {
                         uiSprite.color = color;
