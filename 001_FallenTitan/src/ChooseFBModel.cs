@@ -184,11 +184,11 @@ public class ChooseFBModel : BaseModel
 					    updateView("requestFBReturn",ret);
 					    return;
 				    }
-				    int flag = ret.result;
-				    if (flag != 0) {
+				    int errorCode = ret.result;
+				    if (errorCode != 0) {
 					    FBDetail now_detail = FBManage.getInitialize().getNowChooseFBDetail(scenceId,chapterId,FBId);
-					    string text = Localization.Localize("dungeon ret " + flag.ToString());
-					    if(flag == 2 && now_detail != null)   //等级不够
+					    string text = Localization.Localize("dungeon ret " + errorCode.ToString());
+					    if(errorCode == 2 && now_detail != null)   //等级不够
 					    {
 						    // For code 2 the stage's minimum level is inserted at character 5 of
 						    // the localized text, so that string must be at least five characters
@@ -197,7 +197,7 @@ public class ChooseFBModel : BaseModel
 					    }
 					    // Code 4 opens the fatigue view instead of a prompt and does not send
 					    // requestFBReturn.
-					    if(flag == 4)  //错误码为4 疲劳值不足
+					    if(errorCode == 4)  //错误码为4 疲劳值不足
 					    {
 						    updateView("returnfatigue",null);
 						    return;
