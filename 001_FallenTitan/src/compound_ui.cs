@@ -766,16 +766,16 @@ public class compound_ui : MonoBehaviour {
         // Button names are expected to be five characters followed by the grade number. If parsing
         // fails, the grade becomes 0.
         string numstr = obj.name.Substring(5);
-        int num = 0;
-        bool flag = int.TryParse(numstr, out num);
-        if (!flag)
+        int grade = 0;
+        bool parsed = int.TryParse(numstr, out grade);
+        if (!parsed)
         {
             Helper.LogError("gem level error!");
         }
-        m_currentlevel = num;
+        m_currentlevel = grade;
 
         //---由等级确定显示哪些衣服
-        ShowClothChooseList(num);
+        ShowClothChooseList(grade);
     }
     //---点击每个物品会触发的回调函数
     void Item_OnClicked(GameObject obj)
