@@ -710,11 +710,11 @@ public class Active_Surprise : MonoBehaviour
         }
 
         uint goodsId = 0;
-        int num = 0;
+        int goodsCount = 0;
         if( index - 1 < SaveInfo.Count )
         {
             goodsId = (uint)SaveInfo[index - 1].objectId;
-            num = SaveInfo[index - 1].objectNum;
+            goodsCount = SaveInfo[index - 1].objectNum;
         }
 
         if( goodsId <= 0 )
@@ -749,7 +749,7 @@ public class Active_Surprise : MonoBehaviour
         //数字
         if( null != goodsLabel )
         {
-            goodsLabel.GetComponent<UILabel>().text = "X"+num;
+            goodsLabel.GetComponent<UILabel>().text = "X"+goodsCount;
             goodsLabel.SetActive( true );
         }
 
@@ -789,7 +789,7 @@ public class Active_Surprise : MonoBehaviour
         }
 
         uint goodsId = (uint)SaveInfo[index - 1].objectId;
-        int num = SaveInfo[index - 1].objectNum;
+        int goodsCount = SaveInfo[index - 1].objectNum;
 
         Type_Object clickObj = Local_Type_Object.getInstance().GetObj( goodsId );
         if( clickObj == null )
@@ -811,6 +811,6 @@ public class Active_Surprise : MonoBehaviour
             UtilityDialogFactory.pos = -250.0f * Vector3.right;
         }
 
-        UtilityDialogFactory.ShowGoodsDialog( clickObj, num );
+        UtilityDialogFactory.ShowGoodsDialog( clickObj, goodsCount );
     }
 }
