@@ -172,9 +172,9 @@ public class Fashion_listen : MonoBehaviour
     	{
     		// Rounds up to whole pages, for example 13 items make 3 pages; zero items still counts
     		// as 1 page, which keeps the division below from dividing by zero.
-    		int num = count % onePage_num;
-			zong_page = (count - num) / onePage_num;
-			if(num > 0)
+    		int remainder = count % onePage_num;
+			zong_page = (count - remainder) / onePage_num;
+			if(remainder > 0)
 			{
 				zong_page += 1;
 			}
