@@ -139,8 +139,8 @@ public class FTNPCStrongholdGroup
 
         // Find returns 0 when nothing matches, so wave 0 is never added and any other new number
         // is added once.
-        int num = m_all_big_wave_num.Find(FindBigWaveNum);
-        if (num == 0)
+        int foundWave = m_all_big_wave_num.Find(FindBigWaveNum);
+        if (foundWave == 0)
         {
             m_all_big_wave_num.Add(big_wave_num);
         }
