@@ -879,8 +879,8 @@ public class ActiveModel : BaseModel
         // reward is claimable.
         if (!bOpendSign)
         {
-            int num = manager.FindHasReceiveActiveNum(ActivityEnum.LOGINREWARD_REQUEST);
-            if (num > 0)
+            int claimableCount = manager.FindHasReceiveActiveNum(ActivityEnum.LOGINREWARD_REQUEST);
+            if (claimableCount > 0)
             {
                 bOpendSign = true;
                 OpenCardWindow();
@@ -969,7 +969,7 @@ public class ActiveModel : BaseModel
     int GetHasReceiveNum(ActivityEnum aEnum)
     {
         ActiveManager manager = ActiveManager.GetInstance();
-        int num = 0;
+        int claimableCount = 0;
 
         // GM_ZERO stands for the combined welfare badge: it sums the claimable counts over the
         // fixed activity id ranges 102-103, 201-205, 303-310 and 403-406.
@@ -977,27 +977,27 @@ public class ActiveModel : BaseModel
         {
             for (int i = 102; i <= 103; ++i)
             {
-                num += manager.FindHasReceiveActiveNum((ActivityEnum)i);
+                claimableCount += manager.FindHasReceiveActiveNum((ActivityEnum)i);
             }
             for (int i = 201; i <= 205; ++i)
             {
-                num += manager.FindHasReceiveActiveNum((ActivityEnum)i);
+                claimableCount += manager.FindHasReceiveActiveNum((ActivityEnum)i);
             }
             for (int i = 303; i <= 310; ++i)
             {
-                num += manager.FindHasReceiveActiveNum((ActivityEnum)i);
+                claimableCount += manager.FindHasReceiveActiveNum((ActivityEnum)i);
             }
             for (int i = 403; i <= 406; ++i)
             {
-                num += manager.FindHasReceiveActiveNum((ActivityEnum)i);
+                claimableCount += manager.FindHasReceiveActiveNum((ActivityEnum)i);
             }
         }
         else
         {
-            num = manager.FindHasReceiveActiveNum(aEnum);
+            claimableCount = manager.FindHasReceiveActiveNum(aEnum);
         }
 
-        return num;
+        return claimableCount;
     }
 
     /// <summary>
@@ -1023,9 +1023,9 @@ public class ActiveModel : BaseModel
                 break;
         }
 
-        int num = GetHasReceiveNum(aEnum);
-        NewGuidanceManage.GetInterface().nofitySetFunctionNumber(id, num);
-        if (num > 0)
+        int claimableCount = GetHasReceiveNum(aEnum);
+        NewGuidanceManage.GetInterface().nofitySetFunctionNumber(id, claimableCount);
+        if (claimableCount > 0)
         {
             NewGuidanceManage.GetInterface().notifyDisplayEffect(id, true);
         }
@@ -1058,9 +1058,9 @@ public class ActiveModel : BaseModel
                 return;
         }
 
-        int num = GetHasReceiveNum(aEnum);
-        NewGuidanceManage.GetInterface().nofitySetFunctionNumber(id, num);
-        if (num > 0)
+        int claimableCount = GetHasReceiveNum(aEnum);
+        NewGuidanceManage.GetInterface().nofitySetFunctionNumber(id, claimableCount);
+        if (claimableCount > 0)
         {
             NewGuidanceManage.GetInterface().notifyDisplayEffect(id, true);
         }
