@@ -113,8 +113,8 @@ public class ChooseStage_Listen : MonoBehaviour {
         UISprite line_1 = transform.Find("Bottom/Middle/Line_1").GetComponent<UISprite>();
         // Both operands are promoted to float here, so a cap of 120 with 60 stamina fills the bar
         // to 0.5.
-        float num = FTPlayerLocal.roleInfo.m_tiredValue / now_max_num;
-        line_1.fillAmount = num;
+        float fillRatio = FTPlayerLocal.roleInfo.m_tiredValue / now_max_num;
+        line_1.fillAmount = fillRatio;
         UILabel need_num = transform.Find("Bottom/Middle/NeedNum").GetComponent<UILabel>();
         UILabel now_value = transform.Find("Bottom/Middle/Value").GetComponent<UILabel>();
         now_value.text = FTPlayerLocal.roleInfo.m_tiredValue + "/" + now_max_num.ToString();
@@ -361,8 +361,8 @@ public class ChooseStage_Listen : MonoBehaviour {
             now_value.text = FTPlayerLocal.roleInfo.m_tiredValue + "/" + now_max_num.ToString();
             UISprite line_1 = transform.Find("Bottom/Middle/Line_1").GetComponent<UISprite>();
             // Casts to float so the fill is a fraction rather than an integer quotient.
-            float num = (float)FTPlayerLocal.roleInfo.m_tiredValue / (float)now_max_num;
-            line_1.fillAmount = num;
+            float fillRatio = (float)FTPlayerLocal.roleInfo.m_tiredValue / (float)now_max_num;
+            line_1.fillAmount = fillRatio;
         } else if(tired_result.m_result == 1) {
             win_up = Localization.Localize("shop 1");
         } else if(tired_result.m_result == 2) {
@@ -404,8 +404,8 @@ public class ChooseStage_Listen : MonoBehaviour {
         UILabel now_value = transform.Find("Bottom/Middle/Value").GetComponent<UILabel>();
         now_value.text = FTPlayerLocal.roleInfo.m_tiredValue + "/" + now_max_num.ToString();
         UISprite line_1 = transform.Find("Bottom/Middle/Line_1").GetComponent<UISprite>();
-        float num = (float)FTPlayerLocal.roleInfo.m_tiredValue / (float)now_max_num;
-        line_1.fillAmount = num;
+        float fillRatio = (float)FTPlayerLocal.roleInfo.m_tiredValue / (float)now_max_num;
+        line_1.fillAmount = fillRatio;
         PromptMessage.GetInterface().notifyOneEvent(Vector3.zero,win_up);
     }
     public BagObject getDrugGoods(uint typeId) {
