@@ -381,16 +381,16 @@ class EmailModel : BaseModel
 
     public void RequestShowNewEmail()
     {
-        int num = em.GetNewEmailNum();
+        int newEmailCount = em.GetNewEmailNum();
         NewGuidanceManage.GetInterface().nofitySetFunctionNumber(
-            SYSTEM_UNLOCK_LIST.NPG_EMAIL, num);
+            SYSTEM_UNLOCK_LIST.NPG_EMAIL, newEmailCount);
 
         FTSceneMain sceneMain = FTSceneManager.GetManager().getMainScene();
         if (sceneMain != null)
         {
             // The letter effect is shown only while there is at least one mail whose state is not
             // 0.
-            sceneMain.setLetterEff(num > 0 ? true : false);
+            sceneMain.setLetterEff(newEmailCount > 0 ? true : false);
         }
     }
 }
