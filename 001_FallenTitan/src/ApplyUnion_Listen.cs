@@ -391,15 +391,15 @@ public class ApplyUnion_Listen :MonoBehaviour
 
 	private int GetMuchApply()
 	{
-		int num = 0;
+		int openCount = 0;
 		for (int i = 0; i < gang_list.Count; i++)
 		{
 			if (gang_list[i].isApply == 0)
 			{
-				num++;
+				openCount++;
 			}
 		}
-		return num;
+		return openCount;
 	}
 	/// <summary>
 	/// Sets isApply for the guild named in now_applayName and returns the recounted open
