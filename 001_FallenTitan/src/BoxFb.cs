@@ -92,7 +92,7 @@ public class BoxFb : BattleBase
                     // The gain is the notified count minus the bag's current count, added to the
                     // running total; for example a notice of 150 against a bag count of 100 adds
                     // 50.
-                    int num = (int)(PlayerBagManager.getInstance().GetCountByIdAndBagType((uint)changeobj.m_TypeID,BagType.BT_Consumable));
+                    int bagCount = (int)(PlayerBagManager.getInstance().GetCountByIdAndBagType((uint)changeobj.m_TypeID,BagType.BT_Consumable));
                     if (m_goodslist.ContainsKey(changeobj.m_TypeID))
                     {
                         simple_goods changeone = new simple_goods();
@@ -101,13 +101,13 @@ public class BoxFb : BattleBase
                         if(m_goodslist.TryGetValue(changeobj.m_TypeID,out changeone))
                         {
                             if (changeone != null)
-                                changeone.count += (changeobj.m_Count - num);
+                                changeone.count += (changeobj.m_Count - bagCount);
                         }
                     }
                     else
                     {
                         simple_goods changeone = new simple_goods();
-                        changeone.count += (changeobj.m_Count - num);
+                        changeone.count += (changeobj.m_Count - bagCount);
                         changeone.typeid = changeobj.m_TypeID;
                         m_goodslist.Add(changeobj.m_TypeID, changeone);
                     }
