@@ -150,8 +150,8 @@ public class ChooseFB_Listen : MonoBehaviour
         GameObject targe_obj = null;
         GameObject now_choose_obj = null;
         //初始化界面的地图节点
-        int num = detail_list.Count;
-        for(int i = 0; i < num ; ++ i)
+        int detailCount = detail_list.Count;
+        for(int i = 0; i < detailCount ; ++ i)
         {
             FBDetail now_detail = detail_list[i];
             GameObject temp_map = UnityEngine.Object.Instantiate(template_obj) as GameObject;
@@ -213,7 +213,7 @@ public class ChooseFB_Listen : MonoBehaviour
         
         //计算图片连接的坐标
         int now_num = 0;
-        for(int i = 0; i < num ; ++ i)
+        for(int i = 0; i < detailCount ; ++ i)
         {
             FBDetail next_detail = detail_list[i];
             // Lines start only from unlocked nodes whose copygroup is not 1; nodes in group 1 are
@@ -221,7 +221,7 @@ public class ChooseFB_Listen : MonoBehaviour
             if(next_detail.copygroup == 1 || next_detail.unlockstate == 0)   //普通地图
                 continue;
             now_num = i + 1;
-            for(int next_num = now_num ; next_num < num ; ++ next_num)
+            for(int next_num = now_num ; next_num < detailCount ; ++ next_num)
             {
                 if((next_detail.copygroup != 1) && (detail_list[next_num].copygroup == 1))
                     now_num ++;
@@ -230,7 +230,7 @@ public class ChooseFB_Listen : MonoBehaviour
             }
 
             // No line is drawn past the end of the list or toward a locked node.
-            if((now_num >= num) || (next_detail.unlockstate == 0) || (detail_list[now_num].unlockstate == 0))
+            if((now_num >= detailCount) || (next_detail.unlockstate == 0) || (detail_list[now_num].unlockstate == 0))
                 continue;
 
             Transform tra = transform.Find("MapList/" + next_detail.Id.ToString());
