@@ -302,12 +302,12 @@ public class ChooseStage_Listen : MonoBehaviour {
         }
         int max_num = GetNum(0,(int)vip.m_viplv);
         //每日购买次数
-        int num = GetNum(4,(int)vip.m_viplv);
+        int dailyBuyLimit = GetNum(4,(int)vip.m_viplv);
         if(FTPlayerLocal.roleInfo.m_tiredValue == max_num) {
             PromptMessage.GetInterface().notifyOneEvent(Vector3.zero,Localization.Localize("dungeon drug 4"));
             return;
         }
-        if(num <= FBManage.getInitialize().now_num) {
+        if(dailyBuyLimit <= FBManage.getInitialize().now_num) {
             PromptMessage.GetInterface().notifyOneEvent(Vector3.zero,Localization.Localize("dungeon drug 5"));
             return;
         }
