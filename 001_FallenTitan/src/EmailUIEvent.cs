@@ -1093,10 +1093,10 @@ public class EmailUIEvent : MonoBehaviour
         }
         else
         {
-            int num = EmailManager.GetInstance().GetEmailNumHasItem();
+            int withItemCount = EmailManager.GetInstance().GetEmailNumHasItem();
             // Mails with attachments cannot be deleted, so if every mail has one, delete-all is
             // refused here before the server is asked.
-            if (num == count)
+            if (withItemCount == count)
             {
                 str = Localization.Localize("has item delete email error");
                 PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, str);
