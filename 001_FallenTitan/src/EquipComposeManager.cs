@@ -292,7 +292,7 @@ public class EquipComposeManager{
 				while(item.read())
 				{
 					int id = item.getByColumnName("detailid", 0);
-					int num = item.getByColumnName("detailnum", 0);
+					int detailCount = item.getByColumnName("detailnum", 0);
 					int composeLevel = 0;
 					int silver = 0;
 					// A material with no row in type_objectcompose gets level 0 and silver 0.
@@ -302,7 +302,7 @@ public class EquipComposeManager{
 						silver = allNodeDic[id].silver;
 
 					}
-					cg.AddChild(id, num, composeLevel, silver);
+					cg.AddChild(id, detailCount, composeLevel, silver);
 				}
 				// Each detail query's reader is closed as soon as it has been read.
 				item.close();
