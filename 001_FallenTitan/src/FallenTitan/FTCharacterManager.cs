@@ -382,21 +382,21 @@ namespace FallenTitan
         /// </summary>
         public int  getPlayerNum(bool is_self)
         {
-            int num = 0;
+            int count = 0;
             foreach (Character character in m_Charaters.Values)
             {
                 if (null == character)
                     continue;
                 if (character.standPoint==FTPlayerLocal.Instance().standPoint&&is_self)
                 {
-                    num++;
+                    count++;
                 }
                 else if (character.standPoint != FTPlayerLocal.Instance().standPoint && !is_self)
                 {
-                    num++;
+                    count++;
                 }
             }
-            return num;
+            return count;
         }
 		#endregion
 		#region destory character
@@ -562,11 +562,11 @@ namespace FallenTitan
 		public int getPlayerNum()
 		{
 			//遍历角色管理器中的characters
-			int num = 0;
+			int count = 0;
 			// This counts other living CT_Normal characters, excluding the local player.
 			if (null == m_Charaters || m_Charaters.Values.Count == 0)
 			{
-				return num;
+				return count;
 			}
 			foreach (Character character in m_Charaters.Values)
 			{
@@ -574,11 +574,11 @@ namespace FallenTitan
 					&& character.type == CharacterType.CT_Player
 					&& !character.hasBodyState(BodyState.BS_Die))
 				{
-					num++;
+					count++;
 				}
 			}
 
-			return num;
+			return count;
 
 		}
 
