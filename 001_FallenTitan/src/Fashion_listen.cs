@@ -210,9 +210,9 @@ public class Fashion_listen : MonoBehaviour
         	return ;
         }
         
-        int num = (zong_page - 1) * (int)box.size.y;
+        int scrollRange = (zong_page - 1) * (int)box.size.y;
         m_View.m_ParentScrollPanel.transform.localPosition 
-        	= new Vector3(0,num * sb.scrollValue,0);
+        	= new Vector3(0,scrollRange * sb.scrollValue,0);
     }
     
     private void OnPageChange(int page)
