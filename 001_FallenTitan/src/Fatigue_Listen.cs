@@ -86,7 +86,7 @@ public class Fatigue_Listen : MonoBehaviour{
 						Helper.LogError("open local db failed");
 				}
 				
-				int num = 0;
+				int propertyValue = 0;
 				localItem item = null;
 				
 				string query = "select * from type_vipaccess where viplevel=" + level +" and propertytype="+type+";";
@@ -94,18 +94,18 @@ public class Fatigue_Listen : MonoBehaviour{
 				isOpen = local.getLocalItem(query,out item);
 				if(isOpen && item != null && item.read()){
 						
-								num = item.getByColumnName("propertyvalue",0);
+								propertyValue = item.getByColumnName("propertyvalue",0);
 								// 根据VIP等级来设置值......
 				}else{
 								
 								// On this path the item is never closed; only a row that was read
 								// reaches the close below.
-								return num ;
+								return propertyValue ;
 				}
 
 		item.close();
 		
-		return num ;
+		return propertyValue ;
 	}
 
 
