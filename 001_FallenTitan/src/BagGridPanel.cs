@@ -214,7 +214,7 @@ public class BagGridPanel : MonoBehaviour
             if (m_BagCount > CURR_COUNT_MAX)
             {
                 count_this_page = m_BagCount % CURR_COUNT_MAX;
-                page_num = (int)m_BagCount / CURR_COUNT_MAX;
+                page_num = m_BagCount / CURR_COUNT_MAX;
             }
             else
             {
@@ -227,7 +227,7 @@ public class BagGridPanel : MonoBehaviour
             if (m_BagCount > CURR_COUNT_MAX)
             {
                 count_this_page = m_BagCount % CURR_COUNT_MAX;
-                page_num = (int)m_BagCount / CURR_COUNT_MAX;
+                page_num = m_BagCount / CURR_COUNT_MAX;
             }
             else
             {
@@ -248,7 +248,7 @@ public class BagGridPanel : MonoBehaviour
                 for (int j = 0; j < ColumnCount; ++j)
                 {
                     BagGrid grid =
-                        (BagGrid)GameObject.Instantiate(m_SampleGrid) as BagGrid;
+                        (BagGrid)GameObject.Instantiate(m_SampleGrid);
                     grid.gameObject.SetActive(true);
                     grid.transform.parent = m_SampleGrid.transform.parent;
                     grid.transform.localScale = m_SampleGrid.transform.localScale;
@@ -322,7 +322,7 @@ public class BagGridPanel : MonoBehaviour
         if (m_BagCount > CURR_COUNT_MAX)
         {
             count_this_page = m_BagCount % CURR_COUNT_MAX;
-            page_num = (int)m_BagCount / CURR_COUNT_MAX;
+            page_num = m_BagCount / CURR_COUNT_MAX;
         }
         else
         {
@@ -342,7 +342,7 @@ public class BagGridPanel : MonoBehaviour
                 for (int j = 0; j < ColumnCount; ++j)
                 {
                     BagGrid grid =
-                        (BagGrid)GameObject.Instantiate(m_SampleGrid) as BagGrid;
+                        (BagGrid)GameObject.Instantiate(m_SampleGrid);
                     grid.gameObject.SetActive(true);
                     grid.transform.parent = m_SampleGrid.transform.parent;
                     grid.transform.localScale = m_SampleGrid.transform.localScale;
@@ -467,7 +467,7 @@ public class BagGridPanel : MonoBehaviour
         if (m_BagCount > CURR_COUNT_MAX)
         {
             count_this_page = m_BagCount % CURR_COUNT_MAX;
-            page_num = (int)m_BagCount / CURR_COUNT_MAX;
+            page_num = m_BagCount / CURR_COUNT_MAX;
         }
         else
         {
@@ -487,7 +487,7 @@ public class BagGridPanel : MonoBehaviour
                 for (int j = 0; j < ColumnCount; ++j)
                 {
                     BagGrid grid =
-                        (BagGrid)GameObject.Instantiate(m_SampleGrid) as BagGrid;
+                        (BagGrid)GameObject.Instantiate(m_SampleGrid);
                     grid.gameObject.SetActive(true);
                     grid.transform.parent = m_SampleGrid.transform.parent;
                     grid.transform.localScale = m_SampleGrid.transform.localScale;
@@ -648,7 +648,7 @@ public class BagGridPanel : MonoBehaviour
 
             // create new item
             DragItem item =
-                (DragItem)GameObject.Instantiate(m_SampleDragItem) as DragItem;
+                (DragItem)GameObject.Instantiate(m_SampleDragItem);
             item.transform.parent = m_SampleDragItem.transform.parent;
             item.transform.localScale = m_SampleDragItem.transform.localScale;
 
@@ -677,7 +677,7 @@ public class BagGridPanel : MonoBehaviour
     {
         // gridindex must be zero or greater. Only the upper bound is checked, and a negative index
         // throws on the list access.
-        if (gridindex >= (int)m_GirdList.Count)
+        if (gridindex >= m_GirdList.Count)
         {
             return false;
         }
@@ -690,7 +690,7 @@ public class BagGridPanel : MonoBehaviour
 
         // create new item
         DragItem item =
-            (DragItem)GameObject.Instantiate(m_SampleDragItem) as DragItem;
+            (DragItem)GameObject.Instantiate(m_SampleDragItem);
         // ChangeDragitem finds the item by this exact name under the sample's parent. Items placed
         // by addDragItem are not renamed and cannot be found that way.
         item.gameObject.name = "dragobject " + gridindex;
@@ -721,7 +721,7 @@ public class BagGridPanel : MonoBehaviour
      * */
     public bool ChangeDragitem(int gridindex, string texturename, int userdata1, long userdata2, int userdata3, uint number)
     {
-        if (gridindex >= (int)m_GirdList.Count)
+        if (gridindex >= m_GirdList.Count)
         {
             return false;
         }
