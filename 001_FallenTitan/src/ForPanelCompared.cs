@@ -117,7 +117,7 @@ public class ForPanelCompared : MonoBehaviour
     IEnumerator LoadIconAndReadDB(long gmid, uint typeid)
     {
     	Transform find_show = this.gameObject.transform.Find("first/GameObject contain/show");
-		UITexture show_texture = find_show.GetComponent<UITexture>() as UITexture;
+		UITexture show_texture = find_show.GetComponent<UITexture>();
 		if(show_texture == null)
 		{
 			Helper.LogError("Can't get the contain's texture");
@@ -271,12 +271,12 @@ public class ForPanelCompared : MonoBehaviour
 		LocalConifg.getInstance().getLocalItem("type_equip",m_typeid,out equip_table);
 		
 		Local_Type_Object obj = Local_Type_Object.getInstance();
-		Type_Object type_obj = obj.GetObj(m_typeid) as Type_Object;
+		Type_Object type_obj = obj.GetObj(m_typeid);
 		if(type_obj != null)
 		{
 			Transform find_color = this.gameObject.transform.Find("first/GameObject contain/color");
           	find_color.gameObject.SetActive(true);
-			UISprite color_sprite = find_color.GetComponent<UISprite>() as UISprite;
+			UISprite color_sprite = find_color.GetComponent<UISprite>();
 			grid = type_obj.m_color;
 			// Only quality values 1 to 5 have a frame sprite ("kuang-1" to "kuang-5"). Any other
 			// value hides the frame.
@@ -421,13 +421,13 @@ public class ForPanelCompared : MonoBehaviour
 			now_y_position = now_y_position-(int)size-(int)HEIGHT;
 			size = copythird(find_parent,"miaoshu",now_y_position,type_obj.m_describe);
 			Transform find_label = find_contral.transform.Find("miaoshu/Label");
-			BoxCollider box_collide = find_label.gameObject.GetComponent<BoxCollider>() as BoxCollider;
+			BoxCollider box_collide = find_label.gameObject.GetComponent<BoxCollider>();
 			box_collide.center = new Vector3(0,0,0);
 			box_collide.size = Vector3.one;
 			now_y_position = now_y_position - (int)FTFunctionClass.ComputeLabelSize(find_label).y;
 			
 			Transform find_drag = this.gameObject.transform.Find("Panel drag");
-            UIDraggablePanel drag = find_drag.GetComponent<UIDraggablePanel>() as UIDraggablePanel;
+            UIDraggablePanel drag = find_drag.GetComponent<UIDraggablePanel>();
                     
 			Transform find_back_kuang = this.gameObject.transform.Find("background/Sprite kuang");
 		
@@ -517,7 +517,7 @@ public class ForPanelCompared : MonoBehaviour
 	       		if(equip_table != null) equip_table.close();
 	
 		        Transform find_durable = gameObject.transform.Find("Panel drag/control/second/Label hard");
-				UILabel durable_label = find_durable.GetComponent<UILabel>() as UILabel;
+				UILabel durable_label = find_durable.GetComponent<UILabel>();
 				durable_label.text = "\n"+cur_single_durable.ToString()+"/"+single_max_durable.ToString();
 				
 				_receivefordurable = false;
@@ -625,12 +625,12 @@ public class ForPanelCompared : MonoBehaviour
 							temp_object.transform.localPosition = new Vector3(0f,find_gem_gameobject.transform.localPosition.y - 90*gem_count,0f);
 							temp_object.transform.localScale = Vector3.one;
 							temp_object.SetActive(true);
-							UITexture show_image = temp_object.transform.Find("showBaoShi").GetComponent<UITexture>() as UITexture;
+							UITexture show_image = temp_object.transform.Find("showBaoShi").GetComponent<UITexture>();
 							setTexture(show_image,get_gem_object.m_objecticon);
 							Transform find_label = temp_object.transform.Find("Label");
-							UILabel name_label = find_label.transform.Find("Name").GetComponent<UILabel>() as UILabel;
+							UILabel name_label = find_label.transform.Find("Name").GetComponent<UILabel>();
 							name_label.text = get_gem_object.s_color+get_gem_object.m_name;
-							UILabel attribute_label = find_label.transform.Find("Attribute").GetComponent<UILabel>() as UILabel;
+							UILabel attribute_label = find_label.transform.Find("Attribute").GetComponent<UILabel>();
 							GemstoneAppend gem_append = GemstoneSet.getInstance().GetGemStoneAppendObjByID((uint)gem_index);
 							string desc_info = Localization.Localize("enFightAttribute "+gem_append.m_propertyindex.ToString()) + " +"+gem_append.m_propertyvalue+string.Empty ;
 							attribute_label.text = desc_info;
@@ -725,12 +725,12 @@ public class ForPanelCompared : MonoBehaviour
 							temp_object.transform.localPosition = new Vector3(0f,find_gem_gameobject.transform.localPosition.y - 90*gem_count,0f);
 							temp_object.transform.localScale = Vector3.one;
 							temp_object.SetActive(true);
-							UITexture show_image = temp_object.transform.Find("showBaoShi").GetComponent<UITexture>() as UITexture;
+							UITexture show_image = temp_object.transform.Find("showBaoShi").GetComponent<UITexture>();
 							setTexture(show_image,get_gem_object.m_objecticon);
 							Transform find_label = temp_object.transform.Find("Label");
-							UILabel name_label = find_label.transform.Find("Name").GetComponent<UILabel>() as UILabel;
+							UILabel name_label = find_label.transform.Find("Name").GetComponent<UILabel>();
 							name_label.text = get_gem_object.s_color+get_gem_object.m_name;
-							UILabel attribute_label = find_label.transform.Find("Attribute").GetComponent<UILabel>() as UILabel;
+							UILabel attribute_label = find_label.transform.Find("Attribute").GetComponent<UILabel>();
 							GemstoneAppend gem_append = GemstoneSet.getInstance().GetGemStoneAppendObjByID((uint)gem_index);
 							string desc_info = Localization.Localize("enFightAttribute "+gem_append.m_propertyindex.ToString()) + " +"+gem_append.m_propertyvalue+string.Empty ;
 							attribute_label.text = desc_info;
@@ -750,7 +750,7 @@ public class ForPanelCompared : MonoBehaviour
 		now_y_position = now_y_position - (int)FTFunctionClass.ComputeLabelSize(find_label_miaoshu).y;
 			
 		Transform find_drag = this.gameObject.transform.Find("Panel drag");
-        UIDraggablePanel drag = find_drag.GetComponent<UIDraggablePanel>() as UIDraggablePanel;
+        UIDraggablePanel drag = find_drag.GetComponent<UIDraggablePanel>();
                 
 		Transform find_back_kuang = this.gameObject.transform.Find("background/Sprite kuang");
 		
@@ -819,7 +819,7 @@ public class ForPanelCompared : MonoBehaviour
             
             GameObject shengjishuzhi = base.transform.Find(str_indeic).gameObject;
             shengjishuzhi.SetActive(true);
-            UISprite temp_uisprite = base.transform.Find(str_indeic).GetComponent<UISprite>() as UISprite;
+            UISprite temp_uisprite = base.transform.Find(str_indeic).GetComponent<UISprite>();
             char[] get_num_char = num.ToCharArray();
             
             int index = int.Parse(get_num_char[j].ToString()) ;
@@ -875,12 +875,12 @@ public class ForPanelCompared : MonoBehaviour
 		Transform find_title = new_gameobject.transform.Find("title");
 		find_title.transform.localPosition = new Vector3(0f,y_position,0f);
 		Transform find_sprite = find_title.transform.Find("Sprite property");
-		UISprite sprite = find_sprite.GetComponent<UISprite>() as UISprite;
+		UISprite sprite = find_sprite.GetComponent<UISprite>();
 		sprite.spriteName = name;
 		
 		Transform find_label = new_gameobject.transform.Find("Label");
 		find_label.transform.localPosition = new Vector3(X_POSITION,y_position,-5f);
-		UILabel label = find_label.GetComponent<UILabel>() as UILabel;
+		UILabel label = find_label.GetComponent<UILabel>();
 		label.text = temp_label+the_value;
 		
 		float y_size = FTFunctionClass.ComputeLabelSize(find_label).y;
