@@ -186,10 +186,10 @@ public class DrawCard_Listen : MonoBehaviour
 			new_obj.transform.parent=template.transform.parent;
             new_obj.transform.localScale = template.transform.localScale;
             new_obj.transform.position = Vector3.zero;
-            UILabel label_num = new_obj.transform.Find("Label").GetComponent<UILabel>() as UILabel;
-            UISprite color = new_obj.transform.Find("color").GetComponent<UISprite>() as UISprite;
-            UITexture texture = new_obj.transform.Find("icon").GetComponent<UITexture>() as UITexture;
-            UILabel label_name = new_obj.transform.Find("name").GetComponent<UILabel>() as UILabel;
+            UILabel label_num = new_obj.transform.Find("Label").GetComponent<UILabel>();
+            UISprite color = new_obj.transform.Find("color").GetComponent<UISprite>();
+            UITexture texture = new_obj.transform.Find("icon").GetComponent<UITexture>();
+            UILabel label_name = new_obj.transform.Find("name").GetComponent<UILabel>();
             if (fbReward_single.objectid > 0 && fbReward_single.objectCount > 0)
             {
                 Type_Object type_Object = Local_Type_Object.getInstance().GetObj((uint)fbReward_single.objectid);

@@ -174,7 +174,7 @@ public class FTCameraControlManage : StateMachine
         Transform scene_camera = FTCameraControlManage.GetInstance().SceneCamera;
         if (null != scene_camera )
         {
-            Camera camera = scene_camera.GetComponentInChildren<Camera>() as Camera;
+            Camera camera = scene_camera.GetComponentInChildren<Camera>();
             if (camera != null)
             {
                 if (is_start)

@@ -119,7 +119,7 @@ public class FTCreateCircle : MonoBehaviour
         obj.layer = gameObject.layer;
         // Bars start hidden; ResetCircle shows them.
         obj.SetActive(false);
-        UISprite sprite = obj.AddComponent<UISprite>() as UISprite;
+        UISprite sprite = obj.AddComponent<UISprite>();
         sprite.atlas = public_atlas;
         // The sprite name must exist in the given atlas.
         sprite.spriteName = "1_0000_-----9------8";
@@ -145,7 +145,7 @@ public class FTCreateCircle : MonoBehaviour
             find = m_circle.Find(str_name);
             if(null != find)
             {
-                UISprite sprite = find.GetComponent<UISprite>() as UISprite;
+                UISprite sprite = find.GetComponent<UISprite>();
                 sprite.color = Color.gray;
             }
             // One bar greys every interval; with the defaults the sweep takes 13 * 0.2 = 2.6
@@ -178,7 +178,7 @@ public class FTCreateCircle : MonoBehaviour
             find = m_circle.Find(str);
             if (null != find)
             {
-                UISprite sprite = find.GetComponent<UISprite>() as UISprite;
+                UISprite sprite = find.GetComponent<UISprite>();
                 sprite.color = Color.white;
             }
         }
