@@ -46,7 +46,7 @@ class ArenasBattle : BattleBase
         base.onLocalPlayerDie();
         // Greys the screen on death; onLocalPlayerRelive clears it, so the two must stay paired.
         FightSceneUI.singleton().setScreenGray(true);
-        GTScene scene = (GTScene)FTCharacterManager.GetManager().GetScene();
+        GTScene scene = FTCharacterManager.GetManager().GetScene();
         ZalveFen.GTWindowManager.OpenWindow(
             scene,
             "ui/scene_team_info/dead_ui",
@@ -119,7 +119,7 @@ class ArenasBattle : BattleBase
         effecttopleft.SetActive(false);
         UnityEngine.GameObject effectbottomRight = obj.transform.Find("Camera/Panel/Anchor BottomRight").gameObject;
         effectbottomRight.SetActive(true);
-        GTScene scene = (GTScene)FTCharacterManager.GetManager().GetScene();
+        GTScene scene = FTCharacterManager.GetManager().GetScene();
         ZalveFen.GTWindowManager.OpenWindow(
           scene,
           "ui/scene_fb_battle/juedou_ui",

@@ -220,7 +220,7 @@ public class Battle_result : MonoBehaviour
             closewindow();
             return;
         }
-        GTScene scene = (GTScene)FTCharacterManager.GetManager().GetScene();
+        GTScene scene = FTCharacterManager.GetManager().GetScene();
         ZalveFen.GTWindowManager.OpenWindow(
             scene,
             "ui/scene_team_info/fbaccount_ui",
@@ -232,7 +232,7 @@ public class Battle_result : MonoBehaviour
     IEnumerator TopFightWait()
     {
         yield return new WaitForSeconds(3.5f);
-        GTScene scene = (GTScene)FTCharacterManager.GetManager().GetScene();
+        GTScene scene = FTCharacterManager.GetManager().GetScene();
         ZalveFen.GTWindowManager.OpenWindow(
             scene,
             "ui/scene_kessen/dialog_ui",
@@ -248,7 +248,7 @@ public class Battle_result : MonoBehaviour
         yield return new WaitForSeconds(3.5f);
         if (BattleBase.singleton() != null && BattleBase.singleton() is TowerBattle)
         {
-            GTScene scene = (GTScene)FTCharacterManager.GetManager().GetScene();
+            GTScene scene = FTCharacterManager.GetManager().GetScene();
             // finally_result copies m_result so BattleResult reads the outcome when the window
             // finishes loading.
             finally_result = m_result;

@@ -59,7 +59,7 @@ public class BoxFb : BattleBase
         FTPlayerLocal.Instance().addDamageAdditionalFunc(DamageRelocate);
         bag_info_model.RegisterNotifyBoxfbmdal(ProcessAddGoodsinBoxfb);
         m_goodslist = new Dictionary<int, simple_goods>();
-        GTScene scene = (GTScene)FTCharacterManager.GetManager().GetScene();
+        GTScene scene = FTCharacterManager.GetManager().GetScene();
         ZalveFen.GTWindowManager.OpenWindow(
           scene,
           "ui/scene_fb_battle/Boxfb_battle",
