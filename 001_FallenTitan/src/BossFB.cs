@@ -33,10 +33,10 @@ public class BossFB : BattleBase
         base.onLoadUI(obj);
         BossFBModel.OpenBattleUI();
         //界面的地面消除
-        Transform UltraScapeTop = obj.transform.Find("Camera/Panel/majorCity/top/offset" as string);
-        Transform UltraScapeTopRight = obj.transform.Find("Camera/Panel/fight/topRight/offset/exit_fb" as string);
+        Transform UltraScapeTop = obj.transform.Find("Camera/Panel/majorCity/top/offset");
+        Transform UltraScapeTopRight = obj.transform.Find("Camera/Panel/fight/topRight/offset/exit_fb");
         //隐藏世界地图
-        Transform WorldMap = obj.transform.Find("Camera/Panel/Anchor TopRight/map" as string);
+        Transform WorldMap = obj.transform.Find("Camera/Panel/Anchor TopRight/map");
         // These lookups are not null-checked, so the UI prefab must contain these paths.
         WorldMap.gameObject.SetActive(false);
         
