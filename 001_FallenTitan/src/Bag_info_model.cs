@@ -79,7 +79,7 @@ class bag_info_model : BaseModel
     }
 
     //注册  
-    static int[] COMMANDS = { (int)(int)GameMessage.GM_PACK_REQUEST_RETURN ,
+    static int[] COMMANDS = { (int)GameMessage.GM_PACK_REQUEST_RETURN ,
 			(int)GameMessage.GM_PACK_DELOBJECT_RETURN,
 			(int)GameMessage.GM_PACK_MOVE_RETURN,
             (int)GameMessage.GM_PACK_DELOBJECT,
