@@ -437,7 +437,7 @@ public class ForShowOutfit : MonoBehaviour
     {
         total_max_durablity = 0;
         localItem type;
-        Bag bagdress = PlayerBagManager.getInstance().getBagByType((BagType)BagType.BT_Dress);
+        Bag bagdress = PlayerBagManager.getInstance().getBagByType(BagType.BT_Dress);
         if (bagdress != null)
         {
             // Unlike ShowDressedOutfit, this runs over every grid of the dress bag, including 9
