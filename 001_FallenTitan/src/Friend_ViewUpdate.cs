@@ -598,7 +598,7 @@ public class Friend_ViewUpdate : MonoBehaviour {
 
 	public void CloseWindow()
 	{
-		GTWindow window = (GTWindow)NGUITools.FindInParents<GTWindow>(gameObject);
+		GTWindow window = NGUITools.FindInParents<GTWindow>(gameObject);
 		if (window != null)
 			GTWindowManager.CloseWindow(ref window);
 	}
