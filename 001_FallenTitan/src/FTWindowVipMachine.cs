@@ -21,7 +21,7 @@ public class FTWindowVipMachine : GTWindow {
         if (obj.name == "button_return")
         {
             // CloseWindow takes a ref, so a local copy is passed instead of this.
-            GTWindow window = (GTWindow)this;
+            GTWindow window = this;
             GTWindowManager.CloseWindow( ref window);
         }
     }
