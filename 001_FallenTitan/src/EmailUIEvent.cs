@@ -469,7 +469,7 @@ public class EmailUIEvent : MonoBehaviour
         }
         List<long> data = new List<long>();
         data.Add((long)selectReMailid);
-        data.Add((long)curClickItem.Gmid);
+        data.Add(curClickItem.Gmid);
         model.notifyfunction("ReceiveOneItem", data);
     }
 
