@@ -107,7 +107,7 @@ class ABResource
                         AssetBundle denpendencyBundle = tempWWW.assetBundle;
                         resource.www = tempWWW;
                         resource.isAssetBundleDone = true;
-                        resource.bundle = denpendencyBundle as AssetBundle;
+                        resource.bundle = denpendencyBundle;
                         resource.mainObj = denpendencyBundle.mainAsset;
                     }
                     catch (Exception e)
