@@ -75,7 +75,7 @@ class FlyerAnimFollow : FlyerPlug
         Character.Holder holder = userData as Character.Holder;
         if (holder.ch != null)
         {
-            winner = holder.ch as Character;
+            winner = holder.ch;
             Vector3 winnerDir = winner.pos - m_OwnerFlyer.obj.transform.position;
             float winnerAngle = Vector3.Angle(winnerDir, m_OwnerFlyer.obj.transform.forward);
             // On a tie the earlier candidate is kept, so the result depends on iteration order.
@@ -153,7 +153,7 @@ class FlyerAnimFollow : FlyerPlug
         FTCharacterManager.GetManager().foreachCharacter(checkNearlyRole, holder);
         if (holder.ch != null)
         {
-            m_FollowGoal = holder.ch as Character;
+            m_FollowGoal = holder.ch;
         }
         // The registration is undone in both end and OnDestroy, so the handler does not outlive
         // the plug.

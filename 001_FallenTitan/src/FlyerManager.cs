@@ -205,8 +205,8 @@ class FlyerManager
         GameObject each = Object.Instantiate(data.data.gameObject) as GameObject;
 		each.SetActive(true );
         Flyer fl = each.GetComponent<Flyer>();
-        fl.clone(data.data, owner as Character);
-        fl.init(owner as Character, launcher, posBase, offset, rorate);
+        fl.clone(data.data, owner);
+        fl.init(owner, launcher, posBase, offset, rorate);
 
         m_NewFlyers.Add(fl);
 
