@@ -71,7 +71,7 @@ public class FTSceneLoginRole : GTScene {
         // A failed load leaves nothing to attach, so the scene stays without ground.
         if (h.obj == null) { yield break; }
 
-        GameObject obj = (GameObject)h.obj;
+        GameObject obj = h.obj;
         // Both position and localPosition are zeroed, so the ground sits at the origin of its
         // parent scene object.
         obj.transform.parent = GTSceneManager.GetManager().GetCurrentScene().transform;
