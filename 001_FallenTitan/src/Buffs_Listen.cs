@@ -252,7 +252,7 @@ public class Buffs_Listen:MonoBehaviour
 	private void updateTimeLable (PlayerBuff buff)
 	{
 		UILabel timeLabel = prompt_obj.transform.Find ("time").GetComponent<UILabel> ();
-		timeLabel.text = StringDay ((int)buff.m_existTime);
+		timeLabel.text = StringDay (buff.m_existTime);
 		timeLabel.color = Color.red;
 	}
 	
