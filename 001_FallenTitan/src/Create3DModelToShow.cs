@@ -124,7 +124,7 @@ public class Create3DModelToShow : MonoBehaviour
 	{	
 		// Requires WIDTH and HEIGHT set before Awake; the temporary texture is never released
 		// here.
-		m_rendertexture = RenderTexture.GetTemporary((int)WIDTH, (int)HEIGHT, 24, RenderTextureFormat.ARGB32);
+		m_rendertexture = RenderTexture.GetTemporary(WIDTH, HEIGHT, 24, RenderTextureFormat.ARGB32);
         m_rendertexture.name = "CameraTexture";
 		
 		Camera camera = m_camera_obj.GetComponent<Camera> ();
