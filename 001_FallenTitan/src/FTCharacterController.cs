@@ -297,7 +297,7 @@ public class FTCharacterController : MonoBehaviour
 		eve.messageOptions = SendMessageOptions.RequireReceiver;
 		eve.functionName = "OnPlayTo";
 		eve.intParameter = id;
-		eve.objectReferenceParameter = (UnityEngine.Object) this.gameObject;
+		eve.objectReferenceParameter = this.gameObject;
 		
 		animation[clip].clip.AddEvent(eve);
 	}
