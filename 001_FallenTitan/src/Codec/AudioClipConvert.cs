@@ -183,7 +183,7 @@ namespace Codec
 				floatData[i] = (float)shortData[i] / (float)rescaleFactor;
 			}
 			
-			AudioClip tempClip = AudioClip.Create("playRecordClip", (int)shortData.Length/channels, channels, frequency, is3d, false);
+			AudioClip tempClip = AudioClip.Create("playRecordClip", shortData.Length/channels, channels, frequency, is3d, false);
 			tempClip.SetData(floatData, 0);
 			return tempClip;
 		}
