@@ -81,7 +81,7 @@ public class BagType_Listen : MonoBehaviour {
 		// gives 1.
 		if (grid_count > 16) {
 			int a = grid_count % 16;
-			page = (int)((grid_count - a) / 16);
+			page = (grid_count - a) / 16;
 			if (a > 0) {
 				page++;
 			}
