@@ -19,7 +19,7 @@ namespace FallenTitan
         public timer(int clock, onTimeFunction fun)
         {
             m_currentTime = 0;
-            m_clockTime = (int)clock;
+            m_clockTime = clock;
             m_fun = fun;
         }
         public bool addtime(float time)
