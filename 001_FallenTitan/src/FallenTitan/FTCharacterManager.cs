@@ -79,7 +79,7 @@ namespace FallenTitan
 			CharacterKey key = new CharacterKey((int)pack.roleID, (int)pack.roleType);
 			if (pack.roleID == 0)
 			{
-				key = new CharacterKey((int)FTPlayerLocal.roleInfo.m_RoleID, (int)FTPlayerLocal.Instance().type);
+				key = new CharacterKey(FTPlayerLocal.roleInfo.m_RoleID, (int)FTPlayerLocal.Instance().type);
 			}
 			// An add and a pending remove for the same character cancel each other out. This drops
 			// the whole pending remove list for that key, not just the matching buff. The add is
@@ -108,7 +108,7 @@ namespace FallenTitan
 			CharacterKey key = new CharacterKey((int)pack.roleID, (int)pack.roleType);
 			if (pack.roleID == 0)
 			{
-				key = new CharacterKey((int)FTPlayerLocal.roleInfo.m_RoleID, (int)FTPlayerLocal.Instance().type);
+				key = new CharacterKey(FTPlayerLocal.roleInfo.m_RoleID, (int)FTPlayerLocal.Instance().type);
 			}
 			// This mirrors recieveAddBuffPack. A pending add list for the key is cancelled
 			// wholesale and this remove is discarded.
