@@ -14,7 +14,7 @@ public class DuokuRequest
     public static IEnumerator DuokuLoginRequest(string userid, string passwd, Action<string> action)
     {
         Helper.Log("GetRequest 1");
-        string url = "http://sdk.m.duoku.com/openapi/client/login?";
+        string url = "https://sdk.m.duoku.com/openapi/client/login?";
         string client_id = "YOUR_DUOKU_CLIENT_ID";
         string game_id = "YOUR_DUOKU_GAME_ID";
         string Aid = "0";
@@ -92,7 +92,7 @@ public class DuokuRequest
     {
         Helper.Log("GetRequest 1");
         
-        string url = "http://sdk.m.duoku.com/openapi/client/register?";
+        string url = "https://sdk.m.duoku.com/openapi/client/register?";
         string client_id = "YOUR_DUOKU_CLIENT_ID";
         string game_id = "YOUR_DUOKU_GAME_ID";
         string Aid = "0";
