@@ -10,6 +10,8 @@ public class Base64
 
     public static string encode(String source)
     {
+        if (Array.Exists(source.ToCharArray(), c => c > 255))
+            source = new String(Array.ConvertAll(System.Text.Encoding.UTF8.GetBytes(source), b => (char)b));
         char[] sourceChars = getPaddedBytes(source);
         int triples = (sourceChars.Length + 2) / 3;
         char[] charTriple = new char[4];
