@@ -26,8 +26,7 @@ class Arena_battle : BattleBase
     {
          JJC_Model = ModelManager.GetModelManager().GetModelByName(Model_Type.Model_Arena) as Arena_info_model;
 		
-		// The HP and MP handlers are registered here and not removed in destory, which only calls
-		// the base.
+		// The HP and MP handlers are registered here and removed in destory.
 		ClientEvent.singleton().registerEvent(EventId.HpChange, onHpChange);
 		ClientEvent.singleton().registerEvent(EventId.MpChange, onMpChange);
     }
@@ -41,6 +40,8 @@ class Arena_battle : BattleBase
 	protected override void destory()
     {
         base.destory();
+        ClientEvent.singleton().unregisterEvent(EventId.HpChange, onHpChange);
+        ClientEvent.singleton().unregisterEvent(EventId.MpChange, onMpChange);
     }
 	
 	
