@@ -41,6 +41,12 @@ class ArenasBattle : BattleBase
         enemy_change = del;
        
     }
+
+    protected override void destory()
+    {
+        base.destory();
+        ClientEvent.singleton().unregisterEvent(EventId.HpChange, onHpChange);
+    }
     public override void onLocalPlayerDie()
     {
         base.onLocalPlayerDie();

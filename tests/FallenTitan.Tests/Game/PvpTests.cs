@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using FallenTitan;
 using GameServer;
@@ -398,6 +399,51 @@ namespace FallenTitan.Tests.Game
             Assert.DoesNotContain("juedou join", shown);
             shown = Send("GM_RETURN_JOIN_QUNPI GM_JoinQunpi_Return {\"result\":2,\"lasttime\":0}");
             Assert.Contains("prompt  \"juedou join 2\"", shown);
+        }
+
+        // Counts the colosseum screen's enemy updates (ArenasBattle is internal: its listener is reached by reflection).
+        public class EnemyCounter
+        {
+            public int Calls;
+
+            public void On(PBMessage.GM_BattleRoleInfo info)
+            {
+                Calls++;
+            }
+        }
+
+        // A colosseum left early hears no more: back in the city, another player's HP reaches no battle of it.
+        [Fact]
+        public void ColosseumLeftForTheCityNoLongerHearsAnotherPlayersHp()
+        {
+            int mark = GameSession.Mark;
+            GameSession.FromHall("hall_45");
+            GameSession.WaitFor(mark, "GM_REQUEST_JOIN_QUNPI");
+            WaitForArena(1902, BATTLETYPE.BATTLE_QUNPI);
+            string shown = Send("GM_BROADCAST_HPMPNOW_CHANGE GM_NotifyHPMPChange {\"type\":2,\"value\":60,\"roleid\":6101,\"CharacterType\":0}");
+            Assert.Contains("topright/role/red/Label hp  \"60/120\"", shown);
+
+            mark = GameSession.Mark;
+            GameSession.Do("click exit_fb", "click Image Button ok");
+            Assert.Contains("GM_ABORT_FB", GameSession.WaitFor(mark, "GM_ABORT_FB"));
+            WaitForCity();
+            FieldInfo listener = typeof(UIMain).Assembly.GetType("ArenasBattle").GetField("enemy_change");
+            object screen = listener.GetValue(null);
+            EnemyCounter counter = new EnemyCounter();
+            listener.SetValue(null, Delegate.CreateDelegate(listener.FieldType, counter, "On"));
+            try
+            {
+                Send("GM_NOTIFY_ROLE_SIGHT_APPEND GM_EnterScene {\"entryInfo\":[{\"id\":5002,\"type\":0,\"sceneID\":1,\"name\":\"Second\",\"typeId\":1,\"posX\":8,"
+                    + "\"posy\":24,\"moveSpeed\":10000,\"standPoint\":0,\"fullInfo\":[{\"roleId\":5002,\"name\":\"Second\",\"level\":10,\"maxHp\":120,\"hp\":120}]}]}");
+                GameSession.Do("wait 1.5");
+                Send("GM_BROADCAST_HPMPNOW_CHANGE GM_NotifyHPMPChange {\"type\":2,\"value\":60,\"roleid\":5002,\"CharacterType\":0}");
+                Assert.Equal(0, counter.Calls);
+            }
+            finally
+            {
+                listener.SetValue(null, screen);
+                Send("GM_NOTIFY_ROLE_LEAVESIGHT GM_RoleLeave {\"leaveInfo\":[{\"roleID\":5002,\"playerType\":0}]}");
+            }
         }
 
         [Fact]
