@@ -32,7 +32,7 @@ class TopBattle : BattleBase
             m_duel_model.m_dele_SendPVPFightResult = ReceivePvpFightResult;
         }
 		
-		// Handlers are registered in the constructor and not removed by any code in this class.
+		// Handlers are registered in the constructor and removed in destory.
 		ClientEvent.singleton().registerEvent(EventId.HpChange, onHpChange);
 		ClientEvent.singleton().registerEvent(EventId.MpChange, onMpChange);
     }
@@ -60,6 +60,13 @@ class TopBattle : BattleBase
 	public static void TopFightBuffInfo(OnenemyBuff m_buff)
 	{
 		enemy_buff = m_buff;
+	}
+
+	protected override void destory()
+	{
+		base.destory();
+		ClientEvent.singleton().unregisterEvent(EventId.HpChange, onHpChange);
+		ClientEvent.singleton().unregisterEvent(EventId.MpChange, onMpChange);
 	}
 
     private void ReceivePvpFightResult(PVPTopFightResult m_result)
