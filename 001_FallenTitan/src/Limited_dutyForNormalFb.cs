@@ -47,6 +47,16 @@ public class Limited_dutyForNormalFb
        FTSceneManager.GetManager().StartCoroutine(loadObj(parent,task));
     }
     
+    /// <summary>
+    /// Removes the challenge's event handlers; the stage calls it when it ends.
+    /// </summary>
+    public void destory()
+    {
+        ClientEvent.singleton().unregisterEvent(EventId.LocalPlayerCombo, UpdateCombo);
+        ClientEvent.singleton().unregisterEvent(EventId.BeAttack, UpdateAttacked);
+        ClientEvent.singleton().unregisterEvent(EventId.HpChange, UpdateAttacked);
+    }
+    
     IEnumerator loadObj(GameObject parent, PBMessage.GMTask task)
     {
 		Helper.Log("" + task.m_HurtLimit + "   task.m_HurtLimit" + task.m_ComboTimeLimit + "   task.m_ComboTimeLimit "

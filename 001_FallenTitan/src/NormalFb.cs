@@ -75,6 +75,16 @@ class NormalFb : BattleBase
         
     }
 	
+	protected override void destory()
+	{
+		base.destory();
+		ClientEvent.singleton().unregisterEvent(EventId.LocalPlayerCombo, UpdateCombo);
+		if(m_limitedduty!=null)
+		{
+			m_limitedduty.destory();
+		}
+	}
+	
 	private void UpdateCombo(EventId eve, EventBase eveData)
 	{
 		if (eveData.ch.id == FTPlayerLocal.roleInfo.m_RoleID) 
