@@ -49,10 +49,10 @@ public class Kessen_WindowHandle : MonoBehaviour
 	void recieveRankList(GM_TopFightRank pdata)
 	{
 		Transform rankList = transform.Find("Panel/Anchor/Panel-Content/rankList/list");
-		m_ListCount = pdata.rankdata.Count;
 		// Old clones are cleared before the count is reused, so rows from the previous list do not
 		// remain.
 		MathOperation.DestroyClone(rankList, m_ListCount);
+		m_ListCount = pdata.rankdata.Count;
 		myRankLabel.text = InitLocalize(19) + ": " + pdata.myrank.ToString() + "(" + pdata.myrankpercent.ToString() + "%)" + InitLocalize(17) + " , " + pdata.myrankscore.ToString() + InitLocalize(18);
 		// Only j indexes the data; i just counts down the iterations, so the rows are listed in
 		// the server's order.

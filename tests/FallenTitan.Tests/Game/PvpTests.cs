@@ -308,6 +308,26 @@ namespace FallenTitan.Tests.Game
             Assert.DoesNotContain("ui_scene_kessen", Commands.Run("screen"));
         }
 
+        // A top list that comes again with fewer players leaves none of the earlier rows behind.
+        [Fact]
+        public void DuelTopListComingAgainShorterDropsTheEarlierRows()
+        {
+            int mark = GameSession.Mark;
+            GameSession.FromHall("hall_34");
+            GameSession.WaitFor(mark, "GM_RETURN_PVPINFO");
+            string shown = GameSession.Do("click " + Duel + "rankbtn");
+            Assert.Contains("rankList/list2/L_roleName  \"Sage\"", shown);
+
+            shown = Send("GM_TOPFIGHT_RANKLIST_RETURN GM_TopFightRank {\"rankdata\":[{\"serverID\":1,\"roleID\":7102,\"name\":\"Sage\","
+                + "\"servername\":\"Loopback\",\"score\":2500,\"proffession\":1}],\"myrank\":56,\"myrankpercent\":11,\"myrankscore\":900}");
+            Assert.Contains("rankList/list1/L_roleName  \"Sage\"", shown);
+            Assert.DoesNotContain("rankList/list2", shown);
+
+            GameSession.Do("click rankList/Panel/Anchor/close");
+            shown = GameSession.Do("click " + Duel + "Close");
+            Assert.DoesNotContain("ui_scene_kessen_ui", shown);
+        }
+
         // With no tries left the match button gives way to the buy panel; a bought try brings it back with 10 tries. The
         // win rate rounds (1 of 3: 33 %).
         [Fact]
