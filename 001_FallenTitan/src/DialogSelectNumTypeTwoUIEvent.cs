@@ -19,13 +19,13 @@ public class DialogSelectNumTypeTwoUIEvent : MonoBehaviour {
 	void Start () 
     {
         slider = GetSlider();
+        if (slider == null)
+            return;
         slider.numberOfSteps = (int)maxrang;
         // Fraction of the slider one arrow click moves; with step 1 and maxrang 99 it is about
         // 0.0101.
         mobile = step / maxrang;
         slider.sliderValue = 0;
-        if (slider == null)
-            return;
         LoadIcon();
         update_slider();
         
