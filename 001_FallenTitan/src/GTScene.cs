@@ -209,6 +209,15 @@ public class GTScene : MonoBehaviour
                     mWindowOpened = false;
                 }
             }
+            else
+            {
+                // No blocking window is left: every window and the scene get input back.
+                for (int i = 0; i < mWindows.Count; i++)
+                {
+                    mWindows[i].RecieveEvent(true);
+                }
+                mWindowOpened = false;
+            }
         }
     }
 
