@@ -18,11 +18,11 @@ public class DialogSelectNumTypeUIEvent : MonoBehaviour {
 	void Start () 
     {
         slider = GetSlider();
+        if (slider == null)
+            return;
         slider.numberOfSteps = (int)maxrang;
         mobile = step / maxrang;
         slider.sliderValue = 0;
-        if (slider == null)
-            return;
         LoadIcon();
         update_slider();
         // During the TaskShop guide, a guidance mask over the dialog is turned on.

@@ -29,14 +29,13 @@ public class DialogSelectNumUIEvent : MonoBehaviour
     void Start()
     {
         slider = GetSlider();
+        if (slider == null)
+            return;
         slider.numberOfSteps = (int)maxrang;
         // Fraction of the slider one arrow click moves; with step 1 and maxrang 99 it is about
         // 0.0101.
         mobile = step / maxrang;
         slider.sliderValue = 0;
-        // The two lines above already use slider, so this check only guards the steps below it.
-        if (slider == null)
-            return;
         LoadIcon();
         // update_DialogScreen must run before update_slider, because it looks up gold_label,
         // num_label, sum_price_label and, for buy_type 0, binding_label, and update_slider writes
