@@ -170,7 +170,7 @@ public class UI_event_seal : MonoBehaviour
         if (typeobject == null) return;
         string iconPath = "icon/" + typeobject.m_objecticon;
         UISprite colorsprite = color.GetComponent<UISprite>();
-        colorsprite.spriteName = "kuang-" + colorsprite;
+        colorsprite.spriteName = "kuang-" + typeobject.m_color;
         UITexture iconTexture = icon.GetComponent<UITexture>();
         iconTexture.mainTexture = PakFileManager.getInstance().getTextureFromPak(iconPath);
         UILabel nameLabel = name.GetComponent<UILabel>();

@@ -438,6 +438,8 @@ namespace FallenTitan.Tests.Game
             Assert.Contains("GM_SealOper {\"gmid\":9002,\"sealTypeId\":240001}", GameSession.WaitFor(mark, "GM_USE_SEAL_RETURN"));
             Assert.Contains("<- GM_USE_SEAL_REQUEST", GameSession.Since(mark));
             Assert.True(TestSetup.RunUntil(() => Label("windowsS/Item/Name") == "[FFFFFF]Leather Helm", 5));
+            // The result frames the piece by its colour in type_object (the Leather Helm's is 1).
+            Assert.Equal("kuang-1", Commands.Find("windowsS/Item/color").GetComponent<UISprite>().spriteName);
             GameSession.Do("click windowsS/Button close");
             Assert.True(TestSetup.RunUntil(() => !Open("ui_scene_goods_use_seal_seal_ui") && !Open("ui_scene_goods_use_goodschoose_ui_choose"), 5));
         }
