@@ -366,8 +366,8 @@ public class TradeUIEvent : MonoBehaviour
         m_my_content = new GMTradeContent();
         try
         {
-            // If the silver text is not an integer, the parse throws and the catch leaves the
-            // content with no items and tradeid 0.
+            // If the silver text is not an integer, the parse throws and the catch clears the
+            // content, so the lock sends nothing.
             m_my_content.silver = int.Parse(FTFunctionClass.GetInputTxt(transform, InputPath));
             m_my_content.tradeid = m_trade_model.TradeMsg.trade_id;
             m_my_content.items = new List<GMTradeItem>();
@@ -394,6 +394,7 @@ public class TradeUIEvent : MonoBehaviour
         catch (System.FormatException e)
         {
             Debug.LogException(e);
+            m_my_content = null;
         }
     }
 

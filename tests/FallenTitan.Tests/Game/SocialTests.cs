@@ -288,6 +288,29 @@ namespace FallenTitan.Tests.Game
         }
 
         [Fact]
+        public void TradeLockWithNoSilverTypedSendsNothing()
+        {
+            GameSession.Server.Send("GM_REQUEST_TRADE GM_RequestTrade {\"peerid\":5102,\"peername\":\"Bob\"}");
+            Frames.Run(0.5f);
+            int mark = GameSession.Mark;
+            GameSession.Do("click Image Button (inform)", "wait 0.5", "click check_challenge", "click item5102/button_accept");
+            Sent(mark, "GM_REQUEST_TRADE_RETURN (13101) player 0 server 0 GM_RequestTradeReturn {\"result\":0,\"peerid\":5102}");
+            GameSession.Server.Send("GM_NOTIFY_BEGIN_TRADE GM_TradeMessage {\"tradeid\":7503,\"peerid\":5102}");
+            Sent(mark, "GM_CHECK_ROLEINFO_REQUEST (520) player 0 server 0 GM_RoleIdRequest {\"ip\":\"\",\"userId\":0,\"roleId\":5102");
+
+            // The silver input left empty: the lock is not sent and the trade stays unlocked.
+            mark = GameSession.Mark;
+            string screen = GameSession.Do("click Button_Click", "wait 1");
+            Assert.DoesNotContain("GM_TRADE_LOCK", GameSession.Since(mark));
+            Assert.Contains("Label/Label_My_State  \"trade state 0\"", screen);
+
+            GameSession.Do("click Button_Cancel");
+            screen = Sent(mark, "GM_TRADE_CANCEL (13102) player 0 server 0 GM_TradeMessage {\"tradeid\":7503");
+            Assert.DoesNotContain("ui_scene_trade_ui", screen);
+            ZalveFen.GTWindowManager.closeWindow(GameObject.Find("ui_scene_role_info_BAG"));
+        }
+
+        [Fact]
         public void GuildListedJoinedCreatedAndRun()
         {
             int mark = GameSession.Mark;
