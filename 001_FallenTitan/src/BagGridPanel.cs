@@ -254,9 +254,9 @@ public class BagGridPanel : MonoBehaviour
                     grid.transform.localScale = m_SampleGrid.transform.localScale;
 
                     float posX = topLeft.x + j * m_GridSiz + j * m_GridSpace.x;
-                    // Rows step down by the slot size but up by the spacing. With m_GridSiz 80 and
-                    // m_GridSpace.y 10, row 1 sits at top.y - 70.
-                    float posY = topLeft.y - i * m_GridSiz + i * m_GridSpace.y;
+                    // Rows step down by the slot size and the spacing. With m_GridSiz 80 and
+                    // m_GridSpace.y 10, row 1 sits at top.y - 90.
+                    float posY = topLeft.y - i * m_GridSiz - i * m_GridSpace.y;
                     grid.gameObject.transform.localPosition = new Vector3(posX, posY, -1);
                     // Index equals the list position, i * ColumnCount + j, which is also what
                     // getFirstFreeGrid and InsertDragItem use as the slot index.
@@ -348,7 +348,7 @@ public class BagGridPanel : MonoBehaviour
                     grid.transform.localScale = m_SampleGrid.transform.localScale;
 
                     float posX = topLeft.x + j * m_GridSiz + j * m_GridSpace.x;
-                    float posY = topLeft.y - i * m_GridSiz + i * m_GridSpace.y;
+                    float posY = topLeft.y - i * m_GridSiz - i * m_GridSpace.y;
                     grid.gameObject.transform.localPosition = new Vector3(posX, posY, -1);
                     grid.Index = m_GirdList.Count;
                     grid.name = grid.name + "_" + i + "_" + j;
@@ -493,7 +493,7 @@ public class BagGridPanel : MonoBehaviour
                     grid.transform.localScale = m_SampleGrid.transform.localScale;
 
                     float posX = topLeft.x + j * m_GridSiz + j * m_GridSpace.x;
-                    float posY = topLeft.y - i * m_GridSiz + i * m_GridSpace.y;
+                    float posY = topLeft.y - i * m_GridSiz - i * m_GridSpace.y;
                     grid.gameObject.transform.localPosition = new Vector3(posX, posY, -1);
                     grid.Index = m_GirdList.Count;
                     grid.name = grid.name + "_" + i + "_" + j;
