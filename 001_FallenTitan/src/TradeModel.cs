@@ -276,8 +276,8 @@ public class TradeModel : BaseModel
     //发送交易锁定消息
     void SendTradeLockMsg(GMTradeContent trade_content)
     {
-        // GetMyItems can leave the content with only some fields set when the silver text fails to
-        // parse; a null content sends nothing.
+        // GetMyItems leaves the content null when the silver text fails to parse; a null content
+        // sends nothing.
         if (trade_content == null) return;
         GM_TradeContent msg = new GM_TradeContent();
         msg.silver = trade_content.silver;
