@@ -222,13 +222,12 @@ public class Skill : MonoBehaviour
         this.gameObject.SetActive(true);
         this.enabled = true;
         m_Time = 0;
-        // Moment plugs still hold the state from the last cast here, because onSkillStart resets
-        // them to UnAction only after this trigger runs.
-        onMomentTrigger(FlyerMoment.FT_SKillBegin, null);
+        // Plugs are reset to UnAction first, so moment plugs that ran in the last cast begin again.
         for (int i = 0; i < m_Plugs.Count; i++)
         {
             m_Plugs[i].onSkillStart();
         }
+        onMomentTrigger(FlyerMoment.FT_SKillBegin, null);
     }
 
     public void end(RoleMotionType motion, float time)

@@ -331,6 +331,31 @@ namespace FallenTitan.Tests.Game
             LeaveDungeon();
         }
 
+        // A skill's plug bound to the skill's begin (triggerMoment FT_SKillBegin) begins at each cast, the second too.
+        [Fact]
+        public void SkillBeginPlugBeginsAtEveryCast()
+        {
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.LoadXml("<skill name=\"begin test\"><plug name=\"SkillPlug\" triggerMoment=\"FT_SKillBegin\" /></skill>");
+            Skill skill = new GameObject("begin test").AddComponent<Skill>();
+            try
+            {
+                skill.init(FTPlayerLocal.Instance(), doc.DocumentElement);
+                SkillPlug plug = skill.GetComponent<SkillPlug>();
+                skill.start(RoleMotionType.RMT_None, 0.0f);
+                Assert.Equal(PlugState.SPS_Active, plug.state);
+                skill.end(RoleMotionType.RMT_None, -1.0f);
+                Assert.Equal(PlugState.SPS_Actioned, plug.state);
+                skill.start(RoleMotionType.RMT_None, 0.0f);
+                Assert.Equal(PlugState.SPS_Active, plug.state);
+                skill.end(RoleMotionType.RMT_None, -1.0f);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(skill.gameObject);
+            }
+        }
+
         // The stage panel's buy button is refused by the game itself at the stamina cap of the player's VIP level (100,
         // type_vipaccess) and once the day's purchases reach its limit (2): a prompt, no fatigue window, nothing sent.
         [Fact]
