@@ -699,6 +699,9 @@ public class GTUpdateManager : MonoBehaviour {
         if (strmd5 != md5)
         {
             Helper.LogError("download file md5 is failed url:" + state.url);
+            // A whole download that fails the check is dropped; a broken one (size -1) resumes.
+            if (size != -1)
+                File.Delete(tempPath);
             if (!misStop)
             {
                 mProgressSprite.fillAmount = 0;

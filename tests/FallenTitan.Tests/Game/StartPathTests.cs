@@ -118,5 +118,41 @@ namespace FallenTitan.Tests.Game
             Assert.Equal(1, m_fixture.Server.Send("GM_ROLE_HEARTBEAT_MESSAGE -"));
             Assert.True(TestSetup.RunUntil(() => GameSession.ServerText.Contains("<- GM_ROLE_HEARTBEAT_MESSAGE (1307)")), GameSession.ServerText);
         }
+
+        [Fact]
+        public void Step8_NextStartDownloadsAgainABundleWhoseEarlierDownloadFailedItsCheck()
+        {
+            // The manifest lists one bundle; the data folder holds a whole earlier download of it with other bytes.
+            string http = TestSetup.DataDir + "-http";
+            string manifestPath = Path.Combine(http, "GTGamePackage.xml");
+            string manifest = File.ReadAllText(manifestPath);
+            byte[] bundle = System.Text.Encoding.ASCII.GetBytes("the bundle as the server has it");
+            File.WriteAllBytes(Path.Combine(http, "effect.assetbundle"), bundle);
+            string md5 = Convert.ToHexString(System.Security.Cryptography.MD5.HashData(bundle)).ToLowerInvariant();
+            File.WriteAllText(manifestPath, manifest.Replace("<assetbundles />", "<assetbundles><resource version=\"1\" url=\""
+                + FTClientManager.UpdateServerUrl + "/effect.assetbundle\" md5=\"" + md5 + "\" size=\"" + bundle.Length + "\" downloaded=\"false\" /></assetbundles>"));
+            string temp = Path.Combine(TestSetup.DataDir, "1_effect.assetbundle.tmp");
+            File.WriteAllBytes(temp, new byte[bundle.Length]);
+            string stored = Path.Combine(TestSetup.DataDir, "effect.assetbundle");
+            try
+            {
+                // The update manager as the first scene has it, started again.
+                GameObject updateManager = new GameObject("GTUpdateManager");
+                EngineLoop.MarkPlaceholder(updateManager);
+                updateManager.transform.Find("ui/Camera/Panel/Anchor_bottom/Background/progress");
+                updateManager.transform.Find("ui/Camera/Panel/Anchor_bottom/Background/tip");
+                updateManager.AddComponent<GTUpdateManager>();
+
+                Assert.True(TestSetup.RunUntil(() => File.Exists(stored), 20), GameSession.ServerText);
+                Assert.Equal(bundle, File.ReadAllBytes(stored));
+                Assert.False(File.Exists(temp));
+                Assert.Contains("GET /effect.assetbundle -> 200", GameSession.ServerText);
+                Assert.Contains("effect.assetbundle", File.ReadAllText(Path.Combine(TestSetup.DataDir, "GTGamePackage.xml")));
+            }
+            finally
+            {
+                File.WriteAllText(manifestPath, manifest);
+            }
+        }
     }
 }
