@@ -396,6 +396,8 @@ public class GTUpdateManager : MonoBehaviour {
         if (md5 != strmd5)
         {
             Helper.LogError("down load apk file md5 is error, will redownload");
+            if (size != -1)
+                File.Delete(tempPath);
             //MD5不一致重新下载
             m_isRequestLoad = true;
             return;
