@@ -63,10 +63,9 @@ public class  LocalExpInfo
                     _exp = exp_item.getByColumnName("exp",0);
                     _nexp = exp_item.getByColumnName("totalexp",0);
                 }
-                
+                exp_item.close();
 
             }
-            exp_item.close();
 
             playerlocalexp t_exp = new playerlocalexp();
             t_exp.total_exp = _nexp;
