@@ -277,6 +277,25 @@ public class TradeUIEvent : MonoBehaviour
     void ReceiveTradeUnlock(GMTradeMessage trade_msg)
     {
         PromptMessage.GetInterface().notifyOneEvent(Vector3.zero, Localization.Localize("trade commit result 1"));
+        // Mirrors the lock notice: the side it names goes back to unlocked, and for the local
+        // player the silver input is enabled again.
+        if (trade_msg.peer_id == FTPlayerLocal.roleInfo.m_RoleID)
+        {
+            FTFunctionClass.ChangeLabeText(m_bg_root, "Label/Label_My_State", Localization.Localize(m_base_state + 0));
+            m_my_trade_state = TradeStateType.UnlockState;
+            if (group != null)
+            {
+                UIInput input = group.Find("Background/Input").GetComponent<UIInput>();
+                if (input != null)
+                {
+                    input.enabled = true;
+                }
+            }
+        }
+        else
+        {
+            FTFunctionClass.ChangeLabeText(m_bg_root, "Label/Label_Other_State", Localization.Localize(m_base_state + 0));
+        }
     }
 
     void ReceiveCommitTrade(GMTradeMessage trade_msg)

@@ -272,6 +272,16 @@ namespace FallenTitan.Tests.Game
             // Locked: the silver can no longer be changed.
             screen = GameSession.Do("click Button_Pay");
             Assert.Contains("\"operate invalid because lock trade\"", screen);
+            // The server unlocks both sides: the player can lock again.
+            GameSession.Server.Send("GM_NOTIFY_TRADE_UNLOCK GM_TradeMessage {\"tradeid\":7501,\"peerid\":5001}");
+            GameSession.Server.Send("GM_NOTIFY_TRADE_UNLOCK GM_TradeMessage {\"tradeid\":7501,\"peerid\":5102}");
+            screen = GameSession.Do("wait 0.5");
+            Assert.Contains("Label/Label_My_State  \"trade state 0\"", screen);
+            Assert.Contains("Label/Label_Other_State  \"trade state 0\"", screen);
+            mark = GameSession.Mark;
+            GameSession.Do("click Button_Click");
+            screen = Sent(mark, "GM_TRADE_LOCK (13103) player 0 server 0 GM_TradeContent {\"tradeid\":7501,\"silver\":100,");
+            Assert.Contains("Label/Label_My_State  \"trade state 1\"", screen);
 
             GameSession.Do("click Button_Trade");
             screen = Sent(mark, "GM_TRADE_COMMIT (13105) player 0 server 0 GM_TradeMessage {\"tradeid\":7501,\"peerid\":5102}");
