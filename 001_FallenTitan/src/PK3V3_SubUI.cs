@@ -18,7 +18,7 @@ public class PK3V3_SubUI : MonoBehaviour
 
     /// <summary>
     /// Values start at 1 because they build the button paths "Function/Button1" and up in
-    /// ChangeSpriteByBool.
+    /// ChangeSpriteByBool; the request's type counts from 0 (random 0, life 1, king 2).
     /// </summary>
     private enum Battle_Kind
     {
@@ -92,13 +92,14 @@ public class PK3V3_SubUI : MonoBehaviour
     }
 
     /// <summary>
-    /// IsJoin is sent as newhouse, so true asks for a new room and false asks to join one.
+    /// IsJoin is sent as newhouse, so true asks for a new room and false asks to join one; the
+    /// chosen battle kind is sent as type.
     /// </summary>
     void Load3V3Start(bool IsJoin)
     {
         GM_RequestStart3V3 Info = new GM_RequestStart3V3();
         FTGameClient client = FTClientManager.GetManager().GetClient(FTClientManager.ClientId.Logic);
-        Info.type = 0;
+        Info.type = (uint)_battle_Kind - 1;
         Info.newhouse = IsJoin;
         client.SendProtoBuf<GM_RequestStart3V3>((int)GameMessage.GM_REQUEST_TAKE3V3HOUSE, Info);
     }

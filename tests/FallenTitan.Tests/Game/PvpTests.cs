@@ -557,5 +557,19 @@ namespace FallenTitan.Tests.Game
             WaitForCity();
             Assert.DoesNotContain("ui_scene_3V3", Commands.Run("screen"));
         }
+
+        // A house made in the lobby's Create view asks for the battle kind chosen there (life: type 1).
+        [Fact]
+        public void ThreeVsThreeHouseMadeAsksForTheChosenBattleKind()
+        {
+            JoinActivity(1000);
+            GameSession.Do("wait 0.5", "click ui_scene_3V3_ui/Camera/Anchor/Panel/StartButton", "click Matching/CreateButton", "click Create/Function/Button2");
+            int mark = GameSession.Mark;
+            GameSession.Do("click Create/GenButton", "wait 0.5");
+            Assert.Contains("GM_RequestStart3V3 {\"type\":1,\"newhouse\":true}", GameSession.Since(mark));
+            GameSession.Do("click ui_scene_3V3_PK3V3House/Camera/Anchor/Panel/CloseButton", "wait 0.5");
+            string shown = GameSession.Do("click ui_scene_3V3_ui/Camera/Anchor/Panel/CloseButton");
+            Assert.DoesNotContain("ui_scene_3V3", shown);
+        }
     }
 }
