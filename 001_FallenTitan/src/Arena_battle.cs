@@ -116,8 +116,9 @@ class Arena_battle : BattleBase
 		
         GTScene _curscene = FTCharacterManager.GetManager().GetScene();
         // The arena result window is opened on the current scene as a sub-window while the battle
-        // UI loads.
-        GTWindowManager.OpenWindow(_curscene, "ui/scene_fb_battle/jjc_result", GTWindow.WindowLayer.SubWindow, typeof(FTWindowNPCShop)); 
+        // UI loads, as the arena's own window type: a scene opens one window of a type, so it must
+        // not hold a type that other windows of the fight use (the hero's outfit window).
+        GTWindowManager.OpenWindow(_curscene, "ui/scene_fb_battle/jjc_result", GTWindow.WindowLayer.SubWindow, typeof(FTWindowArena)); 
     }
 
     public override void onRoleDie(Character ch)

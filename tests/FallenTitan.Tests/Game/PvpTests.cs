@@ -175,6 +175,10 @@ namespace FallenTitan.Tests.Game
             GameSession.Do("click enemy/wait 0", "click Dialog/dialog/Challenge");
             Assert.Contains("GM_REQUEST_CHALLENGE (16504) player 0 server 0 SendtakeChallenge {\"targetRoleID\":6002}", GameSession.WaitFor(mark, "GM_REQUEST_CHALLENGE"));
             WaitForArena(1901, BATTLETYPE.BATTLE_JJC);
+            // The hero's button opens the bag and the outfit window in the fight too (the result window holds no type of theirs).
+            shown = GameSession.Do("click Image Button (player)", "wait 1");
+            Assert.Contains("ui_scene_role_info_outfit_cloth_ui", shown);
+            GameSession.Do("click Panel outfit/Button close", "click Panel bag_goods/Button close");
             GameSession.Server.Send("GM_REQUEST_PVEBATTLE_RETURN GM_BattleResult {\"battleResult\":true}");
             shown = Send("GM_NOTIFY_REWARD_PRESTIGE LadderSendPrestige {\"value\":20}");
             Assert.Contains("ui_scene_fb_battle_jjc_result/Camera/Anchor/Panel/Label prestige  \"+20\"", shown);
