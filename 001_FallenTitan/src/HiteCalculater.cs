@@ -192,6 +192,14 @@ public class HiteCalculater
                     m_DamageInfo.Add(hitDamage);
                 }
             }
+            if (impactData != null)
+            {
+                impactData.close();
+            }
+        }
+        if (damageData != null)
+        {
+            damageData.close();
         }
     }
 
