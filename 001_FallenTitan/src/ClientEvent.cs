@@ -47,7 +47,7 @@ class ClientEvent
             {
                 chs.Add(c);
             }
-            mTargetName = d.Target.ToString();
+            mTargetName = d.Target != null ? d.Target.ToString() : null;
         }
 
         /// <summary>
@@ -306,7 +306,7 @@ class ClientEvent
             }
             else
             {
-                string s = "ClientEvent.sendEvent Error:" + info.del.Target.GetType() + ",method name=" + info.del.Method + " EventID:" + eve;
+                string s = "ClientEvent.sendEvent Error:" + info.del.Method.DeclaringType + ",method name=" + info.del.Method + " EventID:" + eve;
                 Helper.LogError(s);
 
                 unregisterEvent(eve, info.del);
