@@ -48,14 +48,14 @@ public class ForShortcutsDragItem : MonoBehaviour
     void Awake()
     {
         m_isDrag = false;
-        // Without a drag root the icon is never looked up, so the texture and shader steps below
-        // are skipped.
+        // The icon is looked up whether or not the drag root is set yet, so a root assigned after
+        // creation still finds it.
+        m_ico = GetComponentInChildren<UITexture>();
         if (m_DragRootObject == null)
         {
             Helper.LogError("DragRootObject is null ;");
             return;
         }
-        m_ico = GetComponentInChildren<UITexture>();
     }
 
     void Start()
