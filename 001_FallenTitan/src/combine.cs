@@ -184,13 +184,16 @@ public class combine : MonoBehaviour
 		for(int tempi = 0;tempi<characterskins.Length;tempi++){
 			SkinnedMeshRenderer oldskinmesh = characterskins[tempi];
 			Mesh skinmesh = oldskinmesh.sharedMesh;
+			bool hasTexture = oldskinmesh.sharedMaterial.mainTexture != null;
+			if(!hasTexture)
+			{
+				// Renderers without a main texture have no rect, so this count shifts tempi back
+				// onto the rect index, whether or not they have a mesh; their UVs stay as they are.
+				meshsnum ++;
+			}
 			
 			if(skinmesh == null)
 			{
-				// Renderers without a mesh still sit in characterskins, so this count shifts tempi
-				// back onto the rect index. This only lines up if every meshless renderer also
-				// lacks a texture and every meshed one has one.
-				meshsnum ++;
 				continue;
 			}
 			
@@ -200,7 +203,7 @@ public class combine : MonoBehaviour
 
 			int[] temtriangles = skinmesh.triangles;
 			
-			for(int tempuv = 0;tempuv<tempuvs.Length;tempuv++)
+			for(int tempuv = 0;hasTexture && tempuv<tempuvs.Length;tempuv++)
 			{
 				// The packed texture is 256x256 and each source gets a rect inside it; the UV is
 				// offset by the rect origin and scaled by the rect size. For example, a rect at
@@ -426,10 +429,14 @@ public class combine : MonoBehaviour
 		for(int tempi = 0;tempi<characterskins.Length;tempi++){
 			SkinnedMeshRenderer oldskinmesh = characterskins[tempi];
 			Mesh skinmesh = oldskinmesh.sharedMesh;
+			bool hasTexture = oldskinmesh.sharedMaterial.mainTexture != null;
+			if(!hasTexture)
+			{
+				meshsnum ++;
+			}
 			
 			if(skinmesh == null)
 			{
-				meshsnum ++;
 				continue;
 			}
 			
@@ -438,7 +445,7 @@ public class combine : MonoBehaviour
 			
 			int[] temtriangles = skinmesh.triangles;
 			
-			for(int tempuv = 0;tempuv<tempuvs.Length;tempuv++)
+			for(int tempuv = 0;hasTexture && tempuv<tempuvs.Length;tempuv++)
 			{
 				tempuvs[tempuv].x = rects[tempi-meshsnum].x+tempuvs[tempuv].x*rects[tempi-meshsnum].width;
 				tempuvs[tempuv].y = rects[tempi-meshsnum].y+tempuvs[tempuv].y*rects[tempi-meshsnum].height;
