@@ -41,8 +41,8 @@ public class Ui_Event_BuyforLarful : MonoBehaviour
 
     void Start()
     {
-        // This registers DisplayLoverHp again after Awake already did, so each health change calls
-        // it twice.
+        // This registers DisplayLoverHp again after Awake already did. The register replaces the
+        // battle's one handler, so each health change still calls it once.
         Larfull_battle.ReigisterEnemyChange(new Larfull_battle.OnEnemyChange(DisplayLoverHp));
         localmodel = ModelManager.GetModelManager().GetModelByName(global::Model_Type.Model_Larful);
         m_buytype = -1;
@@ -72,6 +72,15 @@ public class Ui_Event_BuyforLarful : MonoBehaviour
         // count starts at 1, so the countdown runs from 10 down to 0 in 10 ticks. For example, the
         // first tick sets count to 2 and shows 9.
         count = 1;
+    }
+    void OnDestroy()
+    {
+        // The battle holds one health handler and would keep calling this closed window's, so it
+        // is cleared here while it is still this window's.
+        if (Larfull_battle.enemy_change == new Larfull_battle.OnEnemyChange(DisplayLoverHp))
+        {
+            Larfull_battle.ReigisterEnemyChange(null);
+        }
     }
     void Update()
     {
