@@ -554,7 +554,8 @@ public class GTUpdateManager : MonoBehaviour {
                     if (theEntry.IsDirectory)
                     {
                         string dir = new FileInfo(path).DirectoryName + "/" + theEntry.FileName;
-                        dir = dir.Replace(ResDirRoot, ResDirRoot + ".tmp");
+                        if (dir.StartsWith(resPath + "/", System.StringComparison.Ordinal))
+                            dir = tempResPath + dir.Substring(resPath.Length);
                         if (!Directory.Exists(dir))
                         {
                             Directory.CreateDirectory(dir);
@@ -563,7 +564,8 @@ public class GTUpdateManager : MonoBehaviour {
                     else
                     {
                         string filename = new FileInfo(path).DirectoryName + "/" + theEntry.FileName;
-                        filename = filename.Replace(ResDirRoot, ResDirRoot + ".tmp");
+                        if (filename.StartsWith(resPath + "/", System.StringComparison.Ordinal))
+                            filename = tempResPath + filename.Substring(resPath.Length);
                         FileStream stream = File.OpenWrite(filename);
                         theEntry.Extract(stream);
                         stream.Close();

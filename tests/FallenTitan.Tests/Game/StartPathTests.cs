@@ -136,23 +136,64 @@ namespace FallenTitan.Tests.Game
             string stored = Path.Combine(TestSetup.DataDir, "effect.assetbundle");
             try
             {
-                // The update manager as the first scene has it, started again.
-                GameObject updateManager = new GameObject("GTUpdateManager");
-                EngineLoop.MarkPlaceholder(updateManager);
-                updateManager.transform.Find("ui/Camera/Panel/Anchor_bottom/Background/progress");
-                updateManager.transform.Find("ui/Camera/Panel/Anchor_bottom/Background/tip");
-                updateManager.AddComponent<GTUpdateManager>();
+                GameObject updateManager = StartUpdateManager();
 
                 Assert.True(TestSetup.RunUntil(() => File.Exists(stored), 20), GameSession.ServerText);
                 Assert.Equal(bundle, File.ReadAllBytes(stored));
                 Assert.False(File.Exists(temp));
                 Assert.Contains("GET /effect.assetbundle -> 200", GameSession.ServerText);
                 Assert.Contains("effect.assetbundle", File.ReadAllText(Path.Combine(TestSetup.DataDir, "GTGamePackage.xml")));
+                Assert.True(TestSetup.RunUntil(() => updateManager == null, 10));
             }
             finally
             {
                 File.WriteAllText(manifestPath, manifest);
             }
+        }
+
+        [Fact]
+        public void Step9a_ForcedNewZipIsUnpackedIntoTheResourceFolder()
+        {
+            // Version 2 of the zip, forced, with a folder whose name holds "res".
+            string http = TestSetup.DataDir + "-http";
+            string manifestPath = Path.Combine(http, "GTGamePackage.xml"), zipPath = Path.Combine(http, "res.zip");
+            string manifest = File.ReadAllText(manifestPath);
+            byte[] zip = File.ReadAllBytes(zipPath);
+            using (var stream = new MemoryStream())
+            {
+                using (var archive = new System.IO.Compression.ZipArchive(stream, System.IO.Compression.ZipArchiveMode.Create, true))
+                {
+                    archive.CreateEntry("res/");
+                    archive.CreateEntry("res/textures/");
+                    using (var writer = new StreamWriter(archive.CreateEntry("res/textures/a.txt").Open())) writer.Write("a");
+                }
+                File.WriteAllBytes(zipPath, stream.ToArray());
+            }
+            string md5 = Convert.ToHexString(System.Security.Cryptography.MD5.HashData(File.ReadAllBytes(zipPath))).ToLowerInvariant();
+            File.WriteAllText(manifestPath, System.Text.RegularExpressions.Regex.Replace(manifest, "<zip version=\"1\"(.*) md5=\"\\w+\" size=\"\\d+\" forceUpdate=\"false\"",
+                "<zip version=\"2\"$1 md5=\"" + md5 + "\" size=\"" + new FileInfo(zipPath).Length + "\" forceUpdate=\"true\""));
+            try
+            {
+                GameObject updateManager = StartUpdateManager();
+                Assert.True(TestSetup.RunUntil(() => updateManager == null, 20), GameSession.ServerText);
+                Assert.True(File.Exists(Path.Combine(TestSetup.DataDir, "res", "textures", "a.txt")));
+            }
+            finally
+            {
+                File.WriteAllText(manifestPath, manifest);
+                File.WriteAllBytes(zipPath, zip);
+            }
+        }
+
+        // The update manager as the first scene has it, started again.
+        static GameObject StartUpdateManager()
+        {
+            GameObject updateManager = new GameObject("GTUpdateManager");
+            EngineLoop.MarkPlaceholder(updateManager);
+            updateManager.transform.Find("ui/Camera/Panel/Anchor_bottom/Background/progress");
+            updateManager.transform.Find("ui/Camera/Panel/Anchor_bottom/Background/tip");
+            updateManager.AddComponent<GTUpdateManager>();
+            return updateManager;
         }
     }
 }
