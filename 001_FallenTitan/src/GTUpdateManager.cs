@@ -479,6 +479,8 @@ public class GTUpdateManager : MonoBehaviour {
         string path = GetFilePath(state.url, mGame);
 
         mGame.zip.downloaded = true;
+        if (mExist != null)
+            mExist.zip = mGame.zip;
 
         if (!File.Exists(tempPath))
         {//文件不存在

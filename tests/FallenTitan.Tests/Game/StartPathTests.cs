@@ -152,7 +152,7 @@ namespace FallenTitan.Tests.Game
         }
 
         [Fact]
-        public void Step9a_ForcedNewZipIsUnpackedIntoTheResourceFolder()
+        public void Step9a_ForcedNewZipIsUnpackedIntoTheResourceFolderAndRecorded()
         {
             // Version 2 of the zip, forced, with a folder whose name holds "res".
             string http = TestSetup.DataDir + "-http";
@@ -177,6 +177,7 @@ namespace FallenTitan.Tests.Game
                 GameObject updateManager = StartUpdateManager();
                 Assert.True(TestSetup.RunUntil(() => updateManager == null, 20), GameSession.ServerText);
                 Assert.True(File.Exists(Path.Combine(TestSetup.DataDir, "res", "textures", "a.txt")));
+                Assert.Equal(2, ZalveFen.GTGamePackage.ReadXml(File.ReadAllBytes(Path.Combine(TestSetup.DataDir, "GTGamePackage.xml"))).zip.version);
             }
             finally
             {
