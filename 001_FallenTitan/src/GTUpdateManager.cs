@@ -234,7 +234,8 @@ public class GTUpdateManager : MonoBehaviour {
 			    }
 			    else if (!Directory.Exists(mDataPath + "/" + ResDirRoot))// 解压
 			    {
-				    Unzip(GetFilePath(mExist.zip.url, mGame));
+				    if (!Unzip(GetFilePath(mExist.zip.url, mGame)))
+				        DownloadZip();
 			    }
 			    else // 更新游戏资源
 			    {

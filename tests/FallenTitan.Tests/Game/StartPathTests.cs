@@ -186,6 +186,27 @@ namespace FallenTitan.Tests.Game
             }
         }
 
+        [Fact]
+        public void Step9b_ResourcesLostWithTheirZipAreDownloadedAgainOnceTheServerHasTheZip()
+        {
+            string served = Path.Combine(TestSetup.DataDir + "-http", "res.zip"), res = Path.Combine(TestSetup.DataDir, "res");
+            Directory.Delete(res, true);
+            File.Delete(Path.Combine(TestSetup.DataDir, "res.zip"));
+            File.Move(served, served + ".away");
+            int mark = GameSession.Mark;
+            GameObject updateManager = StartUpdateManager();
+            try
+            {
+                Assert.True(TestSetup.RunUntil(() => GameSession.Since(mark).Contains("GET /res.zip -> 404"), 20), GameSession.Since(mark));
+            }
+            finally
+            {
+                File.Move(served + ".away", served);
+            }
+            Assert.True(TestSetup.RunUntil(() => updateManager == null, 20), GameSession.Since(mark));
+            Assert.True(Directory.Exists(res));
+        }
+
         // The update manager as the first scene has it, started again.
         static GameObject StartUpdateManager()
         {
