@@ -74,6 +74,7 @@ public class GTUpdateManager : MonoBehaviour {
 		if(string.IsNullOrEmpty(packUrl))
 		{
 			Helper.LogError("request pack url failed");
+			m_isRequestLoad = true;
             Thread.Sleep(1000);
 			return;
 		}

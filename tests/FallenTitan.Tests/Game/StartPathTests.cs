@@ -207,6 +207,25 @@ namespace FallenTitan.Tests.Game
             Assert.True(Directory.Exists(res));
         }
 
+        [Fact]
+        public void Step9c_UpdateCheckAsksAgainAfterAFailedRequest()
+        {
+            string api = Path.Combine(TestSetup.DataDir + "-http", "interface", "readApi.php");
+            File.Move(api, api + ".away");
+            int mark = GameSession.Mark;
+            GameObject updateManager = StartUpdateManager();
+            try
+            {
+                Assert.True(TestSetup.RunUntil(() => GameSession.Since(mark).Contains("channel=win32 -> 404"), 20), GameSession.Since(mark));
+                File.Move(api + ".away", api);
+                Assert.True(TestSetup.RunUntil(() => updateManager == null, 20), GameSession.Since(mark));
+            }
+            finally
+            {
+                if (File.Exists(api + ".away")) File.Move(api + ".away", api);
+            }
+        }
+
         // The update manager as the first scene has it, started again.
         static GameObject StartUpdateManager()
         {
