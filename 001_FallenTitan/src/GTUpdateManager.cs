@@ -245,6 +245,8 @@ public class GTUpdateManager : MonoBehaviour {
 			    }
             }
         }
+        else
+            m_isRequestLoad = true;
     }
 	/// 检查安装包
     bool CheckProgram()

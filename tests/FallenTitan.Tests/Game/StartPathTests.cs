@@ -210,19 +210,24 @@ namespace FallenTitan.Tests.Game
         [Fact]
         public void Step9c_UpdateCheckAsksAgainAfterAFailedRequest()
         {
-            string api = Path.Combine(TestSetup.DataDir + "-http", "interface", "readApi.php");
+            string http = TestSetup.DataDir + "-http";
+            string api = Path.Combine(http, "interface", "readApi.php"), manifest = Path.Combine(http, "GTGamePackage.xml");
             File.Move(api, api + ".away");
+            File.Move(manifest, manifest + ".away");
             int mark = GameSession.Mark;
             GameObject updateManager = StartUpdateManager();
             try
             {
                 Assert.True(TestSetup.RunUntil(() => GameSession.Since(mark).Contains("channel=win32 -> 404"), 20), GameSession.Since(mark));
                 File.Move(api + ".away", api);
+                Assert.True(TestSetup.RunUntil(() => GameSession.Since(mark).Contains("GET /GTGamePackage.xml -> 404"), 20), GameSession.Since(mark));
+                File.Move(manifest + ".away", manifest);
                 Assert.True(TestSetup.RunUntil(() => updateManager == null, 20), GameSession.Since(mark));
             }
             finally
             {
-                if (File.Exists(api + ".away")) File.Move(api + ".away", api);
+                foreach (string file in new[] { api, manifest })
+                    if (File.Exists(file + ".away")) File.Move(file + ".away", file);
             }
         }
 
